@@ -1,0 +1,4 @@
+/// <summary>
+/// A parameterless void callback.
+/// </summary>
+public delegate void Callback();

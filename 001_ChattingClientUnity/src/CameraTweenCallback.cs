@@ -1,0 +1,4 @@
+/// <summary>
+/// Invoked when a camera tween finishes.
+/// </summary>
+public delegate void CameraTweenCallback();

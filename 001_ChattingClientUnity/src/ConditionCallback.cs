@@ -1,0 +1,4 @@
+/// <summary>
+/// Returns whether a condition holds.
+/// </summary>
+public delegate bool ConditionCallback();

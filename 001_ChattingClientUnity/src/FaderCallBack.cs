@@ -1,0 +1,4 @@
+/// <summary>
+/// Invoked when a fade completes.
+/// </summary>
+public delegate void FaderCallBack();

@@ -1,0 +1,33 @@
+using UnityEngine;   
+using net.fenreto.dreamc.proto;
+
+[AddComponentMenu("")]
+public class PKT_Billing_Coupon : cPacket {
+
+    private Proto_BillingCoupon payload = new Proto_BillingCoupon();
+
+    void Awake()
+    {
+        PacketID = (ushort)HeaderID.PKTHDR_BILLING_COUPON;
+        ResultPacketID = (ushort)HeaderID.PKTHDR_BILLING_COUPON_RESULT;
+
+        PacketUrl = "marblebilling/billingcoupon";
+    }
+
+    #region PROTOBUFF
+
+    public override void PROTOClear() {
+    }
+    public override void PROTOMarshall() {
+    }
+    public override void PROTOUnmarshall() {
+    }
+
+    public override object getPayload()
+    {
+        return payload;
+    }
+
+    #endregion
+
+}

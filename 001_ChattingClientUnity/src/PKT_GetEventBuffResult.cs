@@ -1,0 +1,92 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;  //*List<T>
+using net.fenreto.dreamc.proto;
+
+[AddComponentMenu("")]
+public class PKT_GetEventBuffResult : cPacket
+{
+    private byte m_ResultCode;
+    private int m_BuffIndex;
+    private Proto_GetEventBuffResult m_PayLoad = new Proto_GetEventBuffResult();
+
+    public enum e_ResultCode
+    {
+        SUCCESS                 = 0,
+        FAILURE_COOLTIME        = 1,
+        FAILURE_BUFFINOF        = 2,
+        FAILURE_UNKNOWN         = 3,
+    }
+
+    /// <summary>
+    /// Private constructor, so instances can only come from inside this class.
+    /// </summary>
+    private PKT_GetEventBuffResult()
+    {
+        PacketID = (UInt32)PacketDefine.Protocol.ITEM_GET_EVENT_BUFF_RESULT;
+    }
+
+    //UI갱신
+    public static int HTTPHandle(cPacket packet, string jsonpacket)
+    {
+        return 0;
+    }
+
+    public override void PROTOClear()
+    {
+        if (m_PayLoad.notifyList != null)
+            m_PayLoad.notifyList.Clear();
+    }
+
+    public override void PROTOMarshall()
+    {
+       
+    }
+
+    public override void PROTOUnmarshall()
+    {
+        // Reset first so a failed response leaves ResultCode and BuffIndex at zero rather than
+        // stale values.
+        Clear();
+
+        // Because of this early return, the stored ResultCode stays zero even on failure; check
+        // getResultCode() for the real code.
+        if (getResultCode() != (int)e_ResultCode.SUCCESS)
+            return;
+        
+        m_ResultCode = (byte)m_PayLoad.resultCode;
+        m_BuffIndex = m_PayLoad.buffIndex;
+    }
+
+    public override System.Object getPayload()
+    {
+        return m_PayLoad;
+    }
+
+    public override int getResultCode()
+    {
+        return (int)m_PayLoad.resultCode;
+    }
+
+    public override List<NotifyInfo> GetNotifyList()
+    {
+        return m_PayLoad.notifyList;
+    }
+
+    private void Clear()
+    {
+        m_ResultCode = 0;
+        m_BuffIndex = 0;
+    }
+
+    public byte ResultCode
+    {
+        get { return m_ResultCode; }
+        set { m_ResultCode = value; }
+    }
+    public int BuffIndex
+    {
+        get { return m_BuffIndex; }
+        set { m_BuffIndex = value; }
+    }
+}

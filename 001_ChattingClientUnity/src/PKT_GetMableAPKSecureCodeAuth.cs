@@ -1,0 +1,43 @@
+using UnityEngine;
+using System;
+
+[AddComponentMenu("")]
+public class PKT_GetMableAPKSecureCodeAuth : cPacket
+{
+    [HideInInspector]
+    public net.fenreto.dreamc.proto.Proto_GetAPKMarbleSecureCodeAuth payload = new net.fenreto.dreamc.proto.Proto_GetAPKMarbleSecureCodeAuth();
+
+    /// <summary>
+    /// Request sent with no body; its answer is matched to the IPA auth result ID, the same one
+    /// PKT_GetMableIPASecureCodeAuth uses.
+    /// </summary>
+    public PKT_GetMableAPKSecureCodeAuth()
+    {
+        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_APK_MARBLE_AUTH;
+        ResultPacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_IPA_MARBLE_AUTH_RES;
+
+        PacketUrl = "marblesecure/getapkmarblesecurecodeauth";
+    }
+
+    public override void HTTPMarshall(ref JSONObject jObject)
+    {
+    }
+
+    #region HTTP
+    public override void HTTPUnmarshall(JSONObject jObject)
+    {
+    }
+    #endregion
+
+    public override void PROTOClear()
+    {
+    }
+
+    public override void PROTOMarshall() { }
+    public override void PROTOUnmarshall() { }
+
+    public override System.Object getPayload()
+    {
+        return payload;
+    }
+}

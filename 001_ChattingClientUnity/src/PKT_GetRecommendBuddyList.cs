@@ -1,0 +1,65 @@
+using System;
+using net.fenreto.dreamc.proto;
+
+using UnityEngine;
+
+/// <summary>
+/// Request for recommended friends; RequestCount is the only field sent.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_GetRecommendBuddyList : cPacket
+{
+	public PKT_GetRecommendBuddyList()
+	{
+		PacketID = (uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST;
+		ResultPacketID = (uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST_RESULT;
+		PacketUrl = "buddy/getrecommendbuddylist";
+	}
+	
+	private int m_requestCount = 0;
+	Proto_GetRecommendBuddyList payload = new Proto_GetRecommendBuddyList();
+
+	#region HTTP
+	public override void HTTPMarshall(ref JSONObject jObject)
+	{
+		jObject.JsonWriteStart();
+		jObject.Write(m_requestCount, "RequestCount");
+		jObject.JsonWriteEnd();
+	}
+
+	public override void HTTPUnmarshall(JSONObject jObject)
+	{
+	}
+	#endregion HTTP
+
+	#region PROTO
+	public override void PROTOClear()
+	{
+	}
+
+	/// <summary>
+	/// Copies from the payload into the field, so a RequestCount set before marshalling is
+	/// overwritten by payload.requestCount.
+	/// </summary>
+	public override void PROTOMarshall()
+	{
+		m_requestCount = payload.requestCount;
+	}
+
+	public override void PROTOUnmarshall()
+	{
+	}
+
+
+	public override System.Object getPayload()
+	{
+		return payload;
+	}
+	#endregion 
+
+	public System.Int32 RequestCount
+	{
+		get { return m_requestCount; }
+		set { m_requestCount = value; }
+	}
+}

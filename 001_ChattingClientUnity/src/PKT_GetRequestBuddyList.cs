@@ -1,0 +1,34 @@
+public class PKT_GetRequestBuddyList : cPacket
+{
+	public PKT_GetRequestBuddyList()
+	{
+		this.PacketID = 5022;
+		this.ResultPacketID = 5023;
+		this.PacketUrl = "buddy/getrequestbuddylist";
+	}
+
+	public bool IsSendRank{ get; set;}
+
+	public override void HTTPMarshall(ref JSONObject jObject)
+	{
+		jObject.JsonWriteStart();
+
+		jObject.JsonWriteEnd();
+	}
+
+	public override void HTTPUnmarshall(JSONObject jObject)
+	{
+	}
+
+	public override void PROTOClear()
+	{
+	}
+
+	public override void PROTOMarshall()
+	{
+	}
+
+	public override void PROTOUnmarshall()
+	{
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using System;
+
+/// <summary>
+/// Request for the player's conquest status. It has no fields, so the HTTP body holds only the
+/// start and end markers.
+/// </summary>
+public class PKT_GetSeizerInfo : cPacket
+{
+    public PKT_GetSeizerInfo()
+	{
+		PacketID = (UInt16)ePacketID.Proto_GetSeizerInfo_V_1_0;
+		ResultPacketID = (UInt16)ePacketID.Proto_GetSeizerInfoResult_V_1_0;
+        PacketUrl = "seizer/getseizerinfo";
+	}
+
+    public override void HTTPMarshall(ref JSONObject jObject)
+    {
+        jObject.JsonWriteStart();
+        jObject.JsonWriteEnd();
+    }
+
+    public override void HTTPUnmarshall(JSONObject jObject)
+	{
+	}
+
+	public override void PROTOClear()
+	{
+	}
+
+	public override void PROTOMarshall()
+	{
+	}
+	
+	public override void PROTOUnmarshall()
+	{
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using net.fenreto.dreamc.proto;
+
+using UnityEngine;
+
+[AddComponentMenu("")]
+class PKT_GetUserInfo : cPacket
+{
+    Proto_GetUserInfo payload = new Proto_GetUserInfo();
+
+    private PKT_GetUserInfo()
+    {
+        PacketID = (UInt32)ePacketID.PACKET_ID_GET_USER_INFO;
+        ResultPacketID = (UInt32)ePacketID.PACKET_ID_GET_USER_INFO_RESULT;
+        PacketUrl = "getuserinfo";
+    }
+
+    #region PROTO
+    public override void PROTOUnmarshall()
+    {
+    }
+
+    public override void PROTOMarshall()
+    {
+    }
+
+    public override void PROTOClear()
+    {
+    }
+
+    public void SetLocale(string strLocale_)
+    {
+        payload.locale = strLocale_;
+    }
+    /// <summary>
+    /// The value is stored unchanged in localTime, despite the method's name.
+    /// </summary>
+    public void SetUTC(int utc)
+    {
+        payload.localTime = (int)utc;
+    }
+
+    public override System.Object getPayload()
+    {
+        return payload;
+    }
+    #endregion PROTO
+}

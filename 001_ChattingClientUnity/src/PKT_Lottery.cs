@@ -1,0 +1,56 @@
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+using SDIO;
+using GameProtocol;
+
+[AddComponentMenu("")]
+public class PKT_Lottery : cPacket
+{
+    Proto_Lottery payload = new Proto_Lottery();
+
+    public PKT_Lottery()
+    {
+        this.PacketID = 3500;
+        this.ResultPacketID = 3501;
+        this.PacketUrl = "item/lottery";
+    }
+
+    void Clear()
+    {
+    }
+
+    /// <summary>
+    /// Reads and writes the proto payload directly, so the value set here is the value that gets
+    /// sent.
+    /// </summary>
+    public int ItemIndex
+    {
+        set { payload.itemIndex = value; }
+        get { return payload.itemIndex; }
+    }
+
+    public override void HTTPMarshall(ref JSONObject jObject)
+    {
+    }
+
+    public override void HTTPUnmarshall(JSONObject jObject)
+    {
+    }
+
+    public override void PROTOClear()
+    {
+    }
+
+    public override void PROTOMarshall()
+    {
+    }
+
+    public override void PROTOUnmarshall()
+    {
+    }
+
+    public override object getPayload()
+    {
+        return payload;
+    }
+}

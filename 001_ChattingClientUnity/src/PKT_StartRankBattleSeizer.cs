@@ -1,0 +1,37 @@
+using net.fenreto.dreamc.proto;
+
+
+/// <summary>
+/// Starts a rank battle; it is built on the Proto_FinishUnderAttackSeizer message and sends only
+/// its token.
+/// </summary>
+public class PKT_StartRankBattleSeizer : cPacket
+{
+	private Proto_FinishUnderAttackSeizer m_Payload = new Proto_FinishUnderAttackSeizer();
+
+	public PKT_StartRankBattleSeizer() 
+	{ 
+		PacketID = 6209; 
+		ResultPacketID = 6210;
+		PacketUrl = "seizer/startrankbattleseizer";
+	}
+
+	public override void PROTOClear()
+	{
+		
+	}
+	
+	public override void PROTOMarshall()
+	{
+		
+	}
+	
+	public override void PROTOUnmarshall()
+	{
+		
+	}
+
+	public long Token { set { m_Payload.token = value; } }
+
+	public override object getPayload() { return m_Payload; }
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+/// <summary>
+/// Request to upgrade a character's unique item; the properties write straight into the payload, so
+/// they are what gets sent.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_UpgradeUniqueItem : cPacket
+{
+	net.fenreto.dreamc.proto.Proto_UpgradeUniqueItem payload = new net.fenreto.dreamc.proto.Proto_UpgradeUniqueItem();
+
+	public long CharacterUid
+	{
+		get { return payload.characterUid; }
+		set { payload.characterUid = value; }
+	}
+
+	public int ItemIndex
+	{
+		get { return payload.itemIndex; }
+		set { payload.itemIndex = value; }
+	}
+
+	public int GrowthCount
+	{
+		get { return payload.growthCount; }
+		set { payload.growthCount = value; }
+	}
+
+	private PKT_UpgradeUniqueItem()
+	{
+		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_REQ;
+		ResultPacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_RESULT;
+		PacketUrl = "item/upgradeuniqueitem";
+	}
+	public override void PROTOClear ()
+	{
+	}
+
+	public override void PROTOMarshall ()
+	{
+	}
+
+	public override void PROTOUnmarshall ()
+	{
+	}
+
+	public override object getPayload() { return payload; }
+}

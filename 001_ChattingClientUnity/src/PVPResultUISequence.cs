@@ -1,0 +1,194 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class PVPResultUISequence : GameSeqence
+{
+	public enum RESULT_TYPE
+	{
+		NONE,
+		WIN1VS1,
+		LOSE1VS1,
+		RESULT3VS3
+	}
+
+	[Serializable]
+	public class WINOBJECTINFO
+	{
+		public GameObject m_Object;
+
+		public UILabel m_WinLabel;
+
+		public UILabel m_RewardLabel;
+
+		public UILabel m_RankLabel;
+
+		public UILabel m_MaxWinLabel;
+
+		public GameObject m_RecordObject;
+	}
+
+	[Serializable]
+	public class LOSEOBJECTINFO
+	{
+		public GameObject m_Object;
+
+		public UILabel m_WinLabel;
+
+		public UILabel m_GemLabel;
+	}
+
+	public PVPResultUISequence.WINOBJECTINFO m_WinObjectInfo;
+
+	public PVPResultUISequence.LOSEOBJECTINFO m_LoseObjectInfo;
+
+	private void Awake()
+	{
+		if (cPacketManager.Instance == null)
+		{
+			return;
+		}
+		// Returns early when no packet manager exists, so none of these handlers are registered in
+		// that case.
+		cPacket.AddEventPanel(3205u, base.gameObject);
+		base.AddPacketAction(3204u, 3205u);
+		base.AddPacketAction(3200u, 3201u);
+		// 3207 has its own handler so a successful clear opens the continue prompt instead of the
+		// default packet action.
+		cPacketManager.Instance.AddHandler(3207u, new HTTPPacketExecute(this.PvpStartInfoClearResult));
+		base.AddPacketAction(3206u, 3207u);
+	}
+
+	private IEnumerator OnActivateWindow()
+	{
+		yield return new WaitForSeconds(1f);
+		yield break;
+	}
+
+	private void InitWinObject()
+	{
+	}
+
+	private void InitLoseObject()
+	{
+	}
+
+	private void StartRanking()
+	{
+	}
+
+	private void OnDeactivateWindow()
+	{
+	}
+
+	private void OnOK()
+	{
+		IngamePlay.Instance.OnReturnBack(StateType.Game_ingame);
+	}
+
+	private void OnClickPvpParty()
+	{
+		IngamePlay.Instance.OnReturnBack(StateType.Game_partyui2state);
+	}
+
+	private void OnContinueWin()
+	{
+		// Sends the clear request; the reply arrives in PvpStartInfoClearResult, which offers to
+		// start another match.
+		cLinkManager.Instance.SendPvpStartInfoClear(new object[]
+		{
+			true
+		});
+	}
+
+	private void OnRetry()
+	{
+		this.OnGameStart();
+	}
+
+	private void OnGameStart()
+	{
+		// Energy cost in the prompt depends on the mode: 1v1 cost in PVP mode, otherwise the 3v3
+		// cost.
+		ModalType modaltype = ModalType.ModalType_NewOKNO;
+
+		UIModal uIModal = WindowManager.Instance.DoModal(modaltype);
+		string text = null;
+		if (PartyManager.Instance.IsPvpMode())
+		{
+			text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PVP_1v1_Start").text, GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.PVP_1vs1_START_ENERGY));
+		}
+		else
+		{
+			text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PVP_3v3_Start").text, GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.PVP_3vs3_START_ENERGY));
+		}
+
+		uIModal.SetModalText(modaltype, text, null, null, null);
+		uIModal.callbackOnOk = new Callback(this.StartPvpPlay);
+		// Declining returns to the in-game state, the same as OnOK.
+		uIModal.callbackOnCancel = new Callback(this.OnOK);
+	}
+
+	private void StartPvpPlay()
+	{
+		// Back navigation is re-enabled even when the play check fails.
+		IngamePlay.Instance.CanGoBackMenu = true;
+		if (!PartyManager.Instance.CheckPvpPlay())
+		{
+			return;
+        }
+		PartyManager.Instance.StartPvpPlay();
+    }
+
+	protected override void ActionWaitPacket()
+	{
+		base.ActionWaitPacket();
+	}
+
+	private void FinishPvpResult()
+	{
+	}
+
+	private void NeedGemCount()
+	{
+		IngamePlay.Instance.PopupGemShop(null);
+	}
+
+	private void StartPvpExResult()
+	{
+		PKT_StartPvpExResult pKT_StartPvpExResult = cPacketManager.Instance.Allocate(3205u) as PKT_StartPvpExResult;
+		if (pKT_StartPvpExResult.ResultCode != 0)
+		{
+			// Result codes 3 and 5 restart the game once the message is dismissed; other nonzero
+			// codes only show the message.
+			if (pKT_StartPvpExResult.ResultCode == 3 || pKT_StartPvpExResult.ResultCode == 5)
+			{
+				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_StartPvpExResult, null), new Callback(PlatformHelper.Instance.RestartGame));
+			}
+			else
+			{
+				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_StartPvpExResult, null));
+			}
+			return;
+		}
+		IngamePlay.Instance.OnReturnBack(StateType.Game_PvpBattleInfoState);
+	}
+
+	private int PvpStartInfoClearResult(cPacket packet, string jsonpacket)
+	{
+		PKT_PvpStartInfoClearResult pKT_PvpStartInfoClearResult = (PKT_PvpStartInfoClearResult)packet;
+		if (pKT_PvpStartInfoClearResult.ResultCode != 0)
+		{
+			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, PacketResultMessageTable.Msg(pKT_PvpStartInfoClearResult, null), null);
+			// Returns -1 on failure and 0 on success, the handler's status to the packet manager.
+			return -1;
+		}
+		ModalType modaltype = ModalType.ModalType_NewOKNO;
+
+		UIModal uIModal = WindowManager.Instance.DoModal(modaltype);
+		uIModal.SetModalText(modaltype, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_MESSAGE").text, null, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_OK").text, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_CANCEL").text);
+		uIModal.callbackOnOk = new Callback(this.OnGameStart);
+		uIModal.callbackOnCancel = new Callback(this.OnOK);
+		return 0;
+	}
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class SocialFriendInviteItem : InfiniteObjectInfo
+{
+    private SocialUserInfo m_SocialUserInfo;
+    public UIToggle m_ToggleCheck;
+    public UILabel m_InviteFinish, m_LabelName;
+    public UISprite m_SocialEmpty;
+    public UITexture m_SocialPicture;
+
+    /// <summary>
+    /// Only the picture is set here, at a 75 by 75 size. The name label, toggle and finished label
+    /// keep whatever they showed before.
+    /// </summary>
+    public void SetUI(SocialUserInfo userinfo)
+    {
+        m_SocialUserInfo = userinfo;
+
+        SingletonMonoBehaviour<FriendManager>.Instance.SetKaoPicture(m_SocialPicture, m_SocialEmpty, m_SocialUserInfo.PhotoURL, new Vector2(75, 75));
+    }
+
+    void SetCheck()
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour of its own; Start and Update are empty.
+/// </summary>
+public class UIModel : MonoBehaviour 
+{
+	void Start ()
+	{   
+	
+	}
+	
+	void Update () 
+	{
+	}
+}

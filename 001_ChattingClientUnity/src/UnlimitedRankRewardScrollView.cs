@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class UnlimitedRankRewardScrollView : InfiniteScrollViewMono<PetBattleRewardInfo>
+{
+    void Awake()
+    {
+        AwakeInfinite();
+    }
+
+    public override void Initialize()
+    {
+        InitInfinite();
+        InitDataInfinite();
+    }
+
+    protected override void InitDataInfinite()
+    {
+        // The row count comes from the pet battle reward table, but rows are filled from the
+        // unlimited reward table.
+        ScrollView.DataNum = Table<PetBattleRewardTable, PetBattleRewardProperty>.DataList.Length;
+        ScrollView.InitData();
+    }
+
+    protected override PetBattleRewardInfo InitObject(GameObject obj, int datapos)
+    {
+        PetBattleRewardInfo info = base.InitObject(obj, datapos);
+
+        if (info == null)
+            return null;
+
+        // A row whose position is past the end of the unlimited reward table returns null.
+        if (Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList.Length <= datapos)
+            return null;
+
+        info.Init(Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList[datapos]);
+
+        return info;
+    }
+}

@@ -1,0 +1,491 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using net.fenreto.dreamc.proto;
+
+public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
+{
+    /// <summary>
+    /// Reads a Proto_StartPvpExResult from the current message or sub-item, merging into instance
+    /// when one is given. It never returns null: an instance is created even when the input has no
+    /// fields.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartPvpExResult Read(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item, which
+        // ends the loop. Fields may arrive in any order, and a repeated scalar field simply
+        // overwrites the earlier value.
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch (fieldNumber)
+            {
+                case 1:
+                    // The instance is created lazily and registered with NoteObject before any
+                    // member is read, so reference tracking in the reader sees the object before
+                    // its children. Every branch repeats this because any field may come first.
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // SignedVariant is zigzag encoding, so small negative values stay short. For
+                    // example, -1 goes on the wire as 1 and 1 goes as 2. The writer must use the
+                    // same wire type or the value decodes wrongly.
+                    reader.Hint(WireType.SignedVariant);
+                    instance.resultCode = reader.ReadInt32();
+                    continue;
+                case 2:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // Each run of consecutive field-2 entries builds a new list and replaces
+                    // notifyList. If field 2 appears again after another field, the later run
+                    // replaces the earlier items instead of adding to them.
+                    var __vector1 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var __key2 = reader.FieldNumber;
+                    // The loop runs at least once because the header for the first item has
+                    // already been read. TryReadFieldHeader consumes the next header only if it
+                    // has the same field number, so any other field falls back to the outer loop.
+                    do
+                    {
+                        // Each NotifyInfo is a length-prefixed sub-item. StartSubItem and
+                        // EndSubItem must pair, or the reader's position in the outer message is
+                        // lost.
+                        global::ProtoBuf.SubItemToken __token4 = ProtoReader.StartSubItem(reader), __token = __token4;
+                        var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
+                        ProtoReader.EndSubItem(__token, reader);
+                        __vector1.Add(item);
+                    } while (reader.TryReadFieldHeader(__key2));
+                    instance.notifyList = __vector1;
+                    continue;
+                case 3:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.token = reader.ReadInt64();
+                    continue;
+                case 4:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // The current opponent is passed in so that a second occurrence of field 4
+                    // merges into the existing object rather than replacing it.
+                    global::net.fenreto.dreamc.proto.PvpInfo __member5 = instance.opponent;
+                    global::ProtoBuf.SubItemToken __token6 = ProtoReader.StartSubItem(reader);
+                    var __value7 = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.PvpInfo)__member5, reader);
+                    ProtoReader.EndSubItem(__token6, reader);
+                    {
+                        global::net.fenreto.dreamc.proto.PvpInfo __val8 = (global::net.fenreto.dreamc.proto.PvpInfo)__value7;
+                        // A null result leaves the existing opponent untouched.
+                        if (__val8 != null)
+                        {
+                            instance.opponent = __val8;
+                        }
+                    }
+                    continue;
+                default:
+                    // Unknown field numbers are kept as extension data on the instance, so a later
+                    // Write emits them again and newer fields survive a round trip.
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+        return instance;
+    }
+
+    /// <summary>
+    /// Maps each ResultCode member to its fixed wire number, 0 to 5, under field 1. Any value
+    /// outside these members throws instead of writing an arbitrary number. The mapping must stay
+    /// identical to the Read below.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
+    {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.CONTENTS_CLOSED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.JOIN_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.TIME_OVER) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.NOT_FOUND) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.BATTLE_ING) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+    }
+    /// <summary>
+    /// This is the inverse of the mapping above. A wire number with no matching member throws. The
+    /// return after ThrowEnumException only satisfies the compiler's requirement that every path
+    /// returns a value.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode Read(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode value, global::ProtoBuf.ProtoReader source)
+    {
+        int readValue = source.ReadInt32();
+        switch (readValue)
+        {
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.CONTENTS_CLOSED;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.JOIN_FAILED;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.TIME_OVER;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.NOT_FOUND;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.BATTLE_ING;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.OK;
+            default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode);
+        }
+    }
+    /// <summary>
+    /// Writes Proto_StartQuest. Fields 1 to 3 are always written, even when they are zero.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuest value, global::ProtoBuf.ProtoWriter writer)
+    {
+        // Only the exact type is accepted. A subclass throws, because this layout has no way to
+        // record which subtype was written.
+        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest), ((object)value).GetType());
+
+        int writeVal1 = value.questIndex;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
+        long writeVal2 = value.party;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(writeVal2, writer);
+        int writeVal3 = value.dummyUseSec;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal3, writer);
+        // Writes back any unknown fields kept from an earlier Read, after the known fields.
+        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+    }
+    /// <summary>
+    /// Reads Proto_StartQuest with the same loop, lazy-creation and extension rules as the reader
+    /// for Proto_StartPvpExResult.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartQuest Read(global::net.fenreto.dreamc.proto.Proto_StartQuest instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch (fieldNumber)
+            {
+                case 1:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuest(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // Matches the SignedVariant wire type used by the writer for field 1.
+                    reader.Hint(WireType.SignedVariant);
+                    instance.questIndex = reader.ReadInt32();
+                    continue;
+                case 2:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuest(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.party = reader.ReadInt64();
+                    continue;
+                case 3:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuest(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.dummyUseSec = reader.ReadInt32();
+                    continue;
+                default:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuest(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuest(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+        return instance;
+    }
+
+    /// <summary>
+    /// Writes Proto_StartQuestResult. Only resultCode is always written. The other scalars are
+    /// written only when they differ from their default.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuestResult value, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult), ((object)value).GetType());
+
+        int writeVal1 = value.resultCode;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
+        // A null list and an empty list both write nothing. On reading, notifyList is then left as
+        // it was on the instance, which is null for a newly created one.
+        if (value.notifyList != null) for (int i = 0; i < value.notifyList.Count; i++)
+            {
+                global::net.fenreto.dreamc.proto.NotifyInfo writeVal2 = value.notifyList[i];
+                // Each list item is written as its own field-2 entry with a length prefix, not as
+                // a single packed block. The reader's do/while loop expects exactly this layout.
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
+                GameProtocolSerializer.Write(value: writeVal2, writer: writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
+            }
+        long writeVal4 = value.token;
+        // A token of 0 is not written. The reader therefore leaves token at its current value,
+        // which is 0 only for a newly created instance, not for an instance passed in to merge.
+        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(writeVal4, default(long)) == false)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt64(writeVal4, writer);
+        }
+        int writeVal5 = value.questIndex;
+        // A questIndex of 0 is skipped in the same way as the token.
+        if (global::System.Collections.Generic.EqualityComparer<int>.Default.Equals(writeVal5, default(int)) == false)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(writeVal5, writer);
+        }
+        bool writeVal6 = value.isIntrusion;
+        // False is not written, so isIntrusion is only set to true on reading when the flag is
+        // present.
+        if (writeVal6 != default(bool))
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(writeVal6, writer);
+        }
+        global::net.fenreto.dreamc.proto.Pet writeVal7 = value.partyPet;
+        // A null partyPet writes no field 6, and the reader keeps whatever partyPet it already
+        // had.
+        if (writeVal7 != null)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+            // The sub-item token must be closed by EndSubItem so the length prefix can be filled
+            // in.
+            global::ProtoBuf.SubItemToken __value8 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal7, writer);
+            GameProtocolSerializer.Write(value: writeVal7, writer: writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(__value8, writer);
+        }
+        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+    }
+    /// <summary>
+    /// Reads Proto_StartQuestResult. Fields 4 to 6 may be missing because the writer skips default
+    /// values.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartQuestResult Read(global::net.fenreto.dreamc.proto.Proto_StartQuestResult instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch (fieldNumber)
+            {
+                case 1:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.resultCode = reader.ReadInt32();
+                    continue;
+                case 2:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // As with the PvP result, each contiguous run of field 2 replaces notifyList
+                    // with a new list.
+                    var __vector9 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var __key10 = reader.FieldNumber;
+                    do
+                    {
+                        global::ProtoBuf.SubItemToken __token12 = ProtoReader.StartSubItem(reader), __token = __token12;
+                        var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
+                        ProtoReader.EndSubItem(__token, reader);
+                        __vector9.Add(item);
+                    } while (reader.TryReadFieldHeader(__key10));
+                    instance.notifyList = __vector9;
+                    continue;
+                case 3:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.token = reader.ReadInt64();
+                    continue;
+                case 4:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.questIndex = reader.ReadInt32();
+                    continue;
+                case 5:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // The boolean uses plain varint encoding, which matches the Variant wire type
+                    // in the writer.
+                    instance.isIntrusion = reader.ReadBoolean();
+                    continue;
+                case 6:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // The existing pet is passed in so repeated occurrences of field 6 merge into
+                    // one object.
+                    global::net.fenreto.dreamc.proto.Pet __member13 = instance.partyPet;
+                    global::ProtoBuf.SubItemToken __token14 = ProtoReader.StartSubItem(reader);
+                    var __value15 = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.Pet)__member13, reader);
+                    ProtoReader.EndSubItem(__token14, reader);
+                    {
+                        global::net.fenreto.dreamc.proto.Pet __val16 = (global::net.fenreto.dreamc.proto.Pet)__value15;
+                        // A null result keeps the previous partyPet.
+                        if (__val16 != null)
+                        {
+                            instance.partyPet = __val16;
+                        }
+                    }
+                    continue;
+                default:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // Unknown fields are preserved for re-emission on Write.
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+        return instance;
+    }
+
+    /// <summary>
+    /// Wire numbers 0 to 6 map in declaration order, with OK as 0. Changing a number breaks
+    /// compatibility with data already encoded.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
+    {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.BLOCK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_CLOSE) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PARTY_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUMMY_USE_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUPLECATED_PARTY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); }
+        else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+    }
+    /// <summary>
+    /// Inverse of the mapping above. Numbers outside 0 to 6 throw.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode Read(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode value, global::ProtoBuf.ProtoReader source)
+    {
+        int readValue = source.ReadInt32();
+        switch (readValue)
+        {
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.OK;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.BLOCK;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_CLOSE;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_FAILED;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PARTY_FAILED;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUMMY_USE_FAILED;
+            case (int)6: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUPLECATED_PARTY;
+            default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode);
+        }
+    }
+    /// <summary>
+    /// Writes Proto_StartRankBattleSeizer, which carries only the token. The token is always
+    /// written, even when it is 0.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer value, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer), ((object)value).GetType());
+
+        long writeVal1 = value.token;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(writeVal1, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+    }
+    /// <summary>
+    /// Reads Proto_StartRankBattleSeizer. Any field other than 1 goes to extension data.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer Read(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch (fieldNumber)
+            {
+                case 1:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.token = reader.ReadInt64();
+                    continue;
+                default:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+        return instance;
+    }
+
+    /// <summary>
+    /// Writes Proto_StartRankBattleSeizerResult. resultCode is always written, and the token only
+    /// when it is non-zero.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult value, global::ProtoBuf.ProtoWriter writer)
+    {
+        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult), ((object)value).GetType());
+
+        int writeVal1 = value.resultCode;
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
+        // Null or empty lists emit no field 2. Each item is written as its own length-prefixed
+        // entry.
+        if (value.notifyList != null) for (int i = 0; i < value.notifyList.Count; i++)
+            {
+                global::net.fenreto.dreamc.proto.NotifyInfo writeVal2 = value.notifyList[i];
+                global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+                global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
+                GameProtocolSerializer.Write(value: writeVal2, writer: writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
+            }
+        long writeVal4 = value.token;
+        // A zero token is omitted. The reader keeps the instance's current token in that case.
+        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(writeVal4, default(long)) == false)
+        {
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt64(writeVal4, writer);
+        }
+        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+    }
+    /// <summary>
+    /// Reads Proto_StartRankBattleSeizerResult with the same rules as the quest result reader.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult Read(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult instance, global::ProtoBuf.ProtoReader reader)
+    {
+        int fieldNumber;
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
+            switch (fieldNumber)
+            {
+                case 1:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.resultCode = reader.ReadInt32();
+                    continue;
+                case 2:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    // Each contiguous run of field 2 produces a new list that replaces notifyList.
+                    var __vector5 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var __key6 = reader.FieldNumber;
+                    do
+                    {
+                        global::ProtoBuf.SubItemToken __token8 = ProtoReader.StartSubItem(reader), __token = __token8;
+                        var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
+                        ProtoReader.EndSubItem(__token, reader);
+                        __vector5.Add(item);
+                    } while (reader.TryReadFieldHeader(__key6));
+                    instance.notifyList = __vector5;
+                    continue;
+                case 3:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.Hint(WireType.SignedVariant);
+                    instance.token = reader.ReadInt64();
+                    continue;
+                default:
+                    if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+                    reader.AppendExtensionData(instance);
+                    continue;
+            }
+        if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
+        return instance;
+    }
+
+    /// <summary>
+    /// Wire numbers 0 to 5 map in declaration order. This enum has no value 6, unlike the quest
+    /// result codes.
+    /// </summary>
+    private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
+    {
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.BLOCK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_CLOSE) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PARTY_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.DUMMY_USE_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
+    }
+    /// <summary>
+    /// Inverse of the mapping above. Any number outside 0 to 5 throws.
+    /// </summary>
+    private static global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode Read(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode value, global::ProtoBuf.ProtoReader source)
+    {
+        int readValue = source.ReadInt32();
+        switch (readValue)
+        {
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.OK;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.BLOCK;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_CLOSE;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_FAILED;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PARTY_FAILED;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.DUMMY_USE_FAILED;
+            default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode);
+        }
+    }
+}

@@ -1,0 +1,572 @@
+public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
+    /// <summary>
+    /// Runs once, before the first use of GameProtocolSerializer, and the runtime guarantees it
+    /// runs only once even when several threads touch the class at the same moment. It does nothing
+    /// but fill knownTypes, so every mapping below is in place before any other member of the class
+    /// can read the table.
+    /// </summary>
+    static GameProtocolSerializer() {
+        // The initial capacity of 514 equals the number of entries added below (indices 0 through
+        // 513). The dictionary therefore never has to grow or rehash while this constructor runs.
+        // When entries are added or removed, change this number to match; a wrong value still
+        // works, but it either triggers a resize or wastes space.
+        knownTypes = new System.Collections.Generic.Dictionary<System.Type, int>(514);
+        // Each entry pairs a protocol type with a dense index. The indices start at 0 and go up by
+        // exactly one per line, with no gaps and no repeats. Dictionary.Add throws
+        // ArgumentException if the same type appears twice. Two types sharing one index would not
+        // throw, so keep the numbering strictly sequential by hand.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Achieve), 0);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Base_Result), 1);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.BuddyInfo), 2);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.CharacterInfo), 3);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.DummyUserUsePetInfo), 4);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.EnchantUnqueItemSlot), 5);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.EnergyMailInfo), 6);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GoogleQuest), 7);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildInfoForMember), 8);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildInfoForUser), 9);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildInviteInfoForMember), 10);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildJoinInfoForUser), 11);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildJoinRequestInfo), 12);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildMember), 13);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildMemberInfo), 14);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildMemberInfoSelf), 15);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildSeizerTowerDonate), 16);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember), 17);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.GuildSimpleInfo), 18);
+        // The plain data types come first (Achieve through Pet and its neighbours), then the
+        // Proto_ request and response messages, then more plain data types from Purchase onward.
+        // This split is only a result of sorting by name; the code gives no separate meaning to
+        // these groups.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Item), 19);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.MailInfo), 20);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.MaterialItem), 21);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyAddAchieve), 22);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyAddBuddy), 23);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyAddSeizerTowerInfo), 24);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyBuffInfo), 25);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyCharacterInfo), 26);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyEquipItem), 27);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyGuildHeart), 28);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyGuildMember), 29);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyInfo), 30);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyItem), 31);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyLotteryGrade), 32);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyLuckPoint), 33);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyMaterialItem), 34);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyModifyGuild), 35);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyModifyPet), 36);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyPetBookComplete), 37);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyPetBookNew), 38);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyPetMaterialItem), 39);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyRemoveAchieve), 40);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyRemoveItem), 41);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyRemovePet), 42);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifySeizerRank), 43);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifySeizerRankTower), 44);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyType), 45);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUniqueItem), 46);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUpdateAchieve), 47);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUserGame), 48);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUserInven), 49);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUserPurchase), 50);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyUserSeizer), 51);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.NotifyWallet), 52);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Pet), 53);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.PetMaterialItem), 54);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.PetPvpInfo), 55);
+        // Most operations add three consecutive entries: the request type, its Result type, and
+        // the Result type's nested ResultCode. Here, for example, Proto_AddBuddy is 62,
+        // Proto_AddBuddyResult is 63, and its ResultCode is 64.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest), 56);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequestResult), 57);
+        // Nested types are registered on their own, separately from the type that contains them,
+        // so each nested ResultCode gets its own index. Registering the outer Result class does
+        // not add the enum nested inside it.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequestResult.ResultCode), 58);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptInviteGuild), 59);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptInviteGuildResult), 60);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AcceptInviteGuildResult.ResultCode), 61);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AddBuddy), 62);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AddBuddyResult), 63);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_AddBuddyResult.ResultCode), 64);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingCoupon), 65);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingCouponResult), 66);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingInit), 67);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingInitResult), 68);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingInitResult.ResultCode), 69);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingVerify), 70);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingVerifyResult), 71);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BillingVerifyResult.ResultCode), 72);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuyItem), 73);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuyItemResult), 74);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuyItemResult.ResultCode), 75);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerHirePet), 76);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerHirePetResult), 77);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerHirePetResult.ResultCode), 78);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerTowerGuard), 79);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerTowerGuardResult), 80);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_BuySeizerTowerGuardResult.ResultCode), 81);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ClientSave), 82);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ClientSaveResult), 83);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ClientSaveResult.ResultCode), 84);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineItem), 85);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineItemResult), 86);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineItemResult.ResultCode), 87);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineMaterialItem), 88);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult), 89);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode), 90);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ConsumeItem), 91);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ConsumeItemResult), 92);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode), 93);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateCharacter), 94);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateCharacterResult), 95);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode), 96);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateGuild), 97);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateGuildResult), 98);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode), 99);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateNickName), 100);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateNickNameResult), 101);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_CreateNickNameResult.ResultCode), 102);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteItem), 103);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteItemResult), 104);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteItemResult.ResultCode), 105);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteMaterialItem), 106);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteMaterialItemResult), 107);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_DeleteMaterialItemResult.ResultCode), 108);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantCharacterItem), 109);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantCharacterItemResult), 110);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantCharacterItemResult.ResultCode), 111);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantItem), 112);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantItemResult), 113);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantItemResult.ResultCode), 114);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantPetItem), 115);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantPetItemResult), 116);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantPetItemResult.ResultCode), 117);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItem), 118);
+        // Proto_EnchantUniqueItem is followed by Proto_EnchantUniqueItemComplete before
+        // Proto_EnchantUniqueItemResult. Because the order is by name, "Complete" sorts before
+        // "Result". The request, result and code for one operation are therefore not always three
+        // adjacent lines.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItemComplete), 119);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItemCompleteResult), 120);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItemCompleteResult.ResultCode), 121);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItemResult), 122);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EnchantUniqueItemResult.ResultCode), 123);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipCharacterItem), 124);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipCharacterItemResult), 125);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipCharacterItemResult.ResultCode), 126);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipPetItem), 127);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipPetItemResult), 128);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_EquipPetItemResult.ResultCode), 129);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindBuddy), 130);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindBuddyResult), 131);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindBuddyResult.ResultCode), 132);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindGuild), 133);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindGuildResult), 134);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindGuildResult.ResultCode), 135);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindPlunderSeizer), 136);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindPlunderSeizerResult), 137);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindPlunderSeizerResult.ResultCode), 138);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindRankBattleSeizer), 139);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindRankBattleSeizerResult), 140);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FindRankBattleSeizerResult.ResultCode), 141);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishBattleSeizer), 142);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishBattleSeizerResult), 143);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishBattleSeizerResult.ResultCode), 144);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPetPvp), 145);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPetPvpResult), 146);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode), 147);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer), 148);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult), 149);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode), 150);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPvp), 151);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPvpResult), 152);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode), 153);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishQuest), 154);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishQuestResult), 155);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode), 156);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishRankBattleSeizer), 157);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishRankBattleSeizerResult), 158);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishRankBattleSeizerResult.ResultCode), 159);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnderAttackSeizer), 160);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnderAttackSeizerResult), 161);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnderAttackSeizerResult.ResultCode), 162);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnlimited), 163);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnlimitedResult), 164);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_FinishUnlimitedResult.ResultCode), 165);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetAchieve), 166);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetAchieveResult), 167);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetAchieveResult.ResultCode), 168);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetAPKMarbleSecureCodeAuth), 169);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfo), 170);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult), 171);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode), 172);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEnergyMailList), 173);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult), 174);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult.ResultCode), 175);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEventBuff), 176);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEventBuffResult), 177);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode), 178);
+        // Not every operation has all three entries. Proto_GetExistMailResult and its ResultCode
+        // appear here without a matching request type in this table, so the triple pattern cannot
+        // be used to predict the next index.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetExistMailResult), 179);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode), 180);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGameBuddyList), 181);
+        // Proto_GetGameBuddyList carries its own nested ResultCode. This gives it four entries in
+        // a row (181 to 184) instead of three, which shifts every later index by one compared with
+        // a strict triple pattern.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGameBuddyList.ResultCode), 182);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGameBuddyListResult), 183);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGameBuddyListResult.ResultCode), 184);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildBuff), 185);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildBuffResult), 186);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildBuffResult.ResultCode), 187);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForMember), 188);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForMemberResult), 189);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForMemberResult.ResultCode), 190);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForUser), 191);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForUserResult), 192);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInfoForUserResult.ResultCode), 193);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInviteListForMember), 194);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInviteListForMemberResult), 195);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildInviteListForMemberResult.ResultCode), 196);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinListForUser), 197);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinListForUserResult), 198);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinListForUserResult.ResultCode), 199);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinRequestForMember), 200);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinRequestForMemberResult), 201);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildJoinRequestForMemberResult.ResultCode), 202);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildMemberList), 203);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildMemberListResult), 204);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildMemberListResult.ResultCode), 205);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildNotifyInfo), 206);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildNotifyInfoResult), 207);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildNotifyInfoResult.ResultCode), 208);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildSimpleInfoList), 209);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildSimpleInfoListResult), 210);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetGuildSimpleInfoListResult.ResultCode), 211);
+        // Proto_GetIPAMarbleSecureCodeAuth (212) and Proto_GetAPKMarbleSecureCodeAuth (169) are
+        // registered as request types only. The single result type,
+        // Proto_GetMarbleSecureCodeAuthResult, sorts here among the other Marble names, not next
+        // to either request.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetIPAMarbleSecureCodeAuth), 212);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMailList), 213);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMailListResult), 214);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMailListResult.ResultCode), 215);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMarbleSecureCode), 216);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMarbleSecureCodeAuthResult), 217);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMarbleSecureCodeAuthResult.ResultCode), 218);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMarbleSecureCodeResult), 219);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMarbleSecureCodeResult.ResultCode), 220);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonus), 221);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult), 222);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode), 223);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNew), 224);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult), 225);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult.ResultCode), 226);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetBook), 227);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult), 228);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult.ResultCode), 229);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetInventory), 230);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetInventoryResult), 231);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetInventoryResult.ResultCode), 232);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpInfo), 233);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpInfoResult), 234);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpInfoResult.ResultCode), 235);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRanking), 236);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult), 237);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode), 238);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetSetReward), 239);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetSetRewardResult), 240);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPetSetRewardResult.ResultCode), 241);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPurchaseCount), 242);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPurchaseCountResult), 243);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPurchaseCountResult.ResultCode), 244);
+        // Proto_GetPvpBattleListResult and Proto_GetPvpInfoResult are listed without a request
+        // type in this table. As at 179, their indices follow directly from the sort order and not
+        // from a pairing with a request.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpBattleListResult), 245);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpBattleListResult.ResultCode), 246);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpInfoResult), 247);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpInfoResult.ResultCode), 248);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpPetInfo), 249);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpPetInfoResult), 250);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetPvpPetInfoResult.ResultCode), 251);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendBuddyList), 252);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult), 253);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode), 254);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendGuildList), 255);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult), 256);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode), 257);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRequestBuddyList), 258);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult), 259);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode), 260);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRewardOfDays), 261);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult), 262);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult.ResultCode), 263);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking), 264);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult), 265);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult.ResultCode), 266);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo), 267);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult), 268);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult.ResultCode), 269);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerPetInfo), 270);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerPetInfoResult), 271);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerPetInfoResult.ResultCode), 272);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerProduct), 273);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerProductResult), 274);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerProductResult.ResultCode), 275);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerSeasonProduct), 276);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerSeasonProductResult), 277);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerSeasonProductResult.ResultCode), 278);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerTotalRanking), 279);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerTotalRankingResult), 280);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerRankTowerTotalRankingResult.ResultCode), 281);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTotalRanking), 282);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTotalRankingResult), 283);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTotalRankingResult.ResultCode), 284);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTowerProduct), 285);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTowerProductResult), 286);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerTowerProductResult.ResultCode), 287);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedCharInfo), 288);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedCharInfoResult), 289);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedCharInfoResult.ResultCode), 290);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedInfo), 291);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedInfoResult), 292);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedInfoResult.ResultCode), 293);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRanking), 294);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult), 295);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode), 296);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfo), 297);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult), 298);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult.ResultCode), 299);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GiveUpSeizerRankTower), 300);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GiveUpSeizerRankTowerResult), 301);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GiveUpSeizerRankTowerResult.ResultCode), 302);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GuildHeartDonation), 303);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GuildHeartDonationResult), 304);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_GuildHeartDonationResult.ResultCode), 305);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_HealSeizerTowerPet), 306);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_HealSeizerTowerPetResult), 307);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_HealSeizerTowerPetResult.ResultCode), 308);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteGuild), 309);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteGuildResult), 310);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteGuildResult.ResultCode), 311);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteKao), 312);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteKaoResult), 313);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_InviteKaoResult.ResultCode), 314);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ItemInvenExtension), 315);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ItemInvenExtensionResult), 316);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ItemInvenExtensionResult.ResultCode), 317);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_JoinGuildImmadiately), 318);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_JoinGuildImmadiatelyResult), 319);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_JoinGuildImmadiatelyResult.ResultCode), 320);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_KickOutGuildMember), 321);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult), 322);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode), 323);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LeaveGuild), 324);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LeaveGuildResult), 325);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode), 326);
+        // Proto_Login sorts before Proto_LoginMobile, so the two login flows interleave. The order
+        // is Proto_Login (327), then the Proto_LoginMobile triple (328 to 330), then
+        // Proto_LoginResult and its code (331, 332).
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_Login), 327);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LoginMobile), 328);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LoginMobileResult), 329);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LoginMobileResult.ResultCode), 330);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LoginResult), 331);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LoginResult.ResultCode), 332);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_Lottery), 333);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LotteryResult), 334);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_LotteryResult.ResultCode), 335);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_OpenLuckyChest), 336);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_OpenLuckyChestResult), 337);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_OpenLuckyChestResult.ResultCode), 338);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetAwaken), 339);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetAwakenResult), 340);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetAwakenResult.ResultCode), 341);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetCombine), 342);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetCombineResult), 343);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetCombineResult.ResultCode), 344);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetDelete), 345);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetDeleteResult), 346);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetDeleteResult.ResultCode), 347);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEnchant), 348);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEnchantResult), 349);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEnchantResult.ResultCode), 350);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquip), 351);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipHeader), 352);
+        // Not every nested type is a ResultCode. Proto_PetEquipHeader.HeaderPetPos is a nested
+        // type of a request message and still needs its own entry and index.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipHeader.HeaderPetPos), 353);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipHeaderResult), 354);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipHeaderResult.ResultCode), 355);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipResult), 356);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetEquipResult.ResultCode), 357);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetInvenExtension), 358);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetInvenExtensionResult), 359);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetInvenExtensionResult.ResultCode), 360);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetUnequip), 361);
+        // Proto_PetUnequip.UnequipPos is another nested type that belongs to a request and not to
+        // a result. It takes index 362, just before Proto_PetUnequipResult.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetUnequip.UnequipPos), 362);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetUnequipResult), 363);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PetUnequipResult.ResultCode), 364);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ProductFastSeizerTower), 365);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ProductFastSeizerTowerResult), 366);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ProductFastSeizerTowerResult.ResultCode), 367);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PvpStartInfoClear), 368);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PvpStartInfoClearResult), 369);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_PvpStartInfoClearResult.ResultCode), 370);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonate), 371);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonateResult), 372);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonateResult.ResultCode), 373);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RemoveBuddy), 374);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RemoveBuddyResult), 375);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RemoveBuddyResult.ResultCode), 376);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestBuddy), 377);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestBuddyResult), 378);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestBuddyResult.ResultCode), 379);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestJoinGuild), 380);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestJoinGuildResult), 381);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_RequestJoinGuildResult.ResultCode), 382);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SeizerHeartBit), 383);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SeizerHeartBitResult), 384);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SeizerHeartBitResult.ResultCode), 385);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SelectCharacter), 386);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SelectCharacterResult), 387);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SelectCharacterResult.ResultCode), 388);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SellSeizerHirePet), 389);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SellSeizerHirePetResult), 390);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SellSeizerHirePetResult.ResultCode), 391);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendEnergyMail), 392);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendEnergyMailResult), 393);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode), 394);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate), 395);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult), 396);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode), 397);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetMemo), 398);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetMemoResult), 399);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode), 400);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPetPvp), 401);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPetPvpResult), 402);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPetPvpResult.ResultCode), 403);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPvp), 404);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPvpResult), 405);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetPvpResult.ResultCode), 406);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetSeizerPet), 407);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetSeizerPetResult), 408);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode), 409);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetTutorial), 410);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult), 411);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode), 412);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer), 413);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult), 414);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode), 415);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPetPvp), 416);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPetPvpResult), 417);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode), 418);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPlunderSeizer), 419);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPlunderSeizerResult), 420);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPlunderSeizerResult.ResultCode), 421);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPvpEx), 422);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPvpExResult), 423);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode), 424);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartQuest), 425);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartQuestResult), 426);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode), 427);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer), 428);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult), 429);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode), 430);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnderAttackSeizer), 431);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnderAttackSeizerResult), 432);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnderAttackSeizerResult.ResultCode), 433);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnlimited), 434);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnlimitedResult), 435);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_StartUnlimitedResult.ResultCode), 436);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeAchieveReward), 437);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeAchieveRewardResult), 438);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeAchieveRewardResult.ResultCode), 439);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEnergyMail), 440);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEnergyMailResult), 441);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEnergyMailResult.ResultCode), 442);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEventReward), 443);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEventRewardResult), 444);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeEventRewardResult.ResultCode), 445);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeFlatRateReward), 446);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeFlatRateRewardResult), 447);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeFlatRateRewardResult.ResultCode), 448);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleGift), 449);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleGiftResult), 450);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleGiftResult.ResultCode), 451);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleQuestReward), 452);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleQuestRewardResult), 453);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeGoogleQuestRewardResult.ResultCode), 454);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeMailItem), 455);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeMailItemResult), 456);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakeMailItemResult.ResultCode), 457);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakePetSetReward), 458);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakePetSetRewardResult), 459);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_TakePetSetRewardResult.ResultCode), 460);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAuthority), 461);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAuthorityResult), 462);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAuthorityResult.ResultCode), 463);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAutoJoin), 464);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAutoJoinResult), 465);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildAutoJoinResult.ResultCode), 466);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildIntroduction), 467);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildIntroductionResult), 468);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildIntroductionResult.ResultCode), 469);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMark), 470);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMarkResult), 471);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMarkResult.ResultCode), 472);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMemberMsg), 473);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMemberMsgResult), 474);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildMemberMsgResult.ResultCode), 475);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildNotice), 476);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildNoticeResult), 477);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpdateGuildNoticeResult.ResultCode), 478);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeSeizerTower), 479);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeSeizerTowerResult), 480);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeSeizerTowerResult.ResultCode), 481);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeUniqueItem), 482);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeUniqueItemResult), 483);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UpgradeUniqueItemResult.ResultCode), 484);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UserWithdraw), 485);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UserWithdrawResult), 486);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Proto_UserWithdrawResult.ResultCode), 487);
+        // From here to the end the entries are plain data types again. They follow the Proto_
+        // block only because "Purchase" and later names sort after "Proto_".
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.Purchase), 488);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.PvpBattleInfo), 489);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.PvpInfo), 490);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.RankerInfo), 491);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerBattleLog), 492);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo), 493);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerMarkRankerInfo), 494);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerPartyPet), 495);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerRankTower), 496);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerRankTowerRankerInfo), 497);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerTower), 498);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SeizerTowerPet), 499);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SimpleBuddyInfo), 500);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SimpleItem), 501);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.SimplePetInfo), 502);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UnlimitedRankerInfo), 503);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoBuff), 504);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoEtc), 505);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoGame), 506);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoGuild), 507);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoInven), 508);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoPetBook), 509);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoPetSetReward), 510);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoPurchase), 511);
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.UserInfoSeizer), 512);
+        // This is the last entry, and its index of 513 is one less than the capacity passed on the
+        // first line of this constructor. After any addition or removal, the last index should
+        // still be one less than that capacity.
+        knownTypes.Add(typeof(net.fenreto.dreamc.proto.VerifyTransactionResult), 513);
+    }
+}
