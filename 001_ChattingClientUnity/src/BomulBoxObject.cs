@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameProtocol;
 
 /// <summary>
 /// Forwards a chest tap to the list window together with this button's grade index.

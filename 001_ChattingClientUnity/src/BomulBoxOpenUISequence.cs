@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.IO;
-using GameProtocol;
 
 /// <summary>
 /// Window for one chosen chest: it shows either the gem-open offer, the no-chest notice or the

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GameProtocol;
 
 public class InfiniteScrollViewMono<T> : GameSeqence where T : InfiniteObjectInfo
 {

@@ -149,11 +149,11 @@ public class CharacterSelectInTownUIState : GameSeqence
         if (cPacketManager.Instance == null)
             return;
 
-        cPacketManager.Instance.AddHandler((int)PacketProtocol.HTTP_CreateCharacter_EnterGame_Result,
+        cPacketManager.Instance.AddHandler((int)ePacketID.PKT_CreateCharacterResult,
             new HTTPPacketExecute(CreateChracterResult));
 
-        AddPacketAction((uint)PacketProtocol.HTTP_CreateCharacter_Result, (uint)PacketProtocol.HTTP_CreateCharacter_EnterGame_Result);
-        AddPacketAction((uint)PacketProtocol.HTTP_DeleteCharacter_Result, (uint)PacketProtocol.HTTP_DeleteCharacter_EnterGame_Result);
+        AddPacketAction((uint)ePacketID.PKT_CreateCharacter, (uint)ePacketID.PKT_CreateCharacterResult);
+        AddPacketAction((uint)ePacketID.PKTDB_DeleteCharacter, (uint)ePacketID.PKTDB_DeleteCharacterResult);
     }
 
     int CreateChracterResult(cPacket pack,string jsonpack)
@@ -226,7 +226,7 @@ public class CharacterSelectInTownUIState : GameSeqence
         m_targetPosition.Add(WorldManager.Instance.CharacterSelectPositionList[3].transform.position);
 
 
-        var useuserinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var useuserinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         m_currentPage = 0;
         int count = 0;
         m_infopropertyList.Clear();
@@ -543,7 +543,7 @@ public class CharacterSelectInTownUIState : GameSeqence
 
     void GameInit()
     {
-        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         Transform temptrans = transform;
         Character selectchr = null;
         Vector3 newPosition;
@@ -643,7 +643,7 @@ public class CharacterSelectInTownUIState : GameSeqence
 
     CharacterDataInfo GetDataInfo(int index)
     {
-        var packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         CharacterDataInfo info = packet.Characters.Find(x => x.Index == index);
         // Unowned classes get an empty data info so the model can still be generated.
         return (info == null) ? new CharacterDataInfo() : info;
@@ -703,7 +703,7 @@ public class CharacterSelectInTownUIState : GameSeqence
         SetCharacterInfo(selectchr.Property);
         m_CharacterSelectObject.SetActive(false);
 
-        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         CharacterDataInfo info = userinfo.Characters.Find(x => x.Index == selectchr.Property.ID);
         CreateCharacterInfoProperty property = m_infopropertyList.Find(x => x.ID == selectchr.Property.ID);
 
@@ -767,7 +767,7 @@ public class CharacterSelectInTownUIState : GameSeqence
         // purchase log read this flag and m_createinfoProperty.
         m_buttonstateNeedGem = (property.NeedGold == 0) ? true : false;
 
-        var useuserinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var useuserinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 
         m_MoneySprite.spriteName = (m_buttonstateNeedGem) ? GemName : MoneyName;
 
@@ -801,7 +801,7 @@ public class CharacterSelectInTownUIState : GameSeqence
         if (m_selectCharacter == null)
             return;
 
-        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)PacketProtocol.HTTP_GetUserInfo_Result);
+        var userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         // info is used without a null check; the select button is only made visible for owned
         // classes in OnClickCharacter.
         CharacterDataInfo info = userinfo.Characters.Find(x => x.Index == m_selectCharacter.Property.ID);

@@ -32,7 +32,7 @@ public class CharacterSelectState : GameState
 
 	void OnSelectCharacterResult() {
 		PKT_SelectCharacterResult pkt = (PKT_SelectCharacterResult)cPacketManager.Instance.SelectCharacterResult();
-		if (pkt.ResultCode != (ushort)GSFErrorCode.Success) {
+		if (pkt.ResultCode != (ushort)cPacket.CoreResultCode.OK) {
 			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, PacketResultMessageTable.Msg(pkt), null);
 			return;
 		}
@@ -80,7 +80,7 @@ public class CharacterSelectState : GameState
 	{
 		PKT_GetUserInfoResult pkt = (PKT_GetUserInfoResult)packet;
 
-		if (pkt.ResultCode != (ushort)GSFErrorCode.Success) {
+		if (pkt.ResultCode != (ushort)cPacket.CoreResultCode.OK) {
 			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, 
 				PacketResultMessageTable.Msg(pkt), new Callback(PlatformHelper.Instance.RestartGame));
 			return -1;

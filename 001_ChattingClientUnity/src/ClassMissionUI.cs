@@ -103,11 +103,11 @@ public class MissionUISequence : GameSeqence
 
 	void Awake()
 	{
-		cPacket.AddEventPanel((uint)PacketType.GET_ACHIEVE_RESULT, gameObject);
-		AddPacketAction((uint)PacketType.GET_ACHIEVE, (uint)PacketType.GET_ACHIEVE_RESULT);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_GetAchieveResult, gameObject);
+		AddPacketAction((uint)ePacketID.PKT_GetAchieve, (uint)ePacketID.PKT_GetAchieveResult);
 
-		cPacket.AddEventPanel((uint)PacketType.TAKE_ACHIEVE_REWARD_RESULT, gameObject);
-		AddPacketAction((uint)PacketType.TAKE_ACHIEVE_REWARD, (uint)PacketType.TAKE_ACHIEVE_REWARD_RESULT);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_TakeAchieveRewardResult, gameObject);
+		AddPacketAction((uint)ePacketID.PKT_TakeAchieveReward, (uint)ePacketID.PKT_TakeAchieveRewardResult);
 
 		GameUILabelManager.Instance.ImportLabelChild(gameObject);
 
@@ -170,8 +170,8 @@ public class MissionUISequence : GameSeqence
 
 	void OnActivateWindow()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
-		PKT_GetAchieve req = (PKT_GetAchieve)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
+		PKT_GetAchieve req = (PKT_GetAchieve)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieve);
 		if(req.IsSendPacket == true && ack.ResultCode == 0)
 		{
 			Init(m_tabType);
@@ -202,7 +202,7 @@ public class MissionUISequence : GameSeqence
 	
 	void SetNewIconEnable()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
 		//미션 타입.
 		for(int i = 0; i < m_NewIcon.Length; i++)
@@ -240,7 +240,7 @@ public class MissionUISequence : GameSeqence
 
 		SetLeftTime(tab);
 
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 		list = ack.MissionList.FindAll(rx => rx.m_Property.TabType == (int)tab);
 
 		//타입에 맞는 미션 리스트 돌면서 갯수랑 미션 아이디가 있는지 확.인
@@ -285,7 +285,7 @@ public class MissionUISequence : GameSeqence
 	{
 		m_LeftTimeObj.SetActive(true);
 
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
 		double time = 0;
 
@@ -333,7 +333,7 @@ public class MissionUISequence : GameSeqence
 
 	void DisableAllRecvBtn()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 		var list = ack.MissionList.FindAll(rx => rx.m_IsComplete == true);
 
 		if(list.Count == 0)
@@ -406,7 +406,7 @@ public class MissionUISequence : GameSeqence
 	
 	void AchieveResult()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 		if(ack.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(ack));
@@ -419,7 +419,7 @@ public class MissionUISequence : GameSeqence
 
 	void SendLeaderBoardPoint()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
 		Dictionary<string, int> dic = new Dictionary<string, int>();
 		foreach(var tempMission in ack.MissionList)
@@ -447,8 +447,8 @@ public class MissionUISequence : GameSeqence
 
 	void TakeAchieveRewardResult()
 	{
-		PKT_TakeAchieveRewardResult ack = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint)PacketType.TAKE_ACHIEVE_REWARD_RESULT);
-		PKT_GetAchieveResult req = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_TakeAchieveRewardResult ack = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeAchieveRewardResult);
+		PKT_GetAchieveResult req = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
 		if(ack.ResultCode != 0)
 		{
@@ -474,7 +474,7 @@ public class MissionUISequence : GameSeqence
 
 	void OnBtnAllTakeReward()
 	{
-		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)PacketType.GET_ACHIEVE_RESULT);
+		PKT_GetAchieveResult ack = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
 		//리스트 가져오기.
 		var list = ack.MissionList.FindAll(rx => rx.m_IsComplete == true);

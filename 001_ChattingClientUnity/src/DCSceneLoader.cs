@@ -243,7 +243,7 @@ public class DCSceneLoader : MonoBehaviour
 		PKT_StartQuestResult startquest = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(3101u);
 		if(startquest.IsIntrusion)
 		{
-			PreLoadDataTable.PreloadFromTable(PreLoadDataTable.AREA_TYPE.PVP);			
+			PreLoadDataTable.PreloadFromTable(PreLoadDataTable.AREA_TYPE.QUEST_INTRUSION);			
 		}
 		else
 		{

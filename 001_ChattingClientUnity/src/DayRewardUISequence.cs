@@ -37,7 +37,7 @@ public class DayRewardUISequence : GameSeqence
     {
         if (cPacketManager.Instance != null)
         {
-            AddPacketAction((int)PROTOCOL.P_LoginFirstReward, (int)PROTOCOL.P_LoginFirstRewardResult);
+            AddPacketAction((int)ePacketID.PKT_GetRewardOfDays, (int)ePacketID.PKT_GetRewardOfDaysResult);
         }
     }
 
@@ -110,7 +110,7 @@ public class DayRewardUISequence : GameSeqence
     {
         m_LabelTitle.text = Table<InGameMessageTable, GameMessage>.GetProperty("DAYREWARD_TITLE").text;
 
-        PKT_GetRewardOfDaysResult packet = cPacketManager.Instance.Allocate((uint)PROTOCOL.P2C_REWARD_OF_DAYS_RESULT_ACK) as PKT_GetRewardOfDaysResult;
+        PKT_GetRewardOfDaysResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRewardOfDaysResult) as PKT_GetRewardOfDaysResult;
 		nStampNum = packet.RewardCount;
 
         if (ItemStamp == null)
@@ -203,7 +203,7 @@ public class DayRewardUISequence : GameSeqence
         IngamePlay.Instance.GameReturnBack();
         Main.Instance.Machine.EnableGameReserveState();
 
-        PKT_GetRewardOfDaysResult packet = cPacketManager.Instance.Allocate((uint)PROTOCOL.P2C_REWARD_OF_DAYS_RESULT_ACK) as PKT_GetRewardOfDaysResult;
+        PKT_GetRewardOfDaysResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRewardOfDaysResult) as PKT_GetRewardOfDaysResult;
         // Setting ResultCode to 1 on the cached packet makes later openings show every stamp as
         // already finished and fire the first-login popup event only once.
         if (packet.ResultCode == 0 || SingletonMonoBehaviour<SmartPopupManager>.Instance.ISTestCode)

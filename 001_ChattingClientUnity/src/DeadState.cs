@@ -176,14 +176,14 @@ public class DeadState : CharacterState {
 				PartyManager.Instance.PlayerDead(Owner);
 			} else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder)){
 				if(Owner.Chrdatainfo != null) {
-					PKT_FinishPlunderSeizer packet = cPacketManager.Instance.Allocate(PacketType.PKT_FinishPlunderSeizer) as PKT_FinishPlunderSeizer;
+					PKT_FinishPlunderSeizer packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer) as PKT_FinishPlunderSeizer;
 					packet.AddDeadPet(Owner.Chrdatainfo.UserUID);
 					
 					SeizerManager.Instance.StartClearAnimation();
 				}
 			} else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerRanking)){
 				if(Owner.Chrdatainfo != null) {
-					PKT_FinishRankBattleSeizer packet = cPacketManager.Instance.Allocate(PacketType.PKT_FinishRankBattleSeizer) as PKT_FinishRankBattleSeizer;
+					PKT_FinishRankBattleSeizer packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishRankBattleSeizer) as PKT_FinishRankBattleSeizer;
 					packet.AddDeadPet(Owner.Chrdatainfo.UserUID);
 				}
 				

@@ -59,7 +59,7 @@ public class EventPopupUISequence : GameSeqence
     {
         // Reports whether the last purchase-count reply has any items; a count of zero means no
         // purchase.
-        PKT_GetPurchaseCountResult packet = (PKT_GetPurchaseCountResult)cPacketManager.Instance.Allocate((uint)PROTOCOL.C2P_GET_PURCHASECOUNT_ACK);
+        PKT_GetPurchaseCountResult packet = (PKT_GetPurchaseCountResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPurchaseCountResult);
         
         if (packet.ItemCount == 0)
         {

@@ -44,7 +44,7 @@ public class EventRewardSequence : GameSeqence
     void SetIconUI()
     {
         // The reward shown comes from the last event reward result the packet manager holds.
-        PKT_TakeEventRewardResult packet = cPacketManager.Instance.Allocate((uint)PROTOCOL.P2C_EVENTREWARD_RESULT_ACK) as PKT_TakeEventRewardResult;
+        PKT_TakeEventRewardResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeEventRewardResult) as PKT_TakeEventRewardResult;
         string itemIconName = GetItemIconNameByEventType(packet.EventType);
         if (!string.IsNullOrEmpty(itemIconName))
         {

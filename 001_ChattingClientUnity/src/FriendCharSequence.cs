@@ -137,7 +137,7 @@ public class FriendCharSequence : GameSeqence
 
     void Initialize()
     {
-        PKT_GetBuddyHomeUserInfoResult packet = cPacketManager.Instance.Allocate((uint)PROTOCOL.C2S_BUDDY_HOME_USERINFO_RESULT) as PKT_GetBuddyHomeUserInfoResult;
+        PKT_GetBuddyHomeUserInfoResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
         m_CharInfo.SetUI(packet.CharacterInfo);
         

@@ -142,7 +142,7 @@ public class FriendHomeSequence : GameSeqence
 			as PKT_RequestBuddyResult;
 
 		// A LOCKED result still shows its message but then goes on like a success.
-		if(pk.ResultCode != (int)RESULT_CODE.RESULT_SUCCESS &&
+		if(pk.ResultCode != (int)cPacket.CoreResultCode.OK &&
 			pk.ResultCode != (int)RESULT_CODE.RESULT_REQUESTBUDDY_LOCKED)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pk));
@@ -166,7 +166,7 @@ public class FriendHomeSequence : GameSeqence
             as PKT_SendEnergyMailResult;
 
 		// One result code per target; UserIDList is read with the same index.
-		List<int> SuccessList = pk.ResultCodeList.FindAll( rx => { return (rx == (int)(RESULT_CODE.RESULT_SUCCESS));});
+		List<int> SuccessList = pk.ResultCodeList.FindAll( rx => { return (rx == (int)(cPacket.CoreResultCode.OK));});
 
 		// When nothing succeeded, a single target gets its specific error and several targets get
 		// one generic failure text.
@@ -188,7 +188,7 @@ public class FriendHomeSequence : GameSeqence
 			if(FriendManager.Instance.BuddyList.ContainsKey(pk.UserIDList[i]) == false)
 				continue;
 			
-			if(pk.ResultCodeList[i] != (int)RESULT_CODE.RESULT_SUCCESS)
+			if(pk.ResultCodeList[i] != (int)cPacket.CoreResultCode.OK)
 				continue;
 			
 			BuddyInfo kInfo = FriendManager.Instance.BuddyList[pk.UserIDList[i]];

@@ -121,13 +121,13 @@ public class FriendListSequence : GameSeqence
 	/// </summary>
 	private	void OnRemoveBuddyResult()
 	{
-		PKT_RemoveBuddyResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_REMOVE_BUDDY_RESULT) as PKT_RemoveBuddyResult;
+		PKT_RemoveBuddyResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RemoveBuddyResult) as PKT_RemoveBuddyResult;
 		if (recv.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv));	
 			return;
 		}
-		PKT_RemoveBuddy send = cPacketManager.Instance.Allocate(PACKETID.PACKET_REMOVE_BUDDY) as PKT_RemoveBuddy;
+		PKT_RemoveBuddy send = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RemoveBuddy) as PKT_RemoveBuddy;
 		SingletonMonoBehaviour<FriendManager>.Instance.BuddyList.Remove(send.UserID);
 		InitializeMyFriend();
 	}
@@ -351,7 +351,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnFindBuddyResult()
 	{
-		PKT_FindBuddyResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_FIND_BUDDY_RESULT) as PKT_FindBuddyResult;
+		PKT_FindBuddyResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindBuddyResult) as PKT_FindBuddyResult;
 		if (recv.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv));	
@@ -369,20 +369,20 @@ public class FriendListSequence : GameSeqence
 	/// </summary>
 	private void OnAddBuddyResult()
 	{
-		PKT_AddBuddyResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_ADD_BUDDY_RESULT) as PKT_AddBuddyResult;
+		PKT_AddBuddyResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AddBuddyResult) as PKT_AddBuddyResult;
 		if (recv.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv));			
 			return;
 		}
 		
-		PKT_AddBuddy send = cPacketManager.Instance.Allocate(PACKETID.PACKET_ADD_BUDDY) as PKT_AddBuddy;
+		PKT_AddBuddy send = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AddBuddy) as PKT_AddBuddy;
 	
-		PKT_GetRequestBuddyListResult getRequestBuddyList = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES) as PKT_GetRequestBuddyListResult;
+		PKT_GetRequestBuddyListResult getRequestBuddyList = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRequestBuddyListResult) as PKT_GetRequestBuddyListResult;
 		getRequestBuddyList.RequestList.RemoveAll((rx) => { return rx.UserUID == send.UserUID; });
 
 		// 친구카운팅
-		PKT_GetNotifyNewResult send2 = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>(PACKETID.PACKET_GET_NOTIFY_NEW_RESULT);
+		PKT_GetNotifyNewResult send2 = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>((uint)ePacketID.PKT_GetNotifyNewResult);
 		send2.BuddyCount = getRequestBuddyList.RequestList.Count;
 		
 		OnGetRequestBuddyListResult();
@@ -394,7 +394,7 @@ public class FriendListSequence : GameSeqence
 	/// </summary>
 	public void OnGameFriendFindInput()
 	{
-		PKT_GetRequestBuddyListResult packet = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES) as PKT_GetRequestBuddyListResult;
+		PKT_GetRequestBuddyListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRequestBuddyListResult) as PKT_GetRequestBuddyListResult;
 		
 		BuddyInfo buddy = SingletonMonoBehaviour<FriendManager>.Instance.BuddyList.Values.FirstOrDefault((rx) => { return rx.Name == m_Tab3.m_FriendFindInput.label.text; });
 
@@ -433,7 +433,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnGetRecommendBuddyListResult()
 	{
-		PKT_GetRecommendBuddyListResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST_RESULT) as PKT_GetRecommendBuddyListResult;
+		PKT_GetRecommendBuddyListResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult) as PKT_GetRecommendBuddyListResult;
 		if (recv.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv));	
@@ -448,7 +448,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnRequestBuddyResult()
 	{
-		PKT_RequestBuddyResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_REQUEST_BUDDY_RESULT) as PKT_RequestBuddyResult;
+		PKT_RequestBuddyResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddyResult) as PKT_RequestBuddyResult;
 		// Result code 3 shows its message but still updates the lists as if the request succeeded;
 		// any other non-zero code stops here.
 		if(recv.ResultCode != 0 && recv.ResultCode != 3)
@@ -461,9 +461,9 @@ public class FriendListSequence : GameSeqence
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv)); 
 		}
 
-		PKT_RequestBuddy send = cPacketManager.Instance.Allocate(PACKETID.PACKET_REQUEST_BUDDY) as PKT_RequestBuddy;
-		PKT_GetRecommendBuddyListResult getRecommend = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST_RESULT) as PKT_GetRecommendBuddyListResult;
-		PKT_GetRequestBuddyListResult getRequestBuddyList = cPacketManager.Instance.Allocate<PKT_GetRequestBuddyListResult>(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES);
+		PKT_RequestBuddy send = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddy) as PKT_RequestBuddy;
+		PKT_GetRecommendBuddyListResult getRecommend = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult) as PKT_GetRecommendBuddyListResult;
+		PKT_GetRequestBuddyListResult getRequestBuddyList = cPacketManager.Instance.Allocate<PKT_GetRequestBuddyListResult>((uint)ePacketID.PKT_GetRequestBuddyListResult);
 
 		switch(m_CurrentTab)
 		{
@@ -505,7 +505,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnGetRequestBuddyListResult()
 	{
-		PKT_GetRequestBuddyListResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES) as PKT_GetRequestBuddyListResult;
+		PKT_GetRequestBuddyListResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRequestBuddyListResult) as PKT_GetRequestBuddyListResult;
 		m_Tab3.m_AgreeScrollView.BuddyList = recv.RequestList;
 		m_Tab3.m_AgreeScrollView.Initialize();
 
@@ -542,29 +542,29 @@ public class FriendListSequence : GameSeqence
 			cPacket.AddEventPanel(3903u, this.gameObject);
 			AddPacketAction(3902u, 3903u);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_SEND_ENERGY_MAIL_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_SEND_ENERGY_MAIL, PACKETID.PACKET_SEND_ENERGY_MAIL_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_SendEnergyMailResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_SendEnergyMail, (uint)ePacketID.PKT_SendEnergyMailResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST, PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetRecommendBuddyListResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_GetRecommendBuddyList, (uint)ePacketID.PKT_GetRecommendBuddyListResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_REQUEST_BUDDY_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_REQUEST_BUDDY, PACKETID.PACKET_REQUEST_BUDDY_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_RequestBuddyResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_RequestBuddy, (uint)ePacketID.PKT_RequestBuddyResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_GET_REQUEST_BUDDY_LIST, PACKETID.PACKET_GET_REQUEST_BUDDY_LIST_RES);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetRequestBuddyListResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_GetRequestBuddyList, (uint)ePacketID.PKT_GetRequestBuddyListResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_FIND_BUDDY_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_FIND_BUDDY, PACKETID.PACKET_FIND_BUDDY_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_FindBuddyResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_FindBuddy, (uint)ePacketID.PKT_FindBuddyResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_ADD_BUDDY_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_ADD_BUDDY, PACKETID.PACKET_ADD_BUDDY_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_AddBuddyResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_AddBuddy, (uint)ePacketID.PKT_AddBuddyResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_REMOVE_BUDDY_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_REMOVE_BUDDY, PACKETID.PACKET_REMOVE_BUDDY_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_RemoveBuddyResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_RemoveBuddy, (uint)ePacketID.PKT_RemoveBuddyResult);
 
-			cPacket.AddEventPanel(PACKETID.PACKET_GET_BUDDY_HOME_USER_INFO_RESULT, this.gameObject);
-			AddPacketAction(PACKETID.PACKET_GET_BUDDY_HOME_USER_INFO, PACKETID.PACKET_GET_BUDDY_HOME_USER_INFO_RESULT);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
 		}
 	}
 
@@ -614,7 +614,7 @@ public class FriendListSequence : GameSeqence
 	
 	private void IsNewCheck()
 	{
-		PKT_GetNotifyNewResult recv = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>(PACKETID.PACKET_GET_NOTIFY_NEW_RESULT);
+		PKT_GetNotifyNewResult recv = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>((uint)ePacketID.PKT_GetNotifyNewResult);
 		m_FriendRequestNew.SetActive(recv.BuddyCount > 0);
 	}
 
@@ -656,7 +656,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnSendEnergyMailResult()
 	{
-		PKT_SendEnergyMailResult recv = cPacketManager.Instance.Allocate(PACKETID.PACKET_SEND_ENERGY_MAIL_RESULT) as PKT_SendEnergyMailResult;
+		PKT_SendEnergyMailResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SendEnergyMailResult) as PKT_SendEnergyMailResult;
 
 		// Only successful codes are counted. When none succeeded, a single recipient gets its
 		// specific error and several recipients get a generic failure.
@@ -708,7 +708,7 @@ public class FriendListSequence : GameSeqence
 
 	private void OnGetBuddyHomeUserInfo()
 	{
-		PKT_GetBuddyHomeUserInfoResult recvPacket	= cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_BUDDY_HOME_USER_INFO_RESULT) as PKT_GetBuddyHomeUserInfoResult;
+		PKT_GetBuddyHomeUserInfoResult recvPacket	= cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
 		if(recvPacket.ResultCode != 0)
 		{

@@ -79,17 +79,17 @@ public class FriendPetIcon : MonoBehaviour {
 			
 			if ( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_SeizerPlunder) == true) 
 			{
-				PKT_StartPlunderSeizerResult result = cPacketManager.Instance.Allocate( (ushort)PROTOCOL.PKT_ID.PKT_S2C_START_PLUNDER_SEIZER_RESULT) as PKT_StartPlunderSeizerResult;
+				PKT_StartPlunderSeizerResult result = cPacketManager.Instance.Allocate( (ushort)ePacketID.PKT_StartPlunderSeizerResult) as PKT_StartPlunderSeizerResult;
 				petInfo = result.GetPartyPetInfo();
 			}
 			else if ( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_SeizerUnderAttack)== true  )
 			{
-				 PKT_StartUnderAttackSeizerResult result = cPacketManager.Instance.Allocate( (ushort)PROTOCOL.PKT_ID.PKT_S2C_START_UNDER_ATTACK_SEIZER_RESULT) as PKT_StartUnderAttackSeizerResult;
+				 PKT_StartUnderAttackSeizerResult result = cPacketManager.Instance.Allocate( (ushort)ePacketID.PKT_StartUnderAttackSeizerResult) as PKT_StartUnderAttackSeizerResult;
 				petInfo = result.GetPartyPetInfo();
 			}
 			else
 			{
-				PKT_StartBattleSeizerResult result = cPacketManager.Instance.Allocate( (ushort)PROTOCOL.PKT_ID.PKT_S2C_START_BATTLE_SEIZER_RESULT) as PKT_StartBattleSeizerResult;
+				PKT_StartBattleSeizerResult result = cPacketManager.Instance.Allocate( (ushort)ePacketID.PKT_StartBattleSeizerResult) as PKT_StartBattleSeizerResult;
 				petInfo = result.GetPartyPetInfo();
 			}
 			
@@ -151,7 +151,7 @@ public class FriendPetIcon : MonoBehaviour {
 		else if( WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest) == true) 
 		{
 			 // Quest mode uses the quest start result's party pet and the fixed formation slot 4.
-			 PKT_StartQuestResult result = cPacketManager.Instance.Allocate( (ushort)PROTOCOL.PKT_ID.PKT_S2C_START_QUEST_RESULT) as PKT_StartQuestResult;
+			 PKT_StartQuestResult result = cPacketManager.Instance.Allocate( (ushort)ePacketID.PKT_StartQuestResult) as PKT_StartQuestResult;
 			
 			 PetInfo petInfo = result.PartyPet;
 			

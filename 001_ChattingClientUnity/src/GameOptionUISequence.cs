@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using ChattingProtocol;
 using GSProtocol;
-using GameProtocolSerializer;
 using Connector_ChattingProtocol_Serialize;
 using ProtoBuf;
 

@@ -20,8 +20,8 @@ public class GuildCreateSequence : GameSeqence
 	{
 		if(cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_CREATE_GUILD_ACK, this.gameObject);
-			AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_CREATE_GUILD_REQ, (uint)GameProtocol.PACKETID.PID_S2C_CREATE_GUILD_ACK);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_CreateGuildResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_CreateGuild, (uint)ePacketID.PKT_CreateGuildResult);
 		}
 	}
 	
@@ -107,17 +107,17 @@ public class GuildCreateSequence : GameSeqence
 
 	void OnCreateGuildResult()
 	{		
-		var result = cPacketManager.Instance.Allocate((uint)(GameProtocol.PACKETID.PID_S2C_CREATE_GUILD_ACK)) as PKT_CreateGuildResult;
+		var result = cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_CreateGuildResult)) as PKT_CreateGuildResult;
 
         // A rejoin-time-left code needs the remaining wait time put into its message, so it is
         // split out from the other errors.
-        if (result.ResultCode != (int)GameProtocol.GSF_ERROR_CODE.SUCCESS
-            && result.ResultCode != (int)GameProtocol.GSF_ERROR_CODE.GUILD_ERROR_REJOIN_TIME_LEFT)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK
+            && result.ResultCode != (int)PKT_CreateGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
 		}
-        if (result.ResultCode == (int)GameProtocol.GSF_ERROR_CODE.GUILD_ERROR_REJOIN_TIME_LEFT)
+        if (result.ResultCode == (int)PKT_CreateGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, GameUtil.GetTimeStr(result.RejoinLeftSec)));
             return;

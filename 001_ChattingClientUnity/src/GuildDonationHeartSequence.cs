@@ -14,8 +14,8 @@ public class GuildDonationHeartSequence : GameSeqence {
 	{
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_GuildHeartDonationResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_GuildHeartDonation, (uint)PacketId.UID_PKT_GuildHeartDonationResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GuildHeartDonationResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_GuildHeartDonation, (uint)ePacketID.PKT_GuildHeartDonationResult);
 		}
 	}
 
@@ -33,7 +33,7 @@ public class GuildDonationHeartSequence : GameSeqence {
 
 	void OnGuildHeartDonationResult()
 	{
-		var pkt_ghd = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GuildHeartDonationResult) as PKT_GuildHeartDonationResult;
+		var pkt_ghd = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GuildHeartDonationResult) as PKT_GuildHeartDonationResult;
 
 		if (pkt_ghd.ResultCode != 0)
 		{
@@ -43,7 +43,7 @@ public class GuildDonationHeartSequence : GameSeqence {
 		}
 
 		//Message 출력
-		var pkt_gml = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
+		var pkt_gml = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 
 		// Adds the donated amount to the player's row in the cached member list so it shows
 		// without refetching; if the player is not in that list nothing changes.

@@ -53,20 +53,20 @@ public class GuildInfoSequence : GameSeqence
 		// are never triggered.
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_GetGuildMemberListResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_GetGuildMemberList, (uint)PacketId.UID_PKT_GetGuildMemberListResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildMemberListResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_GetGuildMemberList, (uint)ePacketID.PKT_GetGuildMemberListResult);
 
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_RequestJoinGuildResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_RequestJoinGuild, (uint)PacketId.UID_PKT_RequestJoinGuildResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_RequestJoinGuildResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_RequestJoinGuild, (uint)ePacketID.PKT_RequestJoinGuildResult);
 
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_AcceptInviteGuildResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_AcceptInviteGuild, (uint)PacketId.UID_PKT_AcceptInviteGuildResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_AcceptInviteGuildResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_AcceptInviteGuild, (uint)ePacketID.PKT_AcceptInviteGuildResult);
 
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_GetBuddyHomeUserInfoResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_GetBuddyHomeUserInfo, (uint)PacketId.UID_PKT_GetBuddyHomeUserInfoResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
 
-			cPacket.AddEventPanel((uint)PacketId.UID_PKT_JoinGuildImmadiatelyResult, this.gameObject);
-			this.AddPacketAction((uint)PacketId.UID_PKT_JoinGuildImmadiately, (uint)PacketId.UID_PKT_JoinGuildImmadiatelyResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_JoinGuildImmadiatelyResult, this.gameObject);
+			this.AddPacketAction((uint)ePacketID.PKT_JoinGuildImmadiately, (uint)ePacketID.PKT_JoinGuildImmadiatelyResult);
 		}
 	}
 
@@ -152,7 +152,7 @@ public class GuildInfoSequence : GameSeqence
 	{
 		// Membership state comes from the cached join-list result, not from the guild info, so it
 		// reflects the last local edits to GuildJoinDic.
-		var pkt_for = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+		var pkt_for = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
 		m_infotype = pkt_for.GetGuildInfoType(m_state.guildInfo.GuildUid);
 
 		m_Tab1UI.m_GuildName.text = m_state.guildInfo.GuildName;
@@ -245,7 +245,7 @@ public class GuildInfoSequence : GameSeqence
 	}
 	void OnRequestJoinGuildResult()
 	{
-		var pkt_res = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
+		var pkt_res = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
 
 		// Codes 0, 2 and 8 are handled below; every other code only shows the server message.
 		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 2 && pkt_res.ResultCode != 8)
@@ -270,7 +270,7 @@ public class GuildInfoSequence : GameSeqence
 
 		// The local join list is edited to match the server result so that InitTab below redraws
 		// the buttons with the new state.
-		var pkt_for = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+		var pkt_for = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
 		if (pkt_res.IsRequest)
 		{
 			GuildJoinInfoForUser data = new GuildJoinInfoForUser();
@@ -303,7 +303,7 @@ public class GuildInfoSequence : GameSeqence
 
 	void OnJoinGuildImmadiatelyResult()
 	{
-		var pkt_res = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
+		var pkt_res = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
 
 		// Code 4 carries a rejoin wait time; any other non-zero code only shows the message.
 		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 4)
@@ -347,7 +347,7 @@ public class GuildInfoSequence : GameSeqence
 	}
 	void OnAcceptInviteGuildResult()
 	{
-		var pkt_res = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_AcceptInviteGuildResult) as PKT_AcceptInviteGuildResult;
+		var pkt_res = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AcceptInviteGuildResult) as PKT_AcceptInviteGuildResult;
 
 		// Code 4 shows the rejoin wait; code 3 goes to the guild after OK; other non-zero codes
 		// only show the message.
@@ -369,7 +369,7 @@ public class GuildInfoSequence : GameSeqence
 			return;
 		}
 
-		var pkt_for = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+		var pkt_for = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
 		if (pkt_res.IsAccept)
 		{
 			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_USER_ACCEPT_RESULT").text, m_state.guildInfo.GuildName), new Callback(GuildManager.Instance.GotoGuild));
@@ -391,7 +391,7 @@ public class GuildInfoSequence : GameSeqence
 
 	void InitGuildMember()
 	{
-		var pktgml = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
+		var pktgml = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		m_Tab2UI.m_GuildMember.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, pktgml.GuildMemberList.Count, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
 		m_Tab2UI.m_GuildMemberParent.Reposition();
 
@@ -425,7 +425,7 @@ public class GuildInfoSequence : GameSeqence
 	/// </summary>
 	void OnGetGuildMemberListResult()
 	{
-		var pktgml = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
+		var pktgml = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 
 		m_GuildMemberScrollView.GuildMemberList = pktgml.GuildMemberList;
 		m_GuildMemberScrollView.Initialize();
@@ -461,7 +461,7 @@ public class GuildInfoSequence : GameSeqence
 
 	void OnGetBuddyHomeUserInfo()
 	{
-		var pkt_bud = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
+		var pkt_bud = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
 		// Only a zero result moves to the friend home; other codes show the server message.
 		if (pkt_bud.ResultCode != 0)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Protocol;
 using UnityEngine;
 
 public class GuildLeaderSequence : GameSeqence

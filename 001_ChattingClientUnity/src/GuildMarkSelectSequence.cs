@@ -34,8 +34,8 @@ public class GuildMarkSelectSequence : GameSeqence {
     {
 		if (cPacketManager.Instance != null)
 		{
-            cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MARK_ACK, this.gameObject);
-			AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_UPDATE_GUILD_MARK_REQ, (uint)GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MARK_ACK);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildMarkResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_UpdateGuildMark, (uint)ePacketID.PKT_UpdateGuildMarkResult);
 		}
 	}
 
@@ -74,15 +74,15 @@ public class GuildMarkSelectSequence : GameSeqence {
 
     void OnUpdateGuildMarkResult()
     {
-        var result = cPacketManager.Instance.Allocate((uint)(GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MARK_ACK)) as PKT_UpdateGuildMarkResult;
+        var result = cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_UpdateGuildMarkResult)) as PKT_UpdateGuildMarkResult;
 
-        if (result.ResultCode != (int)GameProtocol.GSF_ERROR_CODE.SUCCESS)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
         }
 
-        var packetinfo = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+        var packetinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         // Patches the cached guild info so member screens show the new mark without another
         // request.
         packetinfo.GuildInfo.GuildMark = result.GuildMark;

@@ -13,7 +13,7 @@ public class GuildMemberMainTab : MonoBehaviour {
 
 	public void InitializeGuildInfo()
 	{
-        var packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+        var packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         m_GuildInfo = packet.GuildInfo;
 		// The GuildMark value is used directly as the key into the mark table.
 		m_GuildMark.spriteName = Table<GuildMarkTable, GuildMarkProperty>.GetProperty(m_GuildInfo.GuildMark).IconName;

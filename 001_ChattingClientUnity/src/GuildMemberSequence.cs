@@ -78,17 +78,17 @@ public class GuildMemberSequence : GameSeqence
 	void Start () {
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK, this.gameObject);
-			AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_GET_GUILDINFO_FOR_MEMBER_REQ, (uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildInfoForMemberResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_GetGuildInfoForMember, (uint)ePacketID.PKT_GetGuildInfoForMemberResult);
 
-            cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK, this.gameObject);
-            AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_GET_GUILD_MEMBER_LIST_REQ, (uint)GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildMemberListResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildMemberList, (uint)ePacketID.PKT_GetGuildMemberListResult);
 
-            cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MEMBER_MSG_ACK, this.gameObject);
-            AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_UPDATE_GUILD_MEMBER_MSG_REQ, (uint)GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MEMBER_MSG_ACK);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildMemberMsgResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildMemberMsg, (uint)ePacketID.PKT_UpdateGuildMemberMsgResult);
 
-            cPacket.AddEventPanel((uint)GameProtocol.PACKETID.PID_S2C_ACTION_LEAVE_GUILD_ACK, this.gameObject);
-            AddPacketAction((uint)GameProtocol.PACKETID.PID_C2S_ACTION_LEAVE_GUILD_REQ, (uint)GameProtocol.PACKETID.PID_S2C_ACTION_LEAVE_GUILD_ACK);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_LeaveGuildResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_LeaveGuild, (uint)ePacketID.PKT_LeaveGuildResult);
 		}
 	}
 
@@ -148,7 +148,7 @@ public class GuildMemberSequence : GameSeqence
 
     void InitializeGuildInfo()
     {
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 		m_GuildInfo = packet.GuildInfo;
 		
 		m_tab1_UI.InitializeGuildInfo();
@@ -156,7 +156,7 @@ public class GuildMemberSequence : GameSeqence
 
 	private void GuildHeartCoolTime()
 	{
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         m_GuildHeart.text = string.Format("{0}", packet.GuildInfo.GuildHeart);
         double time = GameUtil.GetLeftTime(packet.MemberDataSelf.HeartDonationLeftSec, packet.MemberDataSelf.HeartDonationCoolSceneTime);
         // Stops any timer already running so that two coroutines never write the label at once.
@@ -179,7 +179,7 @@ public class GuildMemberSequence : GameSeqence
     /// </summary>
     IEnumerator ShowTimer()
     {
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         while (true)
         {
             double LeftTime = GameUtil.GetLeftTime(packet.MemberDataSelf.HeartDonationLeftSec, packet.MemberDataSelf.HeartDonationCoolSceneTime);
@@ -217,10 +217,10 @@ public class GuildMemberSequence : GameSeqence
 
 	void OnLeaveGuildResult()
 	{
-        var result = cPacketManager.Instance.Allocate((uint)(GameProtocol.PACKETID.PID_S2C_ACTION_LEAVE_GUILD_ACK)) as PKT_LeaveGuildResult;
+        var result = cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_LeaveGuildResult)) as PKT_LeaveGuildResult;
 
         // On failure the player stays in the guild, and the chat channel is left untouched.
-        if (result.ResultCode != (int)GameProtocol.GSF_ERROR_CODE.SUCCESS)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
@@ -236,7 +236,7 @@ public class GuildMemberSequence : GameSeqence
 
 	void InitGuildMember()
 	{
-		PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK) as PKT_GetGuildMemberListResult;
+		PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		m_Tab2UI.m_GuildMemberCount.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, packet.GuildMemberList.Count, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
 		
 		m_Tab2UI.m_GuildMemberScrollView.GuildMemberList = new List<GuildMemberInfo>(packet.GuildMemberList);
@@ -254,13 +254,13 @@ public class GuildMemberSequence : GameSeqence
         if ((m_SendPacket & 2) != 0)
             return;
 
-		PKT_GetGuildInfoForMemberResult guildInfo = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILDINFO_FOR_MEMBER_ACK) as PKT_GetGuildInfoForMemberResult;
+		PKT_GetGuildInfoForMemberResult guildInfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 		cLinkManager.Instance.TryGetGuildMemberList(guildInfo.MemberDataSelf.GuildUid);
 	}
 
 	void OnGetGuildMemberListResult()
 	{		
-		var result = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK) as PKT_GetGuildMemberListResult;
+		var result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		
         // The list data is read from the cached packet in InitGuildMember, not here; this handler
         // only records the reply.
@@ -281,15 +281,15 @@ public class GuildMemberSequence : GameSeqence
 
     void OnUpdateGuildMemberMsgResult()
     {
-        var result = cPacketManager.Instance.Allocate((uint)(GameProtocol.PACKETID.PID_S2C_UPDATE_GUILD_MEMBER_MSG_ACK)) as PKT_UpdateGuildMemberMsgResult;
+        var result = cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_UpdateGuildMemberMsgResult)) as PKT_UpdateGuildMemberMsgResult;
 
-        if (result.ResultCode != (int)GameProtocol.GSF_ERROR_CODE.SUCCESS)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
         }
 
-        var memberPacket = cPacketManager.Instance.Allocate((uint)(GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK)) as PKT_GetGuildMemberListResult;
+        var memberPacket = cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_GetGuildMemberListResult)) as PKT_GetGuildMemberListResult;
         // Updates the cached list locally instead of requesting it again. Find returns null if the
         // player's own entry is missing from the list.
         memberPacket.GuildMemberList.Find(rx => rx.UserUid == cLinkManager.Instance._UserUID).Msg = m_MsgValue;

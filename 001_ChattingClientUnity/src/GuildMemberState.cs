@@ -35,14 +35,14 @@ public class GuildMemberState : GameState
 		WindowManager.Instance.FallBack();
 		RemoveUIPrefabs();
 
-        var packet = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_GUILD_MEMBER_LIST_ACK) as PKT_GetGuildMemberListResult;
+        var packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		// Max throws on an empty sequence, hence the count check. The newest join time is stored
 		// so that later new-member checks can compare against it.
 		if(packet.GuildMemberList.Count > 0)
 			SingletonMonoBehaviour<GuildManager>.Instance.NewTime = packet.GuildMemberList.Max(rx => rx.JoinTime);
 
         // Stores the notice and member update times from the cached notify packet as seen.
-        var notifynewpacket = cPacketManager.Instance.Allocate((uint)GameProtocol.PACKETID.PID_S2C_GET_NOTIFY_NEW_ACK) as PKT_GetNotifyNewResult;
+        var notifynewpacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetNotifyNewResult) as PKT_GetNotifyNewResult;
         SingletonMonoBehaviour<GuildManager>.Instance.NoticeUpdateTime = notifynewpacket.GuildNoticeUpdateTime;
         SingletonMonoBehaviour<GuildManager>.Instance.MemberUpdateTime = notifynewpacket.GuildMemberUpdateTime;
 	}

@@ -13,7 +13,7 @@ public class GuildMemberUI : MonoBehaviour {
 	/// </summary>
 	public void Initialize()
 	{
-		var pktgml = cPacketManager.Instance.Allocate((uint)PacketId.UID_PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
+		var pktgml = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		m_GuildMember.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, pktgml.GuildMemberList.Count, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
 		m_GuildMemberParent.Reposition();
 	}

@@ -91,29 +91,29 @@ public class GuildNonMemberSequence : GameSeqence
         {
             // Each result packet is routed to this object by name, for example PKT_FindGuildResult
             // calls OnFindGuildResult.
-            cPacket.AddEventPanel((uint)PacketID.PKT_GetRecommendGuildListResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_GetRecommendGuildList, (uint)PacketID.PKT_GetRecommendGuildListResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetRecommendGuildListResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetRecommendGuildList, (uint)ePacketID.PKT_GetRecommendGuildListResult);
 
             cPacket.AddEventPanel((uint)PacketID.PKT_GetGuildListForUserResult, this.gameObject);
             AddPacketAction((uint)PacketID.PKT_GetGuildListForUser, (uint)PacketID.PKT_GetGuildListForUserResult);
 
-            cPacket.AddEventPanel((uint)PacketID.PKT_FindGuildResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_FindGuild, (uint)PacketID.PKT_FindGuildResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_FindGuildResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_FindGuild, (uint)ePacketID.PKT_FindGuildResult);
 
-            cPacket.AddEventPanel((uint)PacketID.PKT_GetGuildJoinListForUserResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_GetGuildJoinListForUser, (uint)PacketID.PKT_GetGuildJoinListForUserResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildJoinListForUserResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildJoinListForUser, (uint)ePacketID.PKT_GetGuildJoinListForUserResult);
             
-            cPacket.AddEventPanel((uint)PacketID.PKT_GetGuildInfoForUserResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_GetGuildInfoForUser, (uint)PacketID.PKT_GetGuildInfoForUserResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildInfoForUserResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildInfoForUser, (uint)ePacketID.PKT_GetGuildInfoForUserResult);
 
-            cPacket.AddEventPanel((uint)PacketID.PKT_AcceptInviteGuildResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_AcceptInviteGuild, (uint)PacketID.PKT_AcceptInviteGuildResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_AcceptInviteGuildResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_AcceptInviteGuild, (uint)ePacketID.PKT_AcceptInviteGuildResult);
 
-            cPacket.AddEventPanel((uint)PacketID.PKT_RequestJoinGuildResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_RequestJoinGuild, (uint)PacketID.PKT_RequestJoinGuildResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_RequestJoinGuildResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_RequestJoinGuild, (uint)ePacketID.PKT_RequestJoinGuildResult);
             
-            cPacket.AddEventPanel((uint)PacketID.PKT_JoinGuildImmadiatelyResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_JoinGuildImmadiately, (uint)PacketID.PKT_JoinGuildImmadiatelyResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_JoinGuildImmadiatelyResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_JoinGuildImmadiately, (uint)ePacketID.PKT_JoinGuildImmadiatelyResult);
         }
     }
 
@@ -139,7 +139,7 @@ public class GuildNonMemberSequence : GameSeqence
     {
         m_Tabs[(int)type].startsActive = true;
 
-        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
         m_LabelRequestJoin.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_REQUEST_COUNT").text, pktjoinresult.GuildJoinDic.Count);
 
         foreach (GameObject obj in m_ToggleObjectList)
@@ -210,7 +210,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnFindGuildResult()
     {
-        PKT_FindGuildResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_FindGuildResult) as PKT_FindGuildResult;
+        PKT_FindGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindGuildResult) as PKT_FindGuildResult;
         if ((int)ErrorCode.Success != pkt.ResultCode)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -236,7 +236,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnGetRecommendGuildListResult()
     {
-        PKT_GetRecommendGuildListResult resultpkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetRecommendGuildListResult) as PKT_GetRecommendGuildListResult;
+        PKT_GetRecommendGuildListResult resultpkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendGuildListResult) as PKT_GetRecommendGuildListResult;
         // Marks the list as received so later tab switches reuse it.
         m_SendPacket |= (int)(net.fenreto.dreamc.proto.SendPacketMask.SEND_PACKET_RECOMMENDGUILD);
         
@@ -251,7 +251,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnGetGuildInfoForUserResult()
     {
-        PKT_GetGuildInfoForUserResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetGuildInfoForUserResult) as PKT_GetGuildInfoForUserResult;
+        PKT_GetGuildInfoForUserResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForUserResult) as PKT_GetGuildInfoForUserResult;
         if (pkt.ResultCode != (int)ErrorCode.Success)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -267,7 +267,7 @@ public class GuildNonMemberSequence : GameSeqence
     /// </summary>
     void OnBtnJoinGuildImmadiately()
     {
-        PKT_GetRecommendGuildListResult recommendpkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetRecommendGuildListResult) as PKT_GetRecommendGuildListResult;
+        PKT_GetRecommendGuildListResult recommendpkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendGuildListResult) as PKT_GetRecommendGuildListResult;
         // Stays 0 when no guild qualifies, and 0 is still sent to the server.
         long guilduid = 0;
         if (recommendpkt.GuildSimpleList.Exists(rx => rx.AutoJoin == 1 && rx.MemberCount < GuildManager.Instance.GUILD_MEMBERMAX))
@@ -281,7 +281,7 @@ public class GuildNonMemberSequence : GameSeqence
     void OnJoinGuildImmadiatelyResult()
     {
         
-        PKT_JoinGuildImmadiatelyResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
+        PKT_JoinGuildImmadiatelyResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
         // NotYetRejoin is handled apart so its wait time can be added to the message.
         if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRejoin)
         {
@@ -318,7 +318,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnGetGuildJoinListForUserResult()
     {
-        PKT_GetGuildJoinListForUserResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+        PKT_GetGuildJoinListForUserResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
 
         // The setter sorts the list, so invitations come before requests.
         m_Tab2UI.m_RequestJoin.GuildJoinInfolist = pkt.GuildJoinDic.Values.ToList();
@@ -346,7 +346,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnRequestJoinGuildResult()
     {
-        PKT_RequestJoinGuildResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
+        PKT_RequestJoinGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
         if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRequestJoin)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -360,7 +360,7 @@ public class GuildNonMemberSequence : GameSeqence
         }
 
         // Changes the cached join list in place so the tab can redraw without another request.
-        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
         if (pkt.IsRequest)
         {
             // The new entry holds only its uid and type, so its name, mark and member count are
@@ -416,7 +416,7 @@ public class GuildNonMemberSequence : GameSeqence
 
     void OnAcceptInviteGuildResult()
     {
-        PKT_AcceptInviteGuildResult pkt = cPacketManager.Instance.Allocate((uint)PacketID.PKT_AcceptInviteGuildResult) as PKT_AcceptInviteGuildResult;
+        PKT_AcceptInviteGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AcceptInviteGuildResult) as PKT_AcceptInviteGuildResult;
         if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRejoin)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -429,7 +429,7 @@ public class GuildNonMemberSequence : GameSeqence
             return;
         }
 
-        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)PacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
+        PKT_GetGuildJoinListForUserResult pktjoinresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinListForUserResult) as PKT_GetGuildJoinListForUserResult;
 
         // On accept the cached list is left as is, because the dialog moves the player into the
         // guild.

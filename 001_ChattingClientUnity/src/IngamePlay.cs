@@ -1,5 +1,3 @@
-using GameProtocol;
-using GameProtocolSerializer;
 using JsonFx.Json;
 using Leaderboards;
 using LitJson;

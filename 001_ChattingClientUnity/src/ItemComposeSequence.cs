@@ -78,9 +78,9 @@ public class ItemComposeSequence : GameSeqence
 		// The compose result packet is registered only when the packet manager exists.
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)PacketType.GS_COMPOSE_ITEM_ACK, gameObject);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_ComposeItemResult, gameObject);
 
-			AddPacketAction((uint)PacketType.GS_COMPOSE_ITEM_REQ, (uint)PacketType.GS_COMPOSE_ITEM_ACK);
+			AddPacketAction((uint)ePacketID.PKT_ComposeItem, (uint)ePacketID.PKT_ComposeItemResult);
 		}
 	}
 
@@ -204,7 +204,7 @@ public class ItemComposeSequence : GameSeqence
 	private void OnComposeItemResult()
 	{
 		// A nonzero result code shows the server's message and keeps the screen open.
-		PKT_ComposeItemResult enchantResult = cPacketManager.Instance.Allocate((uint)PacketType.GS_COMPOSE_ITEM_ACK) as PKT_ComposeItemResult;
+		PKT_ComposeItemResult enchantResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_ComposeItemResult) as PKT_ComposeItemResult;
 
 		if (enchantResult.ResultCode != 0)
 		{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 public class ItemIconInfo : InfiniteObjectInfo {
     public delegate void OnClickCallBack(ItemInfo info);

@@ -199,7 +199,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
         // packet manager exists.
         if (cPacketManager.Instance != null)
 		{
-            cPacket.AddEventPanel((ushort)PACKETID.ID_USERWITHDRAW_RESULT, gameObject);
+            cPacket.AddEventPanel((ushort)ePacketID.PKT_UserWithdrawResult, gameObject);
             cPacket.AddEventPanel(5019, gameObject);
 		}
     }
@@ -284,8 +284,8 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
             oGameAPP.SendMessage("OnlyRegisterGameState", SendMessageOptions.RequireReceiver);
         }
 
-		cPacketManager.Instance.AddHandler((ushort)PACKETID.ID_LOGIN_MOBILE_RESULT, PKT_LoginMobileResultHandler);
-        cPacketManager.Instance.AddHandler((ushort)PACKETID.ID_GET_MARBLESECURECODEAUTH_RESULT, PKT_AppFalsificationHandler);
+		cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_LoginMobileResult, PKT_LoginMobileResultHandler);
+        cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_GetMarbleSecureCodeAuthResult, PKT_AppFalsificationHandler);
 
         LOGINID.text = m_GameInfoID;
     }
@@ -446,7 +446,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
 
     private void OnGameWithdrawalResultHandler()
     {        
-        cPacket packet = cPacketManager.Instance.Allocate((ushort)PACKETID.ID_USERWITHDRAW_RESULT);
+        cPacket packet = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UserWithdrawResult);
         PKT_UserWithdrawResult result = packet  as PKT_UserWithdrawResult;
 
         // A zero result restarts the login through the Login state. Any other result only shows
@@ -822,7 +822,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
     {
         switch (viewState_)
         {
-        case NMUiViewState.READY:
+        case NMUiViewState.OPENED:
             return true;
         case NMUiViewState.FAILED:
             PlatformHelper.Instance.OpenNoticeView(1, this);
@@ -842,7 +842,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
     {
         switch (viewState_)
         {
-        case NMUiViewState.READY:
+        case NMUiViewState.OPENED:
             return true;
         case NMUiViewState.FAILED:
             break;
@@ -1362,7 +1362,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
                     long leftTime = 0;
 		            // Reads the remaining withdrawal time from the login result packet object that
 		            // the manager keeps for this ID.
-		            PKT_LoginMobileResult login = cPacketManager.Instance.Allocate<PKT_LoginMobileResult>((ushort)PACKETID.ID_LOGIN_MOBILE_RESULT);
+		            PKT_LoginMobileResult login = cPacketManager.Instance.Allocate<PKT_LoginMobileResult>((ushort)ePacketID.PKT_LoginMobileResult);
 		            leftTime = login.RemainWithDraw;
                     UserWithDrawStep1(leftTime);
                     break;
@@ -1567,10 +1567,10 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
 	/// </summary>
 	void RegisterPacketAction()
 	{
-        cPacketManager.Instance.ReservationAction((ushort)PACKETID.ID_LOGIN_MOBILE_REQ, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction((ushort)PACKETID.ID_LOGIN_MOBILE_RESULT, StopWaitForPacket);
-        cPacketManager.Instance.ReservationAction((ushort)PACKETID.ID_USERCONFIRM_REQ, StartWaitForPacket );
-        cPacketManager.Instance.ReservationAction((ushort)PACKETID.ID_USERCONFIRM_RESULT, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((ushort)ePacketID.PKT_LoginMobile, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((ushort)ePacketID.PKT_LoginMobileResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((ushort)ePacketID.PKT_UserConfirm, StartWaitForPacket );
+        cPacketManager.Instance.ReservationAction((ushort)ePacketID.PKT_UserConfirmResult, StopWaitForPacket);
 	}
 
 	#region - Packet
@@ -1661,10 +1661,10 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
 
         // Clears the actions reserved in RegisterPacketAction, so that later requests do not start
         // this object's timeout.
-        cPacketManager.Instance.Allocate((ushort)PACKETID.ID_LOGIN_MOBILE_REQ).ClearPacketAction();
-        cPacketManager.Instance.Allocate((ushort)PACKETID.ID_LOGIN_MOBILE_RESULT).ClearPacketAction();
-        cPacketManager.Instance.Allocate((ushort)PACKETID.ID_USERCONFIRM_REQ).ClearPacketAction();
-        cPacketManager.Instance.Allocate((ushort)PACKETID.ID_USERCONFIRM_RESULT).ClearPacketAction();
+        cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_LoginMobile).ClearPacketAction();
+        cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_LoginMobileResult).ClearPacketAction();
+        cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UserConfirm).ClearPacketAction();
+        cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UserConfirmResult).ClearPacketAction();
 
         InGameState.ClearObject();
         SingletonMonoBehaviour<MainBackground>.Instance = null;        
@@ -1801,7 +1801,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
 	{
 		switch( viewState_ ) 
 		{
-		case NMUiViewState.READY: 		
+		case NMUiViewState.OPENED: 		
 			break;
 		case NMUiViewState.FAILED:
 			break;

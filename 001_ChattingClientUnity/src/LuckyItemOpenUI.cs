@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using net.fenreto.dreamc.proto;
 
 /// <summary>
@@ -51,7 +50,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 
 		// The result packet is read from the packet manager and must already hold this chest's
 		// result; the same lookup is repeated in OnSkip.
-		PKT_OpenLuckyChestResult ItemResoult = cPacketManager.Instance.Allocate (PROTOCOL.LUCKY_CHEST_RESULT) as PKT_OpenLuckyChestResult;
+		PKT_OpenLuckyChestResult ItemResoult = cPacketManager.Instance.Allocate ((uint)ePacketID.PKT_OpenLuckyChestResult) as PKT_OpenLuckyChestResult;
 
 		m_property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(ItemResoult.ItemIndex);
 
@@ -174,7 +173,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 		m_PetCardBack.gameObject.SetActive(false);
 		m_EquipObj.SetActive(false);
 	
-		PKT_OpenLuckyChestResult ItemResoult = cPacketManager.Instance.Allocate(PROTOCOL.LUCKY_CHEST_RESULT) as PKT_OpenLuckyChestResult;
+		PKT_OpenLuckyChestResult ItemResoult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_OpenLuckyChestResult) as PKT_OpenLuckyChestResult;
 		
 		m_property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(ItemResoult.ItemIndex);
 		

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using GameProtocol.LobbyServer;
 
 
 
@@ -206,7 +205,7 @@ public class Main : MonoBehaviour
                         }
                         WorldManager.Instance.StopFight= true;
                     }
-                    else if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Defence | WorldManager.BattleMod.BattleMod_MobHunt) == true)
+                    else if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest_Defence | WorldManager.BattleMod.BattleMod_Quest) == true)
                     {
                         if (WindowManager.Instance.MainUICamera.enabled == false)
                         {
@@ -217,7 +216,7 @@ public class Main : MonoBehaviour
                         {
                             WorldManager.Instance.StopFight = true;
                         }
-                        else if(SingletonMonoBehaviour<CameraManager>.Instance.EffectState != CameraManager.EFFECTSTATE.Stop)
+                        else if(SingletonMonoBehaviour<CameraManager>.Instance.EffectState != CameraManager.EFFECT_STATE.NONE)
                         {
                             IngamePlay.Instance.GotoHightMenuNoContion();
                         }

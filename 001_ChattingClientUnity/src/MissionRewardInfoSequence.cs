@@ -37,7 +37,7 @@ public class MissionRewardInfoSequence : GameSeqence
 	{
 		DisableItem();
 
-		PKT_TakeAchieveRewardResult ack = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint)PacketType.TAKE_ACHIEVE_REWARD_RESULT);
+		PKT_TakeAchieveRewardResult ack = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeAchieveRewardResult);
 		
 		string strTemp = string.Empty;
 		int count = 0;

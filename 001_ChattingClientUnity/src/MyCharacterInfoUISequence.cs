@@ -127,7 +127,7 @@ public class MyCharacterInfoUISequence: GameSeqence
 			return;
         }
 
-        PKT_SetMemo req = (PKT_SetMemo)cPacketManager.Instance.Allocate((uint)PacketType.SET_MEMO);
+        PKT_SetMemo req = (PKT_SetMemo)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetMemo);
 		net.fenreto.dradatec.proto.Proto_SetMemo pMemoData = (net.fenreto.dradatec.proto.Proto_SetMemo)req.getPayload();
         pMemoData.memo = m_Memo.text;
 

@@ -13,4 +13,5 @@ public enum NMChannel
 	, GooglePlus	= 5
 	, AppleGameCenter = 6
 	, Naver			= 7
+	, None			= -1
 }

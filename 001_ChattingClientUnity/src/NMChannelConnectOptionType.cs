@@ -11,4 +11,5 @@ public enum NMChannelConnectOptionType
 	UpdateChannelConnection	= 1,
 	LoadChannelConnection	= 2,
 	CreateChannelConnection	= 3,
+	None					= -1,
 }

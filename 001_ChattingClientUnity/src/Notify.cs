@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.IO;
-using net.fenreto.dradatec.proto;
-using FenreTo;
+using net.fenreto.dreamc.proto;
 using ProtoBuf;
 using System;
 
@@ -64,12 +63,12 @@ public class Notify
 	/// returns before PacketID is set, so the previous ID is kept. An empty list still sets
 	/// PacketID.
 	/// </summary>
-	public void ProtoUnmarshall( List<net.fenreto.dradatec.proto.NotifyInfo> ProtoNotifyList , uint _PacketID)
+	public void ProtoUnmarshall( List<net.fenreto.dreamc.proto.NotifyInfo> ProtoNotifyList , uint _PacketID)
 	{
 		if( ProtoNotifyList == null ) return;
 		m_PacketID = _PacketID;
 
-		foreach( net.fenreto.dradatec.proto.NotifyInfo _info in ProtoNotifyList )
+		foreach( net.fenreto.dreamc.proto.NotifyInfo _info in ProtoNotifyList )
         {
 			GameProtocolSerializer _gameSerializer = new GameProtocolSerializer();
             MemoryStream ms = new MemoryStream();
@@ -107,7 +106,7 @@ public class Notify
         PKT_GetUserInfoResult _profile = cPacketManager.Instance.GetUserInfoResult();
         switch( (int)type)
         {
-        case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_UPDATE_ACHIEVE : // 업적,미션 달성 NOTIFY_ACHIEVE_INFO
+        case (int)net.fenreto.dreamc.proto.NotifyType.UPDATE_ACHIEVE : // 업적,미션 달성 NOTIFY_ACHIEVE_INFO
             {
                 NotifySendLogAchieve(ref _Log, type);
             }break;
@@ -123,134 +122,134 @@ public class Notify
         m_logList.Clear();
 	}
 	
-	private void SetNotify( net.fenreto.dradatec.proto.NotifyType type, MemoryStream ms, GameProtocolSerializer _gameSerializer )
+	private void SetNotify( net.fenreto.dreamc.proto.NotifyType type, MemoryStream ms, GameProtocolSerializer _gameSerializer )
 	{
 		switch( (int)type )
         {
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_USER_INVEN:      // USERINFO  
+            case (int)net.fenreto.dreamc.proto.NotifyType.INVEN:      // USERINFO  
                {
                     NotifyUserInven( ms , type, _gameSerializer );
                } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_WALLET:          // Gem, Gold
+            case (int)net.fenreto.dreamc.proto.NotifyType.WALLET:          // Gem, Gold
                 {
                     NotifyWallet( ms, type ,_gameSerializer );
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_CHARACTER_INFO:  // 유저의 캐릭터 정보
+            case (int)net.fenreto.dreamc.proto.NotifyType.CHARACTER_INFO:  // 유저의 캐릭터 정보
                 {
                     NotifyCharacterInfo( ms, type, _gameSerializer );
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_PET:             // Pet정보 
+            case (int)net.fenreto.dreamc.proto.NotifyType.MODIFY_PET:             // Pet정보 
                 {
                     NotifyModifyPet( ms, type, _gameSerializer );
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_ITEM:            // Item정보 
+            case (int)net.fenreto.dreamc.proto.NotifyType.MODIFY_ITEM:            // Item정보 
                 {
                     NotifyModifyItem( ms, type, _gameSerializer );
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_USER_GAME:
+            case (int)net.fenreto.dreamc.proto.NotifyType.GAME:
                 {
                     NotifyInfoUserGame( ms, type, _gameSerializer );
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_REMOVE_ITEM:     // 장착하고 있는 아이템 제거
+            case (int)net.fenreto.dreamc.proto.NotifyType.REMOVE_ITEM:     // 장착하고 있는 아이템 제거
                 {
                     NotifyRemoveItem( ms, type, _gameSerializer);
                 } break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_PETBOOK_COMPLETE:     // 펫 도감 완성
+            case (int)net.fenreto.dreamc.proto.NotifyType.PETBOOK_MASTER:     // 펫 도감 완성
                 {
                     NotifyPetBookComplete( ms, type, _gameSerializer);
                 } break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_REMOVE_PET:      // 펫 제거 
+            case (int)net.fenreto.dreamc.proto.NotifyType.REMOVE_PET:      // 펫 제거 
                 {
                     NotifyRemovePet(ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_UPDATE_ACHIEVE : // 업적,미션 달성 NOTIFY_ACHIEVE_INFO
+            case (int)net.fenreto.dreamc.proto.NotifyType.UPDATE_ACHIEVE : // 업적,미션 달성 NOTIFY_ACHIEVE_INFO
                 {
                     NotifyUpdateAchieve(ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_NEW_PETBOOK:     // 펫 도감 
+            case (int)net.fenreto.dreamc.proto.NotifyType.PETBOOK_NEW:     // 펫 도감 
                 {
                     NotifyPetBookNew( ms, type, _gameSerializer);
                 } break;            
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_ADD_BUDDY:     // 친구 추가 
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_BUDDY:     // 친구 추가 
                 {
                     NotifyAddBuddy( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_MATERIALITEM_ADD:     // 재료템 추가 
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM:     // 재료템 추가 
                 {
                     NotifyAddMaterialItem( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_MATERIALITEM_REMOVE:     // 재료템 삭제 
+            case (int)net.fenreto.dreamc.proto.NotifyType.REMOVE_MATERIAL_ITEM:     // 재료템 삭제 
                 {
                     NotifyRemoveMaterialItem( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_USER_BUFF:     // 유저 버프
+            case (int)net.fenreto.dreamc.proto.NotifyType.BUFF_INFO:     // 유저 버프
                 {
                     NotifyUserBuffInfo( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NORIFY_LUCK_POINT :     // 유저 럭 포인트
+            case (int)net.fenreto.dreamc.proto.NotifyType.LUCK_POINT :     // 유저 럭 포인트
                 {
                     NotifyLuckPoint( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_ADD_SEIZERTOWER :     // 본진 상품 획득
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_SEIZER_TOWER :     // 본진 상품 획득
                 {
                     NotifyAddSeizerTower( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_MODIFY_GUILD :     // 길드
+            case (int)net.fenreto.dreamc.proto.NotifyType.MODIFY_GUILD :     // 길드
                 {
                     NotifyModifyGuild( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_MODIFY_GUILD_HEART :     // 길드 하트(길드원)
+            case (int)net.fenreto.dreamc.proto.NotifyType.GUILD_HEART :     // 길드 하트(길드원)
                 {
                     NotifyModifyGuildHeart( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_MODIFY_GUILD_MEMBER :     // 길드원(단원)
+            case (int)net.fenreto.dreamc.proto.NotifyType.GUILD_MEMBER :     // 길드원(단원)
                 {
                     NotifyModifyGuildMember( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_UNIQUE_ITEM:     // 유니크 아템 업데이트
+            case (int)net.fenreto.dreamc.proto.NotifyType.UNIQUE_ITEM:     // 유니크 아템 업데이트
                 {
                     NotifyUniqueItem( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_ADD_EQUIP_ITEM:     // 장비 아이템 추가
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_EQUIP_ITEM:     // 장비 아이템 추가
                 {
                     NotifyADDEquipItem( ms, type, _gameSerializer);
                 } break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_SEIZER_RANK_TOWER:     // 본진 랭킹
+            case (int)net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK_TOWER:     // 본진 랭킹
                 {
                     NotifySeizerRankTower( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_PET_MATERIALITEM_ADD:     // 펫 제련재료템 추가 - 퀘스트
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_PET_MATERIAL_ITEM:     // 펫 제련재료템 추가 - 퀘스트
                 {
                     NotifyAddPetMaterialItem( ms, type, _gameSerializer);
                 } break;
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_PET_MATERIALITEM_REMOVE:     // 펫 제련재료템 삭제 
+            case (int)net.fenreto.dreamc.proto.NotifyType.REMOVE_PET_MATERIAL_ITEM:     // 펫 제련재료템 삭제 
                 {
                     NotifyRemovePetMaterialItem( ms, type, _gameSerializer);
                 } break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_ADD_ACHIEVE :	// 업적.미션 기존에 획득했었는데 완료처리 되는 경우
+            case (int)net.fenreto.dreamc.proto.NotifyType.ADD_ACHIEVE :	// 업적.미션 기존에 획득했었는데 완료처리 되는 경우
                 {
                     NotifyAdd_Achieve(ms, type, _gameSerializer);
                 } break;
-			case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_LOTTERY_GRADE :
+			case (int)net.fenreto.dreamc.proto.NotifyType.LOTTERY_GRADE :
 				{
 					NotifyLottery_Grade( ms, type, _gameSerializer);
 				} break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_USERINFO_SEIZER :
+            case (int)net.fenreto.dreamc.proto.NotifyType.SEIZER :
                 {
 					NotifyUserInfoSeizer( ms, type, _gameSerializer);
 				} break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_SEIZER_RANK_INFO :     // 본진 점령전 랭킹
+            case (int)net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK :     // 본진 점령전 랭킹
                 {
                     NotifySeizerRankInfo( ms, type, _gameSerializer);
                 } break;
 
-            case (int)net.fenreto.dradatec.proto.NotifyType.NOTIFY_USER_PURCHASE :
+            case (int)net.fenreto.dreamc.proto.NotifyType.MODIFY_PURCHASE :
                 {
                     NotifyPurchasekInfo( ms, type, _gameSerializer);
                 } break;
@@ -261,27 +260,27 @@ public class Notify
         }
 	}
 
-	private net.fenreto.dradatec.proto.NotifySeizerRankTower notifyseizerRankTower;
+	private net.fenreto.dreamc.proto.NotifySeizerRankTower notifyseizerRankTower;
     private void NotifySeizerRankTower( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
 		if( notifyseizerRankTower == null )
 		{
-            notifyseizerRankTower = new net.fenreto.dradatec.proto.NotifySeizerRankTower();
+            notifyseizerRankTower = new net.fenreto.dreamc.proto.NotifySeizerRankTower();
 		}
 		_gameSerializer.Deserialize( ms, notifyseizerRankTower, notifyseizerRankTower.GetType());
 
 		PKT_GetSeizerInfoResult _profile = cPacketManager.Instance.GetSeizerInfoResult();
-		net.fenreto.dradatec.proto.SeizerRankTower _Rank = notifyseizerRankTower.rankTowerInfo;
+		net.fenreto.dreamc.proto.SeizerRankTower _Rank = notifyseizerRankTower.rankTowerInfo;
 
 		if( _profile.RankTower.ContainsKey( _Rank.towerId ) )
 		{
-			net.fenreto.dradatec.proto.SeizerRankTower _ReqRankItem = _profile.RankTower[ notifyseizerRankTower.rankTowerInfo.towerId ];
+			net.fenreto.dreamc.proto.SeizerRankTower _ReqRankItem = _profile.RankTower[ notifyseizerRankTower.rankTowerInfo.towerId ];
 			GameUtil.DeepCopy( _Rank , _ReqRankItem );
 			_profile.RankTower[ notifyseizerRankTower.rankTowerInfo.towerId ] = _ReqRankItem;
 		}
 		else 
 		{
-			net.fenreto.dradatec.proto.SeizerRankTower _ReqRankItem = new net.fenreto.dradatec.proto.SeizerRankTower();
+			net.fenreto.dreamc.proto.SeizerRankTower _ReqRankItem = new net.fenreto.dreamc.proto.SeizerRankTower();
 			GameUtil.DeepCopy( _Rank , _ReqRankItem );
 			_profile.RankTower.Add( notifyseizerRankTower.rankTowerInfo.towerId , _ReqRankItem );
 		}
@@ -292,7 +291,7 @@ public class Notify
     /// </summary>
     private void NotifyUserInven( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        NotifyUserInven _NotifyItem = new net.fenreto.dradatec.proto.NotifyUserInven();
+        NotifyUserInven _NotifyItem = new net.fenreto.dreamc.proto.NotifyUserInven();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         UserInfo2Inven _charInfo = new UserInfo2Inven();
@@ -332,11 +331,11 @@ public class Notify
     /// </summary>
     private void NotifyWallet( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyWallet _NotifyItem = new net.fenreto.dradatec.proto.NotifyWallet();
+        net.fenreto.dreamc.proto.NotifyWallet _NotifyItem = new net.fenreto.dreamc.proto.NotifyWallet();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
         
 		WalletInfo _WalletInfo = new WalletInfo();
-		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
 		
 		_WalletInfo.PROTOUnmarshall( _NotifyItem );
 		// SetOldWallet reads the profile before its gem, gold and heart are overwritten below.
@@ -352,10 +351,10 @@ public class Notify
 
 	private void NotifyLottery_Grade( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyLotteryGrade _NotifyItem = new net.fenreto.dradatec.proto.NotifyLotteryGrade();
+		net.fenreto.dreamc.proto.NotifyLotteryGrade _NotifyItem = new net.fenreto.dreamc.proto.NotifyLotteryGrade();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
-		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
 		// Copies by position into the existing cached array, which must be at least as long as the
 		// notified one.
 		for (int i = 0; i < _NotifyItem.lotteryGrade.Length; ++i)
@@ -368,10 +367,10 @@ public class Notify
 
     private void NotifyUserInfoSeizer( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyUserSeizer _NotifyItem = new net.fenreto.dradatec.proto.NotifyUserSeizer();
+        net.fenreto.dreamc.proto.NotifyUserSeizer _NotifyItem = new net.fenreto.dreamc.proto.NotifyUserSeizer();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
-		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+		PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         _profile.UserInfo2Seizer.MithRil = (uint) _NotifyItem.userSeizer.mithril;
 		_profile.UserInfo2Seizer.MarkGrade = _NotifyItem.userSeizer.markGrade;
 		_profile.UserInfo2Seizer.seizerBattleProtectTime = _NotifyItem.userSeizer.battleProtectTime;
@@ -384,7 +383,7 @@ public class Notify
         SetDate( _profile.UserInfo2Seizer, type );
 
         //업그레이드 중인 본진 타워가 있으면 시간 갱신
-        PKT_GetSeizerInfoResult _profileSeizer = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_SEIZER_INFO_C2S_RES) as PKT_GetSeizerInfoResult;
+        PKT_GetSeizerInfoResult _profileSeizer = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerInfoResult) as PKT_GetSeizerInfoResult;
         // A tower timer is refreshed only when the notified upgrade tower is cached.
         if (_profileSeizer.TowerInfoList.ContainsKey(_profile.UserInfo2Seizer.UpgradeTowerId))
         {
@@ -397,9 +396,9 @@ public class Notify
 
     private void NotifySeizerRankInfo(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifySeizerRank _NotifyItem = new net.fenreto.dradatec.proto.NotifySeizerRank();
+        net.fenreto.dreamc.proto.NotifySeizerRank _NotifyItem = new net.fenreto.dreamc.proto.NotifySeizerRank();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
-        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         _profile.UserInfo2Seizer.SeizerRank = _NotifyItem.rank; 
 		// The old mithril and mark grade are captured only once, until IsUpdateOldMarkGrade is
 		// cleared. Later rank notifications therefore keep the first baseline.
@@ -414,13 +413,13 @@ public class Notify
 
     private void NotifyPurchasekInfo(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     { 
-        net.fenreto.dradatec.proto.NotifyUserPurchase _NotifyItem = new net.fenreto.dradatec.proto.NotifyUserPurchase();
+        net.fenreto.dreamc.proto.NotifyUserPurchase _NotifyItem = new net.fenreto.dreamc.proto.NotifyUserPurchase();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
-        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
 
         // The values are copied field by field into a new object, which is also the one stored for
         // the UI.
-        net.fenreto.dradatec.proto.UserInfoPurchase _userPacakge = new net.fenreto.dradatec.proto.UserInfoPurchase();
+        net.fenreto.dreamc.proto.UserInfoPurchase _userPacakge = new net.fenreto.dreamc.proto.UserInfoPurchase();
         _userPacakge.flatRateCount = _NotifyItem.userPurchase.flatRateCount;
         _userPacakge.flatRateIndex = _NotifyItem.userPurchase.flatRateIndex;
         _userPacakge.flatRateLeftSec = _NotifyItem.userPurchase.flatRateLeftSec;
@@ -440,10 +439,10 @@ public class Notify
     #region NOTIFY_USER_GAME
     private void NotifyInfoUserGame( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyUserGame _NotifyItem = new net.fenreto.dradatec.proto.NotifyUserGame();
+        net.fenreto.dreamc.proto.NotifyUserGame _NotifyItem = new net.fenreto.dreamc.proto.NotifyUserGame();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
-        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         _profile.UserInfo2Game.PROTOUnmarshall(_NotifyItem.userGame);
 		
 		
@@ -457,7 +456,7 @@ public class Notify
     /// </summary>
     private void NotifyModifyPet( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyModifyPet _NotifyItem = new net.fenreto.dradatec.proto.NotifyModifyPet();
+        net.fenreto.dreamc.proto.NotifyModifyPet _NotifyItem = new net.fenreto.dreamc.proto.NotifyModifyPet();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         PetInfo _pet = new PetInfo();
@@ -479,7 +478,7 @@ public class Notify
 	}
 	private void NotifyRemovePet( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyRemovePet _NotifyItem = new net.fenreto.dradatec.proto.NotifyRemovePet();
+		net.fenreto.dreamc.proto.NotifyRemovePet _NotifyItem = new net.fenreto.dreamc.proto.NotifyRemovePet();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		long UID = 0;
@@ -504,7 +503,7 @@ public class Notify
 	/// </summary>
 	private void NotifyModifyItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyItem();
+		net.fenreto.dreamc.proto.NotifyItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyItem();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		PKT_GetUserInfoResult _profile = cPacketManager.Instance.GetUserInfoResult();
@@ -537,7 +536,7 @@ public class Notify
 	/// <param name="type"></param>
 	private void NotifyADDEquipItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyItem();
+		net.fenreto.dreamc.proto.NotifyItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyItem();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		PKT_GetUserInfoResult _profile = cPacketManager.Instance.GetUserInfoResult();
@@ -560,7 +559,7 @@ public class Notify
 	/// </summary>
 	private void NotifyRemoveItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyRemoveItem notify = new net.fenreto.dradatec.proto.NotifyRemoveItem();
+		net.fenreto.dreamc.proto.NotifyRemoveItem notify = new net.fenreto.dreamc.proto.NotifyRemoveItem();
 		
 		_gameSerializer.Deserialize(ms, notify, notify.GetType());
 		
@@ -588,7 +587,7 @@ public class Notify
 	
 	private void NotifyPetBookComplete( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-        net.fenreto.dradatec.proto.NotifyPetBookComplete _NotifyItem = new net.fenreto.dradatec.proto.NotifyPetBookComplete();
+        net.fenreto.dreamc.proto.NotifyPetBookComplete _NotifyItem = new net.fenreto.dreamc.proto.NotifyPetBookComplete();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
 		// Besides storing the data, a local flag is set so the master mark shows in the pet book.
@@ -609,13 +608,13 @@ public class Notify
 	/// </summary>
 	private void NotifyAdd_Achieve( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyAddAchieve _NotifyItem = new net.fenreto.dradatec.proto.NotifyAddAchieve();
+		net.fenreto.dreamc.proto.NotifyAddAchieve _NotifyItem = new net.fenreto.dreamc.proto.NotifyAddAchieve();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		MissionProperty _Setproperty =  Table<MissionTable,MissionProperty>.GetProperty(_NotifyItem.achieveId);
 		if(_Setproperty == null) return;
 		
-		PKT_GetAchieveResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_ACHIEVE_C2S_RES) as PKT_GetAchieveResult;
+		PKT_GetAchieveResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetAchieveResult) as PKT_GetAchieveResult;
 		MissionItemInfo _Addinfo = new MissionItemInfo( false, _Setproperty, _NotifyItem.count );
 		
 		MissionItemInfo _SetInfo = _profile.MissionList.Find( ( MissionItemInfo rx) =>
@@ -649,7 +648,7 @@ public class Notify
     /// </summary>
     private void NotifyUpdateAchieve( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-		net.fenreto.dradatec.proto.NotifyUpdateAchieve _NotifyItem = new net.fenreto.dradatec.proto.NotifyUpdateAchieve();
+		net.fenreto.dreamc.proto.NotifyUpdateAchieve _NotifyItem = new net.fenreto.dreamc.proto.NotifyUpdateAchieve();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         
@@ -659,7 +658,7 @@ public class Notify
 		MissionProperty _Setproperty =  Table<MissionTable,MissionProperty>.GetProperty(_NotifyItem.achieveId);
 		if(_Setproperty == null) return;
 		
-		PKT_GetAchieveResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_ACHIEVE_C2S_RES) as PKT_GetAchieveResult;
+		PKT_GetAchieveResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetAchieveResult) as PKT_GetAchieveResult;
 		MissionProperty _property = Table<MissionTable, MissionProperty>.GetProperty( _achieveInfo.AchiedvID );
 
         // The platform quest is updated before the cached mission list is checked, so it is
@@ -788,7 +787,7 @@ public class Notify
 	{
         // Sets a local flag, marks the book number as owned in both cached views, and stores
         // nothing for this type.
-        net.fenreto.dradatec.proto.NotifyPetBookNew _NotifyItem = new net.fenreto.dradatec.proto.NotifyPetBookNew();
+        net.fenreto.dreamc.proto.NotifyPetBookNew _NotifyItem = new net.fenreto.dreamc.proto.NotifyPetBookNew();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
         
         PlayerPrefs.SetInt("PETBOOK_NEW",1);
@@ -797,7 +796,7 @@ public class Notify
 		int nBookNum = 0;
 		nBookNum = _NotifyItem.bookNumber;
 		
-		PKT_GetPetBookResult _PetBookResult = ( cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_PETBOOK_C2S_RES ) as PKT_GetPetBookResult );
+		PKT_GetPetBookResult _PetBookResult = ( cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetPetBookResult ) as PKT_GetPetBookResult );
 
 		
 		if( _PetBookResult.PetBookDic.ContainsKey(nBookNum) )
@@ -814,10 +813,10 @@ public class Notify
 	
 	private void NotifyAddBuddy( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyAddBuddy _NotifyItem = new net.fenreto.dradatec.proto.NotifyAddBuddy();
+		net.fenreto.dreamc.proto.NotifyAddBuddy _NotifyItem = new net.fenreto.dreamc.proto.NotifyAddBuddy();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
-		PKT_GetGameBuddyListResult _profile = cPacketManager.Instance.Allocate( (uint) net.fenreto.dradatec.proto.GameMessageOrder. GAME_ORDER_GET_GAMEBUDDY_LIST_C2S_RES ) as PKT_GetGameBuddyListResult;
+		PKT_GetGameBuddyListResult _profile = cPacketManager.Instance.Allocate( (uint) ePacketID.PKT_GetGameBuddyListResult ) as PKT_GetGameBuddyListResult;
 		
 		BuddyInfo _BuddyInfo = new BuddyInfo();
 		_BuddyInfo.PROTOUnmarshall( _NotifyItem.buddy );
@@ -837,7 +836,7 @@ public class Notify
     /// </summary>
     private void NotifyAddMaterialItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-		net.fenreto.dradatec.proto.NotifyMaterialItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyMaterialItem();
+		net.fenreto.dreamc.proto.NotifyMaterialItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyMaterialItem();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
         
         PKT_GetUserInfoResult _profile = cPacketManager.Instance.GetUserInfoResult();
@@ -876,7 +875,7 @@ public class Notify
 		SetDate( _MaterialItemInfo, type );
 	}
     private void NotifyRemoveMaterialItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer){
-		net.fenreto.dradatec.proto.NotifyMaterialItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyMaterialItem();
+		net.fenreto.dreamc.proto.NotifyMaterialItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyMaterialItem();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
         
         PKT_GetUserInfoResult _profile = cPacketManager.Instance.GetUserInfoResult();
@@ -916,7 +915,7 @@ public class Notify
 	/// </summary>
 	private void NotifyUserBuffInfo(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyBuffInfo _NotifyItem = new net.fenreto.dradatec.proto.NotifyBuffInfo();
+		net.fenreto.dreamc.proto.NotifyBuffInfo _NotifyItem = new net.fenreto.dreamc.proto.NotifyBuffInfo();
 		_gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
         UserBuffInfo _BuffInfo = new UserBuffInfo();
@@ -953,12 +952,12 @@ public class Notify
     #region NORIFY_LUCK_POINT
     private void NotifyLuckPoint( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyLuckPoint _NotifyItem = new net.fenreto.dradatec.proto.NotifyLuckPoint();
+        net.fenreto.dreamc.proto.NotifyLuckPoint _NotifyItem = new net.fenreto.dreamc.proto.NotifyLuckPoint();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         int _LuckPoint = _NotifyItem.luckPoint;
 
-        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         _profile.UserInfo2Inven.LuckPoint = _LuckPoint;
         SetDate(_LuckPoint, type);
     }
@@ -966,12 +965,12 @@ public class Notify
     #region NOTIFY_MODIFY_GUILD
     private void NotifyModifyGuild(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyModifyGuild _NotifyItem = new net.fenreto.dradatec.proto.NotifyModifyGuild();
+        net.fenreto.dreamc.proto.NotifyModifyGuild _NotifyItem = new net.fenreto.dreamc.proto.NotifyModifyGuild();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         long _guildUid = _NotifyItem.guildUid;
 
-        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_USER_INFO_C2S_RES) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         _profile.UserInfoGuild.GuildUID = _guildUid;
         SetDate(_guildUid, type);
     }
@@ -981,12 +980,12 @@ public class Notify
     #region NOTIFY_MODIFY_GUILD_HEART
     private void NotifyModifyGuildHeart(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyGuildHeart _NotifyItem = new net.fenreto.dradatec.proto.NotifyGuildHeart();
+        net.fenreto.dreamc.proto.NotifyGuildHeart _NotifyItem = new net.fenreto.dreamc.proto.NotifyGuildHeart();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         int _heart = _NotifyItem.guildHeart;
 
-        PKT_GetGuildInfoForMemberResult _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_GUILD_INFO_FOR_MEMBER_C2S_RES) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         _profile.GuildInfo.GuildHeart = _heart;
         SetDate(_heart, type);
     }
@@ -998,14 +997,14 @@ public class Notify
     /// </summary>
     private void NotifyModifyGuildMember(MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyGuildMember _NotifyItem = new net.fenreto.dradatec.proto.NotifyGuildMember();
+        net.fenreto.dreamc.proto.NotifyGuildMember _NotifyItem = new net.fenreto.dreamc.proto.NotifyGuildMember();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         GuildMemberData _member = new GuildMemberData();
         _member.PROTOUnmarshall(_NotifyItem.member);
 
-        PKT_GetGuildMemberListResult _profileMember = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_GUILD_MEMBER_LIST_C2S_RES) as PKT_GetGuildMemberListResult;
-        PKT_GetGuildInfoForMemberResult _profileGuild = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_GET_GUILD_INFO_FOR_MEMBER_C2S_RES) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildMemberListResult _profileMember = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
+        PKT_GetGuildInfoForMemberResult _profileGuild = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 
         GuildMemberInfo _member2 = _profileMember.GuildMemberList.Find(rx => rx.UserUid == _member.UserUid);
         if (_member2 != null)
@@ -1034,17 +1033,17 @@ public class Notify
 	/// </summary>
 	private void NotifyAddSeizerTower( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-		net.fenreto.dradatec.proto.NotifyAddSeizerTowerInfo _NotifyItem = new net.fenreto.dradatec.proto.NotifyAddSeizerTowerInfo();
+		net.fenreto.dreamc.proto.NotifyAddSeizerTowerInfo _NotifyItem = new net.fenreto.dreamc.proto.NotifyAddSeizerTowerInfo();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
-        PKT_NotifyAddSeizerTowerInfo _profile = cPacketManager.Instance.Allocate((uint)net.fenreto.dradatec.proto.GameMessageOrder.GAME_ORDER_NOTIFY_ADD_SEIZERTOWER_C2S) as PKT_NotifyAddSeizerTowerInfo;
+        PKT_NotifyAddSeizerTowerInfo _profile = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_NotifyAddSeizerTowerInfo) as PKT_NotifyAddSeizerTowerInfo;
         _profile.PROTOUnmarshall(_NotifyItem.towerInfo);
 	}
 	
 	#region NOTIFY_UNIQUE_ITEM : 유니크 아이템 업데이트
 	private void NotifyUniqueItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
-        net.fenreto.dradatec.proto.NotifyUniqueItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyUniqueItem();
+        net.fenreto.dreamc.proto.NotifyUniqueItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyUniqueItem();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		UniqueItemInfo _uniqueItemInfo = new UniqueItemInfo();
@@ -1073,7 +1072,7 @@ public class Notify
     /// </summary>
     private void NotifyCharacterInfo( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-        net.fenreto.dradatec.proto.NotifyCharacterInfo _NotifyItem = new net.fenreto.dradatec.proto.NotifyCharacterInfo();
+        net.fenreto.dreamc.proto.NotifyCharacterInfo _NotifyItem = new net.fenreto.dreamc.proto.NotifyCharacterInfo();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 
         CharacterDataInfo _charInfo = new CharacterDataInfo();
@@ -1094,7 +1093,7 @@ public class Notify
 	/// </summary>
 	private void NotifyAddPetMaterialItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-		net.fenreto.dradatec.proto.NotifyPetMaterialItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyPetMaterialItem();
+		net.fenreto.dreamc.proto.NotifyPetMaterialItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyPetMaterialItem();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
        	
 		
@@ -1125,7 +1124,7 @@ public class Notify
 	}
 	private void NotifyRemovePetMaterialItem( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
     {
-		net.fenreto.dradatec.proto.NotifyPetMaterialItem _NotifyItem = new net.fenreto.dradatec.proto.NotifyPetMaterialItem();
+		net.fenreto.dreamc.proto.NotifyPetMaterialItem _NotifyItem = new net.fenreto.dreamc.proto.NotifyPetMaterialItem();
         _gameSerializer.Deserialize(ms, _NotifyItem, _NotifyItem.GetType());
 		
 		PetMaterialItem temp;
@@ -1194,7 +1193,7 @@ public class Notify
 
 	private void NotifySendLogPetMaster( ref e_MarbleLog _Log )
 	{
-		MasterPetInfo _MasterPetInfo = this.GetNotifyInfo<MasterPetInfo>( net.fenreto.dradatec.proto.NotifyType.NOTIFY_PETBOOK_COMPLETE );
+		MasterPetInfo _MasterPetInfo = this.GetNotifyInfo<MasterPetInfo>( net.fenreto.dreamc.proto.NotifyType.PETBOOK_MASTER );
 
 		if( _MasterPetInfo == null )
 		{
@@ -1209,7 +1208,7 @@ public class Notify
    
     private void NotifySendLogUnqiueInfo(ref e_MarbleLog _Log)
     {
-        UniqueItemInfo _uniqueItemInfo = this.GetNotifyInfo<UniqueItemInfo>(net.fenreto.dradatec.proto.NotifyType.NOTIFY_UNIQUE_ITEM);
+        UniqueItemInfo _uniqueItemInfo = this.GetNotifyInfo<UniqueItemInfo>(net.fenreto.dreamc.proto.NotifyType.UNIQUE_ITEM);
 
         if (_uniqueItemInfo == null)
         {

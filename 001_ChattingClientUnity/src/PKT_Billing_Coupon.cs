@@ -8,8 +8,8 @@ public class PKT_Billing_Coupon : cPacket {
 
     void Awake()
     {
-        PacketID = (ushort)HeaderID.PKTHDR_BILLING_COUPON;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_BILLING_COUPON_RESULT;
+        PacketID = (ushort)ePacketID.PKT_Billing_Coupon;
+        ResultPacketID = (ushort)ePacketID.PKT_Billing_CouponResult;
 
         PacketUrl = "marblebilling/billingcoupon";
     }

@@ -20,7 +20,7 @@ public class PKT_Billing_CouponResult : cPacket
 
     public PKT_Billing_CouponResult()
     {
-        PacketID = (ushort)HeaderID.PKTHDR_BILLING_COUPON_RESULT;
+        PacketID = (ushort)ePacketID.PKT_Billing_CouponResult;
     }
 
     public override void PROTOClear() {

@@ -40,8 +40,8 @@ public class PKT_Billing_Init : cPacket
 
     void Awake()
     {
-        PacketID = (ushort)HeaderID.PKTHDR_BILLING_INIT;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_BILLING_INIT_RESULT;
+        PacketID = (ushort)ePacketID.PKT_Billing_Init;
+        ResultPacketID = (ushort)ePacketID.PKT_Billing_InitResult;
 
         PacketUrl = "marblebilling/billinginit";
     }

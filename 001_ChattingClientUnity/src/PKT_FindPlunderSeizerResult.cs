@@ -23,7 +23,7 @@ public class PKT_FindPlunderSeizerResult : cPacket
 
     public PKT_FindPlunderSeizerResult()
     {
-        PacketID = (UInt16)ePacketID.Proto_FindPlunderSeizerResult_V_1_1;
+        PacketID = (UInt16)ePacketID.PKT_FindPlunderSeizerResult;
         m_MarbleLogID = e_MarbleLog.SeizerFindPlunder;
     }
 

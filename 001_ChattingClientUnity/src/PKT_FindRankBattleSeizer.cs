@@ -8,8 +8,8 @@ public class PKT_FindRankBattleSeizer : cPacket
 	
 	public PKT_FindRankBattleSeizer()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_FindRankBattleSeizer;
-		ResultPacketID = (ushort)PACKETID.ePKTID_FindRankBattleSeizerResult;
+		PacketID = (ushort)ePacketID.PKT_FindRankBattleSeizer;
+		ResultPacketID = (ushort)ePacketID.PKT_FindRankBattleSeizerResult;
 		PacketUrl = "seizer/findrankbattleseizer";
 	}
 	

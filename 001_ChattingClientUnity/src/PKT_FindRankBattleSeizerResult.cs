@@ -31,7 +31,7 @@ public class PKT_FindRankBattleSeizerResult : cPacket
 	net.fenreto.dreamc.proto.Proto_FindRankBattleSeizerResult m_payload = new net.fenreto.dreamc.proto.Proto_FindRankBattleSeizerResult();
 	public PKT_FindRankBattleSeizerResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_FindRankBattleSeizerResult;
+		PacketID = (ushort)ePacketID.PKT_FindRankBattleSeizerResult;
 	}
 	
 	public byte ResultCode { get{return (byte)m_payload.resultCode;} }

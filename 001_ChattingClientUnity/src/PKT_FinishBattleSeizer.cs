@@ -14,8 +14,8 @@ public class PKT_FinishBattleSeizer : cPacket
 
     public PKT_FinishBattleSeizer()
 	{
-		PacketID = (UInt16)ePacketID.Proto_FinishBattleSeizer_V_1_0;
-		ResultPacketID = (UInt16)ePacketID.Proto_FinishBattleSeizerResult_V_1_0;
+		PacketID = (UInt16)ePacketID.PKT_FinishBattleSeizer;
+		ResultPacketID = (UInt16)ePacketID.PKT_FinishBattleSeizerResult;
         PacketUrl = "seizer/finishbattleseizer";
 	}
 

@@ -16,7 +16,7 @@ public class PKT_FinishBattleSeizerResult : cPacket
 
     public PKT_FinishBattleSeizerResult()
     {
-        PacketID = (UInt16)ePacketID.Proto_FinishBattleSeizerResult_V_1_0;
+        PacketID = (UInt16)ePacketID.PKT_FinishBattleSeizerResult;
         m_MarbleLogID = e_MarbleLog.GameEnd;
     }
 
@@ -63,8 +63,8 @@ public class PKT_FinishBattleSeizerResult : cPacket
 
         // Allocate appears to return the pooled instance for an ID, so this reads the same request
         // objects that started and finished this battle.
-        var request = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_StartBattleSeizer_V_1_0) as PKT_StartBattleSeizer;
-        var payload = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_FinishBattleSeizer_V_1_0) as PKT_FinishBattleSeizer;
+        var request = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_StartBattleSeizer) as PKT_StartBattleSeizer;
+        var payload = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_FinishBattleSeizer) as PKT_FinishBattleSeizer;
         // FinishSeizerIndex and BattleMod change only when IsBossReward was set. Otherwise they
         // keep their previous values.
         if (payload.IsBossReward)
@@ -111,9 +111,9 @@ public class PKT_FinishBattleSeizerResult : cPacket
         {
             return false;
         }
-        var startBattle = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_StartBattleSeizer_V_1_0) as PKT_StartBattleSeizer;
-        var startBattleResult = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_StartBattleSeizerResult_V_1_4) as PKT_StartBattleSeizerResult;
-        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_FinishBattleSeizer_V_1_0) as PKT_FinishBattleSeizer;
+        var startBattle = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_StartBattleSeizer) as PKT_StartBattleSeizer;
+        var startBattleResult = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_StartBattleSeizerResult) as PKT_StartBattleSeizerResult;
+        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_FinishBattleSeizer) as PKT_FinishBattleSeizer;
 
         PKT_GetSeizerInfoResult getSeizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 

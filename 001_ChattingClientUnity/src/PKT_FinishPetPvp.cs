@@ -11,8 +11,8 @@ public class PKT_FinishPetPvp : cPacket
 
     public PKT_FinishPetPvp()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_FINISH_PET_PVP;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_FINISH_PET_PVP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_FinishPetPvp;
+        ResultPacketID = (ushort)ePacketID.PKT_FinishPetPvpResult;
         PacketUrl = "petpvp/finishpetpvp";
     }
 

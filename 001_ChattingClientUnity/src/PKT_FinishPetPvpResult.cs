@@ -51,7 +51,7 @@ public class PKT_FinishPetPvpResult : cPacket
 
     public PKT_FinishPetPvpResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_FINISH_PET_PVP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_FinishPetPvpResult;
         m_MarbleLogID = e_MarbleLog.GameEnd;
     }
 

@@ -110,8 +110,8 @@ public class PKT_FinishPlunderSeizer : CheckFinishPet
 
     public PKT_FinishPlunderSeizer()
 	{
-		PacketID = (UInt16)ePacketID.Proto_FinishPlunderSeizer_V_1_1;
-		ResultPacketID = (UInt16)ePacketID.Proto_FinishPlunderSeizerResult_V_1_1;
+		PacketID = (UInt16)ePacketID.PKT_FinishPlunderSeizer;
+		ResultPacketID = (UInt16)ePacketID.PKT_FinishPlunderSeizerResult;
         PacketUrl = "seizer/finishplunderseizer";
 	}
 
@@ -173,14 +173,14 @@ public class PKT_FinishPlunderSeizer : CheckFinishPet
     /// </summary>
     protected override int GetCheckCount()
     {
-        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((UInt16)ePacketID.Proto_FindPlunderSeizerResult_V_1_1);
+        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((UInt16)ePacketID.PKT_FindPlunderSeizerResult);
 
         return result.PlunderTowerPetList.Count;
     }
 
     protected override long GetPetUID(int index)
     {
-        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((UInt16)ePacketID.Proto_FindPlunderSeizerResult_V_1_1);
+        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((UInt16)ePacketID.PKT_FindPlunderSeizerResult);
 
         return result.PlunderTowerPetList[index].petUID;
     }

@@ -15,7 +15,7 @@ public class PKT_FinishPlunderSeizerResult : cPacket
 
     public PKT_FinishPlunderSeizerResult()
     {
-        PacketID = (UInt16)ePacketID.Proto_FinishPlunderSeizerResult_V_1_1;
+        PacketID = (UInt16)ePacketID.PKT_FinishPlunderSeizerResult;
         m_MarbleLogID = e_MarbleLog.GameEnd;
     }
 
@@ -89,7 +89,7 @@ public class PKT_FinishPlunderSeizerResult : cPacket
             return false;
         }
 
-        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_FinishPlunderSeizer_V_1_1) as PKT_FinishPlunderSeizer;
+        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_FinishPlunderSeizer) as PKT_FinishPlunderSeizer;
         PKT_GetSeizerInfoResult getSeizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 
         CharacterDataInfo characterData = getSeizerInfoResult.GetCurrentDataInfo;

@@ -8,8 +8,8 @@ public class PKT_FinishRankBattleSeizer : CheckFinishPet
 	
 	public PKT_FinishRankBattleSeizer()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_FinishRankBattleSeizer;
-		ResultPacketID = (ushort)PACKETID.ePKTID_FinishRankBattleSeizerResult;
+		PacketID = (ushort)ePacketID.PKT_FinishRankBattleSeizer;
+		ResultPacketID = (ushort)ePacketID.PKT_FinishRankBattleSeizerResult;
 		PacketUrl = "seizer/finishrankbattleseizer";
 	}
 	
@@ -44,13 +44,13 @@ public class PKT_FinishRankBattleSeizer : CheckFinishPet
 	/// </summary>
 	protected override int GetCheckCount()
 	{
-		PKT_FindRankBattleSeizerResult m_findfirstSeizerRank = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((ushort)PACKETID.ePKTID_FindRankBattleSeizerResult);
+		PKT_FindRankBattleSeizerResult m_findfirstSeizerRank = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((ushort)ePacketID.PKT_FindRankBattleSeizerResult);
 		return m_findfirstSeizerRank.BattlePetList.Count;
 	}
 
 	protected override long GetPetUID(int index)
 	{
-		PKT_FindRankBattleSeizerResult m_findfirstSeizerRank = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((ushort)PACKETID.ePKTID_FindRankBattleSeizerResult);
+		PKT_FindRankBattleSeizerResult m_findfirstSeizerRank = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((ushort)ePacketID.PKT_FindRankBattleSeizerResult);
 		// The index must be below GetCheckCount(), or the list access throws.
 		return m_findfirstSeizerRank.BattlePetList[index].PetUID;
 	}

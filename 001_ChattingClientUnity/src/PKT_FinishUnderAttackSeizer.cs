@@ -13,8 +13,8 @@ public class PKT_FinishUnderAttackSeizer : cPacket
 
 	public PKT_FinishUnderAttackSeizer()
 	{
-		PacketID = (UInt16)ePacketID.Proto_FinishUnderAttackSeizer_V_1_0;
-		ResultPacketID = (UInt16)ePacketID.Proto_FinishUnderAttackSeizerResult_V_1_0;
+		PacketID = (UInt16)ePacketID.PKT_FinishUnderAttackSeizer;
+		ResultPacketID = (UInt16)ePacketID.PKT_FinishUnderAttackSeizerResult;
         PacketUrl = "seizer/finishunderattackseizer";
 	}
 

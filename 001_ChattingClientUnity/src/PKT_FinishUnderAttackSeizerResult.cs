@@ -15,7 +15,7 @@ public class PKT_FinishUnderAttackSeizerResult : cPacket
 
     public PKT_FinishUnderAttackSeizerResult()
     {
-        PacketID = (UInt16)ePacketID.Proto_FinishUnderAttackSeizerResult_V_1_0;
+        PacketID = (UInt16)ePacketID.PKT_FinishUnderAttackSeizerResult;
         m_MarbleLogID = e_MarbleLog.GameEnd;
     }
 
@@ -62,8 +62,8 @@ public class PKT_FinishUnderAttackSeizerResult : cPacket
 
         // These are the cached start and finish requests for this battle. The tower index is
         // recorded only when IsBossReward is set.
-        var start = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_StartUnderAttackSeizer_V_1_0) as PKT_StartUnderAttackSeizer;
-        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_FinishUnderAttackSeizer_V_1_0) as PKT_FinishUnderAttackSeizer;
+        var start = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_StartUnderAttackSeizer) as PKT_StartUnderAttackSeizer;
+        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_FinishUnderAttackSeizer) as PKT_FinishUnderAttackSeizer;
         if (finish.IsBossReward)
         {
             m_finishSeizerIndex = start.TowerId;
@@ -102,8 +102,8 @@ public class PKT_FinishUnderAttackSeizerResult : cPacket
             return false;
         }
 
-        var start = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_StartUnderAttackSeizer_V_1_0) as PKT_StartUnderAttackSeizer;
-        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.Proto_FinishUnderAttackSeizer_V_1_0) as PKT_FinishUnderAttackSeizer;
+        var start = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_StartUnderAttackSeizer) as PKT_StartUnderAttackSeizer;
+        var finish = cPacketManager.Instance.Allocate((UInt16)ePacketID.PKT_FinishUnderAttackSeizer) as PKT_FinishUnderAttackSeizer;
 
         PKT_GetSeizerInfoResult getSeizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 

@@ -33,7 +33,7 @@ public class PKT_GetAchieveResult : cPacket
 
     public PKT_GetAchieveResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.PLATFORM_GET_ACHIEVE_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetAchieveResult;
     }
 
     public override void PROTOClear()

@@ -6,8 +6,8 @@ public class PKT_GetEnergyMailList : cPacket {
     string m_strAuthorizedKey = string.Empty;
 
     public PKT_GetEnergyMailList() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_ENERGY_MAILLIST;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_GET_ENERGY_MAILLIST_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetEnergyMailList;
+        ResultPacketID = (ushort)ePacketID.PKT_GetEnergyMailListResult;
 
         PacketUrl = "mail/getenergymaillist";
     }

@@ -10,7 +10,7 @@ public class PKT_GetEnergyMailListResult : cPacket {
     List<EnergyMailInfo> m_MailList = new List<EnergyMailInfo>();
 
     public PKT_GetEnergyMailListResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_ENERGY_MAILLIST_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetEnergyMailListResult;
     }
 
     public override void PROTOClear() {
@@ -31,7 +31,7 @@ public class PKT_GetEnergyMailListResult : cPacket {
     public override void PROTOUnmarshall() {
         m_MailList.Clear();
         m_ResultCode = (byte)m_PayLoad.resultCode;
-        if (m_ResultCode != (byte)net.fenreto.dreamc.proto.ResultCode.SUCCESS) {
+        if (m_ResultCode != (byte)cPacket.CoreResultCode.OK) {
             return;
         }
         for (int i = 0; i < m_PayLoad.energyMailList.Count; ++i) {
@@ -46,7 +46,7 @@ public class PKT_GetEnergyMailListResult : cPacket {
     /// result packet.
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket) {
-        cPacket.ActionEventPanel((ushort)HeaderID.PKTHDR_GET_ENERGY_MAILLIST_RESULT, "OnGetEnergyMailResult");
+        cPacket.ActionEventPanel((ushort)ePacketID.PKT_GetEnergyMailListResult, "OnGetEnergyMailResult");
         return 0;
     }
 

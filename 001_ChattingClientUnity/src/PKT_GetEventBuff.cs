@@ -12,8 +12,8 @@ public class PKT_GetEventBuff : cPacket
     /// </summary>
     public PKT_GetEventBuff()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.ITEM_GET_EVENT_BUFF;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.ITEM_GET_EVENT_BUFF_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetEventBuff;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetEventBuffResult;
         PacketUrl = "geteventbuff";
     }
 

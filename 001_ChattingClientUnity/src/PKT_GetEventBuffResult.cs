@@ -23,7 +23,7 @@ public class PKT_GetEventBuffResult : cPacket
     /// </summary>
     private PKT_GetEventBuffResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.ITEM_GET_EVENT_BUFF_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetEventBuffResult;
     }
 
     //UI갱신

@@ -8,8 +8,8 @@ public class PKT_GetGuildBuff : cPacket
 {
 	public PKT_GetGuildBuff()
 	{
-		this.PacketID 		= (ushort)PACKETID.HTTP_GUILD_BUFF_GET_REQ;
-		this.ResultPacketID = (ushort)PACKETID.HTTP_GUILD_BUFF_GET_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildBuff;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildBuffResult;
 		this.PacketUrl		= "guild/getguildbuff";
 	}
 	

@@ -25,7 +25,7 @@ public class PKT_GetGuildBuffResult : cPacket
 
 	public PKT_GetGuildBuffResult()
 	{
-		this.PacketID 	 = (ushort)PACKETID.HTTP_GUILD_BUFF_GET_RES;
+		this.PacketID 	 = (ushort)ePacketID.PKT_GetGuildBuffResult;
 		this.m_MarbleLogID = e_MarbleLog.GuildUseHeart;
 	}
 
@@ -99,7 +99,7 @@ public class PKT_GetGuildBuffResult : cPacket
 		if(ResultCode != (byte)e_ResultCode.SUCCESS)
 			return false;
 
-		PKT_GetGuildInfoForMemberResult pkt = cPacketManager.Instance.Allocate((ushort)PACKETID.MEMBER_GUILD_INFO_RES) as PKT_GetGuildInfoForMemberResult;
+		PKT_GetGuildInfoForMemberResult pkt = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 		PKT_GetUserInfoResult getUserInfoResultPacket = cPacketManager.Instance.GetUserInfoResult();
 
 		list.Add("GuildUid", getUserInfoResultPacket.UserInfoGuild.GuildUID);

@@ -5,8 +5,8 @@ using net.fenreto.dreamc.proto;
 public class PKT_GetGuildInfoForMember : cPacket {
 	public PKT_GetGuildInfoForMember()
 	{
-		this.PacketID 		= (ushort)PACKETID.MEMBER_GUILD_INFO_REQ;
-		this.ResultPacketID = (ushort)PACKETID.MEMBER_GUILD_INFO_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildInfoForMember;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildInfoForMemberResult;
 		this.PacketUrl		= "guild/getguildinfoformember";
 	}
 	
@@ -54,7 +54,7 @@ public class PKT_GetGuildInfoForMemberResult : cPacket
 
 	public PKT_GetGuildInfoForMemberResult()
 	{
-		this.PacketID			= (ushort)PACKETID.MEMBER_GUILD_INFO_RES;
+		this.PacketID			= (ushort)ePacketID.PKT_GetGuildInfoForMemberResult;
 		this.m_MarbleLogID = e_MarbleLog.GuildInfo;
 	}
 

@@ -14,8 +14,8 @@ public class PKT_GetGuildInfoForUser : cPacket
 	
 	public PKT_GetGuildInfoForUser()
 	{
-		this.PacketID 		= (ushort)PACKETID.USER_GUILD_INFO_REQ;
-		this.ResultPacketID = (ushort)PACKETID.USER_GUILD_INFO_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildInfoForUser;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildInfoForUserResult;
 		this.PacketUrl		= "guild/getguildinfoforuser";
 	}
 	
@@ -78,7 +78,7 @@ public class PKT_GetGuildInfoForUserResult : cPacket
 	
 	public PKT_GetGuildInfoForUserResult()
 	{
-		this.PacketID	= (ushort)PACKETID.USER_GUILD_INFO_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildInfoForUserResult;
 	}
 	
 	public int ResultCode

@@ -13,8 +13,8 @@ public class PKT_GetGuildInviteListForMember : cPacket
 
 	public PKT_GetGuildInviteListForMember()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_INVITE_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_INVITE_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildInviteListForMember;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildInviteListForMemberResult;
 		this.PacketUrl		= "guild/getguildinvitelistformember";
 	}
 	
@@ -76,7 +76,7 @@ public class PKT_GetGuildInviteListForMemberResult : cPacket
 	
 	public PKT_GetGuildInviteListForMemberResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_INVITE_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildInviteListForMemberResult;
 	}
 	
 	void Clear()

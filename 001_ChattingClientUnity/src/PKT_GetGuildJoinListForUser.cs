@@ -9,8 +9,8 @@ public class PKT_GetGuildJoinListForUser : cPacket
 {
 	public PKT_GetGuildJoinListForUser()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_JOIN_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_JOIN_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildJoinListForUser;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildJoinListForUserResult;
 		this.PacketUrl		= "guild/getguildjoinlistforuser";
 	}
 	
@@ -58,7 +58,7 @@ public class PKT_GetGuildJoinListForUserResult : cPacket
 
 	public PKT_GetGuildJoinListForUserResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_JOIN_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildJoinListForUserResult;
 	}
 	
 	void Clear()

@@ -13,8 +13,8 @@ public class PKT_GetGuildJoinRequestForMember : cPacket
 
 	public PKT_GetGuildJoinRequestForMember()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_JOIN_REQUEST_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_JOIN_REQUEST_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildJoinRequestForMember;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildJoinRequestForMemberResult;
 		this.PacketUrl		= "guild/getguildjoinrequestformember";
 	}
 	
@@ -75,7 +75,7 @@ public class PKT_GetGuildJoinRequestForMemberResult : cPacket
 	
 	public PKT_GetGuildJoinRequestForMemberResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_JOIN_REQUEST_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildJoinRequestForMemberResult;
 	}
 
 	void Clear()

@@ -13,8 +13,8 @@ public class PKT_GetGuildMemberList : cPacket
 
 	public PKT_GetGuildMemberList()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_MEMBER_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_MEMBER_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildMemberList;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildMemberListResult;
 		this.PacketUrl		= "guild/getguildmemberlist";
 	}
 	
@@ -73,7 +73,7 @@ public class PKT_GetGuildMemberListResult : cPacket
 	
 	public PKT_GetGuildMemberListResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_MEMBER_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildMemberListResult;
 	}
 	
 	void Clear()

@@ -13,8 +13,8 @@ public class PKT_GetGuildSimpleInfoList : cPacket
 
 	public PKT_GetGuildSimpleInfoList()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_SIMPLE_INFO_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_SIMPLE_INFO_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetGuildSimpleInfoList;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetGuildSimpleInfoListResult;
 		this.PacketUrl		= "guild/getguildsimpleinfolist";
 	}
 	
@@ -83,7 +83,7 @@ public class PKT_GetGuildSimpleInfoListResult : cPacket
 	
 	public PKT_GetGuildSimpleInfoListResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_SIMPLE_INFO_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetGuildSimpleInfoListResult;
 	}
 	
 	void Clear()

@@ -13,8 +13,8 @@ public class PKT_GetMableAPKSecureCodeAuth : cPacket
     /// </summary>
     public PKT_GetMableAPKSecureCodeAuth()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_APK_MARBLE_AUTH;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_IPA_MARBLE_AUTH_RES;
+        PacketID = (UInt32)ePacketID.PKT_GetMarbleAPKSecureCodeAuth;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCodeAuthResult;
 
         PacketUrl = "marblesecure/getapkmarblesecurecodeauth";
     }

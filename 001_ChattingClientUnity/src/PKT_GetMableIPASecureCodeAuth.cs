@@ -13,8 +13,8 @@ public class PKT_GetMableIPASecureCodeAuth : cPacket
     /// </summary>
     public PKT_GetMableIPASecureCodeAuth()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_IPA_MARBLE_AUTH;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_IPA_MARBLE_AUTH_RES;
+        PacketID = (UInt32)ePacketID.PKT_GetMarbleIPASecureCodeAuth;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCodeAuthResult;
 
         PacketUrl = "marblesecure/getipamarblesecurecodeauth";
     }

@@ -7,8 +7,8 @@ public class PKT_GetMail : cPacket {
     string m_strAuthorizedKey = string.Empty;
 
     public PKT_GetMail() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_MAIL;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_GET_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetMail;
+        ResultPacketID = (ushort)ePacketID.PKT_GetMailResult;
 
         PacketUrl = "mail/getmailbox";
     }

@@ -5,8 +5,8 @@ public class PKT_GetMailList : cPacket {
     string m_strAuthorizedKey = string.Empty;
 
     public PKT_GetMailList() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_MAILLIST;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_GET_MAILLIST_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetMailList;
+        ResultPacketID = (ushort)ePacketID.PKT_GetMailListResult;
 
         PacketUrl = "mail/getmaillist";
     }

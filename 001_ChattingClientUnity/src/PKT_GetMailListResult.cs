@@ -10,7 +10,7 @@ public class PKT_GetMailListResult : cPacket {
     List<MailInfo> m_MailList = new List<MailInfo>();
 
     public PKT_GetMailListResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_MAILLIST_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetMailListResult;
     }
 
     public override void PROTOClear() {
@@ -24,7 +24,7 @@ public class PKT_GetMailListResult : cPacket {
     public override void PROTOUnmarshall() {
         m_MailList.Clear();
         m_ResultCode = (byte)m_PayLoad.resultCode;
-        if (m_ResultCode != (byte)net.fenreto.dreamc.proto.ResultCode.SUCCESS) {
+        if (m_ResultCode != (byte)cPacket.CoreResultCode.OK) {
             return;
         }
         int iSize = m_PayLoad.mailList.Count;
@@ -39,7 +39,7 @@ public class PKT_GetMailListResult : cPacket {
     /// Only sends the OnGetMailListResult event; handlers read MailList from the pooled packet.
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket) {
-        cPacket.ActionEventPanel((ushort)HeaderID.PKTHDR_GET_MAILLIST_RESULT, "OnGetMailListResult");
+        cPacket.ActionEventPanel((ushort)ePacketID.PKT_GetMailListResult, "OnGetMailListResult");
         return 0;
     }
 

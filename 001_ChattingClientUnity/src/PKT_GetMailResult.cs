@@ -7,7 +7,7 @@ public class PKT_GetMailResult : cPacket {
     public MailInfo m_Mail = new MailInfo();
 
     public PKT_GetMailResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_GET_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetMailResult;
     }
 
     public override void HTTPMarshall(ref JSONObject jObject) {

@@ -10,8 +10,8 @@ public class PKT_GetMarbleSecureCode : cPacket
     /// </summary>
     public PKT_GetMarbleSecureCode()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_MARBLE_CODE;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_MARBLE_CODE_RES;
+        PacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCode;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCodeResult;
 
         PacketUrl = "marblesecure/getmarblesecurecode";
     }

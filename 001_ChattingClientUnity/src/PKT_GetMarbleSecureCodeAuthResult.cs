@@ -12,7 +12,7 @@ public class PKT_GetMarbleSecureCodeAuthResult : cPacket
     /// </summary>
     public PKT_GetMarbleSecureCodeAuthResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_IPA_MARBLE_AUTH_RES;
+        PacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCodeAuthResult;
     }
 
     public override void HTTPMarshall(ref JSONObject jObject)

@@ -19,7 +19,7 @@ public class PKT_GetMarbleSecureCodeResult : cPacket
 
     public PKT_GetMarbleSecureCodeResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.SUBSBUY_GET_MARBLE_CODE_RES;
+        PacketID = (UInt32)ePacketID.PKT_GetMarbleSecureCodeResult;
     }
 
     public override void HTTPMarshall(ref JSONObject jObject)
@@ -39,7 +39,7 @@ public class PKT_GetMarbleSecureCodeResult : cPacket
         {
             // Reads the token from the pooled packet for this result ID instead of the one passed
             // in; this assumes the manager hands back the same filled instance.
-            PKT_GetMarbleSecureCodeResult packet2 = (PKT_GetMarbleSecureCodeResult)cPacketManager.Instance.Allocate((UInt32)PacketDefine.Protocol.SUBSBUY_GET_MARBLE_CODE_RES);
+            PKT_GetMarbleSecureCodeResult packet2 = (PKT_GetMarbleSecureCodeResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetMarbleSecureCodeResult);
             string apkCertInfo = PlatformHelper.GetApkCertValue(packet2.SecureToken);
             // The token is turned into an APK certificate value and forwarded for verification
             // only on success.

@@ -14,8 +14,8 @@ public class PKT_GetMercenaryBonus : cPacket
     /// </summary>
     public PKT_GetMercenaryBonus()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.HARD_MERCENARY_BONUS;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.HARD_MERCENARY_BONUS_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetMercenaryBonus;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetMercenaryBonusResult;
 
         PacketUrl = "getmercenarybonus";
     }

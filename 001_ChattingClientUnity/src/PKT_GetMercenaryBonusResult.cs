@@ -16,7 +16,7 @@ public class PKT_GetMercenaryBonusResult : cPacket
 
     public PKT_GetMercenaryBonusResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.HARD_MERCENARY_BONUS_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetMercenaryBonusResult;
     }
 
     public override void PROTOClear()

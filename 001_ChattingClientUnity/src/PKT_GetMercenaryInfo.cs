@@ -12,11 +12,11 @@ public class PKT_GetMercenaryInfo : cPacket
 	
 	public PKT_GetMercenaryInfo()
 	{
-		PacketID = (UInt32)PacketDefine.Protocol.HARD_MERCENARY_GET_INFO;
+		PacketID = (UInt32)ePacketID.PKT_GetMercenaryInfo;
 		// UInt64.MaxValue marks the user UID as unset; while it holds, the KaoUserID is also
 		// written to identify the user.
 		m_UserUID = UInt64.MaxValue;
-		ResultPacketID = (UInt32)PacketDefine.Protocol.HARD_MERCENARY_GET_INFO_RESULT;
+		ResultPacketID = (UInt32)ePacketID.PKT_GetMercenaryInfoResult;
 
         PacketUrl = "getmercenaryinfo";
 	}

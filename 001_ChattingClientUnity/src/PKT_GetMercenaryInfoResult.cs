@@ -18,7 +18,7 @@ public class PKT_GetMercenaryInfoResult : cPacket
 
     public PKT_GetMercenaryInfoResult()
     {
-        PacketID = (uint)PacketDefine.Protocol.HARD_MERCENARY_GET_INFO_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetMercenaryInfoResult;
     }
 
     #region HTTP

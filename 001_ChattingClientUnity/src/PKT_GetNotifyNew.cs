@@ -10,8 +10,8 @@ public class PKT_GetNotifyNew : cPacket
 
     public PKT_GetNotifyNew()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.USER_NOTIFY_NEW;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.USER_NOTIFY_NEW_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetNotifyNew;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetNotifyNewResult;
 
         PacketUrl = "getnotifynew";
     }

@@ -16,7 +16,7 @@ public class PKT_GetNotifyNewResult : cPacket
 
     public PKT_GetNotifyNewResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.USER_NOTIFY_NEW_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetNotifyNewResult;
     }
 
 

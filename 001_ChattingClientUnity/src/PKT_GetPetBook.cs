@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;  //*Required Enumerators
 using System.Collections.Generic;  //*List<T>
-using ClientCommon;
 using net.fenreto.dreamc.proto;
 
 [AddComponentMenu("")]
@@ -13,8 +12,8 @@ public class PKT_GetPetBook : cPacket
 
     public PKT_GetPetBook()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.GET_PET_BOOK;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.GET_PET_BOOK_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetPetBook;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetPetBookResult;
 
         PacketUrl = "pet/getpetbook";
     }

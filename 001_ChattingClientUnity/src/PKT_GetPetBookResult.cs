@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;  //*Required Enumerators
 using System.Collections.Generic;  //*List<T>
-using ClientCommon;
 using net.fenreto.dreamc.proto;
 
 [AddComponentMenu("")]
@@ -20,7 +19,7 @@ public class PKT_GetPetBookResult : cPacket
 
     public PKT_GetPetBookResult()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.GET_PET_BOOK_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetPetBookResult;
     }
 
     //UI갱신

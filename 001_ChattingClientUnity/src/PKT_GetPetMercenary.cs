@@ -32,7 +32,7 @@ public class PKT_GetPetMercenary : cPacket
 
     public PKT_GetPetMercenary()
     {
-        PacketID = (ushort)PACKETID_e.COUPLE_PET_REQ_GET_PET_MERCENARY;
+        PacketID = (ushort)ePacketID.PKT_GetPetMercenary;
     }
 
     #region IProtobuf Interface Implements

@@ -29,7 +29,7 @@ public class PKT_GetPetMercenaryResult : cPacket
 
     public PKT_GetPetMercenaryResult()
     {
-        PacketID = (ushort)PACKETID_e.COUPLE_PET_REQ_GET_PET_MERCENARY_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetMercenaryResult;
     }
 
     #region IProtobuf Interface Implements
@@ -41,7 +41,7 @@ public class PKT_GetPetMercenaryResult : cPacket
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
-        var pkt = cPacketManager.Instance.Allocate((ushort)PACKETID_e.COUPLE_PET_REQ_GET_PET_MERCENARY_RESULT);
+        var pkt = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetPetMercenaryResult);
         PKT_GetPetMercenaryResult recvPacket = pkt as PKT_GetPetMercenaryResult;
 
         if (recvPacket.m_ResultCode > 0)

@@ -7,8 +7,8 @@ public class PKT_GetPetPvp : cPacket
 
     public PKT_GetPetPvp()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvp;
+        ResultPacketID = (ushort)ePacketID.PKT_GetPetPvpResult;
         PacketUrl = "petpvp/getpetpvp";
     }
 

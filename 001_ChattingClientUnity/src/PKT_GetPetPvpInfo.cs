@@ -5,8 +5,8 @@ public class PKT_GetPetPvpInfo : cPacket
 {
     public PKT_GetPetPvpInfo()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_INFO;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_INFO_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvpInfo;
+        ResultPacketID = (ushort)ePacketID.PKT_GetPetPvpInfoResult;
         PacketUrl = "petpvp/getpetpvpinfo";
     }
 

@@ -109,7 +109,7 @@ public class PKT_GetPetPvpInfoResult : cPacket
 
     public PKT_GetPetPvpInfoResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_INFO_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvpInfoResult;
     }
 
     #region IProtobuf Interface Implements

@@ -23,7 +23,7 @@ public class PKT_GetPetPvpResult : cPacket
 
     public PKT_GetPetPvpResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvpResult;
     }
 
     #region IProtobuf Interface Implements

@@ -8,8 +8,8 @@ public class PKT_GetPetPvpTotalRanking : cPacket
 
     public PKT_GetPetPvpTotalRanking()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_TOTAL_RANKING;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_TOTAL_RANKING_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvpTotalRanking;
+        ResultPacketID = (ushort)ePacketID.PKT_GetPetPvpTotalRankingResult;
         PacketUrl = "petpvp/getpetpvptotalranking";
     }
 

@@ -20,7 +20,7 @@ public class PKT_GetPetPvpTotalRankingResult : cPacket
 
     public PKT_GetPetPvpTotalRankingResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_GET_PET_PVP_TOTAL_RANKING_RESULT;
+        PacketID = (ushort)ePacketID.PKT_GetPetPvpTotalRankingResult;
     }
 
     public override void PROTOClear()

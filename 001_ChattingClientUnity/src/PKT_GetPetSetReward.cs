@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ClientCommon;
 using net.fenreto.dreamc.proto;
 
 [AddComponentMenu("")]
@@ -11,8 +10,8 @@ public class PKT_GetPetSetReward : cPacket
     /// </summary>
     public PKT_GetPetSetReward()
     {
-        PacketID = (UInt32)PacketDefine.Protocol.GET_PET_SET_REWARD;
-        ResultPacketID = (UInt32)PacketDefine.Protocol.GET_PET_SET_REWARD_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetPetSetReward;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetPetSetRewardResult;
 
         PacketUrl = "pet/getpetsetreward";
     }

@@ -21,7 +21,7 @@ public class PKT_GetPetSetRewardResult : cPacket
 	
 	public PKT_GetPetSetRewardResult()
 	{
-		PacketID = (uint)ePacketID.PACKET_ID_GET_PET_SET_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_GetPetSetRewardResult;
 	}
 	
 	private String m_strPetSetReward = String.Empty;
@@ -87,7 +87,7 @@ public class PKT_GetPetSetRewardResult : cPacket
 		
 		if(getResultCode() != (int)e_ResultCode.SUCCESS) return;
 		
-		PKT_GetPetBookResult pBookResult = (PKT_GetPetBookResult)cPacketManager.Instance.Allocate((uint)ePacketID.PACKET_ID_GET_PET_BOOK_RESULT);
+		PKT_GetPetBookResult pBookResult = (PKT_GetPetBookResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetBookResult);
 	
 		for(int i=0; i<Table<PetSetRewardTable,PetSetRewardProperty>.DataList.Length; ++i)
 		{

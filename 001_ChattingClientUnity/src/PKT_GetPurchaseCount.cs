@@ -14,8 +14,8 @@ public class PKT_GetPurchaseCount : cPacket
 
     public PKT_GetPurchaseCount()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_PURCHASE_COUNT;
-        ResultPacketID = (uint)ePacketID.PACKET_ID_GET_PURCHASE_COUNT_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetPurchaseCount;
+        ResultPacketID = (uint)ePacketID.PKT_GetPurchaseCountResult;
         PacketUrl = "marblebilling/getpurchasecount";
     }
 

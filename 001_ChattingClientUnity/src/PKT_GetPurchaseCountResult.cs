@@ -33,7 +33,7 @@ public class PKT_GetPurchaseCountResult : cPacket
     /// </summary>
     private void Awake()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_PURCHASE_COUNT_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetPurchaseCountResult;
     }
 
     #region PROTO
@@ -60,7 +60,7 @@ public class PKT_GetPurchaseCountResult : cPacket
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
-        ActionEventPanel((uint)ePacketID.PACKET_ID_GET_PURCHASE_COUNT_RESULT, "OnGetPurchaseCountResult");
+        ActionEventPanel((uint)ePacketID.PKT_GetPurchaseCountResult, "OnGetPurchaseCountResult");
         return (int)e_ResultCode.SUCCESS;
     }
 

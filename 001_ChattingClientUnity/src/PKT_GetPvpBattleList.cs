@@ -8,8 +8,8 @@ public class PKT_GetPvpBattleList : cPacket
 {
     public PKT_GetPvpBattleList()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_PVP_BATTLE_LIST;
-        ResultPacketID = (uint)ePacketID.PACKET_ID_GET_PVP_BATTLE_LIST_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetPvpBattleList;
+        ResultPacketID = (uint)ePacketID.PKT_GetPvpBattleListResult;
         PacketUrl = "pvp/getpvpbattlelist";
     }
 

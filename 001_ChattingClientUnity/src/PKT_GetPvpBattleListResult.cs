@@ -25,7 +25,7 @@ public class PKT_GetPvpBattleListResult : cPacket
     public PKT_GetPvpBattleListResult()
     {
         m_ResultCode = (byte)e_ResultCode.SUCCESS;
-        PacketID = (uint)ePacketID.PACKET_ID_GET_PVP_BATTLE_LIST_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetPvpBattleListResult;
     }
 
     /// <summary>

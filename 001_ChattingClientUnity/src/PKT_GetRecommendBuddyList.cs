@@ -11,8 +11,8 @@ public class PKT_GetRecommendBuddyList : cPacket
 {
 	public PKT_GetRecommendBuddyList()
 	{
-		PacketID = (uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST;
-		ResultPacketID = (uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST_RESULT;
+		PacketID = (uint)ePacketID.PKT_GetRecommendBuddyList;
+		ResultPacketID = (uint)ePacketID.PKT_GetRecommendBuddyListResult;
 		PacketUrl = "buddy/getrecommendbuddylist";
 	}
 	

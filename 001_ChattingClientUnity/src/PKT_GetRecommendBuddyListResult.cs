@@ -24,13 +24,13 @@ public class PKT_GetRecommendBuddyListResult : cPacket
 
     public PKT_GetRecommendBuddyListResult()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetRecommendBuddyListResult;
     }
 
 	public static int HTTPHandle(cPacket packet, String jsonpacket)
 	{
 	    // Ignores the packet argument and notifies using the pooled instance's PacketID.
-	    var pktres = (PKT_GetRecommendBuddyListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PACKET_ID_GET_RECOMMEND_BUDDY_LIST_RESULT);
+	    var pktres = (PKT_GetRecommendBuddyListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult);
         
 	    cPacket.ActionEventPanel(pktres.PacketID, "OnGetRecommendBuddyListResult");
 		return (int)e_ResultCode.SUCCESS;

@@ -13,8 +13,8 @@ public class PKT_GetRecommendGuildList : cPacket
 
 	public PKT_GetRecommendGuildList()
 	{
-		this.PacketID 		= (ushort)PACKETID.GUILD_RECOMMEND_LIST_REQ;
-		this.ResultPacketID = (ushort)PACKETID.GUILD_RECOMMEND_LIST_RES;
+		this.PacketID 		= (ushort)ePacketID.PKT_GetRecommendGuildList;
+		this.ResultPacketID = (ushort)ePacketID.PKT_GetRecommendGuildListResult;
 		this.PacketUrl		= "guild/getrecommendguildlist";
 	}
 
@@ -74,7 +74,7 @@ public class PKT_GetRecommendGuildListResult : cPacket
 	
 	public PKT_GetRecommendGuildListResult()
 	{
-		this.PacketID	= (ushort)PACKETID.GUILD_RECOMMEND_LIST_RES;
+		this.PacketID	= (ushort)ePacketID.PKT_GetRecommendGuildListResult;
 	}
 
 	void Clear()

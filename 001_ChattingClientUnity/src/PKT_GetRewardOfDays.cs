@@ -14,8 +14,8 @@ public class PKT_GetRewardOfDays : cPacket
     public bool bSend;
     public PKT_GetRewardOfDays()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_REWARD_OF_DAYS;
-        ResultPacketID = (uint)ePacketID.PACKET_ID_GET_REWARD_OF_DAYS_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetRewardOfDays;
+        ResultPacketID = (uint)ePacketID.PKT_GetRewardOfDaysResult;
         PacketUrl = "getrewardofdays";
     }
 

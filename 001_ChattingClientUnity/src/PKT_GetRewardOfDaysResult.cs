@@ -24,7 +24,7 @@ public class PKT_GetRewardOfDaysResult : cPacket
 
     public PKT_GetRewardOfDaysResult()
     {
-        PacketID = (uint)ePacketID.PACKET_ID_GET_REWARD_OF_DAYS_RESULT;
+        PacketID = (uint)ePacketID.PKT_GetRewardOfDaysResult;
         m_MarbleLogID = e_MarbleLog.Event;
     }
 

@@ -9,8 +9,8 @@ public class PKT_GetSeizerInfo : cPacket
 {
     public PKT_GetSeizerInfo()
 	{
-		PacketID = (UInt16)ePacketID.Proto_GetSeizerInfo_V_1_0;
-		ResultPacketID = (UInt16)ePacketID.Proto_GetSeizerInfoResult_V_1_0;
+		PacketID = (UInt16)ePacketID.PKT_GetSeizerInfo;
+		ResultPacketID = (UInt16)ePacketID.PKT_GetSeizerInfoResult;
         PacketUrl = "seizer/getseizerinfo";
 	}
 

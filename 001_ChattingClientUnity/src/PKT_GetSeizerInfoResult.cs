@@ -71,7 +71,7 @@ public class PKT_GetSeizerInfoResult : cPacket
     public PKT_GetSeizerInfoResult()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_GetSeizerInfoResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerInfoResult;
         m_bLogin = true;
     }
 

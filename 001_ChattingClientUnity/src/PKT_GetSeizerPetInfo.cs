@@ -7,8 +7,8 @@ public class PKT_GetSeizerPetInfo : cPacket
     public PKT_GetSeizerPetInfo()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_SeizerPetInfoRequest;
-        base.ResultPacketID = (ushort)PACKETID.ePKT_SeizerPetInfoResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerPetInfo;
+        base.ResultPacketID = (ushort)ePacketID.PKT_GetSeizerPetInfoResult;
 
         PacketUrl = "seizer/getseizerpetinfo";
     }
@@ -67,7 +67,7 @@ public class PKT_GetSeizerPetInfoResult : cPacket
     public PKT_GetSeizerPetInfoResult()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_SeizerPetInfoResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerPetInfoResult;
     }
 
     public int TowerID

@@ -13,8 +13,8 @@ public class PKT_GetSeizerTotalRanking : cPacket
     public PKT_GetSeizerTotalRanking()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_GetSeizerTotalRanking;
-        base.ResultPacketID = (ushort)PACKETID.ePKT_GetSeizerTotalRankingResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerTotalRanking;
+        base.ResultPacketID = (ushort)ePacketID.PKT_GetSeizerTotalRankingResult;
 
         IsSendRank = false;
 

@@ -22,7 +22,7 @@ public class PKT_GetSeizerTotalRankingResult : cPacket
     public PKT_GetSeizerTotalRankingResult()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_GetSeizerTotalRankingResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerTotalRankingResult;
     }
 
     public byte ResultCode

@@ -19,8 +19,8 @@ public class PKT_GetSeizerTowerProduct : cPacket
     public PKT_GetSeizerTowerProduct()
         : base()
     {
-        base.PacketID = (ushort)PACKETID.ePKT_GetSeizerTowerProduct;
-        base.ResultPacketID = (ushort)PACKETID.ePKT_GetSeizerTowerProductResult;
+        base.PacketID = (ushort)ePacketID.PKT_GetSeizerTowerProduct;
+        base.ResultPacketID = (ushort)ePacketID.PKT_GetSeizerTowerProductResult;
 
         PacketUrl = "seizer/getseizertowerproduct";
     }

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_GetSeizerTowerProductResult)]
+[MessageHandler((short)ePacketID.PKT_GetSeizerTowerProductResult)]
 public class PKT_GetSeizerTowerProductResult : cPacket
 {
 	private byte m_ResultCode;
@@ -15,7 +14,7 @@ public class PKT_GetSeizerTowerProductResult : cPacket
 
 	public PKT_GetSeizerTowerProductResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_GetSeizerTowerProductResult;
+		PacketID = (ushort)ePacketID.PKT_GetSeizerTowerProductResult;
 		m_MarbleLogID = e_MarbleLog.SeizerTowerProduct;
 	}
 
@@ -53,7 +52,7 @@ public class PKT_GetSeizerTowerProductResult : cPacket
         // The user-info packet is the shared instance from the packet manager, so this reads the
         // wallet as it stands when the result is unpacked.
         PKT_GetUserInfoResult pktGetUserInfoResult =
-            (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)GameProtocol.id.PKT_GetUserInfoResult);
+            (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetUserInfoResult);
 
         m_oldWallet.Gem = pktGetUserInfoResult.Gem;
         m_oldWallet.Gold = pktGetUserInfoResult.Gold;
@@ -81,8 +80,8 @@ public class PKT_GetSeizerTowerProductResult : cPacket
     /// </summary>
     public int SetResource(SEIZER_RESOURCE_TYPE resourcetype )
     {
-        WalletInfo curWallet = Notify_nfo.GetNotifyInfo<WalletInfo>(net.fenreto.dreamc.proto.NotifyType.Wallet);
-        MaterialItemInfo curMaterial = Notify_nfo.GetNotifyInfo<MaterialItemInfo>(net.fenreto.dreamc.proto.NotifyType.MaterialItem);
+        WalletInfo curWallet = Notify_nfo.GetNotifyInfo<WalletInfo>(net.fenreto.dreamc.proto.NotifyType.WALLET);
+        MaterialItemInfo curMaterial = Notify_nfo.GetNotifyInfo<MaterialItemInfo>(net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM);
         
         switch(resourcetype )
         {
@@ -99,7 +98,7 @@ public class PKT_GetSeizerTowerProductResult : cPacket
                 // Mithril is not carried in the notify list, so its gain comes from the old and
                 // new values kept on the shared user-info packet.
                 PKT_GetUserInfoResult pktGetUserInfoResult =
-                        (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)GameProtocol.id.PKT_GetUserInfoResult);
+                        (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetUserInfoResult);
 
                 return (int)(pktGetUserInfoResult.UserInfo2Seizer.MithRil - pktGetUserInfoResult.UserInfo2Seizer.OldMithRil); 
 
@@ -131,7 +130,7 @@ public class PKT_GetSeizerTowerProductResult : cPacket
             return false;
 
         PKT_GetSeizerTowerProduct pktreq =
-              (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((ushort)GameProtocol.id.PKT_GetSeizerTowerProduct);
+              (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetSeizerTowerProduct);
 
         // Dictionary.Add throws if "TowerID" is already in the list.
         list.Add("TowerID", pktreq.TowerID);

@@ -10,8 +10,8 @@ class PKT_GetUserInfo : cPacket
 
     private PKT_GetUserInfo()
     {
-        PacketID = (UInt32)ePacketID.PACKET_ID_GET_USER_INFO;
-        ResultPacketID = (UInt32)ePacketID.PACKET_ID_GET_USER_INFO_RESULT;
+        PacketID = (UInt32)ePacketID.PKT_GetUserInfo;
+        ResultPacketID = (UInt32)ePacketID.PKT_GetUserInfoResult;
         PacketUrl = "getuserinfo";
     }
 

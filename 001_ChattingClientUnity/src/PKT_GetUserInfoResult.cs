@@ -14,8 +14,8 @@ public class PKT_GetUserInfoResult : cPacket
     /// <summary>
     /// These combined flags are passed to GetBuff as one type value.
     /// </summary>
-    private const EventBuffType ENCHANT_EVENT_TYPE = EventBuffType.EQUIP | EventBuffType.ENCHANT_SUCCESS | EventBuffType.ENCHANT_DESTORY_RATE;
-    private const EventBuffType SHOP_EVENT_TYPE = EventBuffType.ITEM | EventBuffType.CASH;
+    private const EventBuffType ENCHANT_EVENT_TYPE = EventBuffType.ENCHANT_SALE | EventBuffType.ENCHANT_GREATE_SUCCESS_UP | EventBuffType.ENCHANT_POINT_UP;
+    private const EventBuffType SHOP_EVENT_TYPE = EventBuffType.GEM_BUY_UP | EventBuffType.GOLD_BUY_UP | EventBuffType.ACTIVITY_BUY_UP;
 
 	byte m_ResultCode;
 	long m_UID;
@@ -89,7 +89,7 @@ public class PKT_GetUserInfoResult : cPacket
 
     private PKT_GetUserInfoResult()
     {
-        PacketID = (UInt32)PACKETID.GetUserInfoResult;
+        PacketID = (UInt32)ePacketID.PKT_GetUserInfoResult;
     }
 
     //골드, 잼 , 명예 감소 카운트
@@ -1093,7 +1093,7 @@ public class PKT_GetUserInfoResult : cPacket
 			// Not a buddy: guild members get the friend summon time, and anyone else gets the
 			// promotion time.
 			PKT_GetGuildMemberListResult pkt = cPacketManager.Instance.
-				Allocate((UInt32)PACKETID.GetGuildMemberListResult) 
+				Allocate((UInt32)ePacketID.PKT_GetGuildMemberListResult) 
 					as PKT_GetGuildMemberListResult;
 			GuildMemberInfo guildinfo = pkt.GuildMemberList.Find( x=> x.UserUid == uid);
 			if( null != guildinfo)
@@ -1227,7 +1227,7 @@ public class PKT_GetUserInfoResult : cPacket
 			return (int)(wallet.Gold - wallet.OldWallet.Gold);
 		case SEIZER_RESOURCE_TYPE.MITHRIL:
 			// Mithril is read from the manager's shared packet, not from this instance.
-			PKT_GetUserInfoResult pkt = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((UInt32)PACKETID.GetUserInfoResult);
+			PKT_GetUserInfoResult pkt = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetUserInfoResult);
 			return (int)(pkt.UserInfo2Seizer.MithRil - pkt.UserInfo2Seizer.OldMithRil);
 		}
 
@@ -1267,10 +1267,10 @@ public class PKT_GetUserInfoResult : cPacket
         long time = 0;
         EventBuffGroupType findtype = EventBuffGroupType.MAX;
 
-        // Walks every event group from EVENT_DB through EVENT_SERVERTEMP and keeps the group with
+        // Walks every event group from Event through Manage and keeps the group with
         // the largest positive buff time. Because the test is strict, a later group with an equal
         // time replaces an earlier one.
-        for (int i = (int)EventBuffGroupType.EVENT_DB; i <= (int)EventBuffGroupType.EVENT_SERVERTEMP; i++)
+        for (int i = (int)EventBuffGroupType.Event; i <= (int)EventBuffGroupType.Manage; i++)
         {
             EventBuffProperty property = m_UserInfo2Buff.GetBuff((EventBuffGroupType)i, type);
 
@@ -1302,7 +1302,7 @@ public class PKT_GetUserInfoResult : cPacket
     {
         long time = 0;
 
-        for (int i = (int)EventBuffGroupType.EVENT_DB; i <= (int)EventBuffGroupType.EVENT_SERVERTEMP; i++)
+        for (int i = (int)EventBuffGroupType.Event; i <= (int)EventBuffGroupType.Manage; i++)
         {
             EventBuffProperty property = m_UserInfo2Buff.GetBuff((EventBuffGroupType)i, type);
 

@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_GiveUpSeizerRankTower)]
+[MessageHandler((short)ePacketID.PKT_GiveUpSeizerRankTower)]
 public class PKT_GiveUpSeizerRankTower : cPacket
 {
 	// USING PACKET VARIABLE
@@ -12,8 +11,8 @@ public class PKT_GiveUpSeizerRankTower : cPacket
 
 	public PKT_GiveUpSeizerRankTower()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_GiveUpSeizerRankTower;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_GiveUpSeizerRankTowerResult;
+		PacketID = (ushort)ePacketID.PKT_GiveUpSeizerRankTower;
+		ResultPacketID = (ushort)ePacketID.PKT_GiveUpSeizerRankTowerResult;
 		PacketUrl = "seizer/giveupseizerranktower";
 	}
 

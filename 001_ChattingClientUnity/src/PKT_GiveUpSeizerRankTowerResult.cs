@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_GiveUpSeizerRankTowerResult)]
+[MessageHandler((short)ePacketID.PKT_GiveUpSeizerRankTowerResult)]
 public class PKT_GiveUpSeizerRankTowerResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -21,7 +20,7 @@ public class PKT_GiveUpSeizerRankTowerResult : cPacket
 
 	public PKT_GiveUpSeizerRankTowerResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_GiveUpSeizerRankTowerResult;
+		PacketID = (ushort)ePacketID.PKT_GiveUpSeizerRankTowerResult;
 	}
 
     private net.fenreto.dreamc.proto.Proto_GiveUpSeizerRankTowerResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_GiveUpSeizerRankTowerResult();

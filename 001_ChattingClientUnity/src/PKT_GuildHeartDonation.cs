@@ -13,8 +13,8 @@ public class PKT_GuildHeartDonation : cPacket
 	{
 		// Sent as the client-to-server ID; ResultPacketID names the reply this request is paired
 		// with.
-		PacketID = (UInt32)cPacketList.PKT_CS_GUILD_HEART_DONATION;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_GUILD_HEART_DONATION;
+		PacketID = (UInt32)ePacketID.PKT_GuildHeartDonation;	
+		ResultPacketID = (UInt32)ePacketID.PKT_GuildHeartDonationResult;
 		PacketUrl = "guild/guildheartdonation"; 
 	}	
 
@@ -99,7 +99,7 @@ public class PKT_GuildHeartDonationResult : cPacket
 	//normal
 	public PKT_GuildHeartDonationResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_GUILD_HEART_DONATION;
+		PacketID = (UInt32)ePacketID.PKT_GuildHeartDonationResult;
 		m_MarbleLogID = e_MarbleLog.GuildHeartDonation;
 	}
 
@@ -139,7 +139,7 @@ public class PKT_GuildHeartDonationResult : cPacket
         m_GuildHeartDonationLeftSec = m_PayLoad.guildHeartDonationLeftSec;
 
         // 내 정보에 반영
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         // Stores the remaining cooldown together with the time it was received, so a countdown can
         // be computed as LeftSec minus elapsed realtime.
         packet.MemberDataSelf.HeartDonationLeftSec = m_GuildHeartDonationLeftSec;
@@ -201,7 +201,7 @@ public class PKT_GuildHeartDonationResult : cPacket
         }
 
         PKT_GetUserInfoResult userInfoResultPacket = cPacketManager.Instance.GetUserInfoResult();
-        PKT_GetGuildInfoForMemberResult UserInfoGuild = cPacketManager.Instance.Allocate((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult UserInfoGuild = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 
         list.Add("GuildUid", UserInfoGuild.GuildInfo.GuildUid);
         list.Add("Name", UserInfoGuild.GuildInfo.GuildName);

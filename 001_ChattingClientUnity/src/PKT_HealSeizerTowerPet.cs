@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_HealSeizerTowerPet)]
+[MessageHandler((short)ePacketID.PKT_HealSeizerTowerPet)]
 public class PKT_HealSeizerTowerPet : cPacket
 {
 	// USING PACKET VARIABLE
@@ -12,8 +11,8 @@ public class PKT_HealSeizerTowerPet : cPacket
 
 	public PKT_HealSeizerTowerPet()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_HealSeizerTowerPet;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_HealSeizerTowerPetResult;
+		PacketID = (ushort)ePacketID.PKT_HealSeizerTowerPet;
+		ResultPacketID = (ushort)ePacketID.PKT_HealSeizerTowerPetResult;
 		PacketUrl = "seizer/healseizertowerpet";
 	}
 

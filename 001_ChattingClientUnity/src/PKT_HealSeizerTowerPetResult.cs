@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_HealSeizerTowerPetResult)]
+[MessageHandler((short)ePacketID.PKT_HealSeizerTowerPetResult)]
 public class PKT_HealSeizerTowerPetResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -27,7 +26,7 @@ public class PKT_HealSeizerTowerPetResult : cPacket
 
 	public PKT_HealSeizerTowerPetResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_HealSeizerTowerPetResult;
+		PacketID = (ushort)ePacketID.PKT_HealSeizerTowerPetResult;
 	}
 
     private net.fenreto.dreamc.proto.Proto_HealSeizerTowerPetResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_HealSeizerTowerPetResult();

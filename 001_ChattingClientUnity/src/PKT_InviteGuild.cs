@@ -14,8 +14,8 @@ public class PKT_InviteGuild : cPacket
 
 	public PKT_InviteGuild()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_INVITE_GUILD;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_INVITE_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_InviteGuild;	
+		ResultPacketID = (UInt32)ePacketID.PKT_InviteGuildResult;
 		PacketUrl = "guild/inviteguild"; 
 	}
 
@@ -99,7 +99,7 @@ public class PKT_InviteGuildResult : cPacket
 
 	public PKT_InviteGuildResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_INVITE_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_InviteGuildResult;
 	}
 	private net.fenreto.dreamc.proto.Proto_InviteGuildResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_InviteGuildResult();
 

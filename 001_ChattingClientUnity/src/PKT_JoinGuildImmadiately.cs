@@ -12,8 +12,8 @@ public class PKT_JoinGuildImmadiately : cPacket
 
 	public PKT_JoinGuildImmadiately()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_JOIN_GUILD_IMMADIATELY;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_JOIN_GUILD_IMMADIATELY;
+		PacketID = (UInt32)ePacketID.PKT_JoinGuildImmadiately;	
+		ResultPacketID = (UInt32)ePacketID.PKT_JoinGuildImmadiatelyResult;
 		PacketUrl = "guild/joinguildimmadiately"; 
 	}
 
@@ -91,7 +91,7 @@ public class PKT_JoinGuildImmadiatelyResult : cPacket
 	//normal
 	public PKT_JoinGuildImmadiatelyResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_JOIN_GUILD_IMMADIATELY;
+		PacketID = (UInt32)ePacketID.PKT_JoinGuildImmadiatelyResult;
 		m_MarbleLogID = e_MarbleLog.GuildJoin;
 	}
 
@@ -187,13 +187,13 @@ public class PKT_JoinGuildImmadiatelyResult : cPacket
         }
 		// Reads the guild UID back from the pooled request packet, so it must still hold the UID
 		// that was sent.
-		PKT_JoinGuildImmadiately packet = cPacketManager.Instance.Allocate<PKT_JoinGuildImmadiately>((uint)cPacketList.PKT_CS_JOIN_GUILD_IMMADIATELY);
+		PKT_JoinGuildImmadiately packet = cPacketManager.Instance.Allocate<PKT_JoinGuildImmadiately>((uint)ePacketID.PKT_JoinGuildImmadiately);
 
         list.Add("GuildUid", packet.GuildUid);
         list.Add("Name", m_GuildName);
 
         // 필요로그 : 길드에 가입한 캐릭터의 UID  ( 휴먼계정이 아니면 캐릭터가 셋팅됨)
-        PKT_GetUserInfoResult userInfoResultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cPacketList.PKT_SC_GET_USER_INFO_2);
+        PKT_GetUserInfoResult userInfoResultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         list.Add("UserUid", userInfoResultPacket.UID.ToString());
 
 

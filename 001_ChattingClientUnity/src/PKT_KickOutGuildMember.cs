@@ -12,8 +12,8 @@ public class PKT_KickOutGuildMember : cPacket
 
 	public PKT_KickOutGuildMember()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_KICKOUT_GUILD_MEMBER;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_KICKOUT_GUILD_MEMBER;
+		PacketID = (UInt32)ePacketID.PKT_KickOutGuildMember;	
+		ResultPacketID = (UInt32)ePacketID.PKT_KickOutGuildMemberResult;
 		PacketUrl = "guild/kickoutguildmember"; 
 	}
 
@@ -88,7 +88,7 @@ public class PKT_KickOutGuildMemberResult : cPacket
 	//normal
 	public PKT_KickOutGuildMemberResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_KICKOUT_GUILD_MEMBER;
+		PacketID = (UInt32)ePacketID.PKT_KickOutGuildMemberResult;
 		m_MarbleLogID = e_MarbleLog.GuildLeave;
 	}
 
@@ -154,10 +154,10 @@ public class PKT_KickOutGuildMemberResult : cPacket
         {
             return false;
         }
-        PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER);
+        PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
 		// The kicked member's UID comes from the pooled request, not from the reply, which carries
 		// no UID.
-		PKT_KickOutGuildMember packet = cPacketManager.Instance.Allocate<PKT_KickOutGuildMember>((uint)cPacketList.PKT_CS_KICKOUT_GUILD_MEMBER);
+		PKT_KickOutGuildMember packet = cPacketManager.Instance.Allocate<PKT_KickOutGuildMember>((uint)ePacketID.PKT_KickOutGuildMember);
 
 
         // 필요로그 : 길드UID, 길드이름,  유저UID

@@ -10,8 +10,8 @@ public class PKT_LeaveGuild : cPacket
 
 	public PKT_LeaveGuild()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_LEAVE_GUILD;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_LEAVE_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_LeaveGuild;	
+		ResultPacketID = (UInt32)ePacketID.PKT_LeaveGuildResult;
 		PacketUrl = "guild/leaveguild"; 
 	}
 
@@ -79,7 +79,7 @@ public class PKT_LeaveGuildResult : cPacket
 	//normal
 	public PKT_LeaveGuildResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_LEAVE_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_LeaveGuildResult;
 	}
 
 	/// <summary>
@@ -88,7 +88,7 @@ public class PKT_LeaveGuildResult : cPacket
 	/// </summary>
 	protected override e_MarbleLog GetMarbleLogID()
 	{
-		PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER);
+		PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
 		if (userInfoGuild.MemberDataSelf.Authority == 1)
 		{
 			// 마스터 탈퇴
@@ -121,7 +121,7 @@ public class PKT_LeaveGuildResult : cPacket
 
 		m_ResultCode = (byte)m_PayLoad.resultCode;
 
-		PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER);
+		PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
 	}
 
 	//HTTP
@@ -165,15 +165,15 @@ public class PKT_LeaveGuildResult : cPacket
         }
 
         // Reads cached guild info, so this must run before that cache is cleared after leaving.
-        PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER);
-		PKT_LeaveGuild packet = cPacketManager.Instance.Allocate<PKT_LeaveGuild>((uint)cPacketList.PKT_CS_LEAVE_GUILD);
+        PKT_GetGuildInfoForMemberResult userInfoGuild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
+		PKT_LeaveGuild packet = cPacketManager.Instance.Allocate<PKT_LeaveGuild>((uint)ePacketID.PKT_LeaveGuild);
 
 		// 필요로그 : 길드UID, 길드이름, 탈퇴한 유저 UID
 		list.Add("GuildUid", userInfoGuild.GuildInfo.GuildUid);
 		list.Add("Name", userInfoGuild.GuildInfo.GuildName);
 
 		// 필요로그 : 길드에 가입한 캐릭터의 UID (휴먼계정이 아니면 캐릭터가 셋팅됨)
-		PKT_GetUserInfoResult userInfoResultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cPacketList.PKT_SC_GET_USER_INFO_2);
+		PKT_GetUserInfoResult userInfoResultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		list.Add("UserUid", userInfoResultPacket.UID.ToString());
 		return true;
     }

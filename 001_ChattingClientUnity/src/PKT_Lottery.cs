@@ -1,7 +1,5 @@
 using net.fenreto.dreamc.proto;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_Lottery : cPacket

@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_LotteryResult : cPacket
@@ -108,7 +106,7 @@ public class PKT_LotteryResult : cPacket
 
         if (prop.ItemType == (int)MasterItemsProperty.EItemType.PET)
         {
-            PetInfo ItemProperty = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NotifyType_pet);
+            PetInfo ItemProperty = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
             PetProperty pProp = Table<PetTable, PetProperty>.GetProperty(ItemProperty.PetIndex);
             list.Add("PetIdx", pProp.ID);
 
@@ -119,7 +117,7 @@ public class PKT_LotteryResult : cPacket
             prop.ItemType == (int)MasterItemsProperty.EItemType.BACK ||
             prop.ItemType == (int)MasterItemsProperty.EItemType.SHOES)
         {
-            ItemInfo ItemProperty = Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.NotifyType_item);
+            ItemInfo ItemProperty = Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
             EquipItemInfoProperty eProp = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(ItemProperty.Index);
             list.Add("ItemIdx", eProp.ID);
         }

@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_NotifyAddSeizerTowerInfo)]
+[MessageHandler((short)ePacketID.PKT_NotifyAddSeizerTowerInfo)]
 public class PKT_NotifyAddSeizerTowerInfo : cPacket
 {
 	// USING PACKET VARIABLE
@@ -17,7 +16,7 @@ public class PKT_NotifyAddSeizerTowerInfo : cPacket
 	// USING PACKET FUNCTION
 	public PKT_NotifyAddSeizerTowerInfo()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_NotifyAddSeizerTowerInfo;
+		PacketID = (ushort)ePacketID.PKT_NotifyAddSeizerTowerInfo;
 	}
 
 	public SeizerTower SeizerTowerInfo
@@ -116,7 +115,7 @@ public class PKT_NotifyAddSeizerTowerInfo : cPacket
             if (tower.State == (int)TOWER_STATE.TOWER_UPGRADE)
             {
                 PKT_GetUserInfoResult userInfo = 
-                    (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)GameProtocol.id.PKT_GetUserInfoResult);
+                    (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetUserInfoResult);
 
                 tower.UpgradeDate = userInfo.UserInfo2Seizer.UpgradeTowerTime * 1000; 
             }

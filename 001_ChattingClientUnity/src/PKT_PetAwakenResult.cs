@@ -1,8 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_PetAwakenResult : cPacket
@@ -61,7 +59,7 @@ public class PKT_PetAwakenResult : cPacket
             return false;
         }
 
-        PetInfo AfterPet = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NotifyType_pet);
+        PetInfo AfterPet = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
         if (AfterPet == null)
         {
             return false;
@@ -69,7 +67,7 @@ public class PKT_PetAwakenResult : cPacket
 
         PetProperty Property = Table<PetTable, PetProperty>.GetProperty(AfterPet.PetIndex);
 
-        PKT_PetAwaken Awaken = cPacketManager.Instance.Allocate<PKT_PetAwaken>((int)ePacketID.PKID_PET_AWAKEN);
+        PKT_PetAwaken Awaken = cPacketManager.Instance.Allocate<PKT_PetAwaken>((int)ePacketID.PKT_PetAwaken);
         
         list.Add("BeforeIndex", Awaken.MainPet.PetIndex);
         list.Add("BeforePetUid", Awaken.MainPet.PetUID);

@@ -1,8 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_PetCombineResult : cPacket
@@ -67,7 +65,7 @@ public class PKT_PetCombineResult : cPacket
     /// </summary>
     protected override e_MarbleLog GetMarbleLogID()
     {
-        PKT_PetCombine pet = cPacketManager.Instance.Allocate<PKT_PetCombine>((int)ePacketID.PKID_PET_COMBINE);
+        PKT_PetCombine pet = cPacketManager.Instance.Allocate<PKT_PetCombine>((int)ePacketID.PKT_PetCombine);
         m_MarbleLogID = e_MarbleLog.PetEvolution;
 
         return m_MarbleLogID;
@@ -83,11 +81,11 @@ public class PKT_PetCombineResult : cPacket
         if (ResultCode != (byte)e_ResultCode.SUCCESS)
             return false;
 
-        PetInfo pInfo = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NotifyType_pet);
+        PetInfo pInfo = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
         if (pInfo == null)
             return false;
 
-        PKT_PetCombine petcombine = cPacketManager.Instance.Allocate<PKT_PetCombine>((int)ePacketID.PKID_PET_COMBINE);
+        PKT_PetCombine petcombine = cPacketManager.Instance.Allocate<PKT_PetCombine>((int)ePacketID.PKT_PetCombine);
         
         list.Add("EvolutionType", petcombine.IsFixedEvolution ? "F" : "R"); //Fixed: F, Rand: R
         string strStuff = string.Format("{0}-{1},{2}-{3}",

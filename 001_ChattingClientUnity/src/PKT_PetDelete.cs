@@ -1,6 +1,5 @@
 using net.fenreto.dreamc.proto;
 using UnityEngine;
-using SDIO;
 
 [AddComponentMenu("")]
 public class PKT_PetDelete : cPacket

@@ -1,8 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_PetDeleteResult : cPacket
@@ -80,7 +78,7 @@ public class PKT_PetDeleteResult : cPacket
         if (m_ResultCode != (byte)e_ResultCode.SUCCESS)
             return false;
 
-        PetInfo pInfo = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NotifyType_Manager);
+        PetInfo pInfo = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.REMOVE_PET);
         if (pInfo == null)
             return false;
 

@@ -1,7 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
 
 [AddComponentMenu("")]
 public class PKT_PetEnchant : cPacket

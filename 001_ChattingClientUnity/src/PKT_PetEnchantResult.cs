@@ -1,8 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 [AddComponentMenu("")]
 public class PKT_PetEnchantResult : cPacket
@@ -79,14 +77,14 @@ public class PKT_PetEnchantResult : cPacket
             return false;
         }
 
-        PetInfo AfterPet = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NotifyType_pet);
+        PetInfo AfterPet = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
         if (AfterPet == null)
         {
             return false;
         }
 
        // The material list comes from the copy the request packet made when it was marshalled.
-       PKT_PetEnchant Material = cPacketManager.Instance.Allocate<PKT_PetEnchant>((int)ePacketID.PKID_PET_ENCHANT);
+       PKT_PetEnchant Material = cPacketManager.Instance.Allocate<PKT_PetEnchant>((int)ePacketID.PKT_PetEnchant);
        PetProperty AfterProperty = Table<PetTable, PetProperty>.GetProperty(AfterPet.PetIndex);
        PetProperty BeforeProperty = Table<PetTable, PetProperty>.GetProperty(m_OldPet.PetIndex);
 
@@ -147,7 +145,7 @@ public class PKT_PetEnchantResult : cPacket
     {
         PKT_GetUserInfoResult result = cPacketManager.Instance.GetUserInfoResult();
 
-        PKT_PetEnchant petinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKID_PET_ENCHANT) as PKT_PetEnchant;
+        PKT_PetEnchant petinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchant) as PKT_PetEnchant;
         Proto_PetEnchant payload = petinfo.getPayload() as Proto_PetEnchant;
         PetInfo dst = result.PetInventory.Find(delegate(PetInfo rx)
         {

@@ -1,6 +1,5 @@
 using net.fenreto.dreamc.proto;
 using UnityEngine;
-using SDIO;
 
 /// <summary>
 /// Request to set a header pet for one position. The server answers with packet 3515. The result

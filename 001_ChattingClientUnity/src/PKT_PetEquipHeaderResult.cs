@@ -1,8 +1,6 @@
 using net.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using UnityEngine;
-using SDIO;
-using GameProtocol;
 
 public class PKT_PetEquipHeaderResult : cPacket
 {
@@ -53,7 +51,7 @@ public class PKT_PetEquipHeaderResult : cPacket
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
-        PKT_PetEquipHeaderResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKID_PET_EQUIP_HEADER_RESULT) as PKT_PetEquipHeaderResult;
+        PKT_PetEquipHeaderResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
         if (result.ResultCode == (byte)e_ResultCode.SUCCESS)
         {
             result.SetHeaderPet();
@@ -87,7 +85,7 @@ public class PKT_PetEquipHeaderResult : cPacket
     {
         PKT_GetUserInfoResult result = cPacketManager.Instance.GetUserInfoResult();
 
-        PKT_PetEquipHeader request = cPacketManager.Instance.Allocate((uint)ePacketID.PKID_PET_EQUIP_HEADER) as PKT_PetEquipHeader;
+        PKT_PetEquipHeader request = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeader) as PKT_PetEquipHeader;
         Proto_PetEquipHeader payload = request.getPayload() as Proto_PetEquipHeader;
 
         // pos 1 sets the quest header, 2 the pet PvP header, and 3 the party header of the

@@ -23,7 +23,7 @@ public class PKT_PetEquipResult : cPacket
 
     public PKT_PetEquipResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_EQUIP_RESULT;         
+        PacketID = (ushort)ePacketID.PKT_PetEquipResult;         
     }
 
     public override void HTTPMarshall(ref JSONObject jObject)

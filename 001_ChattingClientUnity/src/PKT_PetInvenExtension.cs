@@ -10,8 +10,8 @@ public class PKT_PetInvenExtension : cPacket
 
     public PKT_PetInvenExtension()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_INVEN_EXTENSION;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_INVEN_EXTENSION_RESULT;
+        PacketID = (ushort)ePacketID.PKT_PetInvenExtension;
+        ResultPacketID = (ushort)ePacketID.PKT_PetInvenExtensionResult;
         PacketUrl = "pet/petinvenextension";
     }
 

@@ -21,7 +21,7 @@ public class PKT_PetInvenExtensionResult : cPacket
 
     public PKT_PetInvenExtensionResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_INVEN_EXTENSION_RESULT;
+        PacketID = (ushort)ePacketID.PKT_PetInvenExtensionResult;
     }
 
     public byte ResultCode

@@ -13,7 +13,7 @@ public class PKT_PetReincarnation : cPacket
 
     public PKT_PetReincarnation()
     {
-        PacketID = (ushort)PACKETID_e.COUPLE_PET_REQ_PET_REINCARNATION;
+        PacketID = (ushort)ePacketID.PKT_PetReincarnation;
     }
 
     public override void HTTPMarshall(ref JSONObject jObject)

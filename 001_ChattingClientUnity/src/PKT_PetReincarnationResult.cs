@@ -29,7 +29,7 @@ public class PKT_PetReincarnationResult : cPacket
 
     public PKT_PetReincarnationResult()
     {
-        PacketID = (ushort)PACKETID_e.COUPLE_PET_REQ_PET_REINCARNATION_RESULT;
+        PacketID = (ushort)ePacketID.PKT_PetReincarnationResult;
     }
 
     public override void HTTPMarshall(ref JSONObject jObject)

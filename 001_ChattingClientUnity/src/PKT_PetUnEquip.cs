@@ -9,8 +9,8 @@ public class PKT_PetUnEquip : cPacket
 
     public PKT_PetUnEquip()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_UNEQUIP;
-        ResultPacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_UNEQUIP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_PetUnEquip;
+        ResultPacketID = (ushort)ePacketID.PKT_PetUnEquipResult;
         PacketUrl = "pet/petunequip";
     }
 
@@ -23,6 +23,13 @@ public class PKT_PetUnEquip : cPacket
     }
     public override void PROTOUnmarshall()
     {
+    }
+
+    // pos is a set of Proto_PetUnequip.UnequipPos bits; all takes the pet out of every position.
+    public void SetUnEquipPet(bool all, long petUid, int pos)
+    {
+        m_payload.petUid = petUid;
+        m_payload.pos = all ? (int)(Proto_PetUnequip.UnequipPos.QUEST | Proto_PetUnequip.UnequipPos.PET_PVP | Proto_PetUnequip.UnequipPos.SEIZER_PARTY | Proto_PetUnequip.UnequipPos.SEIZER_TOWER) : pos;
     }
 
     public Proto_PetUnequip Payload

@@ -24,7 +24,7 @@ public partial class PKT_PetUnEquipResult : cPacket
 
     public PKT_PetUnEquipResult()
     {
-        PacketID = (ushort)PacketId.COUPLE_PET_REQ_PET_UNEQUIP_RESULT;
+        PacketID = (ushort)ePacketID.PKT_PetUnEquipResult;
     }
 
     public byte ResultCode
@@ -55,7 +55,7 @@ public partial class PKT_PetUnEquipResult : cPacket
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
-        var pkt = cPacketManager.Instance.Allocate((ushort)PACKETID_e.COUPLE_PET_REQ_PET_UNEQUIP_RESULT);
+        var pkt = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_PetUnEquipResult);
 
         var result = pkt as PKT_PetUnEquipResult;
 

@@ -1,17 +1,16 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_ProductFastSeizerTower)]
+[MessageHandler((short)ePacketID.PKT_ProductFastSeizerTower)]
 public class PKT_ProductFastSeizerTower : cPacket
 {
 	// USING PACKET FUNCTION
 
 	public PKT_ProductFastSeizerTower()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_ProductFastSeizerTower;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_ProductFastSeizerTowerResult;
+		PacketID = (ushort)ePacketID.PKT_ProductFastSeizerTower;
+		ResultPacketID = (ushort)ePacketID.PKT_ProductFastSeizerTowerResult;
 		PacketUrl = "seizer/productfastseizertower";
 	}
 	

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_ProductFastSeizerTowerResult)]
+[MessageHandler((short)ePacketID.PKT_ProductFastSeizerTowerResult)]
 public class PKT_ProductFastSeizerTowerResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -27,7 +26,7 @@ public class PKT_ProductFastSeizerTowerResult : cPacket
 
 	public PKT_ProductFastSeizerTowerResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_ProductFastSeizerTowerResult;
+		PacketID = (ushort)ePacketID.PKT_ProductFastSeizerTowerResult;
 		m_MarbleLogID = e_MarbleLog.SeizerFastProduct;
 	}
 

@@ -1,17 +1,16 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_ReceiveGuildSeizerTowerDonate)]
+[MessageHandler((short)ePacketID.PKT_ReceiveGuildSeizerTowerDonate)]
 public class PKT_ReceiveGuildSeizerTowerDonate : cPacket
 {
 	// USING PACKET FUNCTION
 
 	public PKT_ReceiveGuildSeizerTowerDonate()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_ReceiveGuildSeizerTowerDonate;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_ReceiveGuildSeizerTowerDonateResult;
+		PacketID = (ushort)ePacketID.PKT_ReceiveGuildSeizerTowerDonate;
+		ResultPacketID = (ushort)ePacketID.PKT_ReceiveGuildSeizerTowerDonateResult;
 		PacketUrl = "seizer/receiveguildseizertowerdonate";
 	}
 

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_ReceiveGuildSeizerTowerDonateResult)]
+[MessageHandler((short)ePacketID.PKT_ReceiveGuildSeizerTowerDonateResult)]
 public class PKT_ReceiveGuildSeizerTowerDonateResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -21,7 +20,7 @@ public class PKT_ReceiveGuildSeizerTowerDonateResult : cPacket
 
 	public PKT_ReceiveGuildSeizerTowerDonateResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_ReceiveGuildSeizerTowerDonateResult;
+		PacketID = (ushort)ePacketID.PKT_ReceiveGuildSeizerTowerDonateResult;
 	}
 
     private net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonateResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonateResult();

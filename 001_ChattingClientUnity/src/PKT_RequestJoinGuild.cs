@@ -13,8 +13,8 @@ public class PKT_RequestJoinGuild : cPacket
 
 	public PKT_RequestJoinGuild()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_REQUEST_JOIN_GUILD;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_REQUEST_JOIN_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_RequestJoinGuild;	
+		ResultPacketID = (UInt32)ePacketID.PKT_RequestJoinGuildResult;
 		PacketUrl = "guild/requestjoinguild"; 
 	}
 
@@ -102,7 +102,7 @@ public class PKT_RequestJoinGuildResult : cPacket
 	//normal
 	public PKT_RequestJoinGuildResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_REQUEST_JOIN_GUILD;
+		PacketID = (UInt32)ePacketID.PKT_RequestJoinGuildResult;
 	}
 
 	//proto

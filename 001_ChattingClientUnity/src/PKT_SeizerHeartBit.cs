@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SeizerHeartBit)]
+[MessageHandler((short)ePacketID.PKT_SeizerHeartBit)]
 public class PKT_SeizerHeartBit : cPacket
 {
 	// USING PACKET VARIABLE
@@ -12,8 +11,8 @@ public class PKT_SeizerHeartBit : cPacket
 
 	public PKT_SeizerHeartBit()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SeizerHeartBit;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_SeizerHeartBitResult;
+		PacketID = (ushort)ePacketID.PKT_SeizerHeartBit;
+		ResultPacketID = (ushort)ePacketID.PKT_SeizerHeartBitResult;
 		PacketUrl = "seizer/seizerheartbit";
 		// Set only for the heartbeat among these requests.
 		IgnoreNullCheck = true;

@@ -1,18 +1,17 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SeizerHeartBitResult)]
+[MessageHandler((short)ePacketID.PKT_SeizerHeartBitResult)]
 public class PKT_SeizerHeartBitResult : cPacket
 {
     private net.fenreto.dreamc.proto.Proto_SeizerHeartBitResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_SeizerHeartBitResult();
 
     public PKT_SeizerHeartBitResult()
     {
-        PacketID = (ushort)GameProtocol.id.PKT_SeizerHeartBitResult;
+        PacketID = (ushort)ePacketID.PKT_SeizerHeartBitResult;
     }
 
     public byte ResultCode
@@ -131,7 +130,7 @@ public class PKT_SeizerHeartBitResult : cPacket
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
         // Reads the shared result instance, not the packet argument.
-        PKT_SeizerHeartBitResult packetResult = (PKT_SeizerHeartBitResult)cPacketManager.Instance.Allocate((ushort)GameProtocol.id.PKT_SeizerHeartBitResult);
+        PKT_SeizerHeartBitResult packetResult = (PKT_SeizerHeartBitResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_SeizerHeartBitResult);
         if (packetResult.ResultCode != (int)PKT_SeizerHeartBitResult.e_ResultCode.SUCCESS)
         {
             IngamePlay.Instance.CheckSeizerConnectFail();

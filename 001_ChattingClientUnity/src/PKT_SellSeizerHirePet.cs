@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SellSeizerHirePet)]
+[MessageHandler((short)ePacketID.PKT_SellSeizerHirePet)]
 public class PKT_SellSeizerHirePet : cPacket
 {
 	// USING PACKET VARIABLE
@@ -12,8 +11,8 @@ public class PKT_SellSeizerHirePet : cPacket
 
 	public PKT_SellSeizerHirePet()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SellSeizerHirePet;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_SellSeizerHirePetResult;
+		PacketID = (ushort)ePacketID.PKT_SellSeizerHirePet;
+		ResultPacketID = (ushort)ePacketID.PKT_SellSeizerHirePetResult;
 		PacketUrl = "seizer/sellseizerhirepet";
 	}
 

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SellSeizerHirePetResult)]
+[MessageHandler((short)ePacketID.PKT_SellSeizerHirePetResult)]
 public class PKT_SellSeizerHirePetResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -21,7 +20,7 @@ public class PKT_SellSeizerHirePetResult : cPacket
 
 	public PKT_SellSeizerHirePetResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SellSeizerHirePetResult;
+		PacketID = (ushort)ePacketID.PKT_SellSeizerHirePetResult;
 	}
 
     private net.fenreto.dreamc.proto.Proto_SellSeizerHirePetResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_SellSeizerHirePetResult();

@@ -7,8 +7,8 @@ public class PKT_SendEnergyMail : cPacket {
     private Proto_SendEnergyMail payload = new Proto_SendEnergyMail();
 
     public PKT_SendEnergyMail() {
-        PacketID = (ushort)HeaderID.PKTHDR_SEND_ENERGY_MAIL;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_SEND_ENERGY_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_SendEnergyMail;
+        ResultPacketID = (ushort)ePacketID.PKT_SendEnergyMailResult;
 
         PacketUrl = "mail/sendenergymail";
     }

@@ -21,7 +21,7 @@ public class PKT_SendEnergyMailResult : cPacket {
     private uint m_RewardHeart;
 
     public PKT_SendEnergyMailResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_SEND_ENERGY_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_SendEnergyMailResult;
         m_MarbleLogID = e_MarbleLog.HeartSend;
     }
 
@@ -52,7 +52,7 @@ public class PKT_SendEnergyMailResult : cPacket {
     public override void PROTOUnmarshall() {
         Clear();
         m_ResultCode = (byte)m_PayLoad.resultCode;
-        if (m_ResultCode != (byte)net.fenreto.dreamc.proto.ResultCode.SUCCESS) {
+        if (m_ResultCode != (byte)cPacket.CoreResultCode.OK) {
             return;
         }
 
@@ -81,7 +81,7 @@ public class PKT_SendEnergyMailResult : cPacket {
     public static int HTTPHandle(cPacket packet, string jsonpacket) {
         // SetReward runs on the pooled instance before screens are told, so RewardHeart is already
         // set when OnSendEnergyMailResult handlers read it.
-        PKT_SendEnergyMailResult result = (PKT_SendEnergyMailResult)cPacketManager.Instance.Allocate((ushort)HeaderID.PKTHDR_SEND_ENERGY_MAIL_RESULT);
+        PKT_SendEnergyMailResult result = (PKT_SendEnergyMailResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_SendEnergyMailResult);
         result.SetReward();
 
         cPacket.ActionEventPanel(packet.PacketID, "OnSendEnergyMailResult");
@@ -161,7 +161,7 @@ public class PKT_SendEnergyMailResult : cPacket {
     /// uint, so a drop would wrap around.
     /// </summary>
     void SetReward() {
-        WalletInfo Newwallet = cPacket.m_NotifyInfo.GetNotifyInfo<WalletInfo>(NotifyType.INT_WALLET);
+        WalletInfo Newwallet = cPacket.m_NotifyInfo.GetNotifyInfo<WalletInfo>(NotifyType.WALLET);
         m_RewardHeart = Newwallet.Heart - m_OldWallet.Heart;
     }
 

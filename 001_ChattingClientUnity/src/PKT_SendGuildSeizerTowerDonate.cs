@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SendGuildSeizerTowerDonate)]
+[MessageHandler((short)ePacketID.PKT_SendGuildSeizerTowerDonate)]
 public class PKT_SendGuildSeizerTowerDonate : cPacket
 {
 	private net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate payload = new net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate();
@@ -11,8 +10,8 @@ public class PKT_SendGuildSeizerTowerDonate : cPacket
 
 	public PKT_SendGuildSeizerTowerDonate()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SendGuildSeizerTowerDonate;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_SendGuildSeizerTowerDonateResult;
+		PacketID = (ushort)ePacketID.PKT_SendGuildSeizerTowerDonate;
+		ResultPacketID = (ushort)ePacketID.PKT_SendGuildSeizerTowerDonateResult;
 		PacketUrl = "seizer/sendguildseizertowerdonate";
 	}
 

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SendGuildSeizerTowerDonateResult)]
+[MessageHandler((short)ePacketID.PKT_SendGuildSeizerTowerDonateResult)]
 public class PKT_SendGuildSeizerTowerDonateResult : cPacket
 {
 	// USING PACKET VARIABLE
@@ -21,7 +20,7 @@ public class PKT_SendGuildSeizerTowerDonateResult : cPacket
 
 	public PKT_SendGuildSeizerTowerDonateResult()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SendGuildSeizerTowerDonateResult;
+		PacketID = (ushort)ePacketID.PKT_SendGuildSeizerTowerDonateResult;
 	}
 
     private net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult m_PayLoad = new net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult();

@@ -1,9 +1,8 @@
-using PacketReceive;
 
 
 #region Marshall
 
-[MessageHandler((short)GameProtocol.id.PKT_SetSeizerPet)]
+[MessageHandler((short)ePacketID.PKT_SetSeizerPet)]
 public class PKT_SetSeizerPet : cPacket
 {
 	// USING PACKET VARIABLE
@@ -12,8 +11,8 @@ public class PKT_SetSeizerPet : cPacket
 
 	public PKT_SetSeizerPet()
 	{
-		PacketID = (ushort)GameProtocol.id.PKT_SetSeizerPet;
-		ResultPacketID = (ushort)GameProtocol.id.PKT_SetSeizerPetResult;
+		PacketID = (ushort)ePacketID.PKT_SetSeizerPet;
+		ResultPacketID = (ushort)ePacketID.PKT_SetSeizerPetResult;
 		PacketUrl = "seizer/setseizerpet";
 	}
 

@@ -18,7 +18,7 @@ public class PKT_SetSeizerPetResult : cPacket
 	
 	public PKT_SetSeizerPetResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_SetSeizerPetResult;	
+		PacketID = (ushort)ePacketID.PKT_SetSeizerPetResult;	
 	}	
 			
 	// 결과 값 API

@@ -10,9 +10,9 @@ public class PKT_StartBattleSeizer : cPacket
 	public PKT_StartBattleSeizer()
 	{
 		// Send Packet ID
-		PacketID = (ushort)PACKETID.ePKTID_StartBattleSeizer;
+		PacketID = (ushort)ePacketID.PKT_StartBattleSeizer;
 		// Receive Packet ID
-		ResultPacketID = (ushort)PACKETID.ePKTID_StartBattleSeizerResult;
+		ResultPacketID = (ushort)ePacketID.PKT_StartBattleSeizerResult;
 		// Web API URL
 		PacketUrl = "seizer/startbattleseizer";
 	}		

@@ -6,7 +6,7 @@ public class PKT_StartBattleSeizerResult : cPacket
 {
 	public PKT_StartBattleSeizerResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_StartBattleSeizerResult;	
+		PacketID = (ushort)ePacketID.PKT_StartBattleSeizerResult;	
 		m_MarbleLogID = e_MarbleLog.GameStart;
 	}				
 	#region PayLoad FROM SERVER
@@ -82,7 +82,7 @@ public class PKT_StartBattleSeizerResult : cPacket
 		PKT_GetSeizerInfoResult getseizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 		// Allocate is used to reach the request instance, so TowerId is read from that object when
 		// the result arrives.
-		PKT_StartBattleSeizer seizerBattle = cPacketManager.Instance.Allocate<PKT_StartBattleSeizer>((ushort)PACKETID.ePKTID_StartBattleSeizer);
+		PKT_StartBattleSeizer seizerBattle = cPacketManager.Instance.Allocate<PKT_StartBattleSeizer>((ushort)ePacketID.PKT_StartBattleSeizer);
 
 		// A tower already present in TowerInfoList counts as a retake; any other tower counts as a
 		// first seizure.
@@ -154,7 +154,7 @@ public class PKT_StartBattleSeizerResult : cPacket
 		{
 			return false;	
 		}
-		PKT_StartBattleSeizer startBattle = cPacketManager.Instance.Allocate<PKT_StartBattleSeizer>((ushort)PACKETID.ePKTID_StartBattleSeizer);
+		PKT_StartBattleSeizer startBattle = cPacketManager.Instance.Allocate<PKT_StartBattleSeizer>((ushort)ePacketID.PKT_StartBattleSeizer);
 		
 		
 		PKT_GetSeizerInfoResult getseizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();

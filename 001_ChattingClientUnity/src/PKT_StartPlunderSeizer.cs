@@ -9,9 +9,9 @@ public class PKT_StartPlunderSeizer : cPacket
 	public PKT_StartPlunderSeizer()
 	{
 		// Send Packet ID
-		PacketID = (ushort)PACKETID.ePKTID_StartPlunderSeizer;
+		PacketID = (ushort)ePacketID.PKT_StartPlunderSeizer;
 		// Receive Packet ID
-		ResultPacketID = (ushort)PACKETID.ePKTID_StartPlunderSeizerResult;
+		ResultPacketID = (ushort)ePacketID.PKT_StartPlunderSeizerResult;
 		// Web API URL
 		PacketUrl = "seizer/startplunderseizer";
 	}		

@@ -5,7 +5,7 @@ public class PKT_StartPlunderSeizerResult : cPacket
 {
 	public PKT_StartPlunderSeizerResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_StartPlunderSeizerResult;	
+		PacketID = (ushort)ePacketID.PKT_StartPlunderSeizerResult;	
 		m_MarbleLogID = e_MarbleLog.GameStart;
 	}				
 	#region PayLoad FROM SERVER

@@ -9,9 +9,9 @@ public class PKT_StartUnderAttackSeizer : cPacket
 	public PKT_StartUnderAttackSeizer()
 	{
 		// Send Packet ID
-		PacketID = (ushort)PACKETID.ePKTID_StartUnderAttackSeizer;
+		PacketID = (ushort)ePacketID.PKT_StartUnderAttackSeizer;
 		// Receive Packet ID
-		ResultPacketID = (ushort)PACKETID.ePKTID_StartUnderAttackSeizerResult;
+		ResultPacketID = (ushort)ePacketID.PKT_StartUnderAttackSeizerResult;
 		// Web API URL
 		PacketUrl = "seizer/startunderattackseizer";
 	}		

@@ -6,7 +6,7 @@ public class PKT_StartUnderAttackSeizerResult : cPacket
 {
 	public PKT_StartUnderAttackSeizerResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_StartUnderAttackSeizerResult;	
+		PacketID = (ushort)ePacketID.PKT_StartUnderAttackSeizerResult;	
 		m_MarbleLogID = e_MarbleLog.GameStart;
 	}				
 	#region PayLoad FROM SERVER
@@ -113,7 +113,7 @@ public class PKT_StartUnderAttackSeizerResult : cPacket
 			return false;	
 		}
 		PKT_GetSeizerInfoResult getseizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
-		PKT_StartUnderAttackSeizer startUnderAttack = cPacketManager.Instance.Allocate<PKT_StartUnderAttackSeizer>((ushort)PACKETID.ePKTID_StartUnderAttackSeizer);
+		PKT_StartUnderAttackSeizer startUnderAttack = cPacketManager.Instance.Allocate<PKT_StartUnderAttackSeizer>((ushort)ePacketID.PKT_StartUnderAttackSeizer);
 	
 		CharacterDataInfo charInfo = getseizerInfoResult.GetCurrentDataInfo;
 		

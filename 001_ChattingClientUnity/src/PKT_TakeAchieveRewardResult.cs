@@ -33,7 +33,7 @@ public class PKT_TakeAchieveRewardResult : cPacket
     List<int> m_CompleteIDList = new List<int>();
     public PKT_TakeAchieveRewardResult()
     {
-        PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_ACHIEVEREWARD_RESULT;
+        PacketID = (uint)ePacketID.PKT_TakeAchieveRewardResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)
@@ -76,7 +76,7 @@ public class PKT_TakeAchieveRewardResult : cPacket
 
         // Reads the wallet from the shared user info result before anything updates it, so the UI
         // can show the difference between old and new amounts.
-        PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_GET_USERINFO_RESULT);
+        PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         
         for(int i = 0; i < m_PayLoad.achieveId.Count; ++i)
         {
@@ -139,7 +139,7 @@ public class PKT_TakeAchieveRewardResult : cPacket
     private void	SetAddReward()
     {
         List<int> CompleteIDList = new List<int>();
-        PKT_GetAchieveResult AchieveRes = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_GET_ACHIEVE_INFO_RESULT);
+        PKT_GetAchieveResult AchieveRes = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
         //미션 획득 개수 이용 체크
         foreach (int Id in m_CompleteIDList)
@@ -184,8 +184,8 @@ public class PKT_TakeAchieveRewardResult : cPacket
 	/// </summary>
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_TakeAchieveRewardResult TakeRewardRes = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint) cGameData.GSF_RESULT_PACKET.GSF_TAKE_ACHIEVEREWARD_RESULT);
-        PKT_GetAchieveResult AchieveRes = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_GET_ACHIEVE_INFO_RESULT);
+		PKT_TakeAchieveRewardResult TakeRewardRes = (PKT_TakeAchieveRewardResult)cPacketManager.Instance.Allocate((uint) ePacketID.PKT_TakeAchieveRewardResult);
+        PKT_GetAchieveResult AchieveRes = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetAchieveResult);
 
         if(0 == TakeRewardRes.m_ResultCode)
         {

@@ -9,8 +9,8 @@ public class PKT_TakeEnergyMail : cPacket {
     string m_strAuthorizedKey = string.Empty;
 
     public PKT_TakeEnergyMail() {
-        PacketID = (ushort)HeaderID.PKTHDR_TAKE_ENERGY_MAIL;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_TAKE_ENERGY_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_TakeEnergyMail;
+        ResultPacketID = (ushort)ePacketID.PKT_TakeEnergyMailResult;
 
         PacketUrl = "mail/takeenergymail";
     }

@@ -17,7 +17,7 @@ public class PKT_TakeEnergyMailResult : cPacket {
     private Proto_TakeEnergyMailResult m_PayLoad = new Proto_TakeEnergyMailResult();
 
     public PKT_TakeEnergyMailResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_TAKE_ENERGY_MAIL_RESULT;
+        PacketID = (ushort)ePacketID.PKT_TakeEnergyMailResult;
         m_MarbleLogID = e_MarbleLog.TakePostHeart;
     }
 
@@ -36,13 +36,13 @@ public class PKT_TakeEnergyMailResult : cPacket {
     /// </summary>
     public override void PROTOUnmarshall() {
         m_ResultCode = (byte)m_PayLoad.resultCode;
-        if (m_ResultCode != (byte)net.fenreto.dreamc.proto.ResultCode.SUCCESS) {
+        if (m_ResultCode != (byte)cPacket.CoreResultCode.OK) {
             return;
         }
         m_TakeMailUID = m_PayLoad.takeMailUid;
 
         // Depends on the list result packet still holding the list from before the take.
-        PKT_GetEnergyMailListResult result = (PKT_GetEnergyMailListResult)cPacketManager.Instance.Allocate((ushort)HeaderID.PKTHDR_GET_ENERGY_MAILLIST_RESULT);
+        PKT_GetEnergyMailListResult result = (PKT_GetEnergyMailListResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetEnergyMailListResult);
         OldMailCount = result.MailList.Count;
     }
 

@@ -22,8 +22,8 @@ public class PKT_TakeEventReward : cPacket
 
 	private PKT_TakeEventReward()
 	{ 
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_EVENT_REWARD_REQ;
-		ResultPacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_EVENT_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakeEventReward;
+		ResultPacketID = (uint)ePacketID.PKT_TakeEventRewardResult;
 		PacketUrl = "takeeventreward";
 	}
 

@@ -49,7 +49,7 @@ public class PKT_TakeEventRewardResult : cPacket
 
 	private PKT_TakeEventRewardResult()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_EVENT_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakeEventRewardResult;
 	}
 
 	public override void PROTOClear ()

@@ -13,8 +13,8 @@ public class PKT_TakeFlatRateReward : cPacket
 	
 	private PKT_TakeFlatRateReward()
 	{ 
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_FLAT_RATE_REWARD_REQ;
-		ResultPacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_FLAT_RATE_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakeFlatRateReward;
+		ResultPacketID = (uint)ePacketID.PKT_TakeFlatRateRewardResult;
 		PacketUrl = "takeflatratereward";
 	}
 

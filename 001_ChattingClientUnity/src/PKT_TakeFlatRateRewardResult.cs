@@ -29,7 +29,7 @@ public class PKT_TakeFlatRateRewardResult : cPacket
 
 	private PKT_TakeFlatRateRewardResult()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_FLAT_RATE_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakeFlatRateRewardResult;
         m_MarbleLogID = e_MarbleLog.SmartReward;
 	}
 

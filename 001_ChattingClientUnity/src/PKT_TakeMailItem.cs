@@ -5,8 +5,8 @@ public class PKT_TakeMailItem : cPacket {
     private Proto_TakeMailItem payload = new Proto_TakeMailItem();
 
     public PKT_TakeMailItem() {
-        PacketID = (ushort)HeaderID.PKTHDR_TAKE_MAILITEM;
-        ResultPacketID = (ushort)HeaderID.PKTHDR_TAKE_MAILITEM_RESULT;
+        PacketID = (ushort)ePacketID.PKT_TakeMailItem;
+        ResultPacketID = (ushort)ePacketID.PKT_TakeMailItemResult;
 
         PacketUrl = "mail/takemailitem";
     }

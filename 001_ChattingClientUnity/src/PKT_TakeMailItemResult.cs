@@ -17,7 +17,7 @@ public class PKT_TakeMailItemResult : cPacket {
     private Proto_TakeMailItemResult m_PayLoad = new Proto_TakeMailItemResult();
 
     public PKT_TakeMailItemResult() {
-        PacketID = (ushort)HeaderID.PKTHDR_TAKE_MAILITEM_RESULT;
+        PacketID = (ushort)ePacketID.PKT_TakeMailItemResult;
         m_MarbleLogID = e_MarbleLog.TakePostItem;
     }
 
@@ -37,7 +37,7 @@ public class PKT_TakeMailItemResult : cPacket {
     /// </summary>
     public override void PROTOUnmarshall() {
         m_ResultCode = (byte)m_PayLoad.resultCode;
-        PKT_GetMailListResult mailResult = (PKT_GetMailListResult)cPacketManager.Instance.Allocate((ushort)HeaderID.PKTHDR_GET_MAILLIST_RESULT);
+        PKT_GetMailListResult mailResult = (PKT_GetMailListResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetMailListResult);
         OldMailList.Clear();
         foreach (var mail in mailResult.MailList) {
             MailInfo temp = new MailInfo();
@@ -124,8 +124,8 @@ public class PKT_TakeMailItemResult : cPacket {
         }
         list.Add("TakeMailCount", MailCount);
 
-        PetInfo pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.INT_PET);
-        ItemInfo useitem = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.INT_ITEM);
+        PetInfo pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
+        ItemInfo useitem = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
         list.Add("PetIdx", pet == null ? 0 : pet.PetIndex);
         list.Add("ItemIdx", useitem == null ? 0u : useitem.Index);
         // The snapshot is released after logging, so a second call would find no mail.

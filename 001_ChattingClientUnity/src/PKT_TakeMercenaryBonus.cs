@@ -17,8 +17,8 @@ public class PKT_TakeMercenaryBonus : cPacket
 
 	public 			PKT_TakeMercenaryBonus()
 	{ 
-		PacketID 			= (uint)cGameData.HTTP_PACKET.HTTP_TAKEMERCENARYBONUS_REQ;
-		ResultPacketID   	= (uint)cGameData.HTTP_PACKET.HTTP_TAKEMERCENARYBONUS_RESULT;
+		PacketID 			= (uint)ePacketID.PKT_TakeMercenaryBonus;
+		ResultPacketID   	= (uint)ePacketID.PKT_TakeMercenaryBonusResult;
 		PacketUrl      		= "quest/takemercenarybonus";
 	}
 

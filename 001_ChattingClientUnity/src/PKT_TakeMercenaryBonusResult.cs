@@ -65,7 +65,7 @@ public class PKT_TakeMercenaryBonusResult : cPacket
 
 	public PKT_TakeMercenaryBonusResult()
 	{
-		PacketID = (uint)cGameData.HTTP_PACKET.HTTP_TAKEMERCENARYBONUS_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakeMercenaryBonusResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)

@@ -18,8 +18,8 @@ public class PKT_TakePetSetReward : cPacket
 	
 	public PKT_TakePetSetReward()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_PET_SET_REWARD_REQ;
-		ResultPacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_PET_SET_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakePetSetReward;
+		ResultPacketID = (uint)ePacketID.PKT_TakePetSetRewardResult;
 		PacketUrl = "pet/takepetsetreward";
 	}
 

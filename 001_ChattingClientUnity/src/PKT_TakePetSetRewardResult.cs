@@ -31,7 +31,7 @@ public class PKT_TakePetSetRewardResult : cPacket
 
 	public PKT_TakePetSetRewardResult()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_PET_SET_REWARD_RESULT;
+		PacketID = (uint)ePacketID.PKT_TakePetSetRewardResult;
 		m_MarbleLogID = e_MarbleLog.PetSetTakeReward;
 	}
 
@@ -56,9 +56,9 @@ public class PKT_TakePetSetRewardResult : cPacket
 	/// </summary>
 	public static int HTTPHandle(cPacket packet , string jsonpacket)
 	{
-		PKT_GetPetSetRewardResult GetPetSetRewardRes = (PKT_GetPetSetRewardResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_GET_PET_SET_RESULT);
-		PKT_TakePetSetReward send						= cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_PET_SET_REWARD_REQ) as PKT_TakePetSetReward;
-		PKT_TakePetSetRewardResult TakePetSetRewardRes  = (PKT_TakePetSetRewardResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_TAKE_PET_SET_REWARD_RESULT);
+		PKT_GetPetSetRewardResult GetPetSetRewardRes = (PKT_GetPetSetRewardResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetSetRewardResult);
+		PKT_TakePetSetReward send						= cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakePetSetReward) as PKT_TakePetSetReward;
+		PKT_TakePetSetRewardResult TakePetSetRewardRes  = (PKT_TakePetSetRewardResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakePetSetRewardResult);
 
 		cPacket.ActionEventPanel(packet.PacketID,"TakePetSetRewardResult");
 		return 0;
@@ -83,7 +83,7 @@ public class PKT_TakePetSetRewardResult : cPacket
 
         // Logging depends on the server having sent a pet notify with this result. Without one,
         // the method returns false and nothing is logged.
-        PetInfo pet = Notify_nfo.GetNotifyInfo<PetInfo>((net.fenreto.dreamc.proto.NotifyType)NotifyInfo.NOTIFY_PETINFO);
+        PetInfo pet = Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
 
         if (pet == null)
             return false;

@@ -12,8 +12,8 @@ public class PKT_UpdateGuildAuthority : cPacket
 
 	public PKT_UpdateGuildAuthority()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_UPDATE_GUILD_AUTHORITY;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_AUTHORITY;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildAuthority;	
+		ResultPacketID = (UInt32)ePacketID.PKT_UpdateGuildAuthorityResult;
 		PacketUrl = "guild/updateguildauthority"; 
 	}
 
@@ -95,7 +95,7 @@ public class PKT_UpdateGuildAuthorityResult : cPacket
 	//normal
 	public PKT_UpdateGuildAuthorityResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_AUTHORITY;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildAuthorityResult;
 	}
 
 
@@ -129,7 +129,7 @@ public class PKT_UpdateGuildAuthorityResult : cPacket
 
 
 		// 필드 셋팅
-		PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)cPacketList.PKT_SC_GET_GUILD_INFO_FOR_MEMBER) as PKT_GetGuildInfoForMemberResult;
+		PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 		// Always true at this point, because every non-zero code has already returned.
 		if (m_ResultCode == 0)
 		{

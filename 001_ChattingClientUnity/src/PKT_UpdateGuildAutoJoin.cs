@@ -11,8 +11,8 @@ public class PKT_UpdateGuildAutoJoin : cPacket
 
 	public PKT_UpdateGuildAutoJoin()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_UPDATE_GUILD_AUTO_JOIN;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_AUTO_JOIN;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildAutoJoin;	
+		ResultPacketID = (UInt32)ePacketID.PKT_UpdateGuildAutoJoinResult;
 		PacketUrl = "guild/updateguildautojoin"; 
 	}
 
@@ -83,7 +83,7 @@ public class PKT_UpdateGuildAutoJoinResult : cPacket
 	//normal
 	public PKT_UpdateGuildAutoJoinResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_AUTO_JOIN;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildAutoJoinResult;
 	}
 
 	private void Clear()

@@ -11,8 +11,8 @@ public class PKT_UpdateGuildIntroduction : cPacket
 
 	public PKT_UpdateGuildIntroduction()
 	{
-		PacketID = (UInt32)cPacketList.PKT_CS_UPDATE_GUILD_INTRODUCTION;	
-		ResultPacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_INTRODUCTION;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildIntroduction;	
+		ResultPacketID = (UInt32)ePacketID.PKT_UpdateGuildIntroductionResult;
 		PacketUrl = "guild/updateguildintroduction"; 
 	}
 
@@ -84,7 +84,7 @@ public class PKT_UpdateGuildIntroductionResult : cPacket
 	//normal
 	public PKT_UpdateGuildIntroductionResult()
 	{
-		PacketID = (UInt32)cPacketList.PKT_SC_UPDATE_GUILD_INTRODUCTION;
+		PacketID = (UInt32)ePacketID.PKT_UpdateGuildIntroductionResult;
 	}
 
 	private void Clear()

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using nsCommand;
 
 using net.fenreto.dreamc.proto;
 
-using nsProjectDefine;
 
 
 /// <summary>
@@ -23,8 +21,8 @@ public class PKT_UpdateGuildMark : cPacket
 
 	public PKT_UpdateGuildMark()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MARK;
-		ResultPacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MARK_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildMark;
+		ResultPacketID = (uint)ePacketID.PKT_UpdateGuildMarkResult;
 		PacketUrl = "guild/updateguildmark";
 		
 	}
@@ -101,7 +99,7 @@ public class PKT_UpdateGuildMarkResult : cPacket
 
 	public PKT_UpdateGuildMarkResult()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MARK_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildMarkResult;
 
 	}
 	

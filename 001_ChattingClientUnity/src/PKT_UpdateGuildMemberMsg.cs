@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using nsCommand;
 
 using net.fenreto.dreamc.proto;
 
-using nsProjectDefine;
 
 
 /// <summary>
@@ -22,8 +20,8 @@ public class PKT_UpdateGuildMemberMsg : cPacket
 
 	public PKT_UpdateGuildMemberMsg()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MEMBER_MSG;
-		ResultPacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MEMBER_MSG_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildMemberMsg;
+		ResultPacketID = (uint)ePacketID.PKT_UpdateGuildMemberMsgResult;
 		PacketUrl = "guild/updateguildmembermsg";
 		
 	}
@@ -97,7 +95,7 @@ public class PKT_UpdateGuildMemberMsgResult : cPacket
 
 	public PKT_UpdateGuildMemberMsgResult()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_MEMBER_MSG_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildMemberMsgResult;
 
 	}
 	

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using nsCommand;
 
 using net.fenreto.dreamc.proto;
 
-using nsProjectDefine;
 
 
 /// <summary>
@@ -21,8 +19,8 @@ public class PKT_UpdateGuildNotice : cPacket
 
 	public PKT_UpdateGuildNotice()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_NOTICE;
-		ResultPacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_NOTICE_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildNotice;
+		ResultPacketID = (uint)ePacketID.PKT_UpdateGuildNoticeResult;
 		PacketUrl = "guild/updateguildnotice";
 		
 	}
@@ -95,7 +93,7 @@ public class PKT_UpdateGuildNoticeResult : cPacket
 	
 	public PKT_UpdateGuildNoticeResult()
 	{
-		PacketID = (uint)PacketTable.ePacketID.UPDATE_GUILD_NOTICE_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpdateGuildNoticeResult;
 		
 	}
 	private void Clear()

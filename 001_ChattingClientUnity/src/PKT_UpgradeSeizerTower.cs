@@ -9,9 +9,9 @@ public class PKT_UpgradeSeizerTower : cPacket
 	public PKT_UpgradeSeizerTower()
 	{
 		// Send Packet ID
-		PacketID = (ushort)PACKETID.ePKTID_UpgradeSeizerTower;
+		PacketID = (ushort)ePacketID.PKT_UpgradeSeizerTower;
 		// Receive Packet ID
-		ResultPacketID = (ushort)PACKETID.ePKTID_UpgradeSeizerTowerResult;
+		ResultPacketID = (ushort)ePacketID.PKT_UpgradeSeizerTowerResult;
 		// Web API URL
 		PacketUrl = "seizer/upgradeseizertower";
 	}		

@@ -6,7 +6,7 @@ public class PKT_UpgradeSeizerTowerResult : cPacket
 {
 	public PKT_UpgradeSeizerTowerResult()
 	{
-		PacketID = (ushort)PACKETID.ePKTID_UpgradeSeizerTowerResult;	
+		PacketID = (ushort)ePacketID.PKT_UpgradeSeizerTowerResult;	
 		m_MarbleLogID = e_MarbleLog.SeizerTowerUpgrade;
 	}				
 	#region PayLoad FROM SERVER
@@ -63,7 +63,7 @@ public class PKT_UpgradeSeizerTowerResult : cPacket
 	{
 		m_ResultCode = (byte)m_PayLoad.resultCode;
 	
-		PKT_UpgradeSeizerTower upgrdaeSeizerTower = cPacketManager.Instance.Allocate<PKT_UpgradeSeizerTower>((ushort)PACKETID.ePKTID_UpgradeSeizerTower);
+		PKT_UpgradeSeizerTower upgrdaeSeizerTower = cPacketManager.Instance.Allocate<PKT_UpgradeSeizerTower>((ushort)ePacketID.PKT_UpgradeSeizerTower);
 		PKT_GetSeizerInfoResult getSeizerTower = cPacketManager.Instance.GetSeizerInfoResult();
 		// The indexer throws if the requested tower is not in TowerInfoList. This runs for failure
 		// codes too, since it is not behind a success check.
@@ -93,7 +93,7 @@ public class PKT_UpgradeSeizerTowerResult : cPacket
 		{
 			return false;	
 		}
-		PKT_UpgradeSeizerTower upgrdaeSeizerTower = cPacketManager.Instance.Allocate<PKT_UpgradeSeizerTower>((ushort)PACKETID.ePKTID_UpgradeSeizerTower);
+		PKT_UpgradeSeizerTower upgrdaeSeizerTower = cPacketManager.Instance.Allocate<PKT_UpgradeSeizerTower>((ushort)ePacketID.PKT_UpgradeSeizerTower);
 		PKT_GetSeizerInfoResult getSeizerTower = cPacketManager.Instance.GetSeizerInfoResult();
 		// A tower missing from the list skips the log instead of throwing on the indexer below.
 		if(!getSeizerTower.TowerInfoList.ContainsKey(upgrdaeSeizerTower.TowerId)==true)

@@ -29,8 +29,8 @@ public class PKT_UpgradeUniqueItem : cPacket
 
 	private PKT_UpgradeUniqueItem()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_REQ;
-		ResultPacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpgradeUniqueItem;
+		ResultPacketID = (uint)ePacketID.PKT_UpgradeUniqueItemResult;
 		PacketUrl = "item/upgradeuniqueitem";
 	}
 	public override void PROTOClear ()

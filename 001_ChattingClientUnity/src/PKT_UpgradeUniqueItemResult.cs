@@ -69,7 +69,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 
 	private PKT_UpgradeUniqueItemResult()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_RESULT;
+		PacketID = (uint)ePacketID.PKT_UpgradeUniqueItemResult;
 		m_MarbleLogID = e_MarbleLog.UniqueUpgrade;
 	}
 	public override void PROTOClear ()
@@ -101,14 +101,14 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 
 	public static int HTTPHandle(cPacket packet , string jsonpacket)
 	{
-		PKT_UpgradeUniqueItemResult Result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_RESULT);
+		PKT_UpgradeUniqueItemResult Result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult);
 
 		// Looks up the character by the uid in the pooled request packet, so that request must
 		// still hold the uid of this upgrade.
 		if (0 == Result.ResultCode)
 		{
 			PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
-			PKT_UpgradeUniqueItem Send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_REQ);
+			PKT_UpgradeUniqueItem Send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) ePacketID.PKT_UpgradeUniqueItem);
 			CharacterDataInfo CharacterUniqueInfo = UserInfoRes.Characters.Find(rx=> rx.CharacterUID == Send.CharacterUid);
 			Result.m_UniqueCharacterInfo.CurrentCharacterInfo = GameUtil.DeepCopy(CharacterUniqueInfo);
     	}
@@ -143,7 +143,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 	{
 		PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
 
-		PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_REQ);
+		PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) ePacketID.PKT_UpgradeUniqueItem);
 
 		CharacterDataInfo CurrentInfo = UserInfoRes.Characters.Find(rx => rx.CharacterUID == send.CharacterUid);
 		m_UniqueCharacterInfo.OldCharacterInfo = GameUtil.DeepCopy(CurrentInfo);
@@ -191,7 +191,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 
         PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
 
-        PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint)cGameData.GSF_RESULT_PACKET.GSF_UPGRADE_UNIQUEITEM_REQ);
+        PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItem);
 
         ItemProperty ItemProp = Table<ItemTable, ItemProperty>.GetProperty(send.ItemIndex);
         int After = uniqueCharacterInfo.CurrentCharacterInfo.GetUniqueID(UniqueType);

@@ -33,8 +33,8 @@ class PKT_UserConfirm : cPacket
 	public PKT_UserConfirm()
 	{
 
-		PacketID        = (uint)cGameData.GSF_RESULT_PACKET.GSF_USERCONFIRM_REQ;
-		ResultPacketID  = (uint)cGameData.GSF_RESULT_PACKET.GSF_USERCONFIRM_RESULT;
+		PacketID        = (uint)ePacketID.PKT_UserConfirm;
+		ResultPacketID  = (uint)ePacketID.PKT_UserConfirmResult;
 		PacketUrl       = "userconfirm";
 	}
 

@@ -26,7 +26,7 @@ class PKT_UserConfirmResult : cPacket
     
 	public PKT_UserConfirmResult()
 	{
-		PacketID = (uint)cGameData.GSF_RESULT_PACKET.GSF_USERCONFIRM_RESULT;
+		PacketID = (uint)ePacketID.PKT_UserConfirmResult;
 	}
 
 	/// <summary>

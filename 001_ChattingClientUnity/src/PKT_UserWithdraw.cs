@@ -11,8 +11,8 @@ class PKT_UserWithdraw : cPacket
 
 	public PKT_UserWithdraw()
 	{
-		PacketID        = (uint)cGameData.GSF_RESULT_PACKET.GSF_WITHDRAW_USER_REQ;			
-		ResultPacketID  = (uint)cGameData.GSF_RESULT_PACKET.GSF_WITHDRAW_USER_RESULT;			
+		PacketID        = (uint)ePacketID.PKT_UserWithdraw;			
+		ResultPacketID  = (uint)ePacketID.PKT_UserWithdrawResult;			
 		PacketUrl       = "userwithdraw";
 	}
 

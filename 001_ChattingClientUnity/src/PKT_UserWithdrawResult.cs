@@ -21,7 +21,7 @@ class PKT_UserWithdrawResult : cPacket
 
 	public PKT_UserWithdrawResult()
 	{
-		PacketID 			= (uint)cGameData.GSF_RESULT_PACKET.GSF_WITHDRAW_USER_RESULT;
+		PacketID 			= (uint)ePacketID.PKT_UserWithdrawResult;
         m_MarbleLogID = e_MarbleLog.None;
     }
 

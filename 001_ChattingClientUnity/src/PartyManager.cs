@@ -1763,11 +1763,11 @@ public class PartyManager : MonoBehaviour
 	{
         // Saves the unique-item open type and the leader's level and experience before the quest
         // starts, so the values from before the quest are still available.
-        PKT_FinishQuestResult kFinishQuestResult = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)PACKETID.COMMON_LOOT_UNIQUE_ITEM_RES);
+        PKT_FinishQuestResult kFinishQuestResult = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)ePacketID.PKT_FinishQuestResult);
         int level = cPacketManager.Instance.GetUserInfoResult().GetLeaderCharacterDataInfo().CharLevel;
         kFinishQuestResult.OldUniqueOpenType = GameUtil.GetOpenUniqueItemType( level );
         
-        PKT_UpgradeUniqueItemResult kUpgradeUniqueItemResult = cPacketManager.Instance.Allocate<PKT_UpgradeUniqueItemResult>((uint)PACKETID.LOBBY_UPDATE_UNIQUE_ITEM_RES);
+        PKT_UpgradeUniqueItemResult kUpgradeUniqueItemResult = cPacketManager.Instance.Allocate<PKT_UpgradeUniqueItemResult>((uint)ePacketID.PKT_UpgradeUniqueItemResult);
         kUpgradeUniqueItemResult.LeaderLevelExpSave();
     }
 

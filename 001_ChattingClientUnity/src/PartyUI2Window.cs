@@ -72,11 +72,11 @@ public class PartyUI2Window : GameSeqence
 	{
 		if (cPacketManager.Instance != null)
 		{
-			cPacketManager.Instance.AddHandler(PacketID.PACKET_STARTQUEST, QuestStartRes);
-			AddPacketAction(3100u, PacketID.PACKET_STARTQUEST);
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartQuestResult, QuestStartRes);
+			AddPacketAction(3100u, (uint)ePacketID.PKT_StartQuestResult);
 			
-			cPacket.AddEventPanel(PacketID.PACKET_PET_EQUIP_HEADER, this.gameObject);
-			AddPacketAction(3514u, PacketID.PACKET_PET_EQUIP_HEADER);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, this.gameObject);
+			AddPacketAction(3514u, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
 	}
 	#endregion
@@ -609,7 +609,7 @@ public class PartyUI2Window : GameSeqence
 
 	void OnPetEquipHeaderResult()
 	{
-		PKT_PetEquipHeaderResult info = cPacketManager.Instance.Allocate(PacketID.PACKET_PET_EQUIP_HEADER) as PKT_PetEquipHeaderResult;
+		PKT_PetEquipHeaderResult info = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
 		
 		if (info.getResultCode() != 0)
 		{
@@ -624,7 +624,7 @@ public class PartyUI2Window : GameSeqence
 	
 	void QuestModePlay()
 	{
-		PKT_StartQuestResult info = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(PacketID.PACKET_STARTQUEST);
+		PKT_StartQuestResult info = cPacketManager.Instance.Allocate<PKT_StartQuestResult>((uint)ePacketID.PKT_StartQuestResult);
 		
 		PartyManager.Instance.QuestMemberList.Clear();
 		

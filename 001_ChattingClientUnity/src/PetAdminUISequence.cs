@@ -5,9 +5,6 @@ using System;
 using UnityEngine;
 
 using net.fenreto.dreamc.proto;
-using PROTOCOL;
-using PROTOCOL.GAME.RESPONSE;
-using PROTOCOL.GAME.REQUEST;
 
 
 /// <summary>
@@ -209,15 +206,15 @@ public class PetAdminUISequence : GameSeqence
         if (cPacketManager.Instance != null)
         {
             //펫 장착
-            cPacket.AddEventPanel(GameProtocol.PKT_ID_FORWARD_PETEQUIP_RES, this.gameObject);
-            AddPacketAction(GameProtocol.PKT_ID_FORWARD_PETEQUIP_REQ, GameProtocol.PKT_ID_FORWARD_PETEQUIP_RES);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetEquip, (uint)ePacketID.PKT_PetEquipResult);
 
             cPacket.AddEventPanel(3235u, this.gameObject);
             AddPacketAction(3234u, 3235u);
 
             //펫 PVP
-            cPacket.AddEventPanel(GameProtocol.PKT_ID_FORWARD_SETPETPVP_RES, this.gameObject);
-            AddPacketAction(GameProtocol.PKT_ID_FORWARD_SETPETPVP_REQ, GameProtocol.PKT_ID_FORWARD_SETPETPVP_RES);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_SetPetPvpResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_SetPetPvp, (uint)ePacketID.PKT_SetPetPvpResult);
 
             cPacket.AddEventPanel(6169u, this.gameObject);
             AddPacketAction(6168u, 6169u);
@@ -225,12 +222,12 @@ public class PetAdminUISequence : GameSeqence
             AddPacketAction(3516u, 3517u);
 
             //펫 해제
-            cPacket.AddEventPanel(GameProtocol.PKT_ID_FORWARD_PETUNEQUIP_RES, this.gameObject);
-            AddPacketAction(GameProtocol.PKT_ID_FORWARD_PETUNEQUIP_REQ, GameProtocol.PKT_ID_FORWARD_PETUNEQUIP_RES);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetUnEquipResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetUnEquip, (uint)ePacketID.PKT_PetUnEquipResult);
 
 			//장착중인펫 헤더
-			cPacket.AddEventPanel(GameProtocol.PKT_ID_FORWARD_PETLIST_HEADER_RES, this.gameObject);
-			AddPacketAction(GameProtocol.PKT_ID_FORWARD_PETLIST_HEADER_REQ, GameProtocol.PKT_ID_FORWARD_PETLIST_HEADER_RES);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_PetEquipHeader, (uint)ePacketID.PKT_PetEquipHeaderResult);
         }
     }
 
@@ -453,8 +450,8 @@ public class PetAdminUISequence : GameSeqence
 
     void OnPetUnEquipResult()
     {
-		PKT_PetUnEquipResult recvPacket = cPacketManager.Instance.Allocate(GameProtocol.PKT_ID_FORWARD_PETUNEQUIP_RES) as PKT_PetUnEquipResult;
-		if(recvPacket.ResultCode != (int)PROTOCOL.PKT_ReturnCode.DREAMC_RET_CODE_SUCCESS)
+		PKT_PetUnEquipResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquipResult) as PKT_PetUnEquipResult;
+		if(recvPacket.ResultCode != (int)cPacket.CoreResultCode.OK)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket));
 			return;
@@ -472,8 +469,8 @@ public class PetAdminUISequence : GameSeqence
 
     void OnPetEquipResult()
     {
-        PKT_PetEquipResult recvPacket = cPacketManager.Instance.Allocate(GameProtocol.PKT_ID_FORWARD_PETEQUIP_RES) as PKT_PetEquipResult;
-        if (recvPacket.ResultCode != (int)PROTOCOL.PKT_ReturnCode.DREAMC_RET_CODE_SUCCESS)
+        PKT_PetEquipResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipResult) as PKT_PetEquipResult;
+        if (recvPacket.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket));
             return;
@@ -500,8 +497,8 @@ public class PetAdminUISequence : GameSeqence
 
     void OnPetEquipHeaderResult()
     {
-        PKT_PetEquipHeaderResult recvPacket = cPacketManager.Instance.Allocate(GameProtocol.PKT_ID_FORWARD_PETLIST_HEADER_RES) as PKT_PetEquipHeaderResult;
-        if (recvPacket.ResultCode != (int)PROTOCOL.PKT_ReturnCode.DREAMC_RET_CODE_SUCCESS)
+        PKT_PetEquipHeaderResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
+        if (recvPacket.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket));
             return;
@@ -519,8 +516,8 @@ public class PetAdminUISequence : GameSeqence
 
     void OnSetPetPvpResult()
     {
-        PKT_SetPetPvpResult recvPacket = cPacketManager.Instance.Allocate(GameProtocol.PKT_ID_FORWARD_SETPETPVP_RES) as PKT_SetPetPvpResult;
-        if (recvPacket.ResultCode != (int)PROTOCOL.PKT_ReturnCode.DREAMC_RET_CODE_SUCCESS)
+        PKT_SetPetPvpResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetPetPvpResult) as PKT_SetPetPvpResult;
+        if (recvPacket.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket));
             return;

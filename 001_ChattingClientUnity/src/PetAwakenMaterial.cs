@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using PROTOCOL;
 
 public class PetAwakenMaterial : MonoBehaviour
 {

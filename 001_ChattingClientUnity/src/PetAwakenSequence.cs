@@ -1,4 +1,3 @@
-using PROTOCOL;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -47,8 +46,8 @@ public class PetAwakenSequence : GameSeqence
         if (cPacketManager.Instance != null)
         {
             // 승급
-            cPacket.AddEventPanel(GameProtocol.PKT_ID_FORWARD_PETAWAKEN_RES, this.gameObject);
-            AddPacketAction(GameProtocol.PKT_ID_FORWARD_PETAWAKEN_REQ, GameProtocol.PKT_ID_FORWARD_PETAWAKEN_RES);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetAwakenResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetAwaken, (uint)ePacketID.PKT_PetAwakenResult);
         }
     }
 
@@ -180,8 +179,8 @@ public class PetAwakenSequence : GameSeqence
 
     void OnPetAwakenResult()
     {
-        PKT_PetAwakenResult recvPacket = cPacketManager.Instance.Allocate(GameProtocol.PKT_ID_FORWARD_PETAWAKEN_RES) as PKT_PetAwakenResult;
-        if (recvPacket.ResultCode != (int)PROTOCOL.PKT_ReturnCode.DREAMC_RET_CODE_SUCCESS)
+        PKT_PetAwakenResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetAwakenResult) as PKT_PetAwakenResult;
+        if (recvPacket.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket));
             return;

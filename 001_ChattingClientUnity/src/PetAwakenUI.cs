@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 using net.fenreto.dreamc.proto;
 
 /// <summary>
@@ -100,7 +99,7 @@ public class PetAwakenUI : UIAnimationResultUI
 	{
 		base.UIAnimationAction1 ();
 
-		PKT_PetAwaken result = cPacketManager.Instance.Allocate(PROTOCOL.PET_AWAKEN_RESULT) as PKT_PetAwaken;
+		PKT_PetAwaken result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetAwaken) as PKT_PetAwaken;
 
 		GameObject MainPetRoot = GameUtil.FindGameObject(UIAniSequence.Clone, "Cha_01");
 		if (MainPetRoot == null)

@@ -45,7 +45,7 @@ public class PetBattleInfoSequence : PvpBattleInfoSequence
 	
 	protected override void InitOtherInfo()
 	{
-		PKT_StartPetPvpResult result = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate(PacketID.PACKET_PET_PVP_START);
+		PKT_StartPetPvpResult result = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPetPvpResult);
 		
 		InitPlayerInfo(false, ref m_otherUserInfo, 
 			result.Opponent.m_strName, result.Opponent.m_strSnapshot, 

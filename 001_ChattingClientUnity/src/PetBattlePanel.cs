@@ -97,7 +97,7 @@ public class PetBattlePanel : ConditionUIActionPanel
     {
         PKT_GetUserInfoResult packet = cPacketManager.Instance.GetUserInfoResult();
         PetBattlePlayState playstate = (PetBattlePlayState)Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
-	    PKT_StartPetPvpResult petvpinfo = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate(PACKET_TYPE.GAME_START_PETPVP_RES);
+	    PKT_StartPetPvpResult petvpinfo = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPetPvpResult);
         
         int myteamcount = 0;
         for (int i = 0; i < 5; ++i)

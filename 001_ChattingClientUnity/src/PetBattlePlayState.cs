@@ -291,7 +291,7 @@ public class PetBattlePlayState : PvpKillState
     /// </summary>
     protected override void InitOtherTeam()
     {
-        PKT_StartPetPvpResult pack = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate(PACKET_TYPE.GAME_START_PETPVP_RES);
+        PKT_StartPetPvpResult pack = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPetPvpResult);
 
         m_OtherTeamLeader = pack.Opponent.m_UserUID;
 

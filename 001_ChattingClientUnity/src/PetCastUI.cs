@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Result screen for pet summoning: reveals the summoned pet card and drops its stars.

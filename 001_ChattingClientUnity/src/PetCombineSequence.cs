@@ -62,13 +62,13 @@ public class PetCombineSequence : GameSeqence
 	{
 		if ( cPacketManager.Instance != null )
 		{
-			cPacket.AddEventPanel( (uint)PACKETID.ID_GAME_PET_COMBINE_RESULT_REQ, this.gameObject );
-			AddPacketAction( (uint)PACKETID.ID_GAME_PET_COMBINE_RESULT_ACK, (uint)PACKETID.ID_GAME_PET_COMBINE_RESULT_REQ );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_PetCombineResult, this.gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_PetCombine, (uint)ePacketID.PKT_PetCombineResult );
 
-			cPacket.AddEventPanel( (uint)PACKETID.ID_GAME_PET_UNEQUIP_RESULT_REQ, this.gameObject );
-			AddPacketAction( (uint)PACKETID.ID_GAME_PET_UNEQUIP_RESULT_ACK, (uint)PACKETID.ID_GAME_PET_UNEQUIP_RESULT_REQ );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_PetUnEquipResult, this.gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_PetUnEquip, (uint)ePacketID.PKT_PetUnEquipResult );
 
-			AddPacketAction( (UInt32)PACKETID.ID_GAME_PET_UNEQUIP_NOTICE_ACK, (UInt32)PACKETID.ID_GAME_PET_UNEQUIP_NOTICE_REQ );			
+			AddPacketAction( (UInt32)ePacketID.PKT_PetUnEquip, (UInt32)ePacketID.PKT_PetUnEquipResult );			
 		}
 	}
 			
@@ -275,7 +275,7 @@ public class PetCombineSequence : GameSeqence
 	
 	void OnPetUnEquipResult()
 	{
-		PKT_PetUnEquipResult result = cPacketManager.Instance.Allocate( (UInt32)PACKETID.ID_GAME_PET_UNEQUIP_RESULT_REQ ) as PKT_PetUnEquipResult;
+		PKT_PetUnEquipResult result = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetUnEquipResult ) as PKT_PetUnEquipResult;
 		
 		if ( result.ResultCode != 0 )
 		{	
@@ -295,7 +295,7 @@ public class PetCombineSequence : GameSeqence
 	
 	void OnPetCombineResult()
 	{
-		PKT_PetCombineResult result = cPacketManager.Instance.Allocate( (UInt32)PACKETID.ID_GAME_PET_COMBINE_RESULT_REQ ) as PKT_PetCombineResult;
+		PKT_PetCombineResult result = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetCombineResult ) as PKT_PetCombineResult;
 		
 		if ( result.ResultCode != 0 )
 		{

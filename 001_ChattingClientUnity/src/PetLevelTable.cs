@@ -1,7 +1,6 @@
 using System.Xml;
 using System.Xml.Serialization;
 using UnityEngine;
-using Protocol;
 
 
 /// <summary>

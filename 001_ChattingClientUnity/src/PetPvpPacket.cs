@@ -16,8 +16,8 @@ public class PKT_GetPvpPetInfo : cPacket
 
 	public PKT_GetPvpPetInfo()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_GETPVPPETINFO;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_GETPVPPETINFO_RESULT;
+		PacketID = (ushort)ePacketID.PKT_GetPvpPetInfo;
+		ResultPacketID = (ushort)ePacketID.PKT_GetPvpPetInfoResult;
 		PacketUrl = "petpvp/getpetpvpinfo";
 	}
 
@@ -98,7 +98,7 @@ public class PKT_GetPvpPetInfoResult : cPacket
 
 	public PKT_GetPvpPetInfoResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_GETPVPPETINFO_RESULT;
+		PacketID = (ushort)ePacketID.PKT_GetPvpPetInfoResult;
 	}
 
 	public override void PROTOClear()
@@ -195,8 +195,8 @@ public class PKT_PvpStartInfoClear : cPacket
 
 	public PKT_PvpStartInfoClear()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_PVPSTARTINFOCLEAR;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_PVPSTARTINFOCLEAR_RESULT;
+		PacketID = (ushort)ePacketID.PKT_PvpStartInfoClear;
+		ResultPacketID = (ushort)ePacketID.PKT_PvpStartInfoClearResult;
 		PacketUrl = "pvp/pvpstartinfoclear";
 	}
 
@@ -263,7 +263,7 @@ public class PKT_PvpStartInfoClearResult : cPacket
 
 	public PKT_PvpStartInfoClearResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_PVPSTARTINFOCLEAR_RESULT;
+		PacketID = (ushort)ePacketID.PKT_PvpStartInfoClearResult;
 	}
 
 	public override void PROTOClear()
@@ -328,8 +328,8 @@ public class PKT_SetPetPvp : cPacket
 
 	public PKT_SetPetPvp()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_SETPETPVP;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_SETPETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_SetPetPvp;
+		ResultPacketID = (ushort)ePacketID.PKT_SetPetPvpResult;
 		PacketUrl = "petpvp/setpetpvp";
 	}
 
@@ -430,7 +430,7 @@ public class PKT_SetPetPvpResult : cPacket
 
 	public PKT_SetPetPvpResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_SETPETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_SetPetPvpResult;
 	}
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
@@ -527,8 +527,8 @@ public class PKT_SetPvp : cPacket
 
 	public PKT_SetPvp()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_SETPVP;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_SETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_SetPvp;
+		ResultPacketID = (ushort)ePacketID.PKT_SetPvpResult;
 		PacketUrl = "pvp/setpvp";
 	}
 	
@@ -624,7 +624,7 @@ public class PKT_SetPvpResult : cPacket
 
 	public PKT_SetPvpResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_SETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_SetPvpResult;
 	}
 
 	/// <summary>
@@ -689,8 +689,8 @@ public class PKT_StartPetPvp : cPacket
 
 	public PKT_StartPetPvp()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_STARTPETPVP;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_STARTPETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_StartPetPvp;
+		ResultPacketID = (ushort)ePacketID.PKT_StartPetPvpResult;
 		PacketUrl = "petpvp/startpetpvp";
 	}
 
@@ -734,7 +734,7 @@ public class PKT_StartPetPvpResult : cPacket
 
 	public PKT_StartPetPvpResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_STARTPETPVP_RESULT;
+		PacketID = (ushort)ePacketID.PKT_StartPetPvpResult;
 		// Marks this result to be written to the game-start log through SetMarbleLog.
 		m_MarbleLogID = e_MarbleLog.GameStart;
 	}
@@ -817,7 +817,7 @@ public class PKT_StartPetPvpResult : cPacket
 	{
 		// Reads the result from the packet manager's pooled instance, not from the packet
 		// argument. Its fields must already hold this response.
-		PKT_StartPetPvpResult recvPacket = cPacketManager.Instance.Allocate((ushort)GAME_PROTOCOL.PROTO_STARTPETPVP_RESULT) as PKT_StartPetPvpResult;
+		PKT_StartPetPvpResult recvPacket = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_StartPetPvpResult) as PKT_StartPetPvpResult;
 
 		if (recvPacket.m_ResultCode != (byte)e_ResultCode.SUCCESS)
 		{
@@ -853,7 +853,7 @@ public class PKT_StartPetPvpResult : cPacket
 			return false;
 
 		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
-		PKT_GetPetPvpInfoResult petpvpInfo = cPacketManager.Instance.Allocate((ushort)GAME_PROTOCOL.PROTO_GETPETPVPINFO_RESULT) as PKT_GetPetPvpInfoResult;
+		PKT_GetPetPvpInfoResult petpvpInfo = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_GetPetPvpInfoResult) as PKT_GetPetPvpInfoResult;
 
 		// The leader character is dereferenced below, so a user with no leader would throw here.
 		CharacterDataInfo LeaderChar = userInfo.GetLeaderCharacterDataInfo();
@@ -901,8 +901,8 @@ public class PkT_ItemInvenExtension : cPacket
 {
 	public PkT_ItemInvenExtension()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_ITEMINVENEXTENSION;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_ITEMINVENEXTENSION_RESULT;
+		PacketID = (ushort)ePacketID.PkT_ItemInvenExtension;
+		ResultPacketID = (ushort)ePacketID.PkT_ItemInvenExtensionResult;
 		PacketUrl = "item/iteminvenextension";
 	}
 
@@ -935,7 +935,7 @@ public class PkT_ItemInvenExtensionResult : cPacket
 
 	public PkT_ItemInvenExtensionResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_ITEMINVENEXTENSION_RESULT;
+		PacketID = (ushort)ePacketID.PkT_ItemInvenExtensionResult;
 	}
 
 	/// <summary>
@@ -976,7 +976,7 @@ public class PkT_ItemInvenExtensionResult : cPacket
 	{
 		// Reads the pooled result instance. The panel is only notified on success, and failures
 		// return -1 silently.
-		var recvPacket = cPacketManager.Instance.Allocate((ushort)GAME_PROTOCOL.PROTO_ITEMINVENEXTENSION_RESULT) as PkT_ItemInvenExtensionResult;
+		var recvPacket = cPacketManager.Instance.Allocate((ushort)ePacketID.PkT_ItemInvenExtensionResult) as PkT_ItemInvenExtensionResult;
 		if (recvPacket.ResultCode != (byte)e_ResultCode.SUCCESS)
 		{
 			return -1;
@@ -993,8 +993,8 @@ public class PKT_BuyProtectSeizer : cPacket
 {
 	public PKT_BuyProtectSeizer()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYPROTECTSEIZER;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_BUYPROTECTSEIZER_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuyProtectSeizer;
+		ResultPacketID = (ushort)ePacketID.PKT_BuyProtectSeizerResult;
 		PacketUrl = "seizer/buyprotectseizer";
 	}
 
@@ -1023,7 +1023,7 @@ public class PKT_BuyProtectSeizerResult : cPacket
 
 	public PKT_BuyProtectSeizerResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYPROTECTSEIZER_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuyProtectSeizerResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject) {}
@@ -1085,8 +1085,8 @@ public class PKT_BuySeizerHirePet : cPacket
 
 	public PKT_BuySeizerHirePet()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERHIREPET;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERHIREPET_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuySeizerHirePet;
+		ResultPacketID = (ushort)ePacketID.PKT_BuySeizerHirePetResult;
 		PacketUrl = "seizer/buyseizerhirepet";
 	}
 
@@ -1136,7 +1136,7 @@ public class PKT_BuySeizerHirePetResult : cPacket
 
 	public PKT_BuySeizerHirePetResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERHIREPET_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuySeizerHirePetResult;
 	}
 
 	public override object getPayload() { return m_PayLoad; }
@@ -1190,8 +1190,8 @@ public class PKT_BuySeizerTowerGuard : cPacket
 
 	public PKT_BuySeizerTowerGuard()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERTOWERGUARD;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERTOWERGUARD_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuySeizerTowerGuard;
+		ResultPacketID = (ushort)ePacketID.PKT_BuySeizerTowerGuardResult;
 		PacketUrl = "seizer/buyseizertowerguard";
 	}
 
@@ -1223,7 +1223,7 @@ public class PKT_BuySeizerTowerGuardResult : cPacket
 
 	public PKT_BuySeizerTowerGuardResult()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_BUYSEIZERTOWERGUARD_RESULT;
+		PacketID = (ushort)ePacketID.PKT_BuySeizerTowerGuardResult;
 		// Marks this result for the tower-guard purchase log.
 		m_MarbleLogID = e_MarbleLog.SeizerBuyTowerGuard;
 	}
@@ -1300,8 +1300,8 @@ public class PKT_FindPlunderSeizer : cPacket
 
 	public PKT_FindPlunderSeizer()
 	{
-		PacketID = (ushort)GAME_PROTOCOL.PROTO_FINDPLUNDERSEIZER;
-		ResultPacketID = (ushort)GAME_PROTOCOL.PROTO_FINDPLUNDERSEIZER_RESULT;
+		PacketID = (ushort)ePacketID.PKT_FindPlunderSeizer;
+		ResultPacketID = (ushort)ePacketID.PKT_FindPlunderSeizerResult;
 		PacketUrl = "seizer/findplunderseizer";
 	}
 

@@ -59,13 +59,13 @@ public class PvpBattleModeSequence : GameSeqence
         {
             return;
         }
-        cPacketManager.Instance.AddHandler((ushort)RES.PET_PVP_PVPINFO_RESULT, new HTTPPacketExecute(GetPvpPetInfoResult));
+        cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_GetPvpPetInfoResult, new HTTPPacketExecute(GetPvpPetInfoResult));
 
-        cPacket.AddEventPanel((ushort)RES.GAMESTART_PVPEXTERMINATE_RESULT, this.gameObject);
+        cPacket.AddEventPanel((ushort)ePacketID.PKT_StartPvpExResult, this.gameObject);
 
-        AddPacketAction(REQ.GAMESTART_PVP_REQUEST, RES.GAMESTART_PVP_RESULT);
-        AddPacketAction(REQ.GAMESTART_PVPEXTERMINATE_REQUEST, RES.GAMESTART_PVPEXTERMINATE_RESULT);
-		AddPacketAction(REQ.INFO_GET_PVPPETINFO_REQUEST, RES.PET_PVP_PVPINFO_RESULT);
+        AddPacketAction((uint)ePacketID.PKT_StartPvp, (uint)ePacketID.PKT_StartPvpResult);
+        AddPacketAction((uint)ePacketID.PKT_StartPvpEx, (uint)ePacketID.PKT_StartPvpExResult);
+		AddPacketAction((uint)ePacketID.PKT_GetPvpPetInfo, (uint)ePacketID.PKT_GetPvpPetInfoResult);
     }
 
     private void OnActivateWindow()
@@ -309,7 +309,7 @@ public class PvpBattleModeSequence : GameSeqence
     }
     private void StartPvpExResult()
     {
-        PKT_StartPvpExResult resultPkt = cPacketManager.Instance.Allocate((ushort)RES.GAMESTART_PVPEXTERMINATE_RESULT) as PKT_StartPvpExResult;
+        PKT_StartPvpExResult resultPkt = cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_StartPvpExResult) as PKT_StartPvpExResult;
 
         // Codes 3 and 5 restart the game once the message is closed; any other non-zero code only
         // shows the message.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GameDefine;
 using nData;
-using GameProtocol.Chatting;
 
 /// <summary>
 /// Lobby sub-state for the one-on-one mode; outside the village it waits for the scene load before

@@ -7,7 +7,6 @@ using GameMessage;
 using ChattingProtocol;
 using ChattingProtocol.Message;
 using GameDefine;
-using GameProtocol;
 using nData;
 
 /// <summary>

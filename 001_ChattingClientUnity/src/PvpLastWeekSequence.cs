@@ -40,9 +40,9 @@ public class PvpLastWeekSequence : InfiniteScrollViewMono<PvpFriendInfo>
         {
             return;
         }
-        cPacketManager.Instance.AddHandler((ushort)RES.BATTLE_PVPWEEEKRANKBUDDYINFO_CLEAR_RESULT, new HTTPPacketExecute(PvpStartInfoClearResult));
+        cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_PvpStartInfoClearResult, new HTTPPacketExecute(PvpStartInfoClearResult));
 
-        AddPacketAction(REQ.BATTLE_PVPWEEEKRANKBUDDYINFO_CLEAR_REQUEST, RES.BATTLE_PVPWEEEKRANKBUDDYINFO_CLEAR_RESULT);
+        AddPacketAction((uint)ePacketID.PKT_PvpStartInfoClear, (uint)ePacketID.PKT_PvpStartInfoClearResult);
     }
 
     private void OnActivateWindow()

@@ -2,7 +2,6 @@ using UnityEngine;
 using GameDefine;
 using nData;
 using cAccountData;
-using GameProtocol.Chatting;
 using ChattingProtocol;
 using ChattingProtocol.Message;
 

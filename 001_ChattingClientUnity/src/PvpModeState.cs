@@ -2,7 +2,6 @@ using UnityEngine;
 using cAccountData;
 using GameMessage;
 using ChattingProtocol;
-using GameProtocol.Chatting;
 using GameDefine;
 using nData;
 

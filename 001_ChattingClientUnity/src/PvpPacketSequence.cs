@@ -26,11 +26,11 @@ public class PvpPacketSequence : GameSeqence
         {
             return;
         }
-        cPacketManager.Instance.AddHandler(PACKET_TYPE.GAME_FINISH_PETPVP_RES, GetFinishPetPvpResult);
-        AddPacketAction(PACKET_TYPE.GAME_FINISH_PETPVP_REQ, PACKET_TYPE.GAME_FINISH_PETPVP_RES);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishPetPvpResult, GetFinishPetPvpResult);
+        AddPacketAction((uint)ePacketID.PKT_FinishPetPvp, (uint)ePacketID.PKT_FinishPetPvpResult);
         
-		cPacketManager.Instance.AddHandler(PACKET_TYPE.PVP_FINISH_RANKBATTLE_SEIZER_RESULT, FinishRankBattleSeizerResult); 
-		AddPacketAction(PACKET_TYPE.PVP_FINISH_RANKBATTLE_SEIZER_REQUEST, PACKET_TYPE.PVP_FINISH_RANKBATTLE_SEIZER_RESULT);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishRankBattleSeizerResult, FinishRankBattleSeizerResult); 
+		AddPacketAction((uint)ePacketID.PKT_FinishRankBattleSeizer, (uint)ePacketID.PKT_FinishRankBattleSeizerResult);
     }
 
 
@@ -88,7 +88,7 @@ public class PvpPacketSequence : GameSeqence
     void GotoResult()
     {
         // The win flag is read from the finish request that was sent earlier.
-        PKT_FinishPetPvp pack = (PKT_FinishPetPvp)cPacketManager.Instance.Allocate(PACKET_TYPE.GAME_FINISH_PETPVP_REQ);
+        PKT_FinishPetPvp pack = (PKT_FinishPetPvp)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvp);
 
         if (pack.m_bWin)
         {

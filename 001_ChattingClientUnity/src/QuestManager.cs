@@ -614,29 +614,29 @@ public class QuestManager : MonoBehaviour
         // Each finish request is paired with its result packet. Sending starts the wait overlay
         // and the timeout, and receiving stops them. The handlers below are registered separately
         // for the same result IDs.
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishUnlimited, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishUnlimitedResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishUnlimited, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishUnlimitedResult, StopWaitForPacket);
 
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishQuest, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishQuestResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishQuest, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishQuestResult, StopWaitForPacket);
 
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishBattleSeizer, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishBattleSeizerResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishBattleSeizer, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishBattleSeizerResult, StopWaitForPacket);
 
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishBattleSeizer, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishBattleSeizerResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishBattleSeizer, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishBattleSeizerResult, StopWaitForPacket);
 
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishUnderAttackSeizer, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishUnderAttackSeizerResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishUnderAttackSeizer, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishUnderAttackSeizerResult, StopWaitForPacket);
 
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishPlunderSeizer, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(Const.PAKCET_ID_PKT_FinishPlunderSeizerResult, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishPlunderSeizer, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_FinishPlunderSeizerResult, StopWaitForPacket);
 
-        cPacketManager.Instance.AddHandler(Const.PAKCET_ID_PKT_FinishUnlimitedResult, FinishUnlimitedResult);
-        cPacketManager.Instance.AddHandler(Const.PAKCET_ID_PKT_FinishQuestResult, QuestClearRes);
-        cPacketManager.Instance.AddHandler(Const.PAKCET_ID_PKT_FinishBattleSeizerResult, FinishBattleSeizerResult);
-        cPacketManager.Instance.AddHandler(Const.PAKCET_ID_PKT_FinishUnderAttackSeizerResult, FinishUnderAttackSeizerResult);
-        cPacketManager.Instance.AddHandler(Const.PAKCET_ID_PKT_FinishPlunderSeizerResult, FinishPlunderSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishUnlimitedResult, FinishUnlimitedResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishQuestResult, QuestClearRes);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishBattleSeizerResult, FinishBattleSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishUnderAttackSeizerResult, FinishUnderAttackSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishPlunderSeizerResult, FinishPlunderSeizerResult);
 
         // The unlock levels for unique item types come from the global variable table. They are
         // read once at start and later compared against the leader's level before and after a
@@ -1289,8 +1289,8 @@ public class QuestManager : MonoBehaviour
         {
             if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder))
             {
-                PKT_FinishPlunderSeizer packetFinish = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishPlunderSeizer);
-                PKT_FindPlunderSeizerResult packetResult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(Const.PAKCET_ID_PKT_FindPlunderSeizerResult);
+                PKT_FinishPlunderSeizer packetFinish = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+                PKT_FindPlunderSeizerResult packetResult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
                 // A plunder counts as a full win only when every tower pet has died. If the player
                 // is dead otherwise, the plunder end effect plays instead.
                 if (packetFinish.TowerPetDeadCont == packetResult.PlunderTowerPetList.Count)
@@ -1630,7 +1630,7 @@ public class QuestManager : MonoBehaviour
     {
         PKT_FinishBattleSeizerResult recvPacket = (PKT_FinishBattleSeizerResult)packet;
 
-        PKT_FinishBattleSeizer clearPacket = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishBattleSeizer);
+        PKT_FinishBattleSeizer clearPacket = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
 
         if (recvPacket.ResultCode == 0 && PartyManager.Instance.SeizerMemberList.Count > 0 && QuestManager.Instance.IsFriendPetUse)
         {
@@ -1700,7 +1700,7 @@ public class QuestManager : MonoBehaviour
 
         // Damage is added to the matching hero or pet entry in the cached start-quest result.
         // Attackers that are neither the player's hero nor its pets are ignored.
-        PKT_StartQuestResult PreInfos = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(Const.PAKCET_ID_PKT_StartQuestResult);
+        PKT_StartQuestResult PreInfos = cPacketManager.Instance.Allocate<PKT_StartQuestResult>((uint)ePacketID.PKT_StartQuestResult);
         QuestFinishPreInfo QuestInfo = null;
 
         if (Attacker.Hero)
@@ -1879,7 +1879,7 @@ public class QuestManager : MonoBehaviour
 
         SendLogPetMaster();
 
-        PKT_UpgradeUniqueItemResult packet2 = cPacketManager.Instance.Allocate<PKT_UpgradeUniqueItemResult>(Const.PAKCET_ID_PKT_UpgradeUniqueItemResult);
+        PKT_UpgradeUniqueItemResult packet2 = cPacketManager.Instance.Allocate<PKT_UpgradeUniqueItemResult>((uint)ePacketID.PKT_UpgradeUniqueItemResult);
         packet2.LeaderInfoSave();
 
         if(recvPacket.IsQuestClear)
@@ -1897,7 +1897,7 @@ public class QuestManager : MonoBehaviour
 
     private void SendLogPetMaster()
     {
-        PKT_FinishQuestResult packet = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>(Const.PAKCET_ID_PKT_FinishQuestResult);
+        PKT_FinishQuestResult packet = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)ePacketID.PKT_FinishQuestResult);
 
         if (packet.MasterPetInfoList.Count == 0)
         {
@@ -1992,8 +1992,8 @@ public class QuestManager : MonoBehaviour
 
     private void SetSeizerOpenAlram()
     {
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
-        PKT_StartQuestResult startpacket = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(Const.PAKCET_ID_PKT_StartQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
+        PKT_StartQuestResult startpacket = cPacketManager.Instance.Allocate<PKT_StartQuestResult>((uint)ePacketID.PKT_StartQuestResult);
         if (!packet.IsQuestClear)
         {
             return;
@@ -2044,8 +2044,8 @@ public class QuestManager : MonoBehaviour
 
     private void SetPetBattleOpenAlram()
     {
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
-        PKT_StartQuestResult startpacket = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(Const.PAKCET_ID_PKT_StartQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
+        PKT_StartQuestResult startpacket = cPacketManager.Instance.Allocate<PKT_StartQuestResult>((uint)ePacketID.PKT_StartQuestResult);
         if (!packet.IsQuestClear)
         {
             return;
@@ -2092,7 +2092,7 @@ public class QuestManager : MonoBehaviour
 
     private void SetUnlimitedOpenAlram()
     {
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
         if (!packet.IsQuestClear)
         {
             return;
@@ -2131,7 +2131,7 @@ public class QuestManager : MonoBehaviour
     //! 유니크 아이템 새로운 아이템 획득 알람
     private void UniqueItemAlram()
     {
-        PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_StartQuestResult);
+        PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
         PKT_GetUserInfoResult UserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
         CharacterDataInfo TempLeader = UserInfo.Characters.Find(rx=>rx.CharacterUID == UserInfo.LeaderCharacterUID);
 
@@ -2173,7 +2173,7 @@ public class QuestManager : MonoBehaviour
 
     private void ShopOpenAlram()
     {
-        PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_StartQuestResult);
+        PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
         PKT_GetUserInfoResult UserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
         CharacterDataInfo TempLeader = UserInfo.Characters.Find(rx => rx.CharacterUID == UserInfo.LeaderCharacterUID);
 
@@ -2217,7 +2217,7 @@ public class QuestManager : MonoBehaviour
             return;
         }
 
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
         if (packet.IsQuestClear)
         {
@@ -2249,7 +2249,7 @@ public class QuestManager : MonoBehaviour
             return;
         }
 
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
         if (!packet.IsQuestClear)
         {
             return;
@@ -2327,7 +2327,7 @@ public class QuestManager : MonoBehaviour
             return;
         }
 
-        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(Const.PAKCET_ID_PKT_FinishQuestResult);
+        PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
         // The first non-equipment first-clear reward triggers the notice. Rewards with no
         // item-master entry are ignored.

@@ -84,7 +84,7 @@ public class QuestResultFirstStageUI : GameSeqence
 
     void QuestClear()
     {
-        PKT_FinishQuestResult result = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((ushort)RES.BATTLE_FINISHQUEST_RESULT);
+        PKT_FinishQuestResult result = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_FinishQuestResult);
 
         string theme = QuestTable.GetStageName(QuestTable.GetTheme(QuestManager.Instance.selectedquest.ID),
             QuestTable.GetStage(true, QuestManager.Instance.selectedquest.ID));

@@ -80,7 +80,7 @@ public class RecommendListItem : InfiniteObjectInfo
 				WindowManager.Instance.MessageBox(Table<InGameMessageTable, GameMessage>.GetProperty("ALREADY_GAME_FRIEND").text);
 			}
 			
-			PKT_GetRecommendBuddyListResult getRecommend = cPacketManager.Instance.Allocate(PACKETID.PACKET_GET_RECOMMEND_BUDDY_LIST_RESULT) as PKT_GetRecommendBuddyListResult;
+			PKT_GetRecommendBuddyListResult getRecommend = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult) as PKT_GetRecommendBuddyListResult;
 			getRecommend.RecommendList.RemoveAll( ( rx ) => { return rx.UserUID == m_Buddy.UserUID; } );
 		
 			m_messageeventObject.SendMessage("OnGetRecommendBuddyListResult");

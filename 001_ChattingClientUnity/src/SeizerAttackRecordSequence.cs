@@ -23,11 +23,11 @@ public class SeizerAttackRecordSequence : GameSeqence
     {
         // Both the info request and the plunder search are tied to this sequence; the plunder
         // result is handled below by FindPlunderSeizerResult.
-        AddPacketAction(REQUEST_TYPE.GET_SEIZER_INFO,
-                        REQUEST_TYPE.SEIZER_FIND_PLUNDER);
+        AddPacketAction((uint)ePacketID.PKT_GetSeizerInfo,
+                        (uint)ePacketID.PKT_FindPlunderSeizerResult);
 
         // Revenge결과 받기
-        cPacketManager.Instance.AddHandler((ushort)REQUEST_TYPE.SEIZER_FIND_PLUNDER, FindPlunderSeizerResult);
+        cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_FindPlunderSeizerResult, FindPlunderSeizerResult);
     }
 
     //-------------------

@@ -14,11 +14,11 @@ public class SeizerBattleLogSequence : GameSeqence
         // the window opens.
         m_battleLogScrollView = ScrollViewObject.GetComponent<SeizerBattleLogScrollView>();
 
-        AddPacketAction(REQUEST_TYPE.GET_SEIZER_INFO,
-                        REQUEST_TYPE.SEIZER_FIND_PLUNDER);
+        AddPacketAction((uint)ePacketID.PKT_GetSeizerInfo,
+                        (uint)ePacketID.PKT_FindPlunderSeizerResult);
 
         // Revenge결과 받기
-        cPacketManager.Instance.AddHandler((ushort)REQUEST_TYPE.SEIZER_FIND_PLUNDER, FindPlunderSeizerResult);
+        cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_FindPlunderSeizerResult, FindPlunderSeizerResult);
     }
 
     //-------------------

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using GameProtocol;
 
 public class SeizerDescriptionModal : ModalPanel
 {

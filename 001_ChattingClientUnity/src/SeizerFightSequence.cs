@@ -123,16 +123,16 @@ public class SeizerFightSequence : GameSeqence
         if (IngamePlay.Instance == null)
             return;
 
-        cPacketManager.Instance.AddHandler((uint)PKT_ID.PKT_SC_SEIZER_START_PLUNDER_RES, StartPlunderSeizerResult);
-        cPacketManager.Instance.AddHandler((uint)PKT_ID.PKT_SC_START_RANKBATTLE_SEIZER_RES, StartRankBattleSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartPlunderSeizerResult, StartPlunderSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartRankBattleSeizerResult, StartRankBattleSeizerResult);
 
         // Pairs each request with its response ID so the base sequence can match the reply to the
         // request.
-        AddPacketAction((uint)PKT_ID.PKT_CS_SEIZER_START_PLUNDER_REQ, (uint)PKT_ID.PKT_SC_SEIZER_START_PLUNDER_RES);
-        AddPacketAction((uint)PKT_ID.PKT_CS_SEIZER_FIND_PLUNDER_REQ, (uint)PKT_ID.PKT_SC_SEIZER_FIND_PLUNDER_RES);
+        AddPacketAction((uint)ePacketID.PKT_StartPlunderSeizer, (uint)ePacketID.PKT_StartPlunderSeizerResult);
+        AddPacketAction((uint)ePacketID.PKT_FindPlunderSeizer, (uint)ePacketID.PKT_FindPlunderSeizerResult);
 
-        cPacketManager.Instance.AddHandler((uint)PKT_ID.PKT_SC_SEIZER_FIND_PLUNDER_RES, FindPlunderSeizerResult);
-        cPacketManager.Instance.AddHandler((uint)PKT_ID.PKT_SC_FIND_RANKBATTLE_SEIZER_RES, FindRankBattleSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FindPlunderSeizerResult, FindPlunderSeizerResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FindRankBattleSeizerResult, FindRankBattleSeizerResult);
     }
 
     void OnReturnBackTownWindow()
@@ -241,7 +241,7 @@ public class SeizerFightSequence : GameSeqence
         }
 
         PKT_GetSeizerInfoResult seizerresult = cPacketManager.Instance.GetSeizerInfoResult();
-        PKT_FindPlunderSeizerResult plunder = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)PKT_ID.PKT_SC_SEIZER_FIND_PLUNDER_RES);
+        PKT_FindPlunderSeizerResult plunder = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 
         // back image, flag icon setting
         seizerresult.OldSelectTowerID = seizerresult.SelectTowerID;
@@ -360,7 +360,7 @@ public class SeizerFightSequence : GameSeqence
 
     void SetObjectPlunder()
     {
-        PKT_FindPlunderSeizerResult plunder = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)PKT_ID.PKT_SC_SEIZER_FIND_PLUNDER_RES);
+        PKT_FindPlunderSeizerResult plunder = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 
         SeizerTowerInfoProperty prop = SeizerTowerInfoTable.GetTowerInfoProerty(plunder.PlunderTower.TowerID);
         SeizerProductionProperty production = SeizerProductionTable.GetSeizerProductionProperty(prop.ResourceType, prop.TowerType, plunder.PlunderTower.Level);
@@ -445,7 +445,7 @@ public class SeizerFightSequence : GameSeqence
 
         // A non-zero RevengeUserUid in the outgoing find request means this is a revenge match.
         // Searching for another target is then hidden and only exit is offered.
-        PKT_FindPlunderSeizer plunderData = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((uint)PKT_ID.PKT_CS_SEIZER_FIND_PLUNDER_REQ);
+        PKT_FindPlunderSeizer plunderData = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((uint)ePacketID.PKT_FindPlunderSeizer);
         m_FindUserObject.SetActive(plunderData.RevengeUserUid == 0 ? true : false);
         m_ExitObject.SetActive(plunderData.RevengeUserUid != 0 ? true : false);
     }
@@ -551,7 +551,7 @@ public class SeizerFightSequence : GameSeqence
 
     void InitRankerInfo()
     {
-        PKT_FindRankBattleSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((uint)PKT_ID.PKT_SC_FIND_RANKBATTLE_SEIZER_RES);
+        PKT_FindRankBattleSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((uint)ePacketID.PKT_FindRankBattleSeizerResult);
 
         // Falls back to the numeric user ID when the opponent has no nickname.
         if (result.BattleNickName.Length == 0)
@@ -584,7 +584,7 @@ public class SeizerFightSequence : GameSeqence
 
     void InitPlunderInfo()
     {
-        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)PKT_ID.PKT_SC_SEIZER_FIND_PLUNDER_RES);
+        PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 
         if (result.KaoNick.Length == 0)
             m_OtherUserInfo.m_Default.Initialize(result.PlunderUserID.ToString(), result.KaoImageUrl);

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-using GameProtocol;
 
 /// <summary>
 /// Seizer Guild Mission Ready Info

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameProtocol;
 /// <summary>
 /// 길드 미션 수행 준비 컨테이너
 /// </summary>

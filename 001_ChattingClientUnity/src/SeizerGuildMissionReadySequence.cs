@@ -45,9 +45,9 @@ public class SeizerGuildMissionReadySequence : GameSeqence
     {
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel((uint)cPacket.EVENT_UI.ePetEquipHeader, this.gameObject);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, this.gameObject);
 
-			AddPacketAction(3514u, (uint)cPacket.EVENT_UI.ePetEquipHeader);
+			AddPacketAction(3514u, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
 	}
 
@@ -105,7 +105,7 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 
 	void InitSelectMemberDefault()
 	{
-		PKT_GetUserInfoResult inforesult = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cPacket.EVENT_UI.eGetUserInfo);
+		PKT_GetUserInfoResult inforesult = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		// Picks the first member whose companion use time is 0; if every member has a nonzero
 		// time, nothing is selected.
 		GuildMemberInfo member = m_GuildMemberList.Find(x => inforesult.GetUpdateFriendUseTime(x.UserUid) == 0);
@@ -129,7 +129,7 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 
 			m_SeizerGuildMissionReadyScrollView.Clear();
 
-			PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)cPacket.EVENT_UI.eGetGuildMemberList) as PKT_GetGuildMemberListResult;
+			PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 
             // Global variables 130..134 hold promotion companion UIDs; a nonzero value becomes a
             // placeholder member whose UserUid equals its LeaderPetIndex. That equality is how
@@ -230,7 +230,7 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 
 	void OnPetEquipHeaderResult()
 	{
-		PKT_PetEquipHeaderResult packet = cPacketManager.Instance.Allocate((uint)cPacket.EVENT_UI.ePetEquipHeader) as PKT_PetEquipHeaderResult;
+		PKT_PetEquipHeaderResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
 		
 		// 에러                        
 		if (packet.getResultCode() != (int)net.GameServerBase.ERROR_CODE.ERROR_CODE_SUCCESS)

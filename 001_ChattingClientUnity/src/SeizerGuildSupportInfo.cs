@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameProtocol;
 
 public class SeizerGuildSupportInfo : InfiniteObjectInfo {
 	

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameProtocol;
 
 public class SeizerGuildSupportScrollView : InfiniteScrollViewMono<SeizerGuildSupportInfo>
 {

@@ -26,9 +26,9 @@ public class SeizerGuildSupportSequence : GameSeqence
 		}
 
 		// The handler is added on every activation; repeated opens register it again.
-		cPacketManager.Instance.AddHandler((uint)cPacket.EVENT_UI.eSendGuildSeizerTowerDonate, RecvSendGuildSeizerTowerDonateResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_SendGuildSeizerTowerDonateResult, RecvSendGuildSeizerTowerDonateResult);
 		
-		AddPacketAction(6217u, (uint)cPacket.EVENT_UI.eSendGuildSeizerTowerDonate);
+		AddPacketAction(6217u, (uint)ePacketID.PKT_SendGuildSeizerTowerDonateResult);
 	}
 
 	public void Init()
@@ -49,7 +49,7 @@ public class SeizerGuildSupportSequence : GameSeqence
 
 	void UpdateAllSupportCost()
 	{
-		PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cPacket.EVENT_UI.eGetUserInfo);
+		PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		m_InvenMithril.text = packet.UserInfo2Seizer.MithRil.ToString();
 
 		m_AllSupportCost.text = m_SeizerGuildSupportScrollView.GetAllSupportCost().ToString();

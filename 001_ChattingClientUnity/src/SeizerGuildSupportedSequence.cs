@@ -30,9 +30,9 @@ public class SeizerGuildSupportedSequence : GameSeqence {
 		if(IngamePlay.Instance != null) {
 
 			// Handlers are registered only while IngamePlay exists; Init runs either way.
-			cPacketManager.Instance.AddHandler( ( uint )Protocol.RECEIVE_GUILD_SEIZER_TOWER_DONATE_RESULT, 				new HTTPPacketExecute( RecvReceiveGuildSeizerTowerDonateResult ) );
+			cPacketManager.Instance.AddHandler( ( uint )ePacketID.PKT_ReceiveGuildSeizerTowerDonateResult, 				new HTTPPacketExecute( RecvReceiveGuildSeizerTowerDonateResult ) );
 
-			AddPacketAction(		( uint )Protocol.RECEIVE_GUILD_SEIZER_TOWER_DONATE, ( uint )Protocol.RECEIVE_GUILD_SEIZER_TOWER_DONATE_RESULT );
+			AddPacketAction(		( uint )ePacketID.PKT_ReceiveGuildSeizerTowerDonate, ( uint )ePacketID.PKT_ReceiveGuildSeizerTowerDonateResult );
 		}
 
 
@@ -55,7 +55,7 @@ public class SeizerGuildSupportedSequence : GameSeqence {
 		long myUid = cPacketManager.Instance.GetUserInfoResult().UID;
 		net.fenreto.dreamc.proto.GuildSeizerTowerDonate donateInfo = info.ListGuildSeizerTowerDonate.Find(x=> x.userId == myUid);
 
-		PKT_GetGuildMemberListResult guildMemberRes = cPacketManager.Instance.Allocate((uint)Protocol.GET_GUILD_MEMBERLIST_RESULT) as PKT_GetGuildMemberListResult;
+		PKT_GetGuildMemberListResult guildMemberRes = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		// The maximum support equals the guild size, replacing the default of 8 on every Init.
 		m_MaxSupport = guildMemberRes.GuildMemberList.Count;
 

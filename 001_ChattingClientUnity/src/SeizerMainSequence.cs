@@ -635,7 +635,7 @@ public class SeizerMainSequence : GameSeqence
 	{
 		// Ranking data is fetched from the server only until a complete set has been received.
 		// After that, the cached packet is shown directly.
-		PKT_GetSeizerRankTowerTotalRankingResult result = cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)HTTP_API_ID.HTTP_GetSeizerRankTowerTotalRankingResult);
+		PKT_GetSeizerRankTowerTotalRankingResult result = cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 
 		if (result.CompleteRecevive == false)
 		{
@@ -2001,7 +2001,7 @@ public class SeizerMainSequence : GameSeqence
 		}
 		
 		InitProduction();
-		PKT_GetSeizerTowerProduct tower = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_GetSeizerTowerProduct) as PKT_GetSeizerTowerProduct;
+		PKT_GetSeizerTowerProduct tower = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProduct) as PKT_GetSeizerTowerProduct;
 		CheckProductAll();
 
 		if (tower.TowerID.Count > 1)
@@ -2064,8 +2064,8 @@ public class SeizerMainSequence : GameSeqence
 		if (SingletonMonoBehaviour<SeizerManager>.Instance.IsCreateIcon == false)
 			return;
 
-		PKT_GetSeizerTowerProduct tower = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_GetSeizerTowerProduct) as PKT_GetSeizerTowerProduct;
-		PKT_GetSeizerTowerProductResult productresult = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_GetSeizerTowerProductResult) as PKT_GetSeizerTowerProductResult;
+		PKT_GetSeizerTowerProduct tower = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProduct) as PKT_GetSeizerTowerProduct;
+		PKT_GetSeizerTowerProductResult productresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProductResult) as PKT_GetSeizerTowerProductResult;
 		PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
 		foreach (int id in tower.TowerID)
 		{
@@ -2103,7 +2103,7 @@ public class SeizerMainSequence : GameSeqence
 		if (sInfo == null)
 			return;
 
-		PKT_GetSeizerTowerProductResult productresult = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_GetSeizerTowerProductResult) as PKT_GetSeizerTowerProductResult;
+		PKT_GetSeizerTowerProductResult productresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProductResult) as PKT_GetSeizerTowerProductResult;
 		SeizerTowerInfoProperty property = SeizerTowerInfoTable.GetTowerInfoProerty(sInfo.TowerID);
 		if (property == null)
 			return;
@@ -2163,7 +2163,7 @@ public class SeizerMainSequence : GameSeqence
 			}
 		}
 
-		PKT_UpgradeSeizerTower tower = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_UpgradeSeizerTower) as PKT_UpgradeSeizerTower;
+		PKT_UpgradeSeizerTower tower = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeSeizerTower) as PKT_UpgradeSeizerTower;
 		if (tower == null || tower.IsUserGem == false)
 			return 0;
 
@@ -2508,34 +2508,34 @@ public class SeizerMainSequence : GameSeqence
 		if (IngamePlay.Instance == null)
 			return;
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_StartBattleSeizerResult, StartBattleSeizerResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_StartBattleSeizer, (uint)HTTP_API_ID.HTTP_StartBattleSeizerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartBattleSeizerResult, StartBattleSeizerResult);
+		AddPacketAction((uint)ePacketID.PKT_StartBattleSeizer, (uint)ePacketID.PKT_StartBattleSeizerResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_GetSeizerTowerProductResult, GetSeizerTowerProductResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_GetSeizerTowerProduct, (uint)HTTP_API_ID.HTTP_GetSeizerTowerProductResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetSeizerTowerProductResult, GetSeizerTowerProductResult);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerTowerProduct, (uint)ePacketID.PKT_GetSeizerTowerProductResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_UpgradeSeizerTowerResult, UpgradeSeizerTowerResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_UpgradeSeizerTower, (uint)HTTP_API_ID.HTTP_UpgradeSeizerTowerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_UpgradeSeizerTowerResult, UpgradeSeizerTowerResult);
+		AddPacketAction((uint)ePacketID.PKT_UpgradeSeizerTower, (uint)ePacketID.PKT_UpgradeSeizerTowerResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_GetSeizerPetInfoResult, GetSeizerPetInfo);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_GetSeizerPetInfo, (uint)HTTP_API_ID.HTTP_GetSeizerPetInfoResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetSeizerPetInfoResult, GetSeizerPetInfo);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerPetInfo, (uint)ePacketID.PKT_GetSeizerPetInfoResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_ProductFastSeizerTowerResult, ProductFastSeizerTowerResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_ProductFastSeizerTower, (uint)HTTP_API_ID.HTTP_ProductFastSeizerTowerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_ProductFastSeizerTowerResult, ProductFastSeizerTowerResult);
+		AddPacketAction((uint)ePacketID.PKT_ProductFastSeizerTower, (uint)ePacketID.PKT_ProductFastSeizerTowerResult);
 
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_StartUnderAttackSeizerResult, StartUnderAttackSeizerResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_StartUnderAttackSeizer, (uint)HTTP_API_ID.HTTP_StartUnderAttackSeizerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartUnderAttackSeizerResult, StartUnderAttackSeizerResult);
+		AddPacketAction((uint)ePacketID.PKT_StartUnderAttackSeizer, (uint)ePacketID.PKT_StartUnderAttackSeizerResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_HealSeizerTowerPetResult, HealSeizerTowerPetResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_HealSeizerTowerPet, (uint)HTTP_API_ID.HTTP_HealSeizerTowerPetResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_HealSeizerTowerPetResult, HealSeizerTowerPetResult);
+		AddPacketAction((uint)ePacketID.PKT_HealSeizerTowerPet, (uint)ePacketID.PKT_HealSeizerTowerPetResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_BuySeizerTowerGuardResult, BuySeizerTowerGuardResult);
-		AddPacketAction((uint)HTTP_API_ID.HTTP_BuySeizerTowerGuard, (uint)HTTP_API_ID.HTTP_BuySeizerTowerGuardResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_BuySeizerTowerGuardResult, BuySeizerTowerGuardResult);
+		AddPacketAction((uint)ePacketID.PKT_BuySeizerTowerGuard, (uint)ePacketID.PKT_BuySeizerTowerGuardResult);
 
-		AddPacketAction((uint)HTTP_API_ID.HTTP_FindRankBattleSeizer, (uint)HTTP_API_ID.HTTP_FindRankBattleSeizerResult);
+		AddPacketAction((uint)ePacketID.PKT_FindRankBattleSeizer, (uint)ePacketID.PKT_FindRankBattleSeizerResult);
 
-		AddPacketAction((uint)HTTP_API_ID.HTTP_GetSeizerRankTowerTotalRanking, (uint)HTTP_API_ID.HTTP_GetSeizerRankTowerTotalRankingResult);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerRankTowerTotalRanking, (uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 	}
 
 	/// <summary>
@@ -2941,12 +2941,12 @@ public class SeizerMainSequence : GameSeqence
 
 	public void SetPacketReceive()
 	{
-		AddPacketAction((uint)HTTP_API_ID.HTTP_FindPlunderSeizer, (uint)HTTP_API_ID.HTTP_FindPlunderSeizerResult);
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_FindPlunderSeizerResult, FindPlunderSeizerResult);
+		AddPacketAction((uint)ePacketID.PKT_FindPlunderSeizer, (uint)ePacketID.PKT_FindPlunderSeizerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FindPlunderSeizerResult, FindPlunderSeizerResult);
 		
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_FindRankBattleSeizerResult, FindRankBattleSeizerResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FindRankBattleSeizerResult, FindRankBattleSeizerResult);
 
-		cPacketManager.Instance.AddHandler((uint)HTTP_API_ID.HTTP_GetSeizerRankTowerTotalRankingResult, GetSeizerRankTowerTotalRankingResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult, GetSeizerRankTowerTotalRankingResult);
 
 	}
 	IEnumerator UpdateUIReposition()
@@ -2972,7 +2972,7 @@ public class SeizerMainSequence : GameSeqence
 	{
 		yield return new WaitForSeconds(0.1f);
 
-		PKT_FinishBattleSeizerResult result = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_FinishBattleSeizerResult) as PKT_FinishBattleSeizerResult;
+		PKT_FinishBattleSeizerResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizerResult) as PKT_FinishBattleSeizerResult;
 		if (result.FinishSeizerIndex != 0)
 		{
 			// Retake is a flag inside BattleMod and is tested with a bitwise AND.
@@ -2991,7 +2991,7 @@ public class SeizerMainSequence : GameSeqence
 			yield break;
 		}
 
-		PKT_FinishUnderAttackSeizerResult underresult = cPacketManager.Instance.Allocate((uint)HTTP_API_ID.HTTP_FinishUnderAttackSeizerResult) as PKT_FinishUnderAttackSeizerResult;
+		PKT_FinishUnderAttackSeizerResult underresult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnderAttackSeizerResult) as PKT_FinishUnderAttackSeizerResult;
 		if (underresult.FinishSeizerIndex != 0)
 		{
 			//방어했습니다.

@@ -318,7 +318,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
             m_guardianProperty = RetakeMissionGuardianTable.GetSeizerGuardian(getseizer.GetSelectTowerInfo().Level);
         }
         else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder)){
-            m_FinplunderSeizerResult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_PLUNDER_SEIZER_ACK);
+            m_FinplunderSeizerResult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
             PlunderMissionWarProperty warproperty = SeizerWarTable<PlunderMissionWarTable, PlunderMissionWarProperty>.GetWarProperty(m_FinplunderSeizerResult.PlunderTower.Level, TEAM_TYPE.OTHER_TEAM) as PlunderMissionWarProperty;
             // The first defending pet becomes the single boss at neutral 1x stats; the size comes
             // from the war table, or 1 without a row.
@@ -367,7 +367,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
                 m_deployProperty = null;
         }
         else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerRanking)){
-            m_FindRankBattleSeizerResult = (PKT_FindRankBattleSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_RANK_BATTLE_SEIZER_ACK);
+            m_FindRankBattleSeizerResult = (PKT_FindRankBattleSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindRankBattleSeizerResult);
             if(m_FindRankBattleSeizerResult.BattlePetList.Count > 0){
                 m_bossProperty = new MissionMonsterProperty();
                 m_bossProperty.SummonNum = 1;
@@ -590,7 +590,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
         if(!WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder)){
             return -1;
         }
-        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_PLUNDER_SEIZER_ACK);
+        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
         if(findresult.PlunderTower == null || findresult.PlunderTower.GuardCount <= 0){
             return -1;
         }
@@ -907,7 +907,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
     }
 
     int AddGuardTowerPlunder(){
-        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_PLUNDER_SEIZER_ACK);
+        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
         if(findresult.PlunderTower == null){
             return 0;
         }
@@ -1638,7 +1638,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
         }
         //권능약탈전
         else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder)){
-            PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_PLUNDER_SEIZER_ACK);
+            PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
             warproperty = SeizerWarTable<PlunderMissionWarTable, PlunderMissionWarProperty>.GetWarProperty(findresult.PlunderTower.Level, mytype);
         }
         //일반방어전
@@ -1740,8 +1740,8 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
     }
 
     IEnumerator UpdateClearAnimation(ClearEffectInfo effectinfo){
-        PKT_FinishPlunderSeizer result = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FINISH_PLUNDER_SEIZER_ACK);
-        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate(PacketType.PKT_C2S_FIND_PLUNDER_SEIZER_ACK);
+        PKT_FinishPlunderSeizer result = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+        PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
         
         int count = result.TowerPetDeadCont;
         int totalcount = findresult.PlunderTowerPetList.Count;
@@ -1948,7 +1948,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
     {
         bool bIsSupport = false;
         
-        PKT_GetSeizerInfoResult pack = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate(PacketType.PKT_S2C_GET_SEIZER_INFO_ACK);
+        PKT_GetSeizerInfoResult pack = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerInfoResult);
 
         PKT_GetUserInfoResult userinforesult = cPacketManager.Instance.GetUserInfoResult();
         if (userinforesult.UserInfoGuild.GuildUID == 0)
@@ -1975,7 +1975,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
 
     public int GetGuildSupportedListConut()
     {
-        PKT_GetSeizerInfoResult pack = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate(PacketType.PKT_S2C_GET_SEIZER_INFO_ACK);
+        PKT_GetSeizerInfoResult pack = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerInfoResult);
         PKT_GetUserInfoResult userinforesult = cPacketManager.Instance.GetUserInfoResult();
         
         long myUid = userinforesult.UID;

@@ -84,7 +84,7 @@ public class SeizerMedalFriendRankScrollView : InfiniteScrollViewMono<SeizerFrie
 	/// </summary>
 	protected override void InitDataInfinite()
 	{
-		PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetGameBuddyListResult) as PKT_GetGameBuddyListResult;
+		PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyListResult) as PKT_GetGameBuddyListResult;
 
 		m_FriendRequestList = packet.GameBuddyList;
 
@@ -128,7 +128,7 @@ public class SeizerMedalGuildRankScrollView : InfiniteScrollViewMono<SeizerGuild
 
 	protected override void InitDataInfinite()
 	{
-		PKT_GetSeizerGuildTotalRankingResult packet = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerGuildTotalRankingResult) as PKT_GetSeizerGuildTotalRankingResult;
+		PKT_GetSeizerGuildTotalRankingResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult) as PKT_GetSeizerGuildTotalRankingResult;
 
 		ScrollView.DataNum = packet.RankderList.Count;
 		ScrollView.InitData();
@@ -145,7 +145,7 @@ public class SeizerMedalGuildRankScrollView : InfiniteScrollViewMono<SeizerGuild
 
 		// Looked up again per row, so rows always reflect whatever the shared packet holds at the
 		// moment they are built.
-		PKT_GetSeizerGuildTotalRankingResult packet = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerGuildTotalRankingResult) as PKT_GetSeizerGuildTotalRankingResult;
+		PKT_GetSeizerGuildTotalRankingResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult) as PKT_GetSeizerGuildTotalRankingResult;
 
 		obj.SetActive(true);
 		info.Init(packet.RankderList[datapos]);
@@ -317,14 +317,14 @@ public class SeizerMedalSequence : GameSeqence
 	/// </summary>
 	void Start()
 	{
-		cPacketManager.Instance.AddHandler(PROTOCOL_ID.PKT_GetSeizerTotalRankingResult, GetSeizerTotalRankingResult);
-		AddPacketAction(PROTOCOL_ID.PKT_GetSeizerTotalRanking, PROTOCOL_ID.PKT_GetSeizerTotalRankingResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetSeizerTotalRankingResult, GetSeizerTotalRankingResult);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerTotalRanking, (uint)ePacketID.PKT_GetSeizerTotalRankingResult);
 
-		cPacketManager.Instance.AddHandler(PROTOCOL_ID.PKT_GetSeizerGuildTotalRankingResult, GetSeizerGuildTotalRankingResult);
-		AddPacketAction(PROTOCOL_ID.PKT_GetSeizerGuildTotalRanking, PROTOCOL_ID.PKT_GetSeizerGuildTotalRankingResult);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult, GetSeizerGuildTotalRankingResult);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerGuildTotalRanking, (uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult);
 
-        cPacketManager.Instance.AddHandler(PROTOCOL_ID.PKT_GetGameBuddyListResult, GetSeizerFriendRankingResult);
-        AddPacketAction(PROTOCOL_ID.PKT_GetGameBuddyList, PROTOCOL_ID.PKT_GetGameBuddyListResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetGameBuddyListResult, GetSeizerFriendRankingResult);
+        AddPacketAction((uint)ePacketID.PKT_GetGameBuddyList, (uint)ePacketID.PKT_GetGameBuddyListResult);
 	}
 
 	int GetSeizerTotalRankingResult(cPacket packet ,string jsonpacket)
@@ -359,7 +359,7 @@ public class SeizerMedalSequence : GameSeqence
 
 		// IsSendRank on the cached request marks the ranking as already fetched, so later tab
 		// clicks reuse the stored result without asking the server again.
-		PKT_GetSeizerTotalRanking destPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerTotalRanking) as PKT_GetSeizerTotalRanking;
+		PKT_GetSeizerTotalRanking destPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTotalRanking) as PKT_GetSeizerTotalRanking;
 		destPacket.IsSendRank = true;
 
 		m_TabObject[(int)TAB_STATE.WHOLE_RANK].m_ScrollViewObject.SetActive(true);
@@ -388,7 +388,7 @@ public class SeizerMedalSequence : GameSeqence
 			return -1;
 		}
 
-		PKT_GetSeizerGuildTotalRanking destPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
+		PKT_GetSeizerGuildTotalRanking destPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
 		destPacket.IsSendRank = true;
 
 		m_TabObject[(int)TAB_STATE.GUILD].m_ScrollViewObject.SetActive(true);
@@ -402,7 +402,7 @@ public class SeizerMedalSequence : GameSeqence
 	/// </summary>
 	int GetSeizerFriendRankingResult(cPacket packet ,string jsonpacket)
 	{
-        PKT_GetGameBuddyList destPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetGameBuddyList) as PKT_GetGameBuddyList;
+        PKT_GetGameBuddyList destPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyList) as PKT_GetGameBuddyList;
         destPacket.IsSendRank = true;
 
         m_TabObject[(int)TAB_STATE.FRIEND_RANK].m_ScrollViewObject.SetActive(true);
@@ -451,7 +451,7 @@ public class SeizerMedalSequence : GameSeqence
 			break;
 		case TAB_STATE.WHOLE_RANK:
 			{
-				PKT_GetSeizerTotalRanking tmpPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerTotalRanking) as PKT_GetSeizerTotalRanking;
+				PKT_GetSeizerTotalRanking tmpPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTotalRanking) as PKT_GetSeizerTotalRanking;
 				if(!tmpPacket.IsSendRank)
 				{
                     cLinkManager.Instance.GetSeizerTotalRanking(0);
@@ -465,7 +465,7 @@ public class SeizerMedalSequence : GameSeqence
 			break;
 		case TAB_STATE.FRIEND_RANK:
 			{
-                PKT_GetGameBuddyList tmpPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetGameBuddyList) as PKT_GetGameBuddyList;
+                PKT_GetGameBuddyList tmpPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyList) as PKT_GetGameBuddyList;
                 if(!tmpPacket.IsSendRank)
                 {
                     cLinkManager.Instance.TryGetGameBuddyList();
@@ -479,7 +479,7 @@ public class SeizerMedalSequence : GameSeqence
 			break;
 		case TAB_STATE.GUILD:
 			{
-				PKT_GetSeizerGuildTotalRanking tmpPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
+				PKT_GetSeizerGuildTotalRanking tmpPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
 				
 				if(!tmpPacket.IsSendRank)
 				{
@@ -528,7 +528,7 @@ public class SeizerMedalSequence : GameSeqence
 	/// </summary>
 	void OnDeactivateWindow()
 	{
-		PKT_GetSeizerGuildTotalRanking tmpPacket = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
+		PKT_GetSeizerGuildTotalRanking tmpPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerGuildTotalRanking) as PKT_GetSeizerGuildTotalRanking;
 		tmpPacket.IsSendRank = false;
 	}
 

@@ -19,7 +19,7 @@ public class SeizerMedalWholeRankScrollView : InfiniteScrollViewMono<SeizerMedal
 	
 	protected override void InitDataInfinite()
 	{
-		PKT_GetSeizerTotalRankingResult packet = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerTotalRankingResult) as PKT_GetSeizerTotalRankingResult;
+		PKT_GetSeizerTotalRankingResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTotalRankingResult) as PKT_GetSeizerTotalRankingResult;
 	
 		ScrollView.DataNum = packet.RankerList.Count;
 		ScrollView.InitData();
@@ -36,7 +36,7 @@ public class SeizerMedalWholeRankScrollView : InfiniteScrollViewMono<SeizerMedal
 		
 		// Looked up again per row so the row matches the packet's current list, indexed by the
 		// 0-based datapos.
-		PKT_GetSeizerTotalRankingResult packet = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_GetSeizerTotalRankingResult) as PKT_GetSeizerTotalRankingResult;
+		PKT_GetSeizerTotalRankingResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTotalRankingResult) as PKT_GetSeizerTotalRankingResult;
 		
 		obj.SetActive(true);
 		info.Init(packet.RankerList[datapos]);		// 유저 정보

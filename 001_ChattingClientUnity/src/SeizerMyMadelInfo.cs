@@ -197,7 +197,7 @@ public class SeizerRankWindow : PAUSE_WINDOW
 			                            StateType.Game_SeizerRankingModeState);
 
 
-		PKT_FindRankBattleSeizerResult info = cPacketManager.Instance.Allocate(PROTOCOL_ID.PKT_FindRankBattleSeizerResult) as PKT_FindRankBattleSeizerResult;
+		PKT_FindRankBattleSeizerResult info = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindRankBattleSeizerResult) as PKT_FindRankBattleSeizerResult;
 
 		List<SeizerPartyPet> MyPetList = playerinfo.GetOldSelectPartyList;
 

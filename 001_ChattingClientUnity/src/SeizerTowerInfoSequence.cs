@@ -220,22 +220,22 @@ public class SeizerTowerInfoSequence : GameSeqence
         // event panel.
         if (cPacketManager.Instance != null)
         {
-            cPacket.AddEventPanel(PACKETID.PKT_SC_SET_SEIZER_PET_RESULT, gameObject);
-            AddPacketAction(PACKETID.PKT_SC_SET_SEIZER_PET, PACKETID.PKT_SC_SET_SEIZER_PET_RESULT);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_SetSeizerPetResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_SetSeizerPet, (uint)ePacketID.PKT_SetSeizerPetResult);
 
-            cPacket.AddEventPanel(PACKETID.PKT_SC_BUY_SEIZER_HIRE_PET_RESULT, gameObject);
-            AddPacketAction(PACKETID.PKT_SC_BUY_SEIZER_HIRE_PET, PACKETID.PKT_SC_BUY_SEIZER_HIRE_PET_RESULT);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_BuySeizerHirePetResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_BuySeizerHirePet, (uint)ePacketID.PKT_BuySeizerHirePetResult);
 
-            cPacket.AddEventPanel(PACKETID.PKT_SC_SELL_SEIZER_HIRE_PET_RESULT, gameObject);
-            AddPacketAction(PACKETID.PKT_SC_SELL_SEIZER_HIRE_PET, PACKETID.PKT_SC_SELL_SEIZER_HIRE_PET_RESULT);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_SellSeizerHirePetResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_SellSeizerHirePet, (uint)ePacketID.PKT_SellSeizerHirePetResult);
             
-            cPacket.AddEventPanel(PACKETID.PKT_SC_GIVEUP_SEIZER_RANK_TOWER_RESULT, gameObject);
-            AddPacketAction(PACKETID.PKT_SC_GIVEUP_SEIZER_RANK_TOWER, PACKETID.PKT_SC_GIVEUP_SEIZER_RANK_TOWER_RESULT);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GiveUpSeizerRankTowerResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GiveUpSeizerRankTower, (uint)ePacketID.PKT_GiveUpSeizerRankTowerResult);
 
-            AddPacketAction(PACKETID.PKT_SC_DISPOSITION_PET, PACKETID.PKT_SC_DISPOSITION_PET_RESULT);
+            AddPacketAction((uint)ePacketID.PKT_SetSeizerPet, (uint)ePacketID.PKT_SetSeizerPetResult);
             
-            cPacket.AddEventPanel(PACKETID.PKT_SC_PET_UNEQUIP_RESULT, gameObject);
-            AddPacketAction(PACKETID.PKT_SC_PET_UNEQUIP, PACKETID.PKT_SC_PET_UNEQUIP_RESULT);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetUnEquipResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetUnEquip, (uint)ePacketID.PKT_PetUnEquipResult);
         }
     }
 
@@ -1791,8 +1791,8 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     /// </summary>
     void OnSetSeizerPetResult()
     {
-        PKT_SetSeizerPetResult result = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_SET_SEIZER_PET_RESULT) as PKT_SetSeizerPetResult;
-        if(result.ResultCode != (int)CommonResultCode.RESULT_CODE_SUCCESS)
+        PKT_SetSeizerPetResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetSeizerPetResult) as PKT_SetSeizerPetResult;
+        if(result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
 
             if (result.ResultCode == 11)
@@ -1820,7 +1820,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
 
         // The request is read back to tell equip from unequip. A PetUID of 0 means the slot was
         // cleared.
-        PKT_SetSeizerPet reqinfo = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_SET_SEIZER_PET) as PKT_SetSeizerPet;
+        PKT_SetSeizerPet reqinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetSeizerPet) as PKT_SetSeizerPet;
         bool bEquip = true;
         if (reqinfo.PetUID == 0)
         {
@@ -1899,9 +1899,9 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     /// </summary>
     void OnPetUnEquipResult()
     {
-        PKT_PetUnEquipResult result = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_PET_UNEQUIP_RESULT) as PKT_PetUnEquipResult;
+        PKT_PetUnEquipResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquipResult) as PKT_PetUnEquipResult;
 
-        if (result.ResultCode != (int)CommonResultCode.RESULT_CODE_SUCCESS)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
@@ -2248,8 +2248,8 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     /// </summary>
     void OnBuySeizerHirePetResult()
     {
-        PKT_BuySeizerHirePetResult result = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_BUY_SEIZER_HIRE_PET_RESULT) as PKT_BuySeizerHirePetResult;
-        if (result.ResultCode != (int)CommonResultCode.RESULT_CODE_SUCCESS)
+        PKT_BuySeizerHirePetResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_BuySeizerHirePetResult) as PKT_BuySeizerHirePetResult;
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             if (result.ResultCode == 8)
             {
@@ -2304,9 +2304,9 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     /// </summary>
     void OnSellSeizerHirePetResult()
     {
-        PKT_SellSeizerHirePetResult result = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_SELL_SEIZER_HIRE_PET_RESULT) as PKT_SellSeizerHirePetResult;
+        PKT_SellSeizerHirePetResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SellSeizerHirePetResult) as PKT_SellSeizerHirePetResult;
 
-        if (result.ResultCode != (int)CommonResultCode.RESULT_CODE_SUCCESS)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
@@ -2335,8 +2335,8 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
 
     void GiveUpSeizerRankTowerResult()
     {
-        PKT_GiveUpSeizerRankTowerResult result = cPacketManager.Instance.Allocate(PACKETID.PKT_SC_GIVEUP_SEIZER_RANK_TOWER_RESULT) as PKT_GiveUpSeizerRankTowerResult;
-        if (result.ResultCode != (int)CommonResultCode.RESULT_CODE_SUCCESS)
+        PKT_GiveUpSeizerRankTowerResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GiveUpSeizerRankTowerResult) as PKT_GiveUpSeizerRankTowerResult;
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using GameProtocol;
 /// <summary>
 /// One row of damage and attack modifiers. It is keyed by level or InfoID in the high 32 bits and
 /// team type in the low bits.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using GameProtocol;
 /// <summary>
 /// One production row per resource, tower type and level. Resource goes in bits 32 and up, tower
 /// type at bit 16, level in the low 16 bits.

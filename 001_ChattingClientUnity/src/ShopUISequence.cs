@@ -64,20 +64,20 @@ public class ShopUISequence : GameSeqence
 			return;
 		}
 		
-		cPacket.AddEventPanel(GameProtocol.IDS.S2C_BUY_ITEM_RESULT, gameObject);
-		cPacket.AddEventPanel(GameProtocol.IDS.S2C_BILLING_PURCHASE_COUNT_RESULT, gameObject);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_BuyItemResult, gameObject);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_GetPurchaseCountResult, gameObject);
 		
 		// Pairs each request with its reply so the reply handler is tied to the request sent from
 		// this window.
-		AddPacketAction(GameProtocol.IDS.C2S_BUY_ITEM_REQ, GameProtocol.IDS.S2C_BUY_ITEM_RESULT);
+		AddPacketAction((uint)ePacketID.PKT_BuyItem, (uint)ePacketID.PKT_BuyItemResult);
 		
-		cPacket.AddEventPanel(GameProtocol.IDS.S2C_LOTTERY_RESULT, gameObject);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_LotteryResult, gameObject);
 		
-		AddPacketAction(GameProtocol.IDS.C2S_LOTTERY_REQ, GameProtocol.IDS.S2C_LOTTERY_RESULT);
+		AddPacketAction((uint)ePacketID.PKT_Lottery, (uint)ePacketID.PKT_LotteryResult);
 		
-		cPacket.AddEventPanel(GameProtocol.IDS.S2C_GET_PURCHASE_COUNT_RESULT, gameObject);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_GetPurchaseCountResult, gameObject);
 		
-		AddPacketAction(GameProtocol.IDS.C2S_GET_PURCHASE_COUNT_REQ, GameProtocol.IDS.S2C_GET_PURCHASE_COUNT_RESULT);
+		AddPacketAction((uint)ePacketID.PKT_GetPurchaseCount, (uint)ePacketID.PKT_GetPurchaseCountResult);
 	
 		m_State = MyGameState as ShopState;
 		
@@ -258,10 +258,10 @@ public class ShopUISequence : GameSeqence
 	void BuyResult()
 	{
 		// The reply is read from the packet manager's buffer for this ID, not passed in.
-		PKT_BuyItemResult resultData = (PKT_BuyItemResult)cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_BUY_ITEM_RESULT);
+		PKT_BuyItemResult resultData = (PKT_BuyItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_BuyItemResult);
 		MasterItemsProperty itemProperty = null;
 		
-		if(resultData.ResultCode != GameProtocol.RESULT.RESULT_SUCCESS)
+		if(resultData.ResultCode != (int)cPacket.CoreResultCode.OK)
 		{
 			WindowManager.Instance.MessageBox(
 				PacketResultMessageTable.Msg(resultData));
@@ -276,9 +276,9 @@ public class ShopUISequence : GameSeqence
 	
 	void OnLotteryResult()
 	{
-		PKT_LotteryResult notify = cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_LOTTERY_RESULT) as PKT_LotteryResult;
+		PKT_LotteryResult notify = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_LotteryResult) as PKT_LotteryResult;
 
-		if(notify.ResultCode != GameProtocol.RESULT.RESULT_SUCCESS)
+		if(notify.ResultCode != (int)cPacket.CoreResultCode.OK)
 		{
 			WindowManager.Instance.MessageBox(
 				PacketResultMessageTable.Msg(notify));
@@ -319,7 +319,7 @@ public class ShopUISequence : GameSeqence
 	
 	void SuccessItemBuyPopup(uint index)
 	{
-		PKT_BuyItemResult resultData = (PKT_BuyItemResult)cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_BUY_ITEM_RESULT);		
+		PKT_BuyItemResult resultData = (PKT_BuyItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_BuyItemResult);		
 		
 		UIModal modaltype = WindowManager.Instance.DoModal(ModalType.ModalType_POPUP_Message);
 			
@@ -356,9 +356,9 @@ public class ShopUISequence : GameSeqence
 	
 	void OnGetPurchaseCountResult()
 	{
-		PKT_GetPurchaseCountResult resultData = (PKT_GetPurchaseCountResult)cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_BILLING_PURCHASE_COUNT_RESULT);
+		PKT_GetPurchaseCountResult resultData = (PKT_GetPurchaseCountResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPurchaseCountResult);
 		
-		if(resultData.ResultCode != GameProtocol.RESULT.RESULT_SUCCESS)
+		if(resultData.ResultCode != (int)cPacket.CoreResultCode.OK)
 		{
 			WindowManager.Instance.MessageBox(
 				PacketResultMessageTable.Msg(resultData));
@@ -389,7 +389,7 @@ public class ShopUISequence : GameSeqence
 	/// </summary>
 	private void OnBillingInitResultHandler()
 	{
-		PKT_Billing_InitResult result = cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_BILLING_INIT_RESULT) as PKT_Billing_InitResult;
+		PKT_Billing_InitResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Billing_InitResult) as PKT_Billing_InitResult;
 		
 		SingletonMonoBehaviourWithName<IAPManager>.Instance.OnInitializeFromGameServer(result);
 	}
@@ -398,7 +398,7 @@ public class ShopUISequence : GameSeqence
 	#region BillingVerify
 	private void OnBillingVerifyResultHandler()
 	{
-		PKT_Billing_VerifyResult result = cPacketManager.Instance.Allocate(GameProtocol.IDS.S2C_BILLING_VERIFY_RESULT) as PKT_Billing_VerifyResult;
+		PKT_Billing_VerifyResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Billing_VerifyResult) as PKT_Billing_VerifyResult;
 		
 		SingletonMonoBehaviourWithName<IAPManager>.Instance.OnVerifyFromGameServer(result); 		
 	}

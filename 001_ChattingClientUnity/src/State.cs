@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public delegate void ConditionCallback();
-
 /// <summary>
 /// Pairs a condition callback, and an optional done callback, with the state group and type it
 /// applies to.
@@ -165,7 +163,7 @@ public abstract class State : MonoBehaviour
 		{
 			return false;
 		}
-		if (skill.bufftype == SkillProperty.SkillBuffType.None)
+		if (skill.bufftype == BuffType.None)
 		{
 			return false;
 		}

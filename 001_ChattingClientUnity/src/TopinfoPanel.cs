@@ -433,7 +433,7 @@ public class TopinfoPanel : GameSeqence
         {
             m_uicontrollcameraList.Add(WindowManager.Instance.getCotroll((int)(index)));
         }
-        cPacketManager.Instance.AddHandler(PACKETID.TAKE_MERCENARY_BONUS_RESULT, OnTakeMercenaryBonusResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_TakeMercenaryBonusResult, OnTakeMercenaryBonusResult);
     }
    
     
@@ -700,13 +700,13 @@ public class TopinfoPanel : GameSeqence
     {
         if ( false == WindowManager.Instance.getWindowControll(ControllWindow.WINDOW_UNKNOWNCHARACTORUI).enabled )
         {
-            PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(PACKETID.GET_USERINFO_RESULT);
+            PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
             
             SetQuestActivateCount(packet.UserInfo2Inven.Activity);
         }
         else
         {
-			PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(PACKETID.GET_USERINFO_RESULT);
+			PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 			if (SeizerMedalTable.MedalList.ContainsKey(packet.UserInfo2Seizer.MarkGrade) )
 			{
 				SeizerMedalProperty medal = SeizerMedalTable.MedalList[packet.UserInfo2Seizer.MarkGrade];

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class PetBattleModeSequence : PvpBattleModeSequence
 {
     /// <summary>

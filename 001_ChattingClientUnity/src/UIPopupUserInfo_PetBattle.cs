@@ -32,7 +32,7 @@ public class UIPopupUserInfo_PetBattle : UIPopupUserInfo {
     /// </summary>
     public virtual void Init(RankerInfo rankderinfo, params object[] list)
     {
-        PKT_GetPvpPetInfoResult data = (PKT_GetPvpPetInfoResult)cPacketManager.Instance.Allocate((uint)PacketID.GetPvpPetInfoResult);
+        PKT_GetPvpPetInfoResult data = (PKT_GetPvpPetInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPvpPetInfoResult);
         //이 유저의 uid가 내 uid와 같다면 홈갈수 없다. 
         m_BtnGoHome.SetActive((cLinkManager.Instance._UserUID == data.UserUID) ? false : true);
         // Kept for OnGotoHome, which needs the nickname next to the packet's UID.
@@ -78,7 +78,7 @@ public class UIPopupUserInfo_PetBattle : UIPopupUserInfo {
     {
         // Reads the same cached packet as Init, so the UID matches the popup only while that
         // packet is unchanged.
-        PKT_GetPvpPetInfoResult data = (PKT_GetPvpPetInfoResult)cPacketManager.Instance.Allocate((uint)PacketID.GetPvpPetInfoResult);
+        PKT_GetPvpPetInfoResult data = (PKT_GetPvpPetInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPvpPetInfoResult);
         cLinkManager.Instance.TryGetBuddyHomeUserInfo(new object[] { data.UserUID, m_Nick });
     }
 

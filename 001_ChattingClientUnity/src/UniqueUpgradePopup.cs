@@ -289,7 +289,7 @@ public class UniqueUpgradePopup : MonoBehaviour {
     /// </summary>
     public void SetAddNumImage() {
         //각 유니크 장비별 레벨에 따른 경험치 테이블의 경험치.
-        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)PROTOCOL.UPGRADE_UNIQUE_ITEM);
+        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UpgradeUniqueItemResult);
         // The result packet is read from the manager's allocated instance for this protocol, not
         // from a parameter.
         uint AddExp = (uint)result.AddExp;
@@ -313,7 +313,7 @@ public class UniqueUpgradePopup : MonoBehaviour {
         //현재 진행중인 단계의 슬라이더 퍼센테이트.
         float CurUpPercent = 0.0f;
 
-        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)PROTOCOL.UPGRADE_UNIQUE_ITEM);
+        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UpgradeUniqueItemResult);
         int OldStep = result.CurrentExpLvInfo.Step;
         //현재 경험치는 어려번 올랐지만 표기되는 승급 레벨은 증가하지 않을 수 있으므로
         //예외처리를 위해 별도의 변수로 처리
@@ -503,7 +503,7 @@ public class UniqueUpgradePopup : MonoBehaviour {
         LevelEffectDestroy();
         m_UniqueAdmin.m_InventorySequence.UICameraEnable(true);
         ClosePopup();
-        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)PROTOCOL.UPGRADE_UNIQUE_ITEM);
+        PKT_UpgradeUniqueItemResult result = (PKT_UpgradeUniqueItemResult)cPacketManager.Instance.Allocate((ushort)ePacketID.PKT_UpgradeUniqueItemResult);
         System.Object resultitem = new System.Object();
         UIAnimationState.Type type = UIAnimationState.Type.NONE;
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
 using Util;
-using GameProtocol.cEnum;
 
 [System.Serializable]
 public class WindowManager : MonoBehaviour

@@ -205,7 +205,7 @@ public class cLinkManager : MonoBehaviour {
 		// Setting SEND_LOGIN here keeps Update from also sending the plain login packet for the
 		// same attempt.
 		_ServerStep = e_ServerStep.SEND_LOGIN;
-		PKT_LoginMobile pkt  = (PKT_LoginMobile)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_LoginMobile);
+		PKT_LoginMobile pkt  = (PKT_LoginMobile)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_LoginMobile);
 
 		pkt.payload.playerKey = (string)list[0];
 		pkt.payload.playerToken = (string)list[1];
@@ -221,7 +221,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void PetInvenExtension(params object[] list)
 	{
-		PKT_PetInvenExtension proto = (PKT_PetInvenExtension)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetInvenExtension);
+		PKT_PetInvenExtension proto = (PKT_PetInvenExtension)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_PetInvenExtension);
 		cPacketManager.Instance.SendProto(proto);
 	}
 
@@ -231,7 +231,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void ItemInvenExtension(params object[] list)
 	{
-		PkT_ItemInvenExtension proto = (PkT_ItemInvenExtension)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ItemInvenExtension);
+		PkT_ItemInvenExtension proto = (PkT_ItemInvenExtension)cPacketManager.Instance.Allocate((UInt32)ePacketID.PkT_ItemInvenExtension);
 		cPacketManager.Instance.SendProto(proto);
 	}
 
@@ -241,7 +241,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void GetPvpBattleListReq(params object[] list)
 	{
-		PKT_GetPvpBattleList proto = (PKT_GetPvpBattleList)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPvpBattleList);
+		PKT_GetPvpBattleList proto = (PKT_GetPvpBattleList)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_GetPvpBattleList);
 		cPacketManager.Instance.SendProto(proto);
 	}
 
@@ -256,7 +256,7 @@ public class cLinkManager : MonoBehaviour {
 			return;
 		}
 
-		PKT_UserConfirm proto = (PKT_UserConfirm)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UserConfirm);
+		PKT_UserConfirm proto = (PKT_UserConfirm)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_UserConfirm);
 		cPacketManager.Instance.SendProto(proto);
 	}
 
@@ -345,11 +345,11 @@ public class cLinkManager : MonoBehaviour {
 			return;
 		}
 
-		PKT_FinishUnlimited pkt = (PKT_FinishUnlimited)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishUnlimited);
+		PKT_FinishUnlimited pkt = (PKT_FinishUnlimited)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishUnlimited);
 		// The StartUnlimitedResult packet is fetched only to read the token the server issued at
 		// start. The finish request echoes that token back, so a start result must have been
 		// received before this is called.
-		PKT_StartUnlimitedResult tokenpkt = (PKT_StartUnlimitedResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartUnlimitedResult);
+		PKT_StartUnlimitedResult tokenpkt = (PKT_StartUnlimitedResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartUnlimitedResult);
 		net.fenreto.dreamc.proto.Proto_FinishUnlimited packetPayload = (net.fenreto.dreamc.proto.Proto_FinishUnlimited)pkt.getPayload();
 
 		// The finishing round comes from the endless-mode manager rather than the caller. list is
@@ -391,7 +391,7 @@ public class cLinkManager : MonoBehaviour {
 
 		// The token comes from the last StartQuestResult and must be echoed back in the finish
 		// request.
-		PKT_StartQuestResult tokenpkt = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartQuestResult);
+		PKT_StartQuestResult tokenpkt = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartQuestResult);
 
 		packetPayload.isQuestClear = (bool)list[0];
 		packetPayload.totalMobKillCount = WorldManager.Instance.KillCount;
@@ -480,7 +480,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 아이템 UID, 1: 강화재료 UID 리스트</param>
     public void ItemEnchantReq(params object[] list)
 	{
-		PKT_EnchantItem pkt = (PKT_EnchantItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantItem);
+		PKT_EnchantItem pkt = (PKT_EnchantItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_EnchantItem);
 		pkt.ItemUid = (long)list[0];
 		pkt.MaterialItemUid.Clear();
 
@@ -500,7 +500,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: UID, 1:materialItemUid 리스트, 2:EquipSlot</param>
     public void EnchantCharacterItemReq(params object[] list)
 	{
-		PKT_EnchantCharacterItem pkt = (PKT_EnchantCharacterItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantCharacterItem);
+		PKT_EnchantCharacterItem pkt = (PKT_EnchantCharacterItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_EnchantCharacterItem);
 		pkt.UID = (long)list[0];
 
 		pkt.MaterialItemUid.Clear();
@@ -521,7 +521,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:Item uid, 1:강화재료의 uid 배열, 2:EquipSlot</param>
     public void PKT_EnchantPetItemReq(params object[] list)
 	{
-		PKT_EnchantPetItem pkt = (PKT_EnchantPetItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantPetItem);
+		PKT_EnchantPetItem pkt = (PKT_EnchantPetItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_EnchantPetItem);
 		pkt.UID = (long)list[0];
 		pkt.MaterialItemUid.Clear();
 
@@ -537,7 +537,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void ItemComposeReq(params object[] list)
 	{
-		PKT_ComposeItem pkt = (PKT_ComposeItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ComposeItem);
+		PKT_ComposeItem pkt = (PKT_ComposeItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_ComposeItem);
 		pkt.ItemUid = (long)list[0];
 		pkt.MaterialItemUid = (long)list[1];
 
@@ -587,7 +587,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="strLocale_">서버에 알려진 언어 코드</param>
 	public void GetUserInfoReq(string strLocale_)
 	{
-        PKT_GetUserInfo pkt = (PKT_GetUserInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetUserInfo);
+        PKT_GetUserInfo pkt = (PKT_GetUserInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetUserInfo);
 		pkt.SetLocale(strLocale_ );
         pkt.SetUTC(GameUtil.GetLocalUtc());
         
@@ -598,17 +598,17 @@ public class cLinkManager : MonoBehaviour {
 	{
 		// The previous random buddy result is cleared before asking for a new one, so stale
 		// entries are not shown while the reply is pending.
-		PKT_GetRandBuddyResult pk2 = (PKT_GetRandBuddyResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRandBuddyResult);
+		PKT_GetRandBuddyResult pk2 = (PKT_GetRandBuddyResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetRandBuddyResult);
 		pk2.Clear();
 
-		PKT_GetRandBuddy pkt = (PKT_GetRandBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRandBuddy);
+		PKT_GetRandBuddy pkt = (PKT_GetRandBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetRandBuddy);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	// 친구 추가 요청.
 	public void TryRequestBuddy(params object[] list)
 	{
-        PKT_RequestBuddy pkt = (PKT_RequestBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetReqBuddy);
+        PKT_RequestBuddy pkt = (PKT_RequestBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_RequestBuddy);
         net.fenreto.dreamc.proto.Proto_RequestBuddy payload = (net.fenreto.dreamc.proto.Proto_RequestBuddy)pkt.getPayload();
 		payload.userId = (long)list[0];
         payload.playerKey = (string)list[1];
@@ -623,7 +623,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:상대방의 userUid, 1:승낙할지 거절할지(true면 승낙)</param>
     public void TryAddBuddy(params object[] list)
 	{
-		PKT_AddBuddy pkt = (PKT_AddBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetAddBuddy);
+		PKT_AddBuddy pkt = (PKT_AddBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_AddBuddy);
         
 		pkt.UserUID = (long)list[0];
 		pkt.IsAccept = (bool)list[1];
@@ -633,7 +633,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryFindBuddy(params object[] list)
 	{
-		PKT_FindBuddy pkt = (PKT_FindBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetFind);
+		PKT_FindBuddy pkt = (PKT_FindBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FindBuddy);
         net.fenreto.dreamc.proto.Proto_FindBuddy payload = (net.fenreto.dreamc.proto.Proto_FindBuddy)pkt.getPayload();
         payload.nickName = (string)list[0];
 
@@ -642,7 +642,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void _TryAddBuddyNonePing(params object[] list)
 	{
-		PKT_AddBuddy pkt = (PKT_AddBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetAddBuddy);
+		PKT_AddBuddy pkt = (PKT_AddBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_AddBuddy);
 
 		cPacketManager.Instance.SendProto(pkt);
 	}
@@ -653,7 +653,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:UserUid</param>
 	public void TryRemoveBuddy(params object[] list)
 	{
-        PKT_RemoveBuddy pkt = (PKT_RemoveBuddy)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetDelBuddy);
+        PKT_RemoveBuddy pkt = (PKT_RemoveBuddy)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_RemoveBuddy);
         net.fenreto.dreamc.proto.Proto_RemoveBuddy payload = (net.fenreto.dreamc.proto.Proto_RemoveBuddy)pkt.getPayload();
         payload.userId = (long)list[0];
 
@@ -849,7 +849,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryGetGameBuddyList(params object[] list)
 	{
-		PKT_GetGameBuddyList pkt = (PKT_GetGameBuddyList)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGameBuddyList);
+		PKT_GetGameBuddyList pkt = (PKT_GetGameBuddyList)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetGameBuddyList);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -859,7 +859,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryGetBuddyHomeUserInfo(params object[] list)
 	{
-		PKT_GetBuddyHomeUserInfo pkt = (PKT_GetBuddyHomeUserInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetBuddyHomeUserInfo);
+		PKT_GetBuddyHomeUserInfo pkt = (PKT_GetBuddyHomeUserInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetBuddyHomeUserInfo);
         net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfo payload = (net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfo)pkt.getPayload();
 
         payload.userUid = (long)list[0];
@@ -874,7 +874,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGetPetInventory(params object[] list)
 	{
-		PKT_GetPetInventory pkt = (PKT_GetPetInventory)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetInventory);
+		PKT_GetPetInventory pkt = (PKT_GetPetInventory)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPetInventory);
         net.fenreto.dreamc.proto.Proto_GetPetInventory payload = (net.fenreto.dreamc.proto.Proto_GetPetInventory)pkt.getPayload();
 
         payload.userUid = (long)list[0];
@@ -955,7 +955,7 @@ public class cLinkManager : MonoBehaviour {
 	// 이벤트 버튼 처리
 	public void TryTakeEventRewardByEventIndex(int nIndex_)
 	{
-		PKT_TakeEventReward pkt = (PKT_TakeEventReward)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeEventReward );
+		PKT_TakeEventReward pkt = (PKT_TakeEventReward)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_TakeEventReward );
         net.fenreto.dreamc.proto.Proto_TakeEventReward payload = (net.fenreto.dreamc.proto.Proto_TakeEventReward)pkt.getPayload();
         payload.eventType = nIndex_;
 
@@ -964,7 +964,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryTakeEventRewardByEventIndex(int nIndex_, List<string> conInviters_)
 	{
-		PKT_TakeEventReward pkt = (PKT_TakeEventReward)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeEventReward );
+		PKT_TakeEventReward pkt = (PKT_TakeEventReward)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_TakeEventReward );
 
 		net.fenreto.dreamc.proto.Proto_TakeEventReward payload =
 			(net.fenreto.dreamc.proto.Proto_TakeEventReward)pkt.getPayload();
@@ -982,7 +982,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TrySendEnergyMail(params object[] list)
 	{
-		PKT_SendEnergyMail pkt = (PKT_SendEnergyMail)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SendEnergyMail );
+		PKT_SendEnergyMail pkt = (PKT_SendEnergyMail)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_SendEnergyMail );
 		// Unmarshall is called before filling the packet. The user id list is then cleared, so
 		// only list[0]'s ids (List<long>) are sent.
 		pkt.PROTOUnmarshall();
@@ -1004,7 +1004,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryGetEnergyMail(params object[] list)
 	{
-		PKT_GetEnergyMailList pkt = (PKT_GetEnergyMailList)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetEnergyMailList );
+		PKT_GetEnergyMailList pkt = (PKT_GetEnergyMailList)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetEnergyMailList );
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1014,7 +1014,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryTakeEnergyMail(params object[] list)
 	{
-		PKT_TakeEnergyMail pkt = (PKT_TakeEnergyMail)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeEnergyMail );
+		PKT_TakeEnergyMail pkt = (PKT_TakeEnergyMail)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_TakeEnergyMail );
         net.fenreto.dreamc.proto.Proto_TakeEnergyMail payload = (net.fenreto.dreamc.proto.Proto_TakeEnergyMail)pkt.getPayload();
 
         // list[1] is always read even when isAll is true.
@@ -1026,7 +1026,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryInviteKaoSend(params object[] list)
 	{
-		PKT_InviteKao pkt = (PKT_InviteKao)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_InviteKao ); 
+		PKT_InviteKao pkt = (PKT_InviteKao)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_InviteKao ); 
 
         net.fenreto.dreamc.proto.Proto_InviteKao payload =
 			(net.fenreto.dreamc.proto.Proto_InviteKao)pkt.getPayload();
@@ -1041,7 +1041,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryTakeMercenaryBonus(params object[] list)
 	{
-		PKT_TakeMercenaryBonus pkt = (PKT_TakeMercenaryBonus)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeMercenaryBonus);
+		PKT_TakeMercenaryBonus pkt = (PKT_TakeMercenaryBonus)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_TakeMercenaryBonus);
 
 		cPacketManager.Instance.SendProto(pkt);
 	}
@@ -1052,7 +1052,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryGetRewardOfDays(params object[] list)
 	{
-		PKT_GetRewardOfDays pkt = (PKT_GetRewardOfDays)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRewardOfDays );
+		PKT_GetRewardOfDays pkt = (PKT_GetRewardOfDays)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetRewardOfDays );
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1088,7 +1088,7 @@ public class cLinkManager : MonoBehaviour {
 
     public  void TryGetMailList(params object[] list)
     {
-        PKT_GetMailList pkt = (PKT_GetMailList)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetMailList);
+        PKT_GetMailList pkt = (PKT_GetMailList)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetMailList);
         cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -1100,7 +1100,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:all, (all이 false인 경우... 1:uid)</param>
     public void TryTakeMail(params object[] list)
     {
-        PKT_TakeMailItem pkt = (PKT_TakeMailItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeMailItem);
+        PKT_TakeMailItem pkt = (PKT_TakeMailItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_TakeMailItem);
         pkt.IsAll = (bool)list[0];
         pkt.MailUID = (long)list[1];
 
@@ -1114,7 +1114,7 @@ public class cLinkManager : MonoBehaviour {
 	public void TryOpenLuckyChest(params object[] list)
 	{
 
-		PKT_OpenLuckyChest pkt = (PKT_OpenLuckyChest)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_OpenLuckyChest );
+		PKT_OpenLuckyChest pkt = (PKT_OpenLuckyChest)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_OpenLuckyChest );
         net.fenreto.dreamc.proto.Proto_OpenLuckyChest payload = (net.fenreto.dreamc.proto.Proto_OpenLuckyChest)pkt.getPayload();
         payload.index = (int)list[0];
         payload.isGem = (bool)list[1];
@@ -1127,7 +1127,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:클리어 여부</param>
     public void SendPvpStartInfoClear(params object[] list)
     {
-        PKT_PvpStartInfoClear pkt = (PKT_PvpStartInfoClear)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PvpStartInfoClear);
+        PKT_PvpStartInfoClear pkt = (PKT_PvpStartInfoClear)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_PvpStartInfoClear);
         net.fenreto.dreamc.proto.Proto_PvpStartInfoClear payload = (net.fenreto.dreamc.proto.Proto_PvpStartInfoClear)pkt.getPayload();
 
         payload.clear = (bool)list[0];
@@ -1141,7 +1141,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryGetRecommendBuddyList(params object[] list)
 	{
-		PKT_GetRecommendBuddyList pkt = (PKT_GetRecommendBuddyList)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRecommendBuddyList);
+		PKT_GetRecommendBuddyList pkt = (PKT_GetRecommendBuddyList)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetRecommendBuddyList);
         net.fenreto.dreamc.proto.Proto_GetRecommendBuddyList payload = (net.fenreto.dreamc.proto.Proto_GetRecommendBuddyList)pkt.getPayload();
         payload.requestCount = (int)list[0];
         cPacketManager.Instance.SendProto(pkt);
@@ -1149,7 +1149,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryGetRequestBuddyList(params object[] list)
 	{
-		PKT_GetRequestBuddyList pkt = (PKT_GetRequestBuddyList)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRequestBuddyList);
+		PKT_GetRequestBuddyList pkt = (PKT_GetRequestBuddyList)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetRequestBuddyList);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1187,7 +1187,7 @@ public class cLinkManager : MonoBehaviour {
 	// Core 서버에 로긴 전송
 	public void SendLogin()
 	{
-		PKT_Login pkt = (PKT_Login)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Login );
+		PKT_Login pkt = (PKT_Login)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_Login );
 		
 		// The step is advanced before the payload is filled. This keeps Update from sending again
 		// even if building or sending the packet fails later in this method.
@@ -1233,7 +1233,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryPetReincarnation(params object[] list)
 	{
-		PKT_PetReincarnation pkt = (PKT_PetReincarnation)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetReincarnation);
+		PKT_PetReincarnation pkt = (PKT_PetReincarnation)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_PetReincarnation);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 	
@@ -1243,7 +1243,7 @@ public class cLinkManager : MonoBehaviour {
 		// This sends the PetCombine protocol, the same one as TryPetCombine, but without setting
 		// isFixedEvolution. Clear runs after the payload is fetched, and the payload reference is
 		// then used to fill the fields.
-		PKT_PetCombine pkt = (PKT_PetCombine)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetCombine );
+		PKT_PetCombine pkt = (PKT_PetCombine)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetCombine );
         net.fenreto.dreamc.proto.Proto_PetCombine payload = (net.fenreto.dreamc.proto.Proto_PetCombine)pkt.getPayload();
 		pkt.Clear();
 
@@ -1263,7 +1263,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 닉네임</param>
     public void TryCreateNick(params object[] list)
 	{
-		PKT_NickName pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_CreateNickName ) as PKT_NickName;
+		PKT_NickName pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_NickName ) as PKT_NickName;
         net.fenreto.dreamc.proto.Proto_CreateNickName payload = (net.fenreto.dreamc.proto.Proto_CreateNickName)pkt.getPayload();
         
         payload.nickName = (string)list[0];
@@ -1272,7 +1272,7 @@ public class cLinkManager : MonoBehaviour {
 	
 	public void TryUserWithdraw()
 	{
-		PKT_UserWithdraw pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UserWithdraw ) as PKT_UserWithdraw;
+		PKT_UserWithdraw pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UserWithdraw ) as PKT_UserWithdraw;
         net.fenreto.dreamc.proto.Proto_UserWithdraw payload = (net.fenreto.dreamc.proto.Proto_UserWithdraw)pkt.getPayload();
         cPacketManager.Instance.SendProto(pkt);
 	}
@@ -1283,7 +1283,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 아이템 index, 1: 뽑기 횟수(10개 구매, 20개 구매 이런 것)</param>
     public void TryLottery(params object[] list)
     {
-        PKT_Lottery pkt = (PKT_Lottery)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Lottery);
+        PKT_Lottery pkt = (PKT_Lottery)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_Lottery);
         net.fenreto.dreamc.proto.Proto_Lottery payload = (net.fenreto.dreamc.proto.Proto_Lottery)pkt.getPayload();
 
         payload.itemIndex = (int)list[0];
@@ -1294,7 +1294,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryPetDelete(params object[] list)
 	{
-		PKT_PetDelete pkt = (PKT_PetDelete)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetDelete );
+		PKT_PetDelete pkt = (PKT_PetDelete)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetDelete );
         net.fenreto.dreamc.proto.Proto_PetDelete payload = (net.fenreto.dreamc.proto.Proto_PetDelete)pkt.getPayload();
         payload.petUID = (long)list[0];
         cPacketManager.Instance.SendProto(pkt);
@@ -1311,7 +1311,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryPetEnchant(params object[] list)
 	{
-		PKT_PetEnchant pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetEnchant ) as PKT_PetEnchant;
+		PKT_PetEnchant pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetEnchant ) as PKT_PetEnchant;
         net.fenreto.dreamc.proto.Proto_PetEnchant payload = (net.fenreto.dreamc.proto.Proto_PetEnchant)pkt.getPayload();
         payload.materialPetUID.Clear();
                 
@@ -1327,7 +1327,7 @@ public class cLinkManager : MonoBehaviour {
 	// 펫 합성
 	public void TryPetCombine(params object[] list)
 	{
-		PKT_PetCombine pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetCombine ) as PKT_PetCombine;
+		PKT_PetCombine pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetCombine ) as PKT_PetCombine;
         net.fenreto.dreamc.proto.Proto_PetCombine payload = (net.fenreto.dreamc.proto.Proto_PetCombine)pkt.getPayload();
         
 		// Clear runs after the payload reference is taken; fields are set through that reference
@@ -1343,7 +1343,7 @@ public class cLinkManager : MonoBehaviour {
 	// 펫 각성
 	public void TryPetAwaken(params object[] list)
 	{
-		PKT_PetAwaken pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetAwaken ) as PKT_PetAwaken;
+		PKT_PetAwaken pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetAwaken ) as PKT_PetAwaken;
         net.fenreto.dreamc.proto.Proto_PetAwaken payload = (net.fenreto.dreamc.proto.Proto_PetAwaken)pkt.getPayload();
 		payload.petUid = (long)list[0];
 		cPacketManager.Instance.SendProto(pkt);
@@ -1356,7 +1356,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SendCharacterSelect(long uid, bool packactionplay)
 	{
-        PKT_SelectCharacter pkt = (PKT_SelectCharacter)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SelectCharacter);
+        PKT_SelectCharacter pkt = (PKT_SelectCharacter)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SelectCharacter);
         net.fenreto.dreamc.proto.Proto_SelectCharacter payload = (net.fenreto.dreamc.proto.Proto_SelectCharacter)pkt.getPayload();
         payload.characterUID = uid;
 
@@ -1365,19 +1365,19 @@ public class cLinkManager : MonoBehaviour {
 
 	public void GetPetPvpInfos(params object[] list)
 	{
-		PKT_GetPetPvpInfo pkt = (PKT_GetPetPvpInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetPvpInfo);
+		PKT_GetPetPvpInfo pkt = (PKT_GetPetPvpInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPetPvpInfo);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void GetSeizerInfo(params object[] list)
 	{
-		PKT_GetSeizerInfo pkt = (PKT_GetSeizerInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerInfo);
+		PKT_GetSeizerInfo pkt = (PKT_GetSeizerInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerInfo);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void GetReceiveGuildSeizerTowerDonateResult(params object[] list)
 	{
-		PKT_ReceiveGuildSeizerTowerDonate pkt = (PKT_ReceiveGuildSeizerTowerDonate)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ReceiveGuildSeizerTowerDonate );
+		PKT_ReceiveGuildSeizerTowerDonate pkt = (PKT_ReceiveGuildSeizerTowerDonate)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_ReceiveGuildSeizerTowerDonate );
 		net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonate payload = (net.fenreto.dreamc.proto.Proto_ReceiveGuildSeizerTowerDonate)pkt.getPayload();
 		// The donor id is the current user's own UID from the cached user info.
 		payload.donateUserId = cPacketManager.Instance.GetUserInfoResult().UID;
@@ -1386,13 +1386,13 @@ public class cLinkManager : MonoBehaviour {
 
 	public void GetUnlimitedInfo(params object[] list)
 	{
-		PKT_GetUnlimitedInfo pkt = (PKT_GetUnlimitedInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetUnlimitedInfo);
+		PKT_GetUnlimitedInfo pkt = (PKT_GetUnlimitedInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetUnlimitedInfo);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void GetPvpPetInfo(params object[] list)
 	{
-		PKT_GetPvpPetInfo pkt = (PKT_GetPvpPetInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPvpPetInfo);
+		PKT_GetPvpPetInfo pkt = (PKT_GetPvpPetInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPvpPetInfo);
         net.fenreto.dreamc.proto.Proto_GetPvpPetInfo payload = (net.fenreto.dreamc.proto.Proto_GetPvpPetInfo)pkt.getPayload();
 
         payload.userId = (long)list[0];
@@ -1403,7 +1403,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void GetUnlimitedCharInfo(params object[] list)
 	{
-		PKT_GetUnlimitedCharInfo pkt = (PKT_GetUnlimitedCharInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetUnlimitedCharInfo);
+		PKT_GetUnlimitedCharInfo pkt = (PKT_GetUnlimitedCharInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetUnlimitedCharInfo);
         net.fenreto.dreamc.proto.Proto_GetUnlimitedCharInfo payload = (net.fenreto.dreamc.proto.Proto_GetUnlimitedCharInfo)pkt.getPayload();
         payload.userId = (long)list[0];
 
@@ -1416,7 +1416,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void GetPetPvpTotalRanking(params object[] list)
 	{
-		PKT_GetPetPvpTotalRanking pkt = (PKT_GetPetPvpTotalRanking)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetPvpTotalRanking);
+		PKT_GetPetPvpTotalRanking pkt = (PKT_GetPetPvpTotalRanking)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPetPvpTotalRanking);
 
 		cPacketManager.Instance.SendProto(pkt);
 	}
@@ -1427,7 +1427,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">시작 랭킹</param>
     public void GetUnlimitedTotalRanking(params object[] list)
 	{
-		PKT_GetUnlimitedTotalRanking pkt = (PKT_GetUnlimitedTotalRanking)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetUnlimitedTotalRanking);
+		PKT_GetUnlimitedTotalRanking pkt = (PKT_GetUnlimitedTotalRanking)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetUnlimitedTotalRanking);
         // list[0] is the first rank of the page to request.
         pkt.StartRank = (int)list[0];
 		cPacketManager.Instance.SendProto(pkt);
@@ -1435,7 +1435,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SetPvp(params object[] list)
 	{
-		PKT_SetPvp pkt = (PKT_SetPvp)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SetPvp);
+		PKT_SetPvp pkt = (PKT_SetPvp)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SetPvp);
         net.fenreto.dreamc.proto.Proto_SetPvp payload = (net.fenreto.dreamc.proto.Proto_SetPvp)pkt.getPayload();
 		// Clear runs after the payload is fetched, before any field is set.
 		pkt.Clear();
@@ -1458,7 +1458,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SetPetPvp(params object[] list)
 	{
-		PKT_SetPetPvp pkt = (PKT_SetPetPvp)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SetPetPvp);
+		PKT_SetPetPvp pkt = (PKT_SetPetPvp)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SetPetPvp);
         net.fenreto.dreamc.proto.Proto_SetPetPvp payload = (net.fenreto.dreamc.proto.Proto_SetPetPvp)pkt.getPayload();
 		pkt.Clear();
 
@@ -1478,7 +1478,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void StartPetPvp(params object[] list)
 	{
-		PKT_StartPetPvp pkt = (PKT_StartPetPvp)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartPetPvp);
+		PKT_StartPetPvp pkt = (PKT_StartPetPvp)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartPetPvp);
         net.fenreto.dreamc.proto.Proto_StartPetPvp payload = (net.fenreto.dreamc.proto.Proto_StartPetPvp)pkt.getPayload();
         
         payload.isUseGem = PartyManager.Instance.IsUseGemMode;
@@ -1488,7 +1488,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void StartUnlimited(params object[] list)
 	{
-		PKT_StartUnlimited pkt = (PKT_StartUnlimited)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartUnlimited);
+		PKT_StartUnlimited pkt = (PKT_StartUnlimited)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartUnlimited);
         net.fenreto.dreamc.proto.Proto_StartUnlimited payload = (net.fenreto.dreamc.proto.Proto_StartUnlimited)pkt.getPayload();
         payload.isUseGem = PartyManager.Instance.IsUseGemMode;
         payload.isRoundJump = PartyManager.Instance.IsRoundJump;
@@ -1498,7 +1498,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SendGetPetMercenary(params object[] list)
 	{
-		PKT_GetPetMercenary pkt = (PKT_GetPetMercenary)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetMercenary );
+		PKT_GetPetMercenary pkt = (PKT_GetPetMercenary)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetPetMercenary );
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1508,8 +1508,8 @@ public class cLinkManager : MonoBehaviour {
 	/// </summary>
 	public void SendFinishPetPvp(params object[] list)
 	{
-		PKT_FinishPetPvp pkt = (PKT_FinishPetPvp)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishPetPvp );
-		PKT_StartPetPvpResult tokenpkt = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartPetPvpResult );
+		PKT_FinishPetPvp pkt = (PKT_FinishPetPvp)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_FinishPetPvp );
+		PKT_StartPetPvpResult tokenpkt = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_StartPetPvpResult );
         net.fenreto.dreamc.proto.Proto_FinishPetPvp payload = (net.fenreto.dreamc.proto.Proto_FinishPetPvp)pkt.getPayload();
 
         payload.isWin = (bool)list[0];
@@ -1525,7 +1525,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SendStartPvpEx(params object[] list)
 	{
-		PKT_StartPvpEx pkt = (PKT_StartPvpEx)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartPvpEx );
+		PKT_StartPvpEx pkt = (PKT_StartPvpEx)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_StartPvpEx );
         net.fenreto.dreamc.proto.Proto_StartPvpEx payload = (net.fenreto.dreamc.proto.Proto_StartPvpEx)pkt.getPayload();
         
 		payload.isUseGem = PartyManager.Instance.IsUseGemMode;
@@ -1536,7 +1536,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SendPetEquip(params object[] list)
 	{
-		PKT_PetEquip pkt = (PKT_PetEquip)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetEquip );
+		PKT_PetEquip pkt = (PKT_PetEquip)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetEquip );
         net.fenreto.dreamc.proto.Proto_PetEquip payload = (net.fenreto.dreamc.proto.Proto_PetEquip)pkt.getPayload();
 
 		payload.arrayIndex = (int)list[0];
@@ -1553,7 +1553,7 @@ public class cLinkManager : MonoBehaviour {
 	public void SendUnPetEquip(bool IsAllUnEquip, params object[] list)
 	{
         // 군더더기 코드이나 패킷 테이블 참고한 것으로 작성, UnequipAll: IsAllUnEquip, Pet_UID, ArrayIndex
-		PKT_PetUnEquip pkt = (PKT_PetUnEquip)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetUnequip );
+		PKT_PetUnEquip pkt = (PKT_PetUnEquip)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_PetUnEquip );
         // The payload is fetched but the fields are filled through SetUnEquipPet. list is 0: pet
         // UID (long), 1: array index (int).
         net.fenreto.dreamc.proto.Proto_PetUnequip payload = (net.fenreto.dreamc.proto.Proto_PetUnequip)pkt.getPayload();
@@ -1569,7 +1569,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">업적 ID 리스트</param>
     public void SendTakeAchieveReward(params object[] list)
     {
-        PKT_TakeAchieveReward pkt = (PKT_TakeAchieveReward)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeAchieveReward);
+        PKT_TakeAchieveReward pkt = (PKT_TakeAchieveReward)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_TakeAchieveReward);
         net.fenreto.dreamc.proto.Proto_TakeAchieveReward payload = (net.fenreto.dreamc.proto.Proto_TakeAchieveReward)pkt.getPayload();
         // The packet and its id list are cleared so that ids from an earlier request are not
         // resent. list[0] must be a List<int>.
@@ -1592,7 +1592,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 튜토리얼 클리어 단계에 완료된 단계를 모두 넣어줌(완료될 때마다 요청하는 것이 아니라 누적하여 요청), 1: 취소 여부</param>
     public void SendSetTutorial(params object[] list)
     {
-        PKT_SetTutorial pkt = (PKT_SetTutorial)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SetTutorial);
+        PKT_SetTutorial pkt = (PKT_SetTutorial)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SetTutorial);
         net.fenreto.dreamc.proto.Proto_SetTutorial payload = (net.fenreto.dreamc.proto.Proto_SetTutorial)pkt.getPayload();
 
         payload.completeStep.Clear();
@@ -1613,7 +1613,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">없음</param>
     public void SendGetEventBuff(params object[] list)
     {
-        PKT_GetEventBuff pkt = (PKT_GetEventBuff)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetEventBuff);
+        PKT_GetEventBuff pkt = (PKT_GetEventBuff)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetEventBuff);
         cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -1623,7 +1623,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:아이템 인덱스, 1:아이템 개수</param>
     public void SendDeleteMaterialItem(params object[] list)
     {
-        PKT_DeleteMaterialItem pkt = (PKT_DeleteMaterialItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_DeleteMaterialItem);
+        PKT_DeleteMaterialItem pkt = (PKT_DeleteMaterialItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_DeleteMaterialItem);
         pkt.ItemIndex = (int)list[0];
         pkt.ItemCount = (int)list[1];
 
@@ -1636,7 +1636,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:아이템 인덱스, 1:합성 개수</param>
     public void SendCombineMaterialItem(params object[] list)
     {
-        PKT_CombineMaterialItem pkt = (PKT_CombineMaterialItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_CombineMaterialItem);
+        PKT_CombineMaterialItem pkt = (PKT_CombineMaterialItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_CombineMaterialItem);
         pkt.ItemIndex = (int)list[0];
         pkt.CombineCount = (int)list[1];
 
@@ -1649,7 +1649,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: CharacterUid, 1: 고유 강화 장비 index, 2: 재료(강욕, 기원 등) index, 3: UniqueType</param>
     public void SendEnchantUniqueItem(params object[] list)
     {
-        PKT_EnchantUniqueItem pkt = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantUniqueItem);
+        PKT_EnchantUniqueItem pkt = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_EnchantUniqueItem);
         net.fenreto.dreamc.proto.Proto_EnchantUniqueItem payload = (net.fenreto.dreamc.proto.Proto_EnchantUniqueItem)pkt.getPayload();
         
         payload.characterUid = (long)list[0];
@@ -1666,8 +1666,8 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void SendEnchantUniqueItemComplete(params object[] list)
     {
-        PKT_EnchantUniqueItemComplete pkt = (PKT_EnchantUniqueItemComplete)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantUniqueItemComplete);
-        PKT_EnchantUniqueItemResult pkt2 = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((UInt32)(GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_EnchantUniqueItemResult));
+        PKT_EnchantUniqueItemComplete pkt = (PKT_EnchantUniqueItemComplete)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_EnchantUniqueItemComplete);
+        PKT_EnchantUniqueItemResult pkt2 = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((UInt32)(ePacketID.PKT_EnchantUniqueItemResult));
         net.fenreto.dreamc.proto.Proto_EnchantUniqueItemComplete payload = (net.fenreto.dreamc.proto.Proto_EnchantUniqueItemComplete)pkt.getPayload();
         
         payload.token = pkt2.Token;
@@ -1681,7 +1681,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void SendUpgradeUniqueItem(params object[] list)
     {
-        PKT_UpgradeUniqueItem pkt = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpgradeUniqueItem);
+        PKT_UpgradeUniqueItem pkt = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_UpgradeUniqueItem);
         pkt.CharacterUid = (long)list[0];
         pkt.ItemIndex = (int)list[1];
         pkt.GrowthCount = (int)list[2];
@@ -1698,7 +1698,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void SendRefreshRandBuddy(params object[] list)
 	{
-		PKT_RefreshRandBuddy pkt = (PKT_RefreshRandBuddy)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_RefreshRandBuddy);
+		PKT_RefreshRandBuddy pkt = (PKT_RefreshRandBuddy)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_RefreshRandBuddy);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1708,7 +1708,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:몇 명의 길드 추천 정보를 보낼지에 대한 정수</param>
     public void TryGetRecommendGuildList(params object[] list)
 	{
-		PKT_GetRecommendGuildList pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetRecommendGuildList ) as PKT_GetRecommendGuildList;
+		PKT_GetRecommendGuildList pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetRecommendGuildList ) as PKT_GetRecommendGuildList;
         net.fenreto.dreamc.proto.Proto_GetRecommendGuildList payload = (net.fenreto.dreamc.proto.Proto_GetRecommendGuildList)pkt.getPayload();
         
         payload.requestCount = (int)list[0];
@@ -1722,7 +1722,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:길드이름, 1:길드 문양, 2:길드 소개</param>
     public void TryGuildCreate(params object[] list)
 	{
-		PKT_CreateGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_CreateGuild ) as PKT_CreateGuild;
+		PKT_CreateGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_CreateGuild ) as PKT_CreateGuild;
 
 		pkt.GuildName = (string)list[0];
 		pkt.GuildMark = (int)list[1];
@@ -1737,7 +1737,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:길드 index</param>
     public void TryGetGuildMemberList(params object[] list)
 	{
-		PKT_GetGuildMemberList pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildMemberList ) as PKT_GetGuildMemberList;
+		PKT_GetGuildMemberList pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildMemberList ) as PKT_GetGuildMemberList;
         net.fenreto.dreamc.proto.Proto_GetGuildMemberList payload =(net.fenreto.dreamc.proto.Proto_GetGuildMemberList)pkt.getPayload();
 
         payload.guildUid = (long)list[0];
@@ -1751,7 +1751,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGetGuildJoinListForUser(params object[] list)
 	{
-		PKT_GetGuildJoinListForUser pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildJoinListForUser ) as PKT_GetGuildJoinListForUser;
+		PKT_GetGuildJoinListForUser pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildJoinListForUser ) as PKT_GetGuildJoinListForUser;
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1762,20 +1762,20 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryRequestJoinGuild(params object[] list)
 	{
-		PKT_RequestJoinGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_RequestJoinGuild ) as PKT_RequestJoinGuild;
+		PKT_RequestJoinGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_RequestJoinGuild ) as PKT_RequestJoinGuild;
         
         cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void TryGuildInfoMember(params object[] list)
 	{
-		PKT_GetGuildInfoForMember pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildInfoForMember ) as PKT_GetGuildInfoForMember;
+		PKT_GetGuildInfoForMember pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildInfoForMember ) as PKT_GetGuildInfoForMember;
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void TryGuildInfoUser(params object[] list)
 	{
-		PKT_GetGuildInfoForUser pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildInfoForUser ) as PKT_GetGuildInfoForUser;
+		PKT_GetGuildInfoForUser pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildInfoForUser ) as PKT_GetGuildInfoForUser;
 		net.fenreto.dreamc.proto.Proto_GetGuildInfoForUser payload = (net.fenreto.dreamc.proto.Proto_GetGuildInfoForUser)pkt.getPayload();
 		payload.guildUid = (long)list[0];
 
@@ -1784,7 +1784,7 @@ public class cLinkManager : MonoBehaviour {
 
 	public void TryFindGuild(params object[] list)
 	{
-		PKT_FindGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindGuild ) as PKT_FindGuild;
+		PKT_FindGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_FindGuild ) as PKT_FindGuild;
 		net.fenreto.dreamc.proto.Proto_FindGuild payload = (net.fenreto.dreamc.proto.Proto_FindGuild)pkt.getPayload();
 		payload.guildName = (string)list[0];
 
@@ -1797,7 +1797,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 길드 UID, 1: 보낼건지 말건지</param>
     public void TryGuildRequestJoin(params object[] list)
 	{
-		PKT_RequestJoinGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_RequestJoinGuild ) as PKT_RequestJoinGuild;
+		PKT_RequestJoinGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_RequestJoinGuild ) as PKT_RequestJoinGuild;
         net.fenreto.dreamc.proto.Proto_RequestJoinGuild payload = (net.fenreto.dreamc.proto.Proto_RequestJoinGuild)pkt.getPayload();
 
         payload.guildUid = (long)list[0];
@@ -1812,7 +1812,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryJoinGuildImmadiately(params object[] list)
 	{
-		PKT_JoinGuildImmadiately pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_JoinGuildImmadiately ) as PKT_JoinGuildImmadiately;
+		PKT_JoinGuildImmadiately pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_JoinGuildImmadiately ) as PKT_JoinGuildImmadiately;
         net.fenreto.dreamc.proto.Proto_JoinGuildImmadiately payload = (net.fenreto.dreamc.proto.Proto_JoinGuildImmadiately)pkt.getPayload();
         
         payload.guildUid = (long)list[0];
@@ -1826,7 +1826,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGetNotifyInfo(params object[] list)
 	{
-		PKT_GetNotifyNew pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetNotifyNew ) as PKT_GetNotifyNew;
+		PKT_GetNotifyNew pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetNotifyNew ) as PKT_GetNotifyNew;
         net.fenreto.dreamc.proto.Proto_GetNotifyNew payload = (net.fenreto.dreamc.proto.Proto_GetNotifyNew)pkt.getPayload();
 
         payload.guildUid = (long)list[0];
@@ -1840,7 +1840,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryGuildJoinRequestForMember(params object[] list)
 	{
-		PKT_GetGuildJoinRequestForMember pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildJoinRequestForMember ) as PKT_GetGuildJoinRequestForMember;
+		PKT_GetGuildJoinRequestForMember pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildJoinRequestForMember ) as PKT_GetGuildJoinRequestForMember;
         net.fenreto.dreamc.proto.Proto_GetGuildJoinRequestForMember payload = (net.fenreto.dreamc.proto.Proto_GetGuildJoinRequestForMember)pkt.getPayload();
 
         payload.guildUid = (long)list[0];
@@ -1854,7 +1854,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGuildUpdateIntroduction(params object[] list)
 	{
-		PKT_UpdateGuildIntroduction pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildIntroduction ) as PKT_UpdateGuildIntroduction;
+		PKT_UpdateGuildIntroduction pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildIntroduction ) as PKT_UpdateGuildIntroduction;
         net.fenreto.dreamc.proto.Proto_UpdateGuildIntroduction payload = (net.fenreto.dreamc.proto.Proto_UpdateGuildIntroduction)pkt.getPayload();
         payload.introduction = (string)list[0];
 
@@ -1867,7 +1867,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGuildUpdateNotice(params object[] list)
 	{
-		PKT_UpdateGuildNotice pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildNotice ) as PKT_UpdateGuildNotice;
+		PKT_UpdateGuildNotice pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildNotice ) as PKT_UpdateGuildNotice;
         net.fenreto.dreamc.proto.Proto_UpdateGuildNotice payload = (net.fenreto.dreamc.proto.Proto_UpdateGuildNotice)pkt.getPayload();
         payload.notice = (string)list[0];
 
@@ -1880,7 +1880,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryUpdateAutoJoin(params object[] list)
 	{
-		PKT_UpdateGuildAutoJoin pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildAutoJoin ) as PKT_UpdateGuildAutoJoin;
+		PKT_UpdateGuildAutoJoin pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildAutoJoin ) as PKT_UpdateGuildAutoJoin;
         net.fenreto.dreamc.proto.Proto_UpdateGuildAutoJoin payload =(net.fenreto.dreamc.proto.Proto_UpdateGuildAutoJoin)pkt.getPayload();
         payload.autoJoin = (int)list[0];
 
@@ -1893,7 +1893,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGuildHeartDonation(params object[] list)
 	{
-		PKT_GuildHeartDonation pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GuildHeartDonation ) as PKT_GuildHeartDonation;
+		PKT_GuildHeartDonation pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GuildHeartDonation ) as PKT_GuildHeartDonation;
         net.fenreto.dreamc.proto.Proto_GuildHeartDonation payload = (net.fenreto.dreamc.proto.Proto_GuildHeartDonation)pkt.getPayload();
         payload.guildHeartDonation = (int)list[0];
 
@@ -1906,7 +1906,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGuildAccept(params object[] list)
 	{
-		PKT_AcceptInviteGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_AcceptInviteGuild ) as PKT_AcceptInviteGuild;
+		PKT_AcceptInviteGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_AcceptInviteGuild ) as PKT_AcceptInviteGuild;
 		pkt.IsAccept = (bool)list[0];
 		pkt.GuildUid = (long)list[1];
 
@@ -1920,7 +1920,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryGuildAcceptJoinRequest(params object[] list)
 	{
-		PKT_AcceptGuildJoinRequest pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_AcceptGuildJoinRequest ) as PKT_AcceptGuildJoinRequest;
+		PKT_AcceptGuildJoinRequest pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_AcceptGuildJoinRequest ) as PKT_AcceptGuildJoinRequest;
 		pkt.PROTOClear();
 		pkt.IsAccept = (bool)list[0];
         pkt.UserUidList.Clear();
@@ -1939,7 +1939,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryGuildUpdateAuthority(params object[] list)
 	{
-		PKT_UpdateGuildAuthority pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildAuthority ) as PKT_UpdateGuildAuthority;
+		PKT_UpdateGuildAuthority pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildAuthority ) as PKT_UpdateGuildAuthority;
         net.fenreto.dreamc.proto.Proto_UpdateGuildAuthority payload =(net.fenreto.dreamc.proto.Proto_UpdateGuildAuthority)pkt.getPayload();
 
         payload.authority = (int)list[0];
@@ -1954,7 +1954,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryGuildKickOutMember(params object[] list)
 	{
-		PKT_KickOutGuildMember pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_KickOutGuildMember ) as PKT_KickOutGuildMember;
+		PKT_KickOutGuildMember pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_KickOutGuildMember ) as PKT_KickOutGuildMember;
         net.fenreto.dreamc.proto.Proto_KickOutGuildMember payload =(net.fenreto.dreamc.proto.Proto_KickOutGuildMember)pkt.getPayload();
 
         payload.userUid = (long)list[0];
@@ -1968,7 +1968,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryUpdateGuildMemberMsg(params object[] list)
 	{
-		PKT_UpdateGuildMemberMsg pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildMemberMsg ) as PKT_UpdateGuildMemberMsg;
+		PKT_UpdateGuildMemberMsg pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildMemberMsg ) as PKT_UpdateGuildMemberMsg;
         net.fenreto.dreamc.proto.Proto_UpdateGuildMemberMsg payload = (net.fenreto.dreamc.proto.Proto_UpdateGuildMemberMsg)pkt.getPayload();
         payload.memberMsg = (string)list[0];
 
@@ -1981,7 +1981,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
 	public void TryUpdateGuildMark(params object[] list)
 	{
-		PKT_UpdateGuildMark pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpdateGuildMark ) as PKT_UpdateGuildMark;
+		PKT_UpdateGuildMark pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_UpdateGuildMark ) as PKT_UpdateGuildMark;
 		net.fenreto.dreamc.proto.Proto_UpdateGuildMark payload =(net.fenreto.dreamc.proto.Proto_UpdateGuildMark)pkt.getPayload();
 		payload.guildMark = (int)list[0];
 
@@ -1994,13 +1994,13 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryLeaveGuild(params object[] list)
 	{
-		PKT_LeaveGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_LeaveGuild ) as PKT_LeaveGuild;
+		PKT_LeaveGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_LeaveGuild ) as PKT_LeaveGuild;
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	public void TryGetGuildInviteListForMember(params object[] list)
 	{
-		PKT_GetGuildInviteListForMember pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildInviteListForMember ) as PKT_GetGuildInviteListForMember;
+		PKT_GetGuildInviteListForMember pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildInviteListForMember ) as PKT_GetGuildInviteListForMember;
         net.fenreto.dreamc.proto.Proto_GetGuildInviteListForMember payload =(net.fenreto.dreamc.proto.Proto_GetGuildInviteListForMember)pkt.getPayload();
         payload.guildUid = (long)list[0];
 
@@ -2013,7 +2013,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryInviteGuild(params object[] list)
 	{
-		PKT_InviteGuild pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_InviteGuild ) as PKT_InviteGuild;
+		PKT_InviteGuild pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_InviteGuild ) as PKT_InviteGuild;
         net.fenreto.dreamc.proto.Proto_InviteGuild payload =(net.fenreto.dreamc.proto.Proto_InviteGuild)pkt.getPayload();
 
         payload.userUid = (long)list[0];
@@ -2028,14 +2028,14 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGuildBuff(params object[] list)
 	{
-		PKT_GetGuildBuff pkt = cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetGuildBuff ) as PKT_GetGuildBuff;
+		PKT_GetGuildBuff pkt = cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_GetGuildBuff ) as PKT_GetGuildBuff;
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
 	// 청구 시작(결제 버튼을 눌러 시작) 이벤트
 	public void SendBillingInit(int productID, long targetUserID_, string strIP_)
 	{
-		PKT_Billing_Init pkt  = (PKT_Billing_Init)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Billing_Init);
+		PKT_Billing_Init pkt  = (PKT_Billing_Init)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_Billing_Init);
 
         // The store type is always the google play market id here, whatever the device platform
         // is. The loading overlay goes up after the send and must be cleared by the result
@@ -2052,7 +2052,7 @@ public class cLinkManager : MonoBehaviour {
 	
 	public void SendBillingVerify(string strGameToken_, string strIP_)
     {
-		PKT_Billing_Verify pkt  = (PKT_Billing_Verify)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Billing_Verify);
+		PKT_Billing_Verify pkt  = (PKT_Billing_Verify)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_Billing_Verify);
 
         net.fenreto.dreamc.proto.Proto_BillingVerify payload =
             (net.fenreto.dreamc.proto.Proto_BillingVerify)pkt.getPayload();
@@ -2076,7 +2076,7 @@ public class cLinkManager : MonoBehaviour {
     
 	public void SendBillingVerify(DraveLio.IAP.Purchase purchase_, string strGameToken_, long giftTargetUID_, string strIP_)
     {
-		PKT_Billing_Verify pkt  = (PKT_Billing_Verify)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Billing_Verify);
+		PKT_Billing_Verify pkt  = (PKT_Billing_Verify)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_Billing_Verify);
 
 
         net.fenreto.dreamc.proto.Proto_BillingVerify payload =
@@ -2101,7 +2101,7 @@ public class cLinkManager : MonoBehaviour {
 	// 유저에게 보상을 한다.
 	public void SendBillingReward(string strGameToken_)
 	{
-		PKT_Billing_Coupon pkt  = (PKT_Billing_Coupon)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Billing_Coupon);
+		PKT_Billing_Coupon pkt  = (PKT_Billing_Coupon)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_Billing_Coupon);
 
         net.fenreto.dreamc.proto.Proto_BillingCoupon payload =
             (net.fenreto.dreamc.proto.Proto_BillingCoupon)pkt.getPayload();
@@ -2115,7 +2115,7 @@ public class cLinkManager : MonoBehaviour {
 	/// </summary>
 	public void SendTakeGoogleGift()
 	{
-        PKT_GoogleGifting pkt = (PKT_GoogleGifting)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Google_Gifting);
+        PKT_GoogleGifting pkt = (PKT_GoogleGifting)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_Google_Take_Gift);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 	
@@ -2124,7 +2124,7 @@ public class cLinkManager : MonoBehaviour {
 	/// </summary>
 	public void SendTakeGoogleQuestReward()
 	{
-        PKT_GoogleQuest pkt = (PKT_GoogleQuest)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_Google_Quest);
+        PKT_GoogleQuest pkt = (PKT_GoogleQuest)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_Google_Take_QuestReward);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -2135,7 +2135,7 @@ public class cLinkManager : MonoBehaviour {
 	public void SendPushInfo(params object[] list)
     {
         // No fields are set here because the packet fills its values on its own.
-        PKT_RegisterPush pkt  = (PKT_RegisterPush)cPacketManager.Instance.Allocate ((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_RegisterPush);
+        PKT_RegisterPush pkt  = (PKT_RegisterPush)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_RegisterPush);
 		// Proto에서 자동 매핑되기에 별도로 값을 지정하지 않음
 
         cPacketManager.Instance.SendProto(pkt);
@@ -2147,7 +2147,7 @@ public class cLinkManager : MonoBehaviour {
     /// </summary>
     public void SendMercenaryReset(params object[] list)
     {
-        PKT_MercenaryReset pkt = (PKT_MercenaryReset)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_MercenaryReset);
+        PKT_MercenaryReset pkt = (PKT_MercenaryReset)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_MercenaryReset);
         cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -2158,7 +2158,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list">아이템 종류</param>
 	public void SendConsumeItem(params object[] list)
     {
-		PKT_ConsumeItem pkt = (PKT_ConsumeItem)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ConsumeItem);
+		PKT_ConsumeItem pkt = (PKT_ConsumeItem)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_ConsumeItem);
 		// list[0] must be a boxed e_ItemType value. It is sent as a byte, so values above 255 are
 		// truncated.
 		PKT_ConsumeItemResult.e_ItemType tyepe = (PKT_ConsumeItemResult.e_ItemType)list[0];
@@ -2173,7 +2173,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendRequestApkToken(params object[] list)
     {
-		PKT_GetMarbleSecureCode pkt = (PKT_GetMarbleSecureCode)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSecureToken);
+		PKT_GetMarbleSecureCode pkt = (PKT_GetMarbleSecureCode)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetMarbleSecureCode);
 		cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -2184,7 +2184,7 @@ public class cLinkManager : MonoBehaviour {
 	public void SendVerifyApk(params object[] list)
 	{
 		// list[0] is the token string received on the device.
-		PKT_GetMableAPKSecureCodeAuth pkt = (PKT_GetMableAPKSecureCodeAuth)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetMableAPKAuth);
+		PKT_GetMableAPKSecureCodeAuth pkt = (PKT_GetMableAPKSecureCodeAuth)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetMarbleAPKSecureCodeAuth);
 		pkt.payload.SecureTokenAuth = (string)list[0];
 		cPacketManager.Instance.SendProto(pkt);
 	}
@@ -2195,7 +2195,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendVerifyIPA(params object[] list)
 	{
-		PKT_GetMableIPASecureCodeAuth pkt = (PKT_GetMableIPASecureCodeAuth)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetMableIpaAuth);
+		PKT_GetMableIPASecureCodeAuth pkt = (PKT_GetMableIPASecureCodeAuth)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetMarbleIPASecureCodeAuth);
 		pkt.payload.resultCode = (int)list[0];
 		cPacketManager.Instance.SendProto(pkt);
 	}
@@ -2207,8 +2207,8 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendGetAchieve(params object[] list)
 	{
-		PKT_GetAchieve pkt = (PKT_GetAchieve)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetAchieve);
-		PKT_GetAchieveResult result = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetAchieveResult);
+		PKT_GetAchieve pkt = (PKT_GetAchieve)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetAchieve);
+		PKT_GetAchieveResult result = (PKT_GetAchieveResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetAchieveResult);
 
 		// The request is skipped only when one was already sent and the last result reported code
 		// 0. After a failure code it is sent again.
@@ -2225,7 +2225,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendGetPetBook(params object[] list)
 	{
-		PKT_GetPetBook pkt = (PKT_GetPetBook)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetBook);
+		PKT_GetPetBook pkt = (PKT_GetPetBook)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPetBook);
         net.fenreto.dreamc.proto.Proto_GetPetBook payload = (net.fenreto.dreamc.proto.Proto_GetPetBook)pkt.getPayload();
 
         payload.userUid = (long)list[0];
@@ -2239,7 +2239,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendGetPetSetReward(params object[] list)
 	{
-		PKT_GetPetSetReward pkt = (PKT_GetPetSetReward)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetPetSetReward);
+		PKT_GetPetSetReward pkt = (PKT_GetPetSetReward)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetPetSetReward);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -2250,7 +2250,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void SendTakePetSetReward(params object[] list)
 	{
-		PKT_TakePetSetReward pkt = (PKT_TakePetSetReward)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakePetSetReward);
+		PKT_TakePetSetReward pkt = (PKT_TakePetSetReward)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_TakePetSetReward);
         net.fenreto.dreamc.proto.Proto_TakePetSetReward payload = (net.fenreto.dreamc.proto.Proto_TakePetSetReward)pkt.getPayload();
 
         payload.petSetNo = (int)list[0];
@@ -2327,7 +2327,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: user인지 tower인지, 1: set 될 id(캐릭터 아이디 or TowerID), 2: Pet Uid, 3: 배치될 index번호(부대 번호)</param>
     public void SetSeizerPet(params object[] list)
     {
-        PKT_SetSeizerPet pkt = (PKT_SetSeizerPet)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SetSeizerPet);
+        PKT_SetSeizerPet pkt = (PKT_SetSeizerPet)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SetSeizerPet);
         net.fenreto.dreamc.proto.Proto_SetSeizerPet payload = (net.fenreto.dreamc.proto.Proto_SetSeizerPet)pkt.getPayload();
         // list[1] must be boxed as a long in both cases. For towers it is narrowed to int, so
         // tower ids must fit in an int.
@@ -2355,7 +2355,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:파티 UID, 1:허수아비 사용 시간(내 펫을 넣었으면 0)</param>
     public void StartBattleSeizer(params object[] list)
     {
-        PKT_StartBattleSeizer pkt = (PKT_StartBattleSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartBattleSeizer);
+        PKT_StartBattleSeizer pkt = (PKT_StartBattleSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartBattleSeizer);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         net.fenreto.dreamc.proto.Proto_StartBattleSeizer payload = (net.fenreto.dreamc.proto.Proto_StartBattleSeizer)pkt.getPayload();
 
@@ -2376,8 +2376,8 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0:재화획득못얻었는지, 1:보스버프획득못했는지</param>
     public void FinishBattleSeizer(params object[] list)
     {
-        PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SeizerFinish);
-        PKT_StartBattleSeizerResult result = (PKT_StartBattleSeizerResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartBattleSeizerResult);
+        PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishBattleSeizer);
+        PKT_StartBattleSeizerResult result = (PKT_StartBattleSeizerResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartBattleSeizerResult);
 
         long partypet = 0;
         int partytime = 0;
@@ -2406,7 +2406,7 @@ public class cLinkManager : MonoBehaviour {
     {
         cPacketManager.Instance.GetUserInfoResult().UpdateOldResource();
 
-        PKT_GetSeizerTowerProduct pkt = (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerTowerProduct);
+        PKT_GetSeizerTowerProduct pkt = (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerTowerProduct);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         net.fenreto.dreamc.proto.Proto_GetSeizerTowerProduct payload = (net.fenreto.dreamc.proto.Proto_GetSeizerTowerProduct)pkt.getPayload();
         payload.towerId.Clear();
@@ -2441,7 +2441,7 @@ public class cLinkManager : MonoBehaviour {
     {
         cPacketManager.Instance.GetUserInfoResult().UpdateOldResource();
 
-        PKT_GetSeizerTowerProduct pkt = (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerTowerProduct);
+        PKT_GetSeizerTowerProduct pkt = (PKT_GetSeizerTowerProduct)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerTowerProduct);
         net.fenreto.dreamc.proto.Proto_GetSeizerTowerProduct payload = (net.fenreto.dreamc.proto.Proto_GetSeizerTowerProduct)pkt.getPayload();
         payload.towerId.Clear();
         payload.towerResource.Clear();
@@ -2465,7 +2465,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void StartUpgradeSeizer(params object[] list)
     {
-        PKT_UpgradeSeizerTower pkt = (PKT_UpgradeSeizerTower)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpgradeSeizerTower);
+        PKT_UpgradeSeizerTower pkt = (PKT_UpgradeSeizerTower)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_UpgradeSeizerTower);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         pkt.IsUserGem = (bool)list[0];
 
@@ -2479,7 +2479,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void StartUpgradeSeizer2(params object[] list)
     {
-        PKT_UpgradeSeizerTower pkt = (PKT_UpgradeSeizerTower)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_UpgradeSeizerTower);
+        PKT_UpgradeSeizerTower pkt = (PKT_UpgradeSeizerTower)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_UpgradeSeizerTower);
 
         pkt.IsUserGem = (bool)list[0];
         pkt.TowerId = (int)list[1];
@@ -2488,7 +2488,7 @@ public class cLinkManager : MonoBehaviour {
 
     public void GiveUpSeizerRankTower(params object[] list)
     {
-        PKT_GiveUpSeizerRankTower pkt = (PKT_GiveUpSeizerRankTower)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GiveUpSeizerRankTower);
+        PKT_GiveUpSeizerRankTower pkt = (PKT_GiveUpSeizerRankTower)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GiveUpSeizerRankTower);
         pkt.TowerId = (int)list[0];
         cPacketManager.Instance.SendProto(pkt);
     }
@@ -2499,7 +2499,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void GetSeizerPetInfo(params object[] list)
     {
-        PKT_GetSeizerPetInfo pkt = (PKT_GetSeizerPetInfo)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerPetInfo);
+        PKT_GetSeizerPetInfo pkt = (PKT_GetSeizerPetInfo)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerPetInfo);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         net.fenreto.dreamc.proto.Proto_GetSeizerPetInfo payload = (net.fenreto.dreamc.proto.Proto_GetSeizerPetInfo)pkt.getPayload();
         payload.towerId = info.SelectTowerID;
@@ -2511,7 +2511,7 @@ public class cLinkManager : MonoBehaviour {
     /// </summary>
 	public void SendGuildSeizerAllTowerDonate(List<long> allList)
 	{
-		PKT_SendGuildSeizerTowerDonate pkt = (PKT_SendGuildSeizerTowerDonate)cPacketManager.Instance.Allocate( (UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SendGuildSeizerTowerDonate );
+		PKT_SendGuildSeizerTowerDonate pkt = (PKT_SendGuildSeizerTowerDonate)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_SendGuildSeizerTowerDonate );
 
         net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate payload =
             (net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate)pkt.getPayload();
@@ -2530,7 +2530,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void SendGuildSeizerTowerDonate(params object[] list)
     {
-        PKT_SendGuildSeizerTowerDonate pkt = (PKT_SendGuildSeizerTowerDonate)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SendGuildSeizerTowerDonate);
+        PKT_SendGuildSeizerTowerDonate pkt = (PKT_SendGuildSeizerTowerDonate)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SendGuildSeizerTowerDonate);
         net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate payload = (net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonate)pkt.getPayload();
         payload.donateUserId.Clear();
         payload.donateUserId.Add((long)list[0]);
@@ -2544,7 +2544,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void ReceiveGuildSeizerTowerDonate(params object[] list)
     {
-        PKT_ReceiveGuildSeizerTowerDonate pkt = (PKT_ReceiveGuildSeizerTowerDonate)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ReceiveGuildSeizerTowerDonate);
+        PKT_ReceiveGuildSeizerTowerDonate pkt = (PKT_ReceiveGuildSeizerTowerDonate)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_ReceiveGuildSeizerTowerDonate);
         cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -2554,7 +2554,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void ProductFastSeizerTower(params object[] list)
 	{
-		PKT_ProductFastSeizerTower pkt = (PKT_ProductFastSeizerTower)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_ProductFastSeizerTower);
+		PKT_ProductFastSeizerTower pkt = (PKT_ProductFastSeizerTower)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_ProductFastSeizerTower);
         net.fenreto.dreamc.proto.Proto_ProductFastSeizerTower payload =
             (net.fenreto.dreamc.proto.Proto_ProductFastSeizerTower)pkt.getPayload();
         payload.towerId = (int)list[0];
@@ -2567,7 +2567,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void StartUnderAttackSeizer(params object[] list)
     {
-        PKT_StartUnderAttackSeizer pkt = (PKT_StartUnderAttackSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartUnderAttackSeizer);
+        PKT_StartUnderAttackSeizer pkt = (PKT_StartUnderAttackSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartUnderAttackSeizer);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
 
         net.fenreto.dreamc.proto.Proto_StartUnderAttackSeizer payload =
@@ -2589,8 +2589,8 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void FinishUnderAttackSeizer(params object[] list)
     {
-        PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishUnderAttackSeizer);
-        PKT_StartUnderAttackSeizerResult result = (PKT_StartUnderAttackSeizerResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartUnderAttackSeizerResult);
+        PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishUnderAttackSeizer);
+        PKT_StartUnderAttackSeizerResult result = (PKT_StartUnderAttackSeizerResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartUnderAttackSeizerResult);
 
         long Partypet = 0;
         int partytime = 0;
@@ -2618,7 +2618,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void HealSeizerTowerPet(params object[] list)
     {
-        PKT_HealSeizerTowerPet pkt = (PKT_HealSeizerTowerPet)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_HealSeizerTowerPet);
+        PKT_HealSeizerTowerPet pkt = (PKT_HealSeizerTowerPet)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_HealSeizerTowerPet);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         pkt.TowerId = info.SelectTowerID;
         cPacketManager.Instance.SendProto(pkt);
@@ -2632,7 +2632,7 @@ public class cLinkManager : MonoBehaviour {
 	{
         PKT_GetUserInfoResult Userinfo = cPacketManager.Instance.GetUserInfoResult();
 
-        PKT_SeizerHeartBit pkt = (PKT_SeizerHeartBit)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SeizerHeartBit);
+        PKT_SeizerHeartBit pkt = (PKT_SeizerHeartBit)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_SeizerHeartBit);
 
         // Requires the cached user info to hold guild data.
         pkt.GuildUID = Userinfo.UserInfoGuild.GuildUID;
@@ -2645,10 +2645,10 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void StartPlunderSeizer(params object[] list)
     {
-        PKT_StartPlunderSeizer pkt = (PKT_StartPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartPlunderSeizer);
-        PKT_FinishPlunderSeizer finishpkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishPlunderSeizer);
+        PKT_StartPlunderSeizer pkt = (PKT_StartPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartPlunderSeizer);
+        PKT_FinishPlunderSeizer finishpkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishPlunderSeizer);
 
-        PKT_FindPlunderSeizerResult FindPlunderinfo = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindPlunderSeizerResult);
+        PKT_FindPlunderSeizerResult FindPlunderinfo = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FindPlunderSeizerResult);
         // The finish packet's stored info is cleared before the new battle starts, so values from
         // the previous battle are not carried into its report.
         finishpkt.ClearFinishInfo();
@@ -2693,8 +2693,8 @@ public class cLinkManager : MonoBehaviour {
         // Looks up the character chosen for the seizer battle. If it is not found, Find returns
         // null and reading chardata.Index below throws.
         CharacterDataInfo chardata = cPacketManager.Instance.GetUserInfoResult().Characters.Find(x => x.CharacterUID == cPacketManager.Instance.GetSeizerInfoResult().OldSelectCharacterUID);
-        PKT_StartPlunderSeizerResult FindPlunderinfo = (PKT_StartPlunderSeizerResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartPlunderSeizerResult);
-        PKT_FinishPlunderSeizer finishpkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishPlunderSeizer);
+        PKT_StartPlunderSeizerResult FindPlunderinfo = (PKT_StartPlunderSeizerResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartPlunderSeizerResult);
+        PKT_FinishPlunderSeizer finishpkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishPlunderSeizer);
 
         finishpkt.FormCharacterPetDeadState = (int)list[0];
         finishpkt.IsWin = (bool)list[1];
@@ -2716,7 +2716,7 @@ public class cLinkManager : MonoBehaviour {
     {
         // Allocate is called twice and used as a lookup: the start-result packet is fetched only
         // for its token.
-        PKT_FindPlunderSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindPlunderSeizer);
+        PKT_FindPlunderSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((UInt32)ePacketID.PKT_FindPlunderSeizer);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         pkt.CharacterUID = info.OldSelectCharacterUID;
         pkt.RevengeUserUid = 0;
@@ -2731,7 +2731,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list">0: 복수 대상 UID, 1: 로그 index</param>
     public void FindRevengeSeizer(params object[] list)
     {
-        PKT_FindPlunderSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindPlunderSeizer);
+        PKT_FindPlunderSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((UInt32)ePacketID.PKT_FindPlunderSeizer);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         pkt.CharacterUID = info.OldSelectCharacterUID;
 
@@ -2746,14 +2746,14 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void GetSeizerTotalRanking(params object[] list)
     {
-        PKT_GetSeizerTotalRanking pkt = (PKT_GetSeizerTotalRanking)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerTotalRanking);
+        PKT_GetSeizerTotalRanking pkt = (PKT_GetSeizerTotalRanking)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerTotalRanking);
         pkt.StartRank = (int)list[0];
         cPacketManager.Instance.SendProto(pkt);
     }
 
     public void GetSeizerGuildTotalRanking(params object[] list)
     {
-        PKT_GetSeizerGuildTotalRanking pkt = (PKT_GetSeizerGuildTotalRanking)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerGuildTotalRanking);
+        PKT_GetSeizerGuildTotalRanking pkt = (PKT_GetSeizerGuildTotalRanking)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_GetSeizerGuildTotalRanking);
         cPacketManager.Instance.SendProto(pkt);
     }
 
@@ -2763,7 +2763,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void BuySeizerTowerGuard(params object[] list)
     {
-        PKT_BuySeizerTowerGuard pkt = cPacketManager.Instance.Allocate<PKT_BuySeizerTowerGuard>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_BuySeizerTowerGuard);
+        PKT_BuySeizerTowerGuard pkt = cPacketManager.Instance.Allocate<PKT_BuySeizerTowerGuard>((UInt32)ePacketID.PKT_BuySeizerTowerGuard);
 
         pkt.TowerID = (int)list[0];
         // Exactly one guard is bought per request.
@@ -2777,7 +2777,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void GetSeizerRankTowerTotalRanking(params object[] list)
     {
-        PKT_GetSeizerRankTowerTotalRanking pkt = cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRanking>((uint)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetSeizerRankTowerTotalRanking);
+        PKT_GetSeizerRankTowerTotalRanking pkt = cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRanking>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRanking);
 
         // A tower id of -1 means no tower filter is set, and the packet keeps whatever TOWER_ID it
         // already held. list is 0: tower id (int), 1: start rank (int).
@@ -2797,7 +2797,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void FindRankBattleSeizer(params object[] list)
     {
-        PKT_FindRankBattleSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizer>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindRankBattleSeizer);
+        PKT_FindRankBattleSeizer pkt = cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizer>((UInt32)ePacketID.PKT_FindRankBattleSeizer);
         PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
         pkt.CharacterUID = info.OldSelectCharacterUID;
         pkt.TOWER_ID = info.SelectTowerID;
@@ -2810,14 +2810,14 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void StartRankBattleSeizer(params object[] list)
     {
-        PKT_FindRankBattleSeizerResult FindRankinfo = (PKT_FindRankBattleSeizerResult)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FindRankBattleSeizerResult);
-        PKT_StartRankBattleSeizer pkt = (PKT_StartRankBattleSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartRankBattleSeizer);
+        PKT_FindRankBattleSeizerResult FindRankinfo = (PKT_FindRankBattleSeizerResult)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FindRankBattleSeizerResult);
+        PKT_StartRankBattleSeizer pkt = (PKT_StartRankBattleSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_StartRankBattleSeizer);
         // The token from the find result is passed on to the start request. The finish packet is
         // cleared only after the start request has been sent.
         pkt.Token = FindRankinfo.Token;
         cPacketManager.Instance.SendProto(pkt);
 
-        PKT_FinishRankBattleSeizer finishpkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishRankBattleSeizer);
+        PKT_FinishRankBattleSeizer finishpkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate((UInt32)ePacketID.PKT_FinishRankBattleSeizer);
         finishpkt.ClearFinishInfo();
     }
 
@@ -2827,7 +2827,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void SeizerTowerMercenarBuyReq(params object[] list)
     {
-        PKT_BuySeizerHirePet pkt = cPacketManager.Instance.Allocate<PKT_BuySeizerHirePet>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_BuySeizerHirePet);
+        PKT_BuySeizerHirePet pkt = cPacketManager.Instance.Allocate<PKT_BuySeizerHirePet>((UInt32)ePacketID.PKT_BuySeizerHirePet);
         
         pkt.TowerId = SingletonMonoBehaviour<SeizerManager>.Instance.SelectTowerInfo.TowerID;
         pkt.Grade = ((SeizerTowerMercenaryProperty)list[0]).Grade;
@@ -2852,7 +2852,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void SeizerTowerMercenarSellReq(params object[] list)
     {
-        PKT_SellSeizerHirePet pkt = cPacketManager.Instance.Allocate<PKT_SellSeizerHirePet>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_SellSeizerHirePet);
+        PKT_SellSeizerHirePet pkt = cPacketManager.Instance.Allocate<PKT_SellSeizerHirePet>((UInt32)ePacketID.PKT_SellSeizerHirePet);
 
         pkt.TowerId = SingletonMonoBehaviour<SeizerManager>.Instance.SelectTowerInfo.TowerID;
         pkt.ArrayIndex = (int)list[0];
@@ -2869,8 +2869,8 @@ public class cLinkManager : MonoBehaviour {
         // Like FinishPlunderSeizer, this needs the selected character to exist. The formation is
         // read from the ranking-mode state object, which must already have been created.
         CharacterDataInfo chardata = cPacketManager.Instance.GetUserInfoResult().Characters.Find(x => x.CharacterUID == cPacketManager.Instance.GetSeizerInfoResult().OldSelectCharacterUID);
-        PKT_FinishRankBattleSeizer finishpkt = cPacketManager.Instance.Allocate<PKT_FinishRankBattleSeizer>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_FinishRankBattleSeizer);
-        PKT_StartRankBattleSeizerResult pkt = cPacketManager.Instance.Allocate<PKT_StartRankBattleSeizerResult>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_StartRankBattleSeizerResult);
+        PKT_FinishRankBattleSeizer finishpkt = cPacketManager.Instance.Allocate<PKT_FinishRankBattleSeizer>((UInt32)ePacketID.PKT_FinishRankBattleSeizer);
+        PKT_StartRankBattleSeizerResult pkt = cPacketManager.Instance.Allocate<PKT_StartRankBattleSeizerResult>((UInt32)ePacketID.PKT_StartRankBattleSeizerResult);
         finishpkt.FromPetLiveState = (int)list[0];
         finishpkt.IsWin = (bool)list[1];
         finishpkt.ToPetLiveState = finishpkt.ToTowerPetDeadState;
@@ -2890,7 +2890,7 @@ public class cLinkManager : MonoBehaviour {
     /// <param name="list"></param>
     public void TryGetMercenaryBonus(params object[] list)
 	{
-		PKT_GetMercenaryBonus pkt = cPacketManager.Instance.Allocate<PKT_GetMercenaryBonus>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_GetMercenaryBonus);
+		PKT_GetMercenaryBonus pkt = cPacketManager.Instance.Allocate<PKT_GetMercenaryBonus>((UInt32)ePacketID.PKT_GetMercenaryBonus);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -2900,7 +2900,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TryPetEquipHeader(params object[] list)
 	{
-		PKT_PetEquipHeader pkt = cPacketManager.Instance.Allocate<PKT_PetEquipHeader>((UInt32)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_PetEquipHeader);
+		PKT_PetEquipHeader pkt = cPacketManager.Instance.Allocate<PKT_PetEquipHeader>((UInt32)ePacketID.PKT_PetEquipHeader);
         net.fenreto.dreamc.proto.Proto_PetEquipHeader payload = (net.fenreto.dreamc.proto.Proto_PetEquipHeader)pkt.getPayload();
         payload.characterUid = (long)list[0];
         payload.petUid = ((long)list[1]);
@@ -2914,7 +2914,7 @@ public class cLinkManager : MonoBehaviour {
 	/// <param name="list"></param>
 	public void TakeFlatRateReward(params object[] list)
 	{
-		PKT_TakeFlatRateReward pkt = cPacketManager.Instance.Allocate<PKT_TakeFlatRateReward>((uint)GAME_PROTOCOL.PROTOCOL_S2C.PROTOCOL_S2C_TakeFlatRateReward);
+		PKT_TakeFlatRateReward pkt = cPacketManager.Instance.Allocate<PKT_TakeFlatRateReward>((uint)ePacketID.PKT_TakeFlatRateReward);
 		// The flag is set so the packet is marked as sent before it goes out.
 		pkt.IsSend = true;
 		cPacketManager.Instance.SendProto(pkt);

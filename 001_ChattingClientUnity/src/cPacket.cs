@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
 using net.fenreto.dreamc.proto;
-using com.fenreto;
 
 [AddComponentMenu("")]
 	public abstract class cPacket : MonoBehaviour

@@ -745,6 +745,206 @@ namespace net.fenreto.dreamc.proto
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
     }
+    
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Pet")]
+    public class Pet : global::ProtoBuf.IExtensible
+    {
+        public Pet() {}
+
+        private long _petUID;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"petUID", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public long petUID
+        {
+            get { return _petUID; }
+            set { _petUID = value; }
+        }
+        private int _petIndex;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"petIndex", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int petIndex
+        {
+            get { return _petIndex; }
+            set { _petIndex = value; }
+        }
+        private int _level;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"level", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int level
+        {
+            get { return _level; }
+            set { _level = value; }
+        }
+        private int _exp;
+        [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int exp
+        {
+            get { return _exp; }
+            set { _exp = value; }
+        }
+        private long _equipWeaponUid;
+        [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"equipWeaponUid", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public long equipWeaponUid
+        {
+            get { return _equipWeaponUid; }
+            set { _equipWeaponUid = value; }
+        }
+        private int _equipWeaponIndex;
+        [global::ProtoBuf.ProtoMember(6, IsRequired = true, Name=@"equipWeaponIndex", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipWeaponIndex
+        {
+            get { return _equipWeaponIndex; }
+            set { _equipWeaponIndex = value; }
+        }
+        private int _equipWeaponEnchantPoint;
+        [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"equipWeaponEnchantPoint", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipWeaponEnchantPoint
+        {
+            get { return _equipWeaponEnchantPoint; }
+            set { _equipWeaponEnchantPoint = value; }
+        }
+        private int _equipWeaponOption1;
+        [global::ProtoBuf.ProtoMember(8, IsRequired = true, Name=@"equipWeaponOption1", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipWeaponOption1
+        {
+            get { return _equipWeaponOption1; }
+            set { _equipWeaponOption1 = value; }
+        }
+        private int _equipWeaponOption2;
+        [global::ProtoBuf.ProtoMember(9, IsRequired = true, Name=@"equipWeaponOption2", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipWeaponOption2
+        {
+            get { return _equipWeaponOption2; }
+            set { _equipWeaponOption2 = value; }
+        }
+        private long _equipArmorUid;
+        [global::ProtoBuf.ProtoMember(10, IsRequired = true, Name=@"equipArmorUid", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public long equipArmorUid
+        {
+            get { return _equipArmorUid; }
+            set { _equipArmorUid = value; }
+        }
+        private int _equipArmorIndex;
+        [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"equipArmorIndex", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipArmorIndex
+        {
+            get { return _equipArmorIndex; }
+            set { _equipArmorIndex = value; }
+        }
+        private int _equipArmorEnchantPoint;
+        [global::ProtoBuf.ProtoMember(12, IsRequired = true, Name=@"equipArmorEnchantPoint", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipArmorEnchantPoint
+        {
+            get { return _equipArmorEnchantPoint; }
+            set { _equipArmorEnchantPoint = value; }
+        }
+        private int _equipArmorOption1;
+        [global::ProtoBuf.ProtoMember(13, IsRequired = true, Name=@"equipArmorOption1", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipArmorOption1
+        {
+            get { return _equipArmorOption1; }
+            set { _equipArmorOption1 = value; }
+        }
+        private int _equipArmorOption2;
+        [global::ProtoBuf.ProtoMember(14, IsRequired = true, Name=@"equipArmorOption2", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipArmorOption2
+        {
+            get { return _equipArmorOption2; }
+            set { _equipArmorOption2 = value; }
+        }
+        private long _equipAccessoriesUid;
+        [global::ProtoBuf.ProtoMember(15, IsRequired = true, Name=@"equipAccessoriesUid", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public long equipAccessoriesUid
+        {
+            get { return _equipAccessoriesUid; }
+            set { _equipAccessoriesUid = value; }
+        }
+        private int _equipAccessoriesIndex;
+        [global::ProtoBuf.ProtoMember(16, IsRequired = true, Name=@"equipAccessoriesIndex", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipAccessoriesIndex
+        {
+            get { return _equipAccessoriesIndex; }
+            set { _equipAccessoriesIndex = value; }
+        }
+        private int _equipAccessoriesEnchantPoint;
+        [global::ProtoBuf.ProtoMember(17, IsRequired = true, Name=@"equipAccessoriesEnchantPoint", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipAccessoriesEnchantPoint
+        {
+            get { return _equipAccessoriesEnchantPoint; }
+            set { _equipAccessoriesEnchantPoint = value; }
+        }
+        private int _equipAccessoriesOption1;
+        [global::ProtoBuf.ProtoMember(18, IsRequired = true, Name=@"equipAccessoriesOption1", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipAccessoriesOption1
+        {
+            get { return _equipAccessoriesOption1; }
+            set { _equipAccessoriesOption1 = value; }
+        }
+        private int _equipAccessoriesOption2;
+        [global::ProtoBuf.ProtoMember(19, IsRequired = true, Name=@"equipAccessoriesOption2", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipAccessoriesOption2
+        {
+            get { return _equipAccessoriesOption2; }
+            set { _equipAccessoriesOption2 = value; }
+        }
+        private long _equipHelmetUid;
+        [global::ProtoBuf.ProtoMember(20, IsRequired = true, Name=@"equipHelmetUid", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public long equipHelmetUid
+        {
+            get { return _equipHelmetUid; }
+            set { _equipHelmetUid = value; }
+        }
+        private int _equipHelmetIndex;
+        [global::ProtoBuf.ProtoMember(21, IsRequired = true, Name=@"equipHelmetIndex", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipHelmetIndex
+        {
+            get { return _equipHelmetIndex; }
+            set { _equipHelmetIndex = value; }
+        }
+        private int _equipHelmetEnchantPoint;
+        [global::ProtoBuf.ProtoMember(22, IsRequired = true, Name=@"equipHelmetEnchantPoint", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipHelmetEnchantPoint
+        {
+            get { return _equipHelmetEnchantPoint; }
+            set { _equipHelmetEnchantPoint = value; }
+        }
+        private int _equipHelmetOption1;
+        [global::ProtoBuf.ProtoMember(23, IsRequired = true, Name=@"equipHelmetOption1", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipHelmetOption1
+        {
+            get { return _equipHelmetOption1; }
+            set { _equipHelmetOption1 = value; }
+        }
+        private int _equipHelmetOption2;
+        [global::ProtoBuf.ProtoMember(24, IsRequired = true, Name=@"equipHelmetOption2", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int equipHelmetOption2
+        {
+            get { return _equipHelmetOption2; }
+            set { _equipHelmetOption2 = value; }
+        }
+        private int _enchantLevel;
+        [global::ProtoBuf.ProtoMember(25, IsRequired = true, Name=@"enchantLevel", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int enchantLevel
+        {
+            get { return _enchantLevel; }
+            set { _enchantLevel = value; }
+        }
+        private int _enchantPoint;
+        [global::ProtoBuf.ProtoMember(26, IsRequired = true, Name=@"enchantPoint", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int enchantPoint
+        {
+            get { return _enchantPoint; }
+            set { _enchantPoint = value; }
+        }
+        private byte[] _skillLevel = null;
+        [global::ProtoBuf.ProtoMember(27, IsRequired = false, Name=@"skillLevel", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public byte[] skillLevel
+        {
+            get { return _skillLevel; }
+            set { _skillLevel = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
 }
 
 #pragma warning restore CS1591, CS0612, CS3021

@@ -116,13 +116,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode value, global::ProtoBuf.ProtoWriter dest)
 	{
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-		if (value == net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.Result_Success)
+		if (value == net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.SUCCESS)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 		}
 		else
 		{
-			if (value == net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.Result_Fail)
+			if (value == net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.DATABASE_ERROR)
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				return;
@@ -139,11 +139,11 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		int num = source.ReadInt32();
 		if (num == 0)
 		{
-			return net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.Result_Success;
+			return net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.SUCCESS;
 		}
 		if (num == 1)
 		{
-			return net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.Result_Fail;
+			return net.fenreto.dreamc.proto.Proto_GetPetPvpTotalRankingResult.ResultCode.DATABASE_ERROR;
 		}
 		// This call always throws for an unmapped number. The return below only satisfies the
 		// compiler.

@@ -162,13 +162,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode Obj, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		if (Obj == net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.Success0)
+		if (Obj == net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.SUCCESS)
 		{
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 		}
 		else
 		{
-			if (Obj != net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.None1)
+			if (Obj != net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.FAILURE_UNKNOWN)
 			{
 				ProtoBuf.ProtoWriter.ThrowEnumException(writer, Obj);
 			}
@@ -191,10 +191,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		switch (value)
 		{
 		case 0:
-			result = net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.Success0;
+			result = net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.SUCCESS;
 			break;
 		case 1:
-			result = net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.None1;
+			result = net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode.FAILURE_UNKNOWN;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_GetRecommendBuddyListResult.ResultCode), value);
@@ -393,7 +393,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode Obj, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		if (Obj != net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode.Success0)
+		if (Obj != net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode.SUCCESS)
 		{
 			ProtoBuf.ProtoWriter.ThrowEnumException(writer, Obj);
 		}
@@ -417,7 +417,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		}
 		else
 		{
-			result = net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode.Success0;
+			result = net.fenreto.dreamc.proto.Proto_GetRecommendGuildListResult.ResultCode.SUCCESS;
 		}
 		return result;
 	}
@@ -642,7 +642,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode Obj, ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
-		if (Obj != net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode.Success0)
+		if (Obj != net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode.SUCCESS)
 		{
 			ProtoBuf.ProtoWriter.ThrowEnumException(writer, Obj);
 		}
@@ -666,7 +666,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		}
 		else
 		{
-			result = net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode.Success0;
+			result = net.fenreto.dreamc.proto.Proto_GetRequestBuddyListResult.ResultCode.SUCCESS;
 		}
 		return result;
 	}

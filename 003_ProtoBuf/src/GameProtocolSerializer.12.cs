@@ -72,7 +72,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     }
 
     /// <summary>
-    /// Writes the result code as field 1 with plain Variant encoding. Only SUCCESS (0) and FAIL (1)
+    /// Writes the result code as field 1 with plain Variant encoding. Only SUCCESS (0) and FAILURE_UNKNOWN (1)
     /// map to wire values; any other enum value throws rather than writing a number the reader
     /// would reject.
     /// </summary>
@@ -84,7 +84,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             case net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.SUCCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
                 break;
-            case net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.FAIL:
+            case net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.FAILURE_UNKNOWN:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                 break;
             default:
@@ -103,7 +103,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         switch (value)
         {
             case 0: return net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.SUCCESS;
-            case 1: return net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.FAIL;
+            case 1: return net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode.FAILURE_UNKNOWN;
             default:
                 reader.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_GetUnlimitedTotalRankingResult.ResultCode), value); break;
         }

@@ -34,7 +34,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			}
 		// An empty message still yields a new instance, so callers never get null back from a
 		// non-null stream.
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_KickOutGuildMember(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_KickOutGuildMember(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 
 	private static void Write(net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult obj, ProtoWriter dest)
@@ -121,36 +122,37 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					obj.userUid = val;
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 		
 	private static void Write(net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode value, ProtoWriter dest)
 	{
 		// Enum values are written as plain Variant, not zigzag, so 5 goes on the wire as the
 		// single byte 5. This writer and the Read below must keep the same number for each member:
-		// NoErr 0 through CharacterIdxIs0 5.
+		// SUCCESS 0 through FAILURE_UNKNOWN 5.
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.NoErr)
+		if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.SUCCESS)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.NotFoundMemberIdx)
+		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_GUILD_UID)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.AtGroupRole)
+		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_USER_UID)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.TryAgain)
+		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_AUTHORITY)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.GuildUidAndMasterIdxIs0)
+		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_MEMBER_COUNT)
 		{
 			ProtoWriter.WriteInt32(4, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.CharacterIdxIs0)
+		else if (value == net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_UNKNOWN)
 		{
 			ProtoWriter.WriteInt32(5, dest);
 		}
@@ -169,12 +171,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		int num = source.ReadInt32();
 		switch (num)
 		{
-		case 0: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.NoErr; break;
-		case 1: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.NotFoundMemberIdx; break;
-		case 2: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.AtGroupRole; break;
-		case 3: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.TryAgain; break;
-		case 4: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.GuildUidAndMasterIdxIs0; break;
-		case 5: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.CharacterIdxIs0; break;
+		case 0: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.SUCCESS; break;
+		case 1: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_GUILD_UID; break;
+		case 2: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_USER_UID; break;
+		case 3: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_AUTHORITY; break;
+		case 4: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_MEMBER_COUNT; break;
+		case 5: value = net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode.FAILURE_UNKNOWN; break;
 		default: source.ThrowEnumException(typeof (net.fenreto.dreamc.proto.Proto_KickOutGuildMemberResult.ResultCode), num); break;
 		}
 		return value;
@@ -204,7 +206,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					reader.AppendExtensionData(obj);
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_LeaveGuild(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_LeaveGuild(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 		
 	private static void Write(net.fenreto.dreamc.proto.Proto_LeaveGuildResult obj, ProtoWriter dest)
@@ -258,29 +261,30 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						obj.notifyList = list;
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_LeaveGuildResult(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_LeaveGuildResult(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 		
 	/// <summary>
-	/// Same contract as the kick result codes, with the range 0..3. NoErr 0, GuildMasterWhoLeave 1,
-	/// NotJoinGuild 2, TryAgain 3.
+	/// Same contract as the kick result codes, with the range 0..3. SUCCESS 0, FAILURE_GUILD_UID 1,
+	/// FAILURE_MEMBER_COUNT 2, FAILURE_UNKNOWN 3.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode value, ProtoWriter dest)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-		if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.NoErr)
+		if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.SUCCESS)
 		{
 			ProtoWriter.WriteInt32(0, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.GuildMasterWhoLeave)
+		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_GUILD_UID)
 		{
 			ProtoWriter.WriteInt32(1, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.NotJoinGuild)
+		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_MEMBER_COUNT)
 		{
 			ProtoWriter.WriteInt32(2, dest);
 		}
-		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.TryAgain)
+		else if (value == net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_UNKNOWN)
 		{
 			ProtoWriter.WriteInt32(3, dest);
 		}
@@ -296,10 +300,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		int num = source.ReadInt32();
 		switch (num)
 		{
-		case 0: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.NoErr; break;
-		case 1: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.GuildMasterWhoLeave; break;
-		case 2: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.NotJoinGuild; break;
-		case 3: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.TryAgain; break;
+		case 0: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.SUCCESS; break;
+		case 1: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_GUILD_UID; break;
+		case 2: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_MEMBER_COUNT; break;
+		case 3: value = net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode.FAILURE_UNKNOWN; break;
 		default: source.ThrowEnumException(typeof (net.fenreto.dreamc.proto.Proto_LeaveGuildResult.ResultCode), num); break;
 		}
 		return value;
@@ -356,7 +360,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					obj.isWithDraw = withDraw;
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_Login(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_Login(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 		
 	private static void Write(net.fenreto.dreamc.proto.Proto_LoginMobile obj, ProtoWriter dest)
@@ -427,7 +432,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					obj.isWithDraw = withDraw;
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_LoginMobile(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_LoginMobile(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 		
 	private static void Write(net.fenreto.dreamc.proto.Proto_LoginMobileResult obj, ProtoWriter dest)
@@ -544,6 +550,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					obj.remainWithDraw = remainWithDraw;
 					break;
 			}
-		return obj ?? ProtoReader.NoteObject(new net.fenreto.dreamc.proto.Proto_LoginMobileResult(), reader);
+		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_LoginMobileResult(); ProtoReader.NoteObject(obj, reader); }
+		return obj;
 	}
 }

@@ -2,12 +2,12 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-public sealed class GameProtocolSerializer : TypeModel
+public sealed partial class GameProtocolSerializer : TypeModel
 {
     /// <summary>
     /// Writes a result code as field 1 with a plain varint, so the number sent is the raw member
-    /// value, for example FAIL is sent as the single byte 2. Any value outside NONE through
-    /// NOT_SAME_WORLD throws instead of reaching the stream.
+    /// value, for example FAILURE_MAX_MAIL is sent as the single byte 2. Any value outside SUCCESS through
+    /// FAILURE_UNKNOWN throws instead of reaching the stream.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode value, ProtoWriter dest)
     {
@@ -19,15 +19,15 @@ public sealed class GameProtocolSerializer : TypeModel
             default:
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NONE:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.SUCCESS:
+                { ProtoWriter.WriteInt32((int)0, dest); break; }
+            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_ALREADY_SEND:
                 { ProtoWriter.WriteInt32((int)1, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAIL:
+            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_MAX_MAIL:
                 { ProtoWriter.WriteInt32((int)2, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NO_FRIEND:
+            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_INVALID_UID:
                 { ProtoWriter.WriteInt32((int)3, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NOT_SAME_WORLD:
+            case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_UNKNOWN:
                 { ProtoWriter.WriteInt32((int)4, dest); break; }
         }
     }
@@ -47,15 +47,15 @@ public sealed class GameProtocolSerializer : TypeModel
                 source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode), fieldNumber);
                 break;
             case 0:
-                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NONE; break; }
-            case 1:
                 { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.SUCCESS; break; }
+            case 1:
+                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_ALREADY_SEND; break; }
             case 2:
-                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAIL; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_MAX_MAIL; break; }
             case 3:
-                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NO_FRIEND; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_INVALID_UID; break; }
             case 4:
-                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.NOT_SAME_WORLD; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_UNKNOWN; break; }
         }
         return obj;
     }
@@ -276,19 +276,19 @@ public sealed class GameProtocolSerializer : TypeModel
             default:
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.NONE:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.SUCCESS:
+                { ProtoWriter.WriteInt32((int)0, dest); break; }
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_JOIN_GUILD:
                 { ProtoWriter.WriteInt32((int)1, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAIL:
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_FOUND_DONATE_USER:
                 { ProtoWriter.WriteInt32((int)2, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.LACK_CURRENCY:
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_FINISH_UPGRADE_TOWER:
                 { ProtoWriter.WriteInt32((int)3, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.DONATE_USER_LIST_ERROR:
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_ALREADY_DONATE:
                 { ProtoWriter.WriteInt32((int)4, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.MAX_DONATE_COUNT_OVER:
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_ENOUGH_HEART:
                 { ProtoWriter.WriteInt32((int)5, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.NOT_AT_EVENT_TIME:
+            case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_UNKNOWN:
                 { ProtoWriter.WriteInt32((int)6, dest); break; }
         }
     }
@@ -306,19 +306,19 @@ public sealed class GameProtocolSerializer : TypeModel
                 source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode), fieldNumber);
                 break;
             case 0:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.NONE; break; }
-            case 1:
                 { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.SUCCESS; break; }
+            case 1:
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_JOIN_GUILD; break; }
             case 2:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAIL; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_FOUND_DONATE_USER; break; }
             case 3:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.LACK_CURRENCY; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_FINISH_UPGRADE_TOWER; break; }
             case 4:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.DONATE_USER_LIST_ERROR; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_ALREADY_DONATE; break; }
             case 5:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.MAX_DONATE_COUNT_OVER; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_ENOUGH_HEART; break; }
             case 6:
-                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.NOT_AT_EVENT_TIME; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_UNKNOWN; break; }
         }
         return obj;
     }
@@ -433,7 +433,7 @@ public sealed class GameProtocolSerializer : TypeModel
         return obj;
     }
     /// <summary>
-    /// Only NONE, SUCCESS and FAIL (0 to 2) can be written. Any other value throws.
+    /// Only SUCCESS, FAILURE_CONFIRM_ERROR and FAILURE_UNKNOWN (0 to 2) can be written. Any other value throws.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode value, ProtoWriter dest)
     {
@@ -443,11 +443,11 @@ public sealed class GameProtocolSerializer : TypeModel
             default:
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.NONE:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.SUCCESS:
+                { ProtoWriter.WriteInt32((int)0, dest); break; }
+            case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_CONFIRM_ERROR:
                 { ProtoWriter.WriteInt32((int)1, dest); break; }
-            case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAIL:
+            case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_UNKNOWN:
                 { ProtoWriter.WriteInt32((int)2, dest); break; }
         }
     }
@@ -464,11 +464,11 @@ public sealed class GameProtocolSerializer : TypeModel
                 source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode), fieldNumber);
                 break;
             case 0:
-                { obj = net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.NONE; break; }
-            case 1:
                 { obj = net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.SUCCESS; break; }
+            case 1:
+                { obj = net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_CONFIRM_ERROR; break; }
             case 2:
-                { obj = net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAIL; break; }
+                { obj = net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_UNKNOWN; break; }
         }
         return obj;
     }

@@ -122,19 +122,19 @@ public sealed partial class GameProtocolSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (value)
     {
-      case Proto_SetPetPvpResult.ResultCode.ERROR:
+      case Proto_SetPetPvpResult.ResultCode.SUCCESS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case Proto_SetPetPvpResult.ResultCode.INVALID_RANK:
+      case Proto_SetPetPvpResult.ResultCode.FAILURE_NOT_FOUND:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case Proto_SetPetPvpResult.ResultCode.ALREADY_SET:
+      case Proto_SetPetPvpResult.ResultCode.FAILURE_DUPLICATE_EQUIP:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case Proto_SetPetPvpResult.ResultCode.INVALID_DATA:
+      case Proto_SetPetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case Proto_SetPetPvpResult.ResultCode.INTERNAL_ERROR:
+      case Proto_SetPetPvpResult.ResultCode.FAILURE_UNKNOWN:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -155,19 +155,19 @@ public sealed partial class GameProtocolSerializer : TypeModel
     switch (num)
     {
       case 0:
-        resultCode = Proto_SetPetPvpResult.ResultCode.ERROR;
+        resultCode = Proto_SetPetPvpResult.ResultCode.SUCCESS;
         break;
       case 1:
-        resultCode = Proto_SetPetPvpResult.ResultCode.INVALID_RANK;
+        resultCode = Proto_SetPetPvpResult.ResultCode.FAILURE_NOT_FOUND;
         break;
       case 2:
-        resultCode = Proto_SetPetPvpResult.ResultCode.ALREADY_SET;
+        resultCode = Proto_SetPetPvpResult.ResultCode.FAILURE_DUPLICATE_EQUIP;
         break;
       case 3:
-        resultCode = Proto_SetPetPvpResult.ResultCode.INVALID_DATA;
+        resultCode = Proto_SetPetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR;
         break;
       case 4:
-        resultCode = Proto_SetPetPvpResult.ResultCode.INTERNAL_ERROR;
+        resultCode = Proto_SetPetPvpResult.ResultCode.FAILURE_UNKNOWN;
         break;
       default:
         source.ThrowEnumException(typeof (Proto_SetPetPvpResult.ResultCode), num);
@@ -385,26 +385,26 @@ public sealed partial class GameProtocolSerializer : TypeModel
 
   /// <summary>
   /// resultCode in the message is stored as a plain int. This enum mapping uses the same fixed wire
-  /// numbers 0 to 4, with code 1 meaning NOT_ENOUGH_TICKET here instead of INVALID_RANK.
+  /// numbers 0 to 4, with code 1 meaning FAILURE_NOT_FOUND here instead of INVALID_RANK.
   /// </summary>
   private static void Write(Proto_SetPvpResult.ResultCode value, ProtoWriter dest)
   {
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     switch (value)
     {
-      case Proto_SetPvpResult.ResultCode.ERROR:
+      case Proto_SetPvpResult.ResultCode.SUCCESS:
         ProtoWriter.WriteInt32(0, dest);
         break;
-      case Proto_SetPvpResult.ResultCode.NOT_ENOUGH_TICKET:
+      case Proto_SetPvpResult.ResultCode.FAILURE_NOT_FOUND:
         ProtoWriter.WriteInt32(1, dest);
         break;
-      case Proto_SetPvpResult.ResultCode.ALREADY_SET:
+      case Proto_SetPvpResult.ResultCode.FAILURE_DUPLICATE_EQUIP:
         ProtoWriter.WriteInt32(2, dest);
         break;
-      case Proto_SetPvpResult.ResultCode.INVALID_DATA:
+      case Proto_SetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR:
         ProtoWriter.WriteInt32(3, dest);
         break;
-      case Proto_SetPvpResult.ResultCode.INTERNAL_ERROR:
+      case Proto_SetPvpResult.ResultCode.FAILURE_UNKNOWN:
         ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -424,19 +424,19 @@ public sealed partial class GameProtocolSerializer : TypeModel
     switch (num)
     {
       case 0:
-        resultCode = Proto_SetPvpResult.ResultCode.ERROR;
+        resultCode = Proto_SetPvpResult.ResultCode.SUCCESS;
         break;
       case 1:
-        resultCode = Proto_SetPvpResult.ResultCode.NOT_ENOUGH_TICKET;
+        resultCode = Proto_SetPvpResult.ResultCode.FAILURE_NOT_FOUND;
         break;
       case 2:
-        resultCode = Proto_SetPvpResult.ResultCode.ALREADY_SET;
+        resultCode = Proto_SetPvpResult.ResultCode.FAILURE_DUPLICATE_EQUIP;
         break;
       case 3:
-        resultCode = Proto_SetPvpResult.ResultCode.INVALID_DATA;
+        resultCode = Proto_SetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR;
         break;
       case 4:
-        resultCode = Proto_SetPvpResult.ResultCode.INTERNAL_ERROR;
+        resultCode = Proto_SetPvpResult.ResultCode.FAILURE_UNKNOWN;
         break;
       default:
         source.ThrowEnumException(typeof (Proto_SetPvpResult.ResultCode), num);

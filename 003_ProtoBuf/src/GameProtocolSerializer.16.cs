@@ -358,14 +358,14 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_NOT_OWNED_CHAR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_NOT_OWNED_CHAR, dest);
+            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_ALREADY_COMPLETE_STEP:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_ALREADY_COMPLETE_STEP, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNREGIST_TUTORIAL:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNREGIST_TUTORIAL, dest);
+            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_MAX_STEP:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_MAX_STEP, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNKNOWN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNKNOWN, dest);
+            case net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_UNKNOWN:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_UNKNOWN, dest);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
@@ -383,14 +383,14 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS:
                 result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS;
                 break;
-            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_NOT_OWNED_CHAR:
-                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_NOT_OWNED_CHAR;
+            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_ALREADY_COMPLETE_STEP:
+                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_ALREADY_COMPLETE_STEP;
                 break;
-            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNREGIST_TUTORIAL:
-                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNREGIST_TUTORIAL;
+            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_MAX_STEP:
+                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_MAX_STEP;
                 break;
-            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNKNOWN:
-                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAIL_UNKNOWN;
+            case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_UNKNOWN:
+                result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode), token);
@@ -621,35 +621,35 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.SUCCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.SUCCESS, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OWNED_CHAR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OWNED_CHAR, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_ACCEPT_USER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_ACCEPT_USER, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OWNED_PARTY:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OWNED_PARTY, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INTERNAL:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INTERNAL, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OPENED_TOWER:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_OPENED_TOWER, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_PARTY:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_PARTY, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_EMPTY_PARTY_SLOT:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_EMPTY_PARTY_SLOT, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_ENEMY_INFO:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_ENEMY_INFO, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_TOWER_TYPE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_TOWER_TYPE, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_TODAY_BATTLE_COUNT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_TODAY_BATTLE_COUNT, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_BATTLE_MODE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_BATTLE_MODE, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_BATTLE_ID:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_INVALID_BATTLE_ID, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_ADDITIONAL_CONTENT_NOT_OPENED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_ADDITIONAL_CONTENT_NOT_OPENED, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_OBJECT_CRYSTAL:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_OBJECT_CRYSTAL, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_MAX_LIMIT_CONTINUE_COUNT:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_MAX_LIMIT_CONTINUE_COUNT, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_ALREADY_PLAYING:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_ALREADY_PLAYING, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_EXIST_PET:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_NOT_EXIST_PET, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_OVER_GET_COUNT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_OVER_GET_COUNT, dest);
                 break;
-            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_UNKNOWN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_UNKNOWN, dest);
+            case net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_KEY_INFO:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult.ResultCode.FAIL_WRONG_KEY_INFO, dest);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);

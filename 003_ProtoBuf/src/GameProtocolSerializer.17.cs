@@ -300,7 +300,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 
 	/// <summary>
 	/// Writes the pet PvP result enum as an explicit number: SUCCESS=0 through
-	/// FAIL_NOT_MATCHED_OPPONENT=5. The numbers come from these branches, not from the enum's
+	/// FAILURE_UNKNOWN=5. The numbers come from these branches, not from the enum's
 	/// underlying values. This writer uses a plain varint, not zigzag.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode instance, global::ProtoBuf.ProtoWriter proto)
@@ -310,23 +310,23 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, proto);
 		}
-		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.CURRENT_DIFFERENT)
+		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, proto);
 		}
-		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_TODAY_BATTLE_COUNT)
+		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_NOT_FOUND)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, proto);
 		}
-		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_NONE_OPPONENET_USER)
+		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, proto);
 		}
-		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_INVALID_OPPONENT_USER_ID)
+		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, proto);
 		}
-		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_NOT_MATCHED_OPPONENT)
+		else if (instance == net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_UNKNOWN)
 		{
 			global::ProtoBuf.ProtoWriter.WriteInt32(5, proto);
 		}
@@ -351,23 +351,23 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		}
 		else if (num == 1)
 		{
-			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.CURRENT_DIFFERENT;
+			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO;
 		}
 		else if (num == 2)
 		{
-			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_TODAY_BATTLE_COUNT;
+			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_NOT_FOUND;
 		}
 		else if (num == 3)
 		{
-			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_NONE_OPPONENET_USER;
+			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT;
 		}
 		else if (num == 4)
 		{
-			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_INVALID_OPPONENT_USER_ID;
+			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_CONFIRM_ERROR;
 		}
 		else if (num == 5)
 		{
-			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAIL_NOT_MATCHED_OPPONENT;
+			result = net.fenreto.dreamc.proto.Proto_StartPetPvpResult.ResultCode.FAILURE_UNKNOWN;
 		}
 		else
 		{

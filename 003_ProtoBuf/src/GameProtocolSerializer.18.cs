@@ -94,12 +94,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.CONTENTS_CLOSED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.JOIN_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.TIME_OVER) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.NOT_FOUND) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.BATTLE_ING) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -112,12 +112,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.CONTENTS_CLOSED;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.JOIN_FAILED;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.TIME_OVER;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.NOT_FOUND;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.BATTLE_ING;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.OK;
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode);
         }
     }
@@ -199,7 +199,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                 // a single packed block. The reader's do/while loop expects exactly this layout.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
-                GameProtocolSerializer.Write(value: writeVal2, writer: writer);
+                GameProtocolSerializer.Write(writeVal2, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
             }
         long writeVal4 = value.token;
@@ -234,7 +234,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
             // The sub-item token must be closed by EndSubItem so the length prefix can be filled
             // in.
             global::ProtoBuf.SubItemToken __value8 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal7, writer);
-            GameProtocolSerializer.Write(value: writeVal7, writer: writer);
+            GameProtocolSerializer.Write(writeVal7, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(__value8, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
@@ -313,19 +313,19 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     }
 
     /// <summary>
-    /// Wire numbers 0 to 6 map in declaration order, with OK as 0. Changing a number breaks
+    /// Wire numbers 0 to 6 map in declaration order, with SUCCESS as 0. Changing a number breaks
     /// compatibility with data already encoded.
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.BLOCK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_CLOSE) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PARTY_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUMMY_USE_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUPLECATED_PARTY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME) { global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -336,13 +336,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.OK;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.BLOCK;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_CLOSE;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PVP_FAILED;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.PARTY_FAILED;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUMMY_USE_FAILED;
-            case (int)6: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.DUPLECATED_PARTY;
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN;
+            case (int)6: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode);
         }
     }
@@ -402,7 +402,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                 global::net.fenreto.dreamc.proto.NotifyInfo writeVal2 = value.notifyList[i];
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                 global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
-                GameProtocolSerializer.Write(value: writeVal2, writer: writer);
+                GameProtocolSerializer.Write(writeVal2, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
             }
         long writeVal4 = value.token;
@@ -463,12 +463,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.OK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.BLOCK) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_CLOSE) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PARTY_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.DUMMY_USE_FAILED) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -479,12 +479,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.OK;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.BLOCK;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_CLOSE;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PVP_FAILED;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.PARTY_FAILED;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.DUMMY_USE_FAILED;
+            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS;
+            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO;
+            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER;
+            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY;
+            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT;
+            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode);
         }
     }

@@ -19,24 +19,24 @@ public sealed partial class GameProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(0, dest);
             return;
         }
-        if (value == Proto_TakeMailItemResult.ResultCode.NOT_EXIST_MAIL)
+        if (value == Proto_TakeMailItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY)
         {
             ProtoWriter.WriteInt32(1, dest);
             return;
         }
-        if (value == Proto_TakeMailItemResult.ResultCode.IS_TAKE_SUCCESS)
+        if (value == Proto_TakeMailItemResult.ResultCode.FAILURE_CANNOT_FOUND)
         {
             ProtoWriter.WriteInt32(2, dest);
             return;
         }
-        if (value == Proto_TakeMailItemResult.ResultCode.IS_TAKE_SET_REWARD)
+        if (value == Proto_TakeMailItemResult.ResultCode.FAILURE_INVALID_ITEM)
         {
             ProtoWriter.WriteInt32(3, dest);
             return;
         }
-        // NOT_TAKE_MAILITEM_RESULTCODE is the last accepted value and is written as 4. Any other
+        // FAILURE_UNKNOWN is the last accepted value and is written as 4. Any other
         // enum value, such as an undefined cast integer, throws instead of reaching the stream.
-        if (value != Proto_TakeMailItemResult.ResultCode.NOT_TAKE_MAILITEM_RESULTCODE)
+        if (value != Proto_TakeMailItemResult.ResultCode.FAILURE_UNKNOWN)
         {
             ProtoWriter.ThrowEnumException(dest, value);
             return;
@@ -57,16 +57,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 value = Proto_TakeMailItemResult.ResultCode.SUCCESS;
                 break;
             case 1:
-                value = Proto_TakeMailItemResult.ResultCode.NOT_EXIST_MAIL;
+                value = Proto_TakeMailItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY;
                 break;
             case 2:
-                value = Proto_TakeMailItemResult.ResultCode.IS_TAKE_SUCCESS;
+                value = Proto_TakeMailItemResult.ResultCode.FAILURE_CANNOT_FOUND;
                 break;
             case 3:
-                value = Proto_TakeMailItemResult.ResultCode.IS_TAKE_SET_REWARD;
+                value = Proto_TakeMailItemResult.ResultCode.FAILURE_INVALID_ITEM;
                 break;
             case 4:
-                value = Proto_TakeMailItemResult.ResultCode.NOT_TAKE_MAILITEM_RESULTCODE;
+                value = Proto_TakeMailItemResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 source.ThrowEnumException(typeof(Proto_TakeMailItemResult.ResultCode), num);
@@ -254,34 +254,34 @@ public sealed partial class GameProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(0, dest);
             return;
         }
-        if (value == Proto_TakePetSetRewardResult.ResultCode.NOT_EXIST_PET_SET_REWARD)
+        if (value == Proto_TakePetSetRewardResult.ResultCode.FAILURE_PET_SET_NO)
         {
             ProtoWriter.WriteInt32(1, dest);
             return;
         }
-        if (value == Proto_TakePetSetRewardResult.ResultCode.NOT_DISCOVERED_INDEX_LIST)
+        if (value == Proto_TakePetSetRewardResult.ResultCode.FAILURE_REWARD_PET_INDEX)
         {
             ProtoWriter.WriteInt32(2, dest);
             return;
         }
-        if (value == Proto_TakePetSetRewardResult.ResultCode.NOT_INVENTORY_FREESLOT)
+        if (value == Proto_TakePetSetRewardResult.ResultCode.FAILURE_INVALID_CONDITION)
         {
             ProtoWriter.WriteInt32(3, dest);
             return;
         }
-        if (value == Proto_TakePetSetRewardResult.ResultCode.IS_TAKE_SUCCESS)
+        if (value == Proto_TakePetSetRewardResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY)
         {
             ProtoWriter.WriteInt32(4, dest);
             return;
         }
-        if (value == Proto_TakePetSetRewardResult.ResultCode.WRONG_PETSET_NO)
+        if (value == Proto_TakePetSetRewardResult.ResultCode.FAILURE_AREADY_TAKE_REWARD)
         {
             ProtoWriter.WriteInt32(5, dest);
             return;
         }
-        // WRONG_PETSET_CONDITION is the final accepted value and is written as 6. Anything else
+        // FAILURE_UNKNOWN is the final accepted value and is written as 6. Anything else
         // throws.
-        if (value != Proto_TakePetSetRewardResult.ResultCode.WRONG_PETSET_CONDITION)
+        if (value != Proto_TakePetSetRewardResult.ResultCode.FAILURE_UNKNOWN)
         {
             ProtoWriter.ThrowEnumException(dest, value);
             return;
@@ -301,22 +301,22 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 value = Proto_TakePetSetRewardResult.ResultCode.SUCCESS;
                 break;
             case 1:
-                value = Proto_TakePetSetRewardResult.ResultCode.NOT_EXIST_PET_SET_REWARD;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_PET_SET_NO;
                 break;
             case 2:
-                value = Proto_TakePetSetRewardResult.ResultCode.NOT_DISCOVERED_INDEX_LIST;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_REWARD_PET_INDEX;
                 break;
             case 3:
-                value = Proto_TakePetSetRewardResult.ResultCode.NOT_INVENTORY_FREESLOT;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_INVALID_CONDITION;
                 break;
             case 4:
-                value = Proto_TakePetSetRewardResult.ResultCode.IS_TAKE_SUCCESS;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY;
                 break;
             case 5:
-                value = Proto_TakePetSetRewardResult.ResultCode.WRONG_PETSET_NO;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_AREADY_TAKE_REWARD;
                 break;
             case 6:
-                value = Proto_TakePetSetRewardResult.ResultCode.WRONG_PETSET_CONDITION;
+                value = Proto_TakePetSetRewardResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 source.ThrowEnumException(typeof(Proto_TakePetSetRewardResult.ResultCode), num);
@@ -524,23 +524,23 @@ public sealed partial class GameProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(0, dest);
             return;
         }
-        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_GUILD_NO_GUILD)
+        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_GUILD_UID)
         {
             ProtoWriter.WriteInt32(1, dest);
             return;
         }
-        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_GUILD_AUTHORITY)
+        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_USER_UID)
         {
             ProtoWriter.WriteInt32(2, dest);
             return;
         }
-        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_USER)
+        if (value == Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_AUTHORITY)
         {
             ProtoWriter.WriteInt32(3, dest);
             return;
         }
-        // ERROR_NOT_EXIST_GUILD_MEMBER is written as 4. Any other unmatched value throws.
-        if (value != Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_GUILD_MEMBER)
+        // FAILURE_UNKNOWN is written as 4. Any other unmatched value throws.
+        if (value != Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_UNKNOWN)
         {
             ProtoWriter.ThrowEnumException(dest, value);
             return;
@@ -560,16 +560,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 value = Proto_UpdateGuildAuthorityResult.ResultCode.SUCCESS;
                 break;
             case 1:
-                value = Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_GUILD_NO_GUILD;
+                value = Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_GUILD_UID;
                 break;
             case 2:
-                value = Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_GUILD_AUTHORITY;
+                value = Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_USER_UID;
                 break;
             case 3:
-                value = Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_USER;
+                value = Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_AUTHORITY;
                 break;
             case 4:
-                value = Proto_UpdateGuildAuthorityResult.ResultCode.ERROR_NOT_EXIST_GUILD_MEMBER;
+                value = Proto_UpdateGuildAuthorityResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 source.ThrowEnumException(typeof(Proto_UpdateGuildAuthorityResult.ResultCode), num);
@@ -744,7 +744,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     }
 
     /// <summary>
-    /// Wire numbers 0 to 3 for the auto-join result. ERROR_USER_NOT_AUTHORITY is the last value and
+    /// Wire numbers 0 to 3 for the auto-join result. FAILURE_UNKNOWN is the last value and
     /// is written as 3. Any other value throws.
     /// </summary>
     private static void Write(Proto_UpdateGuildAutoJoinResult.ResultCode value, ProtoWriter dest)
@@ -755,17 +755,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
             ProtoWriter.WriteInt32(0, dest);
             return;
         }
-        if (value == Proto_UpdateGuildAutoJoinResult.ResultCode.ERROR_GUILD_NO_GUILD)
+        if (value == Proto_UpdateGuildAutoJoinResult.ResultCode.FAILURE_GUILD_UID)
         {
             ProtoWriter.WriteInt32(1, dest);
             return;
         }
-        if (value == Proto_UpdateGuildAutoJoinResult.ResultCode.ERROR_NOT_EXIST_USER)
+        if (value == Proto_UpdateGuildAutoJoinResult.ResultCode.FAILURE_AUTHORITY)
         {
             ProtoWriter.WriteInt32(2, dest);
             return;
         }
-        if (value != Proto_UpdateGuildAutoJoinResult.ResultCode.ERROR_USER_NOT_AUTHORITY)
+        if (value != Proto_UpdateGuildAutoJoinResult.ResultCode.FAILURE_UNKNOWN)
         {
             ProtoWriter.ThrowEnumException(dest, value);
             return;

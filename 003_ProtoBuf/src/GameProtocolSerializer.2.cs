@@ -541,167 +541,167 @@ public sealed partial class GameProtocolSerializer: TypeModel
         // The field header is written before the value is known to be valid, so an undefined enum
         // value throws below after the header is already in the stream.
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        if (a == NotifyType.NT_GRANT_ITEM)
+        if (a == NotifyType.INVEN)
         {
             ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == NotifyType.NT_REMOVE_ITEM)
+        if (a == NotifyType.WALLET)
         {
             ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == NotifyType.NT_SET_ITEM)
+        if (a == NotifyType.CHARACTER_INFO)
         {
             ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == NotifyType.NT_QUEST_UPDATE)
+        if (a == NotifyType.MODIFY_PET)
         {
             ProtoWriter.WriteInt32(4, b);
             return;
         }
-        if (a == NotifyType.NT_ACHIEVE_UPDATE)
+        if (a == NotifyType.MODIFY_ITEM)
         {
             ProtoWriter.WriteInt32(5, b);
             return;
         }
-        if (a == NotifyType.NT_REMOVE_QUEST_ACHIEVE)
+        if (a == NotifyType.GAME)
         {
             ProtoWriter.WriteInt32(6, b);
             return;
         }
-        if (a == NotifyType.NT_COUNT_QUEST_ACHIEVE)
+        if (a == NotifyType.REMOVE_ITEM)
         {
             ProtoWriter.WriteInt32(7, b);
             return;
         }
-        if (a == NotifyType.NT_SET_QUEST_FILTER)
+        if (a == NotifyType.PETBOOK_MASTER)
         {
             ProtoWriter.WriteInt32(8, b);
             return;
         }
-        if (a == NotifyType.NT_GET_USER_STONE)
+        if (a == NotifyType.REMOVE_PET)
         {
             ProtoWriter.WriteInt32(9, b);
             return;
         }
-        if (a == NotifyType.NT_MODIFY_PET)
+        if (a == NotifyType.ADD_ACHIEVE)
         {
             ProtoWriter.WriteInt32(10, b);
             return;
         }
-        if (a == NotifyType.NT_REMOVE_PET)
+        if (a == NotifyType.REMOVE_ACHIEVE)
         {
             ProtoWriter.WriteInt32(11, b);
             return;
         }
-        if (a == NotifyType.NT_GET_PET_MATERIAL_ITEM)
+        if (a == NotifyType.UPDATE_ACHIEVE)
         {
             ProtoWriter.WriteInt32(12, b);
             return;
         }
-        if (a == NotifyType.NT_GET_CASH)
+        if (a == NotifyType.PETBOOK_NEW)
         {
             ProtoWriter.WriteInt32(13, b);
             return;
         }
-        if (a == NotifyType.NT_USE_CASH)
+        if (a == NotifyType.ADD_BUDDY)
         {
             ProtoWriter.WriteInt32(14, b);
             return;
         }
-        if (a == NotifyType.NT_UPDATE_DAILY_SHOP)
+        if (a == NotifyType.ADD_MATERIAL_ITEM)
         {
             ProtoWriter.WriteInt32(15, b);
             return;
         }
-        if (a == NotifyType.NT_UPDATE_CLEARED_DAILY_DUNGEON)
+        if (a == NotifyType.REMOVE_MATERIAL_ITEM)
         {
             ProtoWriter.WriteInt32(16, b);
             return;
         }
-        if (a == NotifyType.NT_CASH_EFFECT)
+        if (a == NotifyType.ADD_EQUIP_ITEM)
         {
             ProtoWriter.WriteInt32(17, b);
             return;
         }
-        if (a == NotifyType.NT_MODIFY_COUNT_QUEST_ACHIEVE)
+        if (a == NotifyType.BUFF_INFO)
         {
             ProtoWriter.WriteInt32(18, b);
             return;
         }
-        if (a == NotifyType.NT_ADD_TITLE)
+        if (a == NotifyType.LUCK_POINT)
         {
             ProtoWriter.WriteInt32(19, b);
             return;
         }
-        if (a == NotifyType.NT_REMOVE_TITLE)
+        if (a == NotifyType.ADD_SEIZER_TOWER)
         {
             ProtoWriter.WriteInt32(20, b);
             return;
         }
-        if (a == NotifyType.NT_EQUIP_TITLE)
+        if (a == NotifyType.MODIFY_GUILD)
         {
             ProtoWriter.WriteInt32(21, b);
             return;
         }
-        if (a == NotifyType.NT_UNEQUIP_TITLE)
+        if (a == NotifyType.GUILD_HEART)
         {
             ProtoWriter.WriteInt32(22, b);
             return;
         }
-        if (a == NotifyType.NT_GET_PET_BOOK_NEW)
+        if (a == NotifyType.GUILD_MEMBER)
         {
             ProtoWriter.WriteInt32(23, b);
             return;
         }
-        if (a == NotifyType.NT_GET_PET_BOOK_COMPLETE)
+        if (a == NotifyType.UNIQUE_ITEM)
         {
             ProtoWriter.WriteInt32(24, b);
             return;
         }
-        if (a == NotifyType.NT_RELEASE_PET_BOOK)
+        if (a == NotifyType.SEIZER_RANK_TOWER)
         {
             ProtoWriter.WriteInt32(25, b);
             return;
         }
-        if (a == NotifyType.NT_REMOVE_ACHIEVE)
+        if (a == NotifyType.ADD_PET_MATERIAL_ITEM)
         {
             ProtoWriter.WriteInt32(26, b);
             return;
         }
-        if (a == NotifyType.NT_RANK)
+        if (a == NotifyType.REMOVE_PET_MATERIAL_ITEM)
         {
             ProtoWriter.WriteInt32(27, b);
             return;
         }
-        if (a == NotifyType.NT_RANK_TOWER)
+        if (a == NotifyType.LOTTERY_GRADE)
         {
             ProtoWriter.WriteInt32(28, b);
             return;
         }
-        if (a == NotifyType.NT_GET_WEAPON_TAB_EFFECT)
+        if (a == NotifyType.SEIZER)
         {
             ProtoWriter.WriteInt32(29, b);
             return;
         }
-        if (a == NotifyType.NT_GET_MAP_ACHIEVE)
+        if (a == NotifyType.MODIFY_CHARACTER_ITEM)
         {
             ProtoWriter.WriteInt32(30, b);
             return;
         }
-        if (a == NotifyType.NT_END_RAID_ROOM_ROUND)
+        if (a == NotifyType.MODIFY_PET_ITEM)
         {
             ProtoWriter.WriteInt32(31, b);
             return;
         }
-        if (a == NotifyType.NT_MODIFY_CONSUME_QUEST)
+        if (a == NotifyType.MODIFY_PURCHASE)
         {
             ProtoWriter.WriteInt32(32, b);
             return;
         }
-        if (a == NotifyType.NT_MODIFY_CONSUME_ACHIEVE)
+        if (a == NotifyType.SEIZER_RANK)
         {
             ProtoWriter.WriteInt32(33, b);
             return;

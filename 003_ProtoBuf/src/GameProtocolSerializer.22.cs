@@ -11,9 +11,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
         // Only the exact type is written; a subclass would lose its extra fields silently, so it
         // is rejected instead.
         if(obj.GetType() != typeof(VerifyTransactionResult)) ThrowUnexpectedSubtype(typeof(VerifyTransactionResult), obj.GetType());
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(obj.transactionId, writer);
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(obj.result, writer);
         // A null itemId writes no field 3 at all, so a reader leaves itemId at whatever the target
         // object already holds.
@@ -25,9 +25,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 
         // Fields 1, 2, 4 and 5 are always written, even when zero, so every encoded message
         // carries them.
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(obj.itemAmt, writer);
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(obj.marketId, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -41,7 +41,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 // The object is created lazily on the first field and registered with the reader
                 // before any value is set.
                 if(obj == null) { obj = new VerifyTransactionResult(); ProtoReader.NoteObject(obj, reader); }
-                reader.Hint(WireType.Varint);
+                reader.Hint(WireType.Variant);
                 obj.transactionId = reader.ReadInt64();
                 continue;
             }
@@ -49,7 +49,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
             if (num == 2)
             {
                 if(obj == null) { obj = new VerifyTransactionResult(); ProtoReader.NoteObject(obj, reader); }
-                reader.Hint(WireType.Varint);
+                reader.Hint(WireType.Variant);
                 obj.result = reader.ReadInt32();
                 continue;
             }
@@ -66,7 +66,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
             if (num == 4)
             {
                 if(obj == null) { obj = new VerifyTransactionResult(); ProtoReader.NoteObject(obj, reader); }
-                reader.Hint(WireType.Varint);
+                reader.Hint(WireType.Variant);
                 obj.itemAmt = reader.ReadInt32();
                 continue;
             }
@@ -74,7 +74,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
             if (num == 5)
             {
                 if(obj == null) { obj = new VerifyTransactionResult(); ProtoReader.NoteObject(obj, reader); }
-                reader.Hint(WireType.Varint);
+                reader.Hint(WireType.Variant);
                 obj.marketId = reader.ReadInt32();
                 continue;
             }

@@ -115,14 +115,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode value, ProtoBuf.ProtoWriter dest) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_INVALID_MATERIAL) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_INVALID_CHARACTER_UID) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_MATERIAL) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_INVENTORY) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_EXCEPTION) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_USER_ACTION_PROCESSING) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_LIMIT_MAX_LEVEL) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_HAVE_NOT_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_ITEM_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_COUNT) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
     /// <summary>
@@ -132,14 +132,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
     private static net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode value, ProtoBuf.ProtoReader source) {
         int wireValue = source.ReadInt32();
         switch (wireValue) {
-            case 0: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_INVALID_MATERIAL; break;
-            case 1: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_INVALID_CHARACTER_UID; break;
-            case 2: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_GOLD; break;
-            case 3: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_MATERIAL; break;
-            case 4: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_NOT_ENOUGH_INVENTORY; break;
-            case 5: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_EXCEPTION; break;
-            case 6: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_USER_ACTION_PROCESSING; break;
-            case 7: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAIL_LIMIT_MAX_LEVEL; break;
+            case 0: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.SUCCESS; break;
+            case 1: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_HAVE_NOT_ITEM; break;
+            case 2: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_ITEM_INDEX; break;
+            case 3: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_ITEM; break;
+            case 4: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_COUNT; break;
+            case 5: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY; break;
+            case 6: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD; break;
+            case 7: value = global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_UNKNOWN; break;
             // An unknown wire number throws instead of yielding an undefined enum value. A peer
             // with a newer member list will fail here.
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode), wireValue); break;
@@ -240,19 +240,19 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         // Wire numbers 0 to 3 follow member order. The mapping must stay in step with the Read
         // switch below.
-        if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_INVALID_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_INVALID_TOKEN_TYPE) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_NOT_ENOUGH_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_EXCEPTION) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_START_PET_PVP) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode value, ProtoBuf.ProtoReader source) {
         int wireValue = source.ReadInt32();
         switch (wireValue) {
-            case 0: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_INVALID_ITEM; break;
-            case 1: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_INVALID_TOKEN_TYPE; break;
-            case 2: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_NOT_ENOUGH_ITEM; break;
-            case 3: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAIL_EXCEPTION; break;
+            case 0: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.SUCCESS; break;
+            case 1: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_ENOUGH_GEM; break;
+            case 2: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_START_PET_PVP; break;
+            case 3: value = global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_UNKNOWN; break;
             // Wire values above 3 throw here.
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode), wireValue); break;
         }
@@ -356,23 +356,23 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return instance;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode value, ProtoBuf.ProtoWriter dest) {
-        // This enum's numbering starts with FAIL_EXCEPTION at 0, unlike the other two result
+        // This enum's numbering starts with SUCCESS at 0, unlike the other two result
         // enums. Codes are not shared across message types.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         // Twelve members map to 0 through 11 in the listed order. Inserting a member in the middle
         // would shift every later number.
-        if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_EXCEPTION) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_INVALID_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_DUPLICATE_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_DUPLICATE_ENTITY) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_CAN_NOT_CREATE_MAIN_CHARACTER) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_CAN_NOT_CREATE_BY_CHARACTER_CONDITION) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_USER_STATE) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_CAN_NOT_CREATE_MANY_CHARACTER) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_NOT_ENOUGH_MATERIAL) ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_AREADY_CREATE_ANOTHER_TRIBE_HERO) ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAIL_ALREADY_CREATE_ANOTHER_COVENANT) ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS_ITEM_CREATE) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_ALREADY_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_CONFIRM_ERROR) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_REQUIRED_CHARACTER) ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_CONDITION) ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_USER_DATA_NOT_LOADED) ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
 }

@@ -16,40 +16,40 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         switch (num)
         {
             case 0:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.Success;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS;
                 break;
             case 1:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.DuplicatedNameCharacter;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS_ITEM_CREATE;
                 break;
             case 2:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.DoNotReceiveCharacter;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_INDEX;
                 break;
             case 3:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SpecialChracter;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_SLOT_NO;
                 break;
             case 4:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.AlreadyReceivedCharacter;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_ALREADY_SLOT_NO;
                 break;
             case 5:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FailedConnectAuthServer;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_CONFIRM_ERROR;
                 break;
             case 6:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.OutOfRange;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GEM;
                 break;
             case 7:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.InvalidCharString;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD;
                 break;
             case 8:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FilterWordCharacter;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_REQUIRED_CHARACTER;
                 break;
             case 9:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.TimeoutConnectAuthServer;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_CONDITION;
                 break;
             case 10:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FailCreateItemAndQuest;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_USER_DATA_NOT_LOADED;
                 break;
             case 11:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.ErrorNickNameLength;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 // An unknown code from a newer peer lands here and aborts the whole message read.
@@ -340,34 +340,34 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (obj)
         {
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Success:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.SUCCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exist_Guild:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_GUILD_NAME:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exceed_GuildLength:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_DUPLICATE_GUILD_NAME:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.UnknownError:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_INVALID_PARAMETER:
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.NotFound_Character:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_ALREADY_GUILD:
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Short_Level:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_MAX_MEMBER_COUNT:
                 global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Short_Play_Time:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD:
                 global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exist_Cost:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_DAILY_RE_JOIN_GUILD:
                 global::ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.RestrictedGuild:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_GUILD_MASTER:
                 global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                 break;
-            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.IsNotLeader:
+            case global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_UNKNOWN:
                 global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                 break;
             default:
@@ -388,34 +388,34 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         switch (num)
         {
             case 0:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Success;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.SUCCESS;
                 break;
             case 1:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exist_Guild;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_GUILD_NAME;
                 break;
             case 2:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exceed_GuildLength;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_DUPLICATE_GUILD_NAME;
                 break;
             case 3:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.UnknownError;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_INVALID_PARAMETER;
                 break;
             case 4:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.NotFound_Character;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_ALREADY_GUILD;
                 break;
             case 5:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Short_Level;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_MAX_MEMBER_COUNT;
                 break;
             case 6:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Short_Play_Time;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD;
                 break;
             case 7:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.Exist_Cost;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_DAILY_RE_JOIN_GUILD;
                 break;
             case 8:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.RestrictedGuild;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_GUILD_MASTER;
                 break;
             case 9:
-                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.IsNotLeader;
+                result = global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
                 source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult.ResultCode), num);

@@ -256,13 +256,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
   private static void Write(global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode value, global::ProtoBuf.ProtoWriter dest)
   {
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-    if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_SUCCESS)
+    if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.SUCCESS)
       global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_FAIL)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_MAX_POINT_ERROR)
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_NOT_FOUND)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_SESSION_FINISH)
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_ALREADY_CLOSED)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_ALREADY_RESULT)
       global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
     else
       global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) value);
@@ -277,14 +277,14 @@ public sealed partial class GameProtocolSerializer : TypeModel
     int num = source.ReadInt32();
     global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode resultCode1;
     if (num == 0)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_SUCCESS;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.SUCCESS;
     else if (num == 1)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_FAIL;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_MAX_POINT_ERROR;
     else if (num == 2)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_NOT_FOUND;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_SESSION_FINISH;
     else if (num == 3)
     {
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.RESULTCODE_ALREADY_CLOSED;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_ALREADY_RESULT;
     }
     else
     {
@@ -553,13 +553,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
   private static void Write(global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode value, global::ProtoBuf.ProtoWriter dest)
   {
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-    if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_SUCCESS)
+    if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.SUCCESS)
       global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_FAIL)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_ALREADY_RESULT)
       global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_NOT_FOUND)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT)
       global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
-    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_ALREADY_CLOSED)
+    else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_UNKNOWN)
       global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
     else
       global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) value);
@@ -573,14 +573,14 @@ public sealed partial class GameProtocolSerializer : TypeModel
     int num = source.ReadInt32();
     global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode resultCode1;
     if (num == 0)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_SUCCESS;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.SUCCESS;
     else if (num == 1)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_FAIL;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_ALREADY_RESULT;
     else if (num == 2)
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_NOT_FOUND;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT;
     else if (num == 3)
     {
-      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.RESULTCODE_ALREADY_CLOSED;
+      resultCode1 = global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_UNKNOWN;
     }
     else
     {

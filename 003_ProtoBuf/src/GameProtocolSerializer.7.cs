@@ -12,9 +12,9 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 private static void Write(net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode value, ProtoBuf.ProtoWriter writer) {
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch(value) {
-    case Proto_FinishPvpResult.ResultCode.INVALID_CONNECT_TOKEN: ProtoWriter.WriteInt32(0, writer);break;
-    case Proto_FinishPvpResult.ResultCode.INVALID_PVP_TOKEN: ProtoWriter.WriteInt32(1, writer);break;
-    case Proto_FinishPvpResult.ResultCode.PET_PVP_TOKEN: ProtoWriter.WriteInt32(2, writer);break;
+    case Proto_FinishPvpResult.ResultCode.SUCCESS: ProtoWriter.WriteInt32(0, writer);break;
+    case Proto_FinishPvpResult.ResultCode.FAILURE_ALREADY_RESULT: ProtoWriter.WriteInt32(1, writer);break;
+    case Proto_FinishPvpResult.ResultCode.FAILURE_UNKNOWN: ProtoWriter.WriteInt32(2, writer);break;
     default: ProtoWriter.ThrowEnumException(writer, value); break;
     }}
 /// <summary>
@@ -26,9 +26,9 @@ private static net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode Read(ne
 net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode result = default(net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode);
 int wireValue = reader.ReadInt32();
 switch (wireValue) {
-case 0: result = Proto_FinishPvpResult.ResultCode.INVALID_CONNECT_TOKEN;break;
-case 1: result = Proto_FinishPvpResult.ResultCode.INVALID_PVP_TOKEN;break;
-case 2: result = Proto_FinishPvpResult.ResultCode.PET_PVP_TOKEN;break;
+case 0: result = Proto_FinishPvpResult.ResultCode.SUCCESS;break;
+case 1: result = Proto_FinishPvpResult.ResultCode.FAILURE_ALREADY_RESULT;break;
+case 2: result = Proto_FinishPvpResult.ResultCode.FAILURE_UNKNOWN;break;
 default: reader.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_FinishPvpResult.ResultCode), wireValue);break;
 } return result;
 }
@@ -462,15 +462,15 @@ return instance;
 private static void Write(net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode value, ProtoBuf.ProtoWriter writer) {
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     switch(value) {
-    case Proto_FinishQuestResult.ResultCode.INVALID_CONNECT_TOKEN: ProtoWriter.WriteInt32(0, writer);break;
-    case Proto_FinishQuestResult.ResultCode.INVALID_QUEST_TOKEN: ProtoWriter.WriteInt32(1, writer);break;
-    case Proto_FinishQuestResult.ResultCode.MALFORMED_MESSAGE: ProtoWriter.WriteInt32(2, writer);break;
-    case Proto_FinishQuestResult.ResultCode.QUEST_NOT_ALLOWED: ProtoWriter.WriteInt32(3, writer);break;
-    case Proto_FinishQuestResult.ResultCode.CLEAR_CHAPTER_QUEST_INDEX_UPDATE: ProtoWriter.WriteInt32(4, writer);break;
-    case Proto_FinishQuestResult.ResultCode.CLEAR_QUEST: ProtoWriter.WriteInt32(5, writer);break;
-    case Proto_FinishQuestResult.ResultCode.CLEARED_CHAPTER: ProtoWriter.WriteInt32(6, writer);break;
-    case Proto_FinishQuestResult.ResultCode.REWARD_FRIEND_MAX_HEART: ProtoWriter.WriteInt32(7, writer);break;
-    case Proto_FinishQuestResult.ResultCode.REWARD_INVALID_ITEM: ProtoWriter.WriteInt32(8, writer);break;
+    case Proto_FinishQuestResult.ResultCode.SUCCESS: ProtoWriter.WriteInt32(0, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST: ProtoWriter.WriteInt32(1, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_CONFIRM_ERROR: ProtoWriter.WriteInt32(2, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_UNKNOWN: ProtoWriter.WriteInt32(3, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_INDEX: ProtoWriter.WriteInt32(4, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_CHARACTER: ProtoWriter.WriteInt32(5, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_QUEST_CLEAR: ProtoWriter.WriteInt32(6, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_EXP: ProtoWriter.WriteInt32(7, writer);break;
+    case Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_GOLD: ProtoWriter.WriteInt32(8, writer);break;
     default: ProtoWriter.ThrowEnumException(writer, value); break;
     }}
 /// <summary>
@@ -480,15 +480,15 @@ private static net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode Read(
 net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode result = default(net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode);
 int wireValue = reader.ReadInt32();
 switch (wireValue) {
-case 0: result = Proto_FinishQuestResult.ResultCode.INVALID_CONNECT_TOKEN;break;
-case 1: result = Proto_FinishQuestResult.ResultCode.INVALID_QUEST_TOKEN;break;
-case 2: result = Proto_FinishQuestResult.ResultCode.MALFORMED_MESSAGE;break;
-case 3: result = Proto_FinishQuestResult.ResultCode.QUEST_NOT_ALLOWED;break;
-case 4: result = Proto_FinishQuestResult.ResultCode.CLEAR_CHAPTER_QUEST_INDEX_UPDATE;break;
-case 5: result = Proto_FinishQuestResult.ResultCode.CLEAR_QUEST;break;
-case 6: result = Proto_FinishQuestResult.ResultCode.CLEARED_CHAPTER;break;
-case 7: result = Proto_FinishQuestResult.ResultCode.REWARD_FRIEND_MAX_HEART;break;
-case 8: result = Proto_FinishQuestResult.ResultCode.REWARD_INVALID_ITEM;break;
+case 0: result = Proto_FinishQuestResult.ResultCode.SUCCESS;break;
+case 1: result = Proto_FinishQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST;break;
+case 2: result = Proto_FinishQuestResult.ResultCode.FAILURE_CONFIRM_ERROR;break;
+case 3: result = Proto_FinishQuestResult.ResultCode.FAILURE_UNKNOWN;break;
+case 4: result = Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_INDEX;break;
+case 5: result = Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_CHARACTER;break;
+case 6: result = Proto_FinishQuestResult.ResultCode.FAILURE_QUEST_CLEAR;break;
+case 7: result = Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_EXP;break;
+case 8: result = Proto_FinishQuestResult.ResultCode.FAILURE_INVALID_QUEST_GOLD;break;
 default: reader.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_FinishQuestResult.ResultCode), wireValue);break;
 } return result;
 }

@@ -99,8 +99,8 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		return instance;
 	}
 	/// <summary>
-	/// Writes the enum as field 1 with a plain varint: RET_OK becomes 0, RET_SERVER_ERROR 1,
-	/// RET_WORLD_BLOCK 2. Any other value throws rather than writing an unmapped number, so adding
+	/// Writes the enum as field 1 with a plain varint: SUCCESS becomes 0, FAILURE_CANNOT_FOUND 1,
+	/// FAILURE_CANNOT_FOUND_CHARACTER 2. Any other value throws rather than writing an unmapped number, so adding
 	/// a member to the enum needs a matching case here and in the reader below.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
@@ -108,13 +108,13 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_OK:
+			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.SUCCESS:
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_SERVER_ERROR:
+			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND:
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_WORLD_BLOCK:
+			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND_CHARACTER:
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				break;
 			default:
@@ -125,7 +125,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 	/// <summary>
 	/// Maps the wire integer back to the enum. The incoming value parameter is ignored, and an
 	/// unknown number throws, so a reply carrying a code added after this build fails to parse
-	/// instead of silently becoming RET_OK.
+	/// instead of silently becoming SUCCESS.
 	/// </summary>
 	private static global::net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode value, global::ProtoBuf.ProtoReader source)
 	{
@@ -134,13 +134,13 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(rawValue)
 		{
 			case 0:
-				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_OK;
+				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.SUCCESS;
 				break;
 			case 1:
-				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_SERVER_ERROR;
+				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND;
 				break;
 			case 2:
-				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.RET_WORLD_BLOCK;
+				result = Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND_CHARACTER;
 				break;
 			default:
 				source.ThrowEnumException(typeof(Proto_GetBuddyHomeUserInfoResult.ResultCode), rawValue);
@@ -277,14 +277,14 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		return instance;
 	}
 	/// <summary>
-	/// Only RET_OK (written as 0) is known for this message. Every other value throws.
+	/// Only SUCCESS (written as 0) is known for this message. Every other value throws.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult.ResultCode.RET_OK:
+			case net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult.ResultCode.SUCCESS:
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
 			default:
@@ -299,7 +299,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(rawValue)
 		{
 			case 0:
-				result = Proto_GetEnergyMailListResult.ResultCode.RET_OK;
+				result = Proto_GetEnergyMailListResult.ResultCode.SUCCESS;
 				break;
 			default:
 				source.ThrowEnumException(typeof(Proto_GetEnergyMailListResult.ResultCode), rawValue);
@@ -409,7 +409,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		return instance;
 	}
 	/// <summary>
-	/// Wire values: RET_OK is 0, RET_NOT_FOUND_EVENT_BUFF 1, RET_INVALID_PARAMS 2, RET_SERVER_ERROR
+	/// Wire values: SUCCESS is 0, FAILURE_COOLTIME 1, FAILURE_BUFFINOF 2, FAILURE_UNKNOWN
 	/// 3. The reader below must use the same numbers.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
@@ -417,16 +417,16 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.RET_OK:
+			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.SUCCESS:
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
-			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.RET_NOT_FOUND_EVENT_BUFF:
+			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_COOLTIME:
 				ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
 				break;
-			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.RET_INVALID_PARAMS:
+			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_BUFFINOF:
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
 				break;
-			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.RET_SERVER_ERROR:
+			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_UNKNOWN:
 				ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
 				break;
 			default:
@@ -441,16 +441,16 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(rawValue)
 		{
 			case 0:
-				result = Proto_GetEventBuffResult.ResultCode.RET_OK;
+				result = Proto_GetEventBuffResult.ResultCode.SUCCESS;
 				break;
 			case 1:
-				result = Proto_GetEventBuffResult.ResultCode.RET_NOT_FOUND_EVENT_BUFF;
+				result = Proto_GetEventBuffResult.ResultCode.FAILURE_COOLTIME;
 				break;
 			case 2:
-				result = Proto_GetEventBuffResult.ResultCode.RET_INVALID_PARAMS;
+				result = Proto_GetEventBuffResult.ResultCode.FAILURE_BUFFINOF;
 				break;
 			case 3:
-				result = Proto_GetEventBuffResult.ResultCode.RET_SERVER_ERROR;
+				result = Proto_GetEventBuffResult.ResultCode.FAILURE_UNKNOWN;
 				break;
 			default:
 				source.ThrowEnumException(typeof(Proto_GetEventBuffResult.ResultCode), rawValue);
@@ -545,14 +545,14 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		return instance;
 	}
 	/// <summary>
-	/// Only RET_OK (0) is mapped. Any other value throws on write.
+	/// Only SUCCESS (0) is mapped. Any other value throws on write.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
 	{
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		switch(value)
 		{
-			case net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode.RET_OK:
+			case net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode.SUCCESS:
 				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
 				break;
 			default:
@@ -561,7 +561,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		}
 	}
 	/// <summary>
-	/// Any wire value other than 0 throws, so the default RET_OK is returned only for an actual 0.
+	/// Any wire value other than 0 throws, so the default SUCCESS is returned only for an actual 0.
 	/// </summary>
 	private static global::net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode value, global::ProtoBuf.ProtoReader source)
 	{
@@ -570,7 +570,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(rawValue)
 		{
 			case 0:
-				result = Proto_GetExistMailResult.ResultCode.RET_OK;
+				result = Proto_GetExistMailResult.ResultCode.SUCCESS;
 				break;
 			default:
 				source.ThrowEnumException(typeof(Proto_GetExistMailResult.ResultCode), rawValue);

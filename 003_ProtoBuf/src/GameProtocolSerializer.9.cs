@@ -150,7 +150,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		case net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.SUCCESS:
 			ProtoBuf.ProtoWriter.WriteInt32(0, b);
 			break;
-		case net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.FAIL:
+		case net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.FAILURE_UNKNOWN:
 			ProtoBuf.ProtoWriter.WriteInt32(1, b);
 			break;
 		default:
@@ -171,7 +171,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 			result = net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.SUCCESS;
 			break;
 		case 1:
-			result = net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.FAIL;
+			result = net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode.FAILURE_UNKNOWN;
 			break;
 		default:
 			b.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult.ResultCode), num);

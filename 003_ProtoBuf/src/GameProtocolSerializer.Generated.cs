@@ -209,103 +209,103 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             // field 1.
             switch (instance.notifyType)
             {
-                case net.fenreto.dreamc.proto.NotifyType.item:
+                case net.fenreto.dreamc.proto.NotifyType.INVEN:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.equip_item:
+                case net.fenreto.dreamc.proto.NotifyType.WALLET:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.material_item:
+                case net.fenreto.dreamc.proto.NotifyType.CHARACTER_INFO:
                     global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.notify_info:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_PET:
                     global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.lottery_grade:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.luck_point:
+                case net.fenreto.dreamc.proto.NotifyType.GAME:
                     global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_level:
+                case net.fenreto.dreamc.proto.NotifyType.REMOVE_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_exp:
+                case net.fenreto.dreamc.proto.NotifyType.PETBOOK_MASTER:
                     global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_hp:
+                case net.fenreto.dreamc.proto.NotifyType.REMOVE_PET:
                     global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_mp:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_ACHIEVE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(10, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_attack:
+                case net.fenreto.dreamc.proto.NotifyType.REMOVE_ACHIEVE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(11, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_defence:
+                case net.fenreto.dreamc.proto.NotifyType.UPDATE_ACHIEVE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(12, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_speed:
+                case net.fenreto.dreamc.proto.NotifyType.PETBOOK_NEW:
                     global::ProtoBuf.ProtoWriter.WriteInt32(13, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_dice:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_BUDDY:
                     global::ProtoBuf.ProtoWriter.WriteInt32(14, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_luck:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(15, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_luckPoint:
+                case net.fenreto.dreamc.proto.NotifyType.REMOVE_MATERIAL_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(16, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_windGateStep:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_EQUIP_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(17, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_guildUid:
+                case net.fenreto.dreamc.proto.NotifyType.BUFF_INFO:
                     global::ProtoBuf.ProtoWriter.WriteInt32(18, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_guildHeart:
+                case net.fenreto.dreamc.proto.NotifyType.LUCK_POINT:
                     global::ProtoBuf.ProtoWriter.WriteInt32(19, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_mine_store_value:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_SEIZER_TOWER:
                     global::ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_birth_info:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_GUILD:
                     global::ProtoBuf.ProtoWriter.WriteInt32(21, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_crystal:
+                case net.fenreto.dreamc.proto.NotifyType.GUILD_HEART:
                     global::ProtoBuf.ProtoWriter.WriteInt32(22, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_zen:
+                case net.fenreto.dreamc.proto.NotifyType.GUILD_MEMBER:
                     global::ProtoBuf.ProtoWriter.WriteInt32(23, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_wp:
+                case net.fenreto.dreamc.proto.NotifyType.UNIQUE_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(24, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_realmPoint:
+                case net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK_TOWER:
                     global::ProtoBuf.ProtoWriter.WriteInt32(25, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_ap:
+                case net.fenreto.dreamc.proto.NotifyType.ADD_PET_MATERIAL_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(26, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_place_info:
+                case net.fenreto.dreamc.proto.NotifyType.REMOVE_PET_MATERIAL_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(27, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.add_spell:
+                case net.fenreto.dreamc.proto.NotifyType.LOTTERY_GRADE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(28, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.remove_spell:
+                case net.fenreto.dreamc.proto.NotifyType.SEIZER:
                     global::ProtoBuf.ProtoWriter.WriteInt32(29, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.equip_spell:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_CHARACTER_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(30, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_guild:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_PET_ITEM:
                     global::ProtoBuf.ProtoWriter.WriteInt32(31, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_guild_member:
+                case net.fenreto.dreamc.proto.NotifyType.MODIFY_PURCHASE:
                     global::ProtoBuf.ProtoWriter.WriteInt32(32, dest);
                     break;
-                case net.fenreto.dreamc.proto.NotifyType.modify_siege_guild:
+                case net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK:
                     global::ProtoBuf.ProtoWriter.WriteInt32(33, dest);
                     break;
                 // Any value outside the 33 listed members, such as a cast integer, stops
@@ -358,103 +358,103 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                             switch (value)
                             {
                                 case 1:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.item;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.INVEN;
                                     break;
                                 case 2:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.equip_item;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.WALLET;
                                     break;
                                 case 3:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.material_item;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.CHARACTER_INFO;
                                     break;
                                 case 4:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.notify_info;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_PET;
                                     break;
                                 case 5:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.lottery_grade;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_ITEM;
                                     break;
                                 case 6:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.luck_point;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.GAME;
                                     break;
                                 case 7:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_level;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.REMOVE_ITEM;
                                     break;
                                 case 8:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_exp;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.PETBOOK_MASTER;
                                     break;
                                 case 9:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_hp;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.REMOVE_PET;
                                     break;
                                 case 10:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_mp;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_ACHIEVE;
                                     break;
                                 case 11:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_attack;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.REMOVE_ACHIEVE;
                                     break;
                                 case 12:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_defence;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.UPDATE_ACHIEVE;
                                     break;
                                 case 13:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_speed;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.PETBOOK_NEW;
                                     break;
                                 case 14:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_dice;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_BUDDY;
                                     break;
                                 case 15:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_luck;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM;
                                     break;
                                 case 16:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_luckPoint;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.REMOVE_MATERIAL_ITEM;
                                     break;
                                 case 17:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_windGateStep;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_EQUIP_ITEM;
                                     break;
                                 case 18:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_guildUid;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.BUFF_INFO;
                                     break;
                                 case 19:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_guildHeart;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.LUCK_POINT;
                                     break;
                                 case 20:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_mine_store_value;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_SEIZER_TOWER;
                                     break;
                                 case 21:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_birth_info;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_GUILD;
                                     break;
                                 case 22:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_crystal;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.GUILD_HEART;
                                     break;
                                 case 23:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_zen;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.GUILD_MEMBER;
                                     break;
                                 case 24:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_wp;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.UNIQUE_ITEM;
                                     break;
                                 case 25:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_realmPoint;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK_TOWER;
                                     break;
                                 case 26:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_ap;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.ADD_PET_MATERIAL_ITEM;
                                     break;
                                 case 27:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_place_info;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.REMOVE_PET_MATERIAL_ITEM;
                                     break;
                                 case 28:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.add_spell;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.LOTTERY_GRADE;
                                     break;
                                 case 29:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.remove_spell;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.SEIZER;
                                     break;
                                 case 30:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.equip_spell;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_CHARACTER_ITEM;
                                     break;
                                 case 31:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_guild;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_PET_ITEM;
                                     break;
                                 case 32:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_guild_member;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.MODIFY_PURCHASE;
                                     break;
                                 case 33:
-                                    notifyType = net.fenreto.dreamc.proto.NotifyType.modify_siege_guild;
+                                    notifyType = net.fenreto.dreamc.proto.NotifyType.SEIZER_RANK;
                                     break;
                                 // A wire number with no mapping, such as 34 from a newer sender,
                                 // throws instead of being kept as extension data. Adding a member

@@ -1,0 +1,6 @@
+// The states of the ItemStateMachine.
+public enum ItemStateType
+{
+    Close,
+    Open,
+}

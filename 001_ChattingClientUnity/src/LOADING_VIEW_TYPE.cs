@@ -1,0 +1,7 @@
+// How a loading-screen entry is shown; NOT leaves it out.
+public enum LOADING_VIEW_TYPE
+{
+    NOT,
+    DEFAULT,
+    FULL_IMAGE,
+}

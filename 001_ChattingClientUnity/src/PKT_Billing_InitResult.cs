@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to the billing initialisation.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_Billing_InitResult : cProtoPacket<Proto_BillingInitResult>
+{
+	public enum e_ResultCode { SUCCESS = 0 }
+
+	public PKT_Billing_InitResult() : base(ePacketID.PKT_Billing_InitResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to a purchase.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_BuyItemResult : cProtoPacket<Proto_BuyItemResult>
+{
+	public PKT_BuyItemResult() : base(ePacketID.PKT_BuyItemResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public int Index { get { return payload.index; } }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to an item composition.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_ComposeItemResult : cProtoPacket<Proto_CombineItemResult>
+{
+	public PKT_ComposeItemResult() : base(ePacketID.PKT_ComposeItemResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to the login: the user UID and nickname on success.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_LoginResult : cProtoPacket<Proto_LoginResult>
+{
+	public PKT_LoginResult() : base(ePacketID.PKT_LoginResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public Proto_LoginResult payLoad { get { return payload; } }
+
+	public long UserUID { get { return payload.userUID; } }
+
+	public string KaoNickName { get { return payload.nickName; } }
+
+	public long RemainWithDraw { get { return payload.remainWithDraw; } }
+
+	// The session key of the play; this login answer carries none.
+	public string AuthorizedKey { get { return string.Empty; } }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to setting the nickname.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_NickNameResult : cProtoPacket<Proto_CreateNickNameResult>
+{
+	public PKT_NickNameResult() : base(ePacketID.PKT_NickNameResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+}

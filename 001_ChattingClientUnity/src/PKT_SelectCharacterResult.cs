@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to character selection: the selected character's UID.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_SelectCharacterResult : cProtoPacket<Proto_SelectCharacterResult>
+{
+	public PKT_SelectCharacterResult() : base(ePacketID.PKT_SelectCharacterResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public long CharacterUID { get { return payload.characterUID; } }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to an item sale: the gold received.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_SellItemResult : cProtoPacket<Proto_DeleteItemResult>
+{
+	public PKT_SellItemResult() : base(ePacketID.PKT_SellItemResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public int SellGold { get { return payload.sellGold; } }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to the tutorial report.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_SetTutorialResult : cProtoPacket<Proto_SetTutorialResult>
+{
+	public PKT_SetTutorialResult() : base(ePacketID.PKT_SetTutorialResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+
+/// <summary>
+/// Answer to a pvp start: its token and the opponent.
+/// </summary>
+[AddComponentMenu("")]
+public class PKT_StartPvpExResult : cProtoPacket<Proto_StartPvpExResult>
+{
+	public PKT_StartPvpExResult() : base(ePacketID.PKT_StartPvpExResult) { }
+
+	public int ResultCode { get { return payload.resultCode; } }
+
+	public override int getResultCode() { return payload.resultCode; }
+
+	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public long Token { get { return payload.token; } }
+
+	// The opponent as the client's PvpInfo, read from the answer.
+	public PvpInfo Opponent = new PvpInfo();
+
+	public override void PROTOUnmarshall()
+	{
+		if (payload.opponent != null) Opponent.PROTOUnmarshall(payload.opponent);
+	}
+}

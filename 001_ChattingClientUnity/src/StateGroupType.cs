@@ -1,0 +1,7 @@
+// The groups of a StateMachine; each group has one current state.
+public enum StateGroupType
+{
+    Game,
+    Character,
+    AI,
+}

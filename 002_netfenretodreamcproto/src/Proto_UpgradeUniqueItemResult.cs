@@ -1,0 +1,46 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace net.fenreto.dreamc.proto
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"Proto_UpgradeUniqueItemResult")]
+    public class Proto_UpgradeUniqueItemResult : global::ProtoBuf.IExtensible
+    {
+        public Proto_UpgradeUniqueItemResult() {}
+
+        private int _resultCode;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"resultCode", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int resultCode
+        {
+            get { return _resultCode; }
+            set { _resultCode = value; }
+        }
+        private global::System.Collections.Generic.List<NotifyInfo> _notifyList = new global::System.Collections.Generic.List<NotifyInfo>();
+        [global::ProtoBuf.ProtoMember(2, Name=@"notifyList", DataFormat = global::ProtoBuf.DataFormat.Default, OverwriteList = true)]
+        public global::System.Collections.Generic.List<NotifyInfo> notifyList
+        {
+            get { return _notifyList; }
+            set { _notifyList = value; }
+        }
+        private int _addExp = default(int);
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"addExp", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int addExp
+        {
+            get { return _addExp; }
+            set { _addExp = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+
+        [global::ProtoBuf.ProtoContract(Name=@"ResultCode")]
+        public enum ResultCode
+        {
+            [global::ProtoBuf.ProtoEnum(Name=@"SUCCESS", Value=0)]
+            SUCCESS = 0
+        }
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,0 +1,38 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace net.fenreto.dreamc.proto
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SeizerRankTowerRankerInfo")]
+    public class SeizerRankTowerRankerInfo : global::ProtoBuf.IExtensible
+    {
+        public SeizerRankTowerRankerInfo() {}
+
+        private int _rank;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"rank", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int rank
+        {
+            get { return _rank; }
+            set { _rank = value; }
+        }
+        private string _nick;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"nick", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string nick
+        {
+            get { return _nick; }
+            set { _nick = value; }
+        }
+        private int _point;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"point", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int point
+        {
+            get { return _point; }
+            set { _point = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

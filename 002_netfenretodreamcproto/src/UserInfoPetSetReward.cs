@@ -1,0 +1,24 @@
+#pragma warning disable CS1591, CS0612, CS3021, IDE1006
+namespace net.fenreto.dreamc.proto
+{
+
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"UserInfoPetSetReward")]
+    public class UserInfoPetSetReward : global::ProtoBuf.IExtensible
+    {
+        public UserInfoPetSetReward() {}
+
+        private byte[] _collectInfo;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"collectInfo", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public byte[] collectInfo
+        {
+            get { return _collectInfo; }
+            set { _collectInfo = value; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+            => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+
+}
+
+#pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -1,0 +1,571 @@
+using net.fenreto.dreamc.proto;
+
+    public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
+    {
+        static net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult Read(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult obj, ProtoBuf.ProtoReader source)
+        {
+            int field;
+            // ReadFieldHeader returns 0 at the end of the message or current sub-item, which ends
+            // the loop. Fields may arrive in any order, and a scalar field that appears twice
+            // keeps its last value.
+            while((field = source.ReadFieldHeader()) > 0)
+            {
+                ProtoBuf.SubItemToken token;
+                switch(field)
+                {
+                    case 1:
+                        // The instance is created only when the first field arrives, and
+                        // NoteObject registers it with the reader before its contents are read.
+                        // The same pattern repeats in every branch so that whichever field comes
+                        // first creates the object.
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
+                            obj = tmp2;
+                        }
+
+                        // resultCode is zigzag-encoded (SignedVariant) on the wire, so the reader
+                        // must use the same hint. For example, -1 encodes as 1 and 1 encodes as 2.
+                        // Reading it as a plain varint would return the wrong numbers.
+                        source.Hint(ProtoBuf.WireType.SignedVariant);
+                        int num3 = source.ReadInt32();
+                        obj.resultCode = num3;
+                        break;
+                    case 2:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp5, source);
+                            obj = tmp5;
+                        }
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list6 = null;
+                        if(list6 == null)
+                            list6 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+
+                        int num6 = source.FieldNumber;
+                        // A do/while is used because the header for the first element has already
+                        // been read by the outer loop. TryReadFieldHeader consumes the next header
+                        // only when it has the same field number. Otherwise it leaves the header
+                        // for the outer loop.
+                        do
+                        {
+
+                            // Each element is length-prefixed. EndSubItem checks that the nested
+                            // read stopped exactly at the end of that length, so a malformed
+                            // element fails here.
+                            token = ProtoBuf.ProtoReader.StartSubItem(source);
+                            // Passing null makes the nested reader create a new element instance
+                            // instead of filling an existing one.
+                            net.fenreto.dreamc.proto.NotifyInfo tmp7 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                            ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            list6.Add(tmp7);
+                        }
+                        while(source.TryReadFieldHeader(num6));
+                        list6 = list6;
+                        if(list6 != null)
+                            obj.notifyList = list6;
+                        break;
+                    case 3:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp8, source);
+                            obj = tmp8;
+                        }
+
+                        source.Hint(ProtoBuf.WireType.SignedVariant);
+                        int num11 = source.ReadInt32();
+                        obj.rewardCount = num11;
+                        break;
+                    case 4:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp13 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp13, source);
+                            obj = tmp13;
+                        }
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem> list14 = null;
+                        if(list14 == null)
+                            list14 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem>();
+
+                        int num14 = source.FieldNumber;
+                        do
+                        {
+
+                            token = ProtoBuf.ProtoReader.StartSubItem(source);
+                            net.fenreto.dreamc.proto.SimpleItem tmp15 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SimpleItem)null, source);
+                            ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            list14.Add(tmp15);
+                        }
+                        while(source.TryReadFieldHeader(num14));
+                        list14 = list14;
+                        if(list14 != null)
+                            obj.itemList = list14;
+                        break;
+                    // Unknown field numbers are stored as extension data on the object rather than
+                    // dropped. The matching Write calls AppendExtensionData, so such fields
+                    // round-trip through an older client.
+                    default:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp16 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp16, source);
+                            obj = tmp16;
+                        }
+
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+
+            // An empty payload produces no fields, and this makes sure the caller still gets an
+            // instance with default values rather than null.
+            if(((object)obj) == null)
+            {
+                net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp24 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                ProtoBuf.ProtoReader.NoteObject(tmp24, source);
+                obj = tmp24;
+            }
+
+            return obj;
+        }
+
+        /// <summary>
+        /// The enum is written under field 1 as a plain (non-zigzag) varint. Only the three listed
+        /// members map to wire values 0, 1 and 2.
+        /// </summary>
+        static void Write(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult.ResultCode obj, ProtoBuf.ProtoWriter dest)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+
+            if(obj == Proto_GetRewardOfDaysResult.ResultCode.SUCCESS)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+                return;
+            }
+
+            if(obj == Proto_GetRewardOfDaysResult.ResultCode.ALREADY_RECEIVED_REWARD)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+                return;
+            }
+
+            if(obj == Proto_GetRewardOfDaysResult.ResultCode.NOT_EXIST_RECEIVABLE_REWARD)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+                return;
+            }
+            // Any other value of the enum, including a cast integer, is rejected instead of being
+            // written as its raw number.
+            ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
+        }
+
+        /// <summary>
+        /// This is the inverse of the Write above. The header has already been consumed by the
+        /// caller, so only the varint value is read here.
+        /// </summary>
+        static net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult.ResultCode obj, ProtoBuf.ProtoReader source)
+        {
+            int value = source.ReadInt32();
+            switch(value)
+            {
+                case 0:
+                    return Proto_GetRewardOfDaysResult.ResultCode.SUCCESS;
+                case 1:
+                    return Proto_GetRewardOfDaysResult.ResultCode.ALREADY_RECEIVED_REWARD;
+                case 2:
+                    return Proto_GetRewardOfDaysResult.ResultCode.NOT_EXIST_RECEIVABLE_REWARD;
+                default:
+                    // Wire values outside 0 to 2 raise an enum exception. The return below it only
+                    // satisfies the compiler.
+                    source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult.ResultCode), value);
+                    return default(Proto_GetRewardOfDaysResult.ResultCode);
+            }
+        }
+
+        /// <summary>
+        /// This request has no declared fields, so only extension data is written. An instance with
+        /// no extension data serialises to zero bytes.
+        /// </summary>
+        static void Write(Proto_GetSeizerGuildTotalRanking obj, ProtoBuf.ProtoWriter dest)
+        {
+            // Only the exact type is accepted. A subclass would carry members this serializer does
+            // not know how to write, so it is rejected instead of being silently truncated.
+            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking), ((object)obj).GetType());
+
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        /// <summary>
+        /// This request has no known fields, so every field read goes into extension data.
+        /// </summary>
+        static net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking Read(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking obj, ProtoBuf.ProtoReader source)
+        {
+            int field;
+            while((field = source.ReadFieldHeader()) > 0)
+            {
+                switch(field)
+                {
+                    default:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
+                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
+                            obj = tmp2;
+                        }
+
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+
+            // An empty message, which is the normal case for this request, still yields a new
+            // instance.
+            if(((object)obj) == null)
+            {
+                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
+                ProtoBuf.ProtoReader.NoteObject(tmp3, source);
+                obj = tmp3;
+            }
+
+            return obj;
+        }
+
+        static void Write(Proto_GetSeizerGuildTotalRankingResult obj, ProtoBuf.ProtoWriter dest)
+        {
+            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult), ((object)obj).GetType());
+
+            // resultCode is an int field and is always written, even when it is 0. Its enum
+            // counterpart below uses a different encoding, so the two are not interchangeable on
+            // the wire.
+            int num2 = obj.resultCode;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
+
+            ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list3 = obj.notifyList;
+            // A null list writes nothing for field 2, and so does an empty list. The reader cannot
+            // tell the two apart, and in both cases it leaves notifyList as the constructor set
+            // it.
+            if(list3 != null)
+                foreach(net.fenreto.dreamc.proto.NotifyInfo tmp6 in list3)
+                {
+                    // Elements of a repeated message field are written one by one, each with its
+                    // own field header and a length-delimited (String wire type) body. They are
+                    // not packed.
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoWriter.StartSubItem(tmp6, dest);
+                    GameProtocolSerializer.Write(tmp6, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token7, dest);
+                }
+            // Fields are written in ascending field-number order: 1 first, then each repeated
+            // field 2 and 3, then extension data last.
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> list8 = obj.rankerList;
+            if(list8 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo tmp10 in list8)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token11 = ProtoBuf.ProtoWriter.StartSubItem(tmp10, dest);
+                    GameProtocolSerializer.Write(tmp10, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token11, dest);
+                }
+            // Extension data kept from an earlier read is appended after the known fields, so
+            // unknown fields survive a read–write round trip.
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        static net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult Read(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult obj, ProtoBuf.ProtoReader source)
+        {
+            int field;
+            while((field = source.ReadFieldHeader()) > 0)
+            {
+                ProtoBuf.SubItemToken token;
+                switch(field)
+                {
+                    case 1:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
+                            obj = tmp2;
+                        }
+
+                        // This field must be read as SignedVariant to match how Write encodes
+                        // resultCode.
+                        source.Hint(ProtoBuf.WireType.SignedVariant);
+                        int num3 = source.ReadInt32();
+                        obj.resultCode = num3;
+                        break;
+                    case 2:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp5, source);
+                            obj = tmp5;
+                        }
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list6 = null;
+                        if(list6 == null)
+                            list6 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+
+                        // The field number is captured so that TryReadFieldHeader keeps reading
+                        // only consecutive elements of this same repeated field.
+                        int num6 = source.FieldNumber;
+                        do
+                        {
+
+                            token = ProtoBuf.ProtoReader.StartSubItem(source);
+                            net.fenreto.dreamc.proto.NotifyInfo tmp7 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                            ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            list6.Add(tmp7);
+                        }
+                        while(source.TryReadFieldHeader(num6));
+                        list6 = list6;
+                        if(list6 != null)
+                            obj.notifyList = list6;
+                        break;
+                    case 3:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp8, source);
+                            obj = tmp8;
+                        }
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> list9 = null;
+                        if(list9 == null)
+                            list9 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo>();
+
+                        // As with field 2, each contiguous run of field 3 replaces rankerList with
+                        // a new list rather than appending to it.
+                        int num9 = source.FieldNumber;
+                        do
+                        {
+
+                            token = ProtoBuf.ProtoReader.StartSubItem(source);
+                            net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo tmp10 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo)null, source);
+                            ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            list9.Add(tmp10);
+                        }
+                        while(source.TryReadFieldHeader(num9));
+                        list9 = list9;
+                        if(list9 != null)
+                            obj.rankerList = list9;
+                        break;
+                    default:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp11 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(tmp11, source);
+                            obj = tmp11;
+                        }
+
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+
+            // A message with no fields at all still returns a new instance here.
+            if(((object)obj) == null)
+            {
+                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp19 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                ProtoBuf.ProtoReader.NoteObject(tmp19, source);
+                obj = tmp19;
+            }
+
+            return obj;
+        }
+
+        /// <summary>
+        /// The mapping is FAILURE_NOT_SEIZER_INIT to 1 and FAILURE_UNKNOWN to 2. Changing these numbers breaks
+        /// compatibility with peers that hold the old mapping.
+        /// </summary>
+        static void Write(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult.ResultCode obj, ProtoBuf.ProtoWriter dest)
+        {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
+
+            if(obj == Proto_GetSeizerGuildTotalRankingResult.ResultCode.SUCCESS)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+                return;
+            }
+
+            if(obj == Proto_GetSeizerGuildTotalRankingResult.ResultCode.FAILURE_NOT_SEIZER_INIT)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+                return;
+            }
+
+            if(obj == Proto_GetSeizerGuildTotalRankingResult.ResultCode.FAILURE_UNKNOWN)
+            {
+                ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+                return;
+            }
+            ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
+        }
+
+        static net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult.ResultCode obj, ProtoBuf.ProtoReader source)
+        {
+            int value = source.ReadInt32();
+            switch(value)
+            {
+                case 0:
+                    return Proto_GetSeizerGuildTotalRankingResult.ResultCode.SUCCESS;
+                case 1:
+                    return Proto_GetSeizerGuildTotalRankingResult.ResultCode.FAILURE_NOT_SEIZER_INIT;
+                case 2:
+                    return Proto_GetSeizerGuildTotalRankingResult.ResultCode.FAILURE_UNKNOWN;
+                default:
+                    // Any unknown wire value throws. A newer peer that sends a new code will make
+                    // this read fail.
+                    source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult.ResultCode), value);
+                    return default(Proto_GetSeizerGuildTotalRankingResult.ResultCode);
+            }
+        }
+
+        /// <summary>
+        /// Like the ranking request, this message carries only extension data.
+        /// </summary>
+        static void Write(Proto_GetSeizerInfo obj, ProtoBuf.ProtoWriter dest)
+        {
+            // The exact-type check rejects subclasses before anything is written.
+            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo), ((object)obj).GetType());
+
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+
+        static net.fenreto.dreamc.proto.Proto_GetSeizerInfo Read(net.fenreto.dreamc.proto.Proto_GetSeizerInfo obj, ProtoBuf.ProtoReader source)
+        {
+            int field;
+            while((field = source.ReadFieldHeader()) > 0)
+            {
+                switch(field)
+                {
+                    default:
+                        if(((object)obj) == null)
+                        {
+                            net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
+                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
+                            obj = tmp2;
+                        }
+
+                        source.AppendExtensionData(obj);
+                        break;
+                }
+            }
+
+            if(((object)obj) == null)
+            {
+                net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
+                ProtoBuf.ProtoReader.NoteObject(tmp3, source);
+                obj = tmp3;
+            }
+
+            return obj;
+        }
+
+        static void Write(Proto_GetSeizerInfoResult obj, ProtoBuf.ProtoWriter dest)
+        {
+            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult), ((object)obj).GetType());
+
+            // resultCode goes first as field 1 and is zigzag-encoded, matching the reader's
+            // SignedVariant hint.
+            int num2 = obj.resultCode;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
+
+            ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
+            // Nine repeated message fields follow, numbered 2 to 10 in declaration order. Each
+            // null list is skipped entirely, and each element is written as its own
+            // length-delimited entry.
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list3 = obj.notifyList;
+            if(list3 != null)
+                foreach(net.fenreto.dreamc.proto.NotifyInfo tmp6 in list3)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoWriter.StartSubItem(tmp6, dest);
+                    GameProtocolSerializer.Write(tmp6, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token7, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTower> list8 = obj.towerInfoList;
+            if(list8 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerTower tmp10 in list8)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token11 = ProtoBuf.ProtoWriter.StartSubItem(tmp10, dest);
+                    GameProtocolSerializer.Write(tmp10, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token11, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerRankTower> list12 = obj.rankTowerInfoList;
+            if(list12 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerRankTower tmp14 in list12)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token15 = ProtoBuf.ProtoWriter.StartSubItem(tmp14, dest);
+                    GameProtocolSerializer.Write(tmp14, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token15, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerPartyPet> list16 = obj.seizerPartyPetList;
+            if(list16 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerPartyPet tmp18 in list16)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token19 = ProtoBuf.ProtoWriter.StartSubItem(tmp18, dest);
+                    GameProtocolSerializer.Write(tmp18, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token19, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTowerPet> list20 = obj.seizerTowerPetList;
+            if(list20 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerTowerPet tmp22 in list20)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token23 = ProtoBuf.ProtoWriter.StartSubItem(tmp22, dest);
+                    GameProtocolSerializer.Write(tmp22, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token23, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerBattleLog> list24 = obj.battleLogList;
+            if(list24 != null)
+                foreach(net.fenreto.dreamc.proto.SeizerBattleLog tmp26 in list24)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token27 = ProtoBuf.ProtoWriter.StartSubItem(tmp26, dest);
+                    GameProtocolSerializer.Write(tmp26, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token27, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonate> list28 = obj.towerDonate;
+            if(list28 != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonate tmp30 in list28)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token31 = ProtoBuf.ProtoWriter.StartSubItem(tmp30, dest);
+                    GameProtocolSerializer.Write(tmp30, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token31, dest);
+                }
+            // Fields 9 and 10 share the element type GuildSeizerTowerDonateMember. Only the field
+            // number separates myTowerDonateMember from otherTowerDonateMember, so swapping the
+            // numbers would swap the lists on the receiving side.
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> list32 = obj.myTowerDonateMember;
+            if(list32 != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember tmp34 in list32)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token35 = ProtoBuf.ProtoWriter.StartSubItem(tmp34, dest);
+                    GameProtocolSerializer.Write(tmp34, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token35, dest);
+                }
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> list36 = obj.otherTowerDonateMember;
+            if(list36 != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember tmp38 in list36)
+                {
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
+                    ProtoBuf.SubItemToken token39 = ProtoBuf.ProtoWriter.StartSubItem(tmp38, dest);
+                    GameProtocolSerializer.Write(tmp38, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token39, dest);
+                }
+            // Extension data is written after field 10, which keeps fields the serializer does not
+            // know about.
+            ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
+        }
+    }
+

@@ -1,0 +1,7 @@
+// Stand-in for the engine's Texture: an image asset.
+namespace UnityEngine
+{
+	public class Texture : Object
+	{
+	}
+}
