@@ -103,70 +103,70 @@ public class AlramNpcPopup : ModalPanel
         // Kept for Clear and OnConfirm, which read its Type and StageType after the popup closes.
         m_Property = info.Property;
 
-        switch((e_Event_Type)info.Type)
+        switch((AlramType)info.Type)
         {
-            case e_Event_Type.EVENT_DEFAULT:
+            case AlramType.Default:
                 SetDefault(info);
                 break;
-            case e_Event_Type.ExistMail:
+            case AlramType.Fail:
                 SetFail(info);
                 break;
-            case e_Event_Type.PetOpen:
+            case AlramType.Pet:
                 SetPetAlram(info);
                 break;
-            case e_Event_Type.MissionClearal:
+            case AlramType.Mission:
                 SetMissionAlram(info);
                 break;
-            case e_Event_Type.ShortageTrial:
+            case AlramType.Shortage:
                 SetShortageAlram(info);
                 break;
-            case e_Event_Type.IntrusionInsert:
+            case AlramType.Intrusion:
                 SetIntrusionAlram(info);
                 break;
-            case e_Event_Type.UniqueFind:
+            case AlramType.Unique:
                 SetUniqueAlram(info);
                 break;
-            case e_Event_Type.OpenShop:
+            case AlramType.OpenShop:
                 SetOpenShopAlram(info);
                 break;
-            case e_Event_Type.GuritgeEvent:
+            case AlramType.Info:
                 SetAlramInfo(info);
                 break;
-            case e_Event_Type.SeizerOpen:
+            case AlramType.Seizer:
                 SetSeizerModeOpenAlram(info);
                 break;
-            case e_Event_Type.BattleOpen:
-            case e_Event_Type.BattleMiniOpen:
+            case AlramType.PetBattle:
+            case AlramType.UnlimiedBattle:
                 SetBattleModeOpenAlram(info);
                 break;
-            case e_Event_Type.SkillOpen:
+            case AlramType.SkillOpen:
                 SetSkillOpenAlram(info);
                 break;
-            case e_Event_Type.GuritgeEvent2:
+            case AlramType.InfoBtn:
                  SetAlramInfoBtn(info);
                 break;
-            case e_Event_Type.SeizerParty:
+            case AlramType.SeizerParty:
                 SetAlramInfoSeizerParty(info);
                 break;
-            case e_Event_Type.HeroRune:
+            case AlramType.HeroRune:
                 SetAlramInfoHeroRune(info);
                 break;
-            case e_Event_Type.QuestFirstReward:
+            case AlramType.QuestFirstReward:
                 SetQuestFirstReward(info);
                 break;
-            case e_Event_Type.SeizerPlunder:
+            case AlramType.SeizerPlunder:
                 SetAlramInfoSeizerPlunder(info);
                 break;
-            case e_Event_Type.ServerMessageBy:
+            case AlramType.SystemReward:
                 SetSystemReward(info);
                 break;
-            case e_Event_Type.SetRandomNickname:
+            case AlramType.NickName:
                 SetCreateNickName(info);
                 break;
-            case e_Event_Type.UniqueUpgradeShortage:
+            case AlramType.UniqueUpgradeShortage:
                 SetUniqueUpgradeShortage(info);
                 break;
-            case e_Event_Type.QuestLevelOpen:
+            case AlramType.QuestLevelOpen:
                 SetQuestLevelOpen(info);
                 break;
             // Unknown event types are not shown. They are confirmed straight away so the next
@@ -540,7 +540,7 @@ public class AlramNpcPopup : ModalPanel
         SoundManager.Instance.PlaySound(m_BossSound);
         // This method is only reached for IntrusionInsert, so ConfirmType is true: the confirm
         // button shows and the go-to button hides.
-        bool ConfirmType = (info.Type == (int)e_Event_Type.IntrusionInsert) ? true : false;
+        bool ConfirmType = (info.Type == (int)AlramType.Intrusion) ? true : false;
 
         m_BtnGoto.SetActive(!ConfirmType);
         m_BtnConfirm.SetActive(ConfirmType);
@@ -629,7 +629,7 @@ public class AlramNpcPopup : ModalPanel
     void Clear()
     {
         // Resets the shop selection that this popup set.
-        if (m_Property.Type == (int)e_Event_Type.OpenShop)
+        if (m_Property.Type == (int)AlramType.OpenShop)
         {
             ShopState SState = Main.Instance.Machine.GetState2<ShopState>(StateGroupType.Game, StateType.Game_shopstate);
 
@@ -654,9 +654,9 @@ public class AlramNpcPopup : ModalPanel
         Clear();
 
         // Shortage alarms do not chain into the next alarm.
-        if(m_Property.Type == (int)e_Event_Type.ShortageTrial)
+        if(m_Property.Type == (int)AlramType.Shortage)
             return;
-        if (m_Property.Type == (int)e_Event_Type.UniqueUpgradeShortage)
+        if (m_Property.Type == (int)AlramType.UniqueUpgradeShortage)
             return;
 
         IngamePlay.Instance.CheckAlramNpc();

@@ -6,7 +6,6 @@ using marble.crypto;
 using marble.gsf;
 using marble.gsf.error;
 using marble.gsf.protocol;
-using com.pelrilio.cdn;
 using System;
 
 public class ChatClient : MonoBehaviour 
@@ -29,7 +28,8 @@ public class ChatClient : MonoBehaviour
 
 	public SelectChattingServer m_SelectChattingServer = SelectChattingServer.CpDev;
 	
-	public ChattingServerInfo[] m_ChattingServerInfo;
+	// Both entries (CpDev, Real) default to the chat server stand-in on 127.0.0.1; a scene or host may set others.
+	public ChattingServerInfo[] m_ChattingServerInfo = { new ChattingServerInfo { Address = "127.0.0.1", port = 7200 }, new ChattingServerInfo { Address = "127.0.0.1", port = 7200 } };
 
 	private ChattingClient_Unity.Client chatting_ = new ChattingClient_Unity.Client();
 

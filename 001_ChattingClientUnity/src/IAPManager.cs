@@ -9,6 +9,7 @@ using LitJson;
 using net.fenreto.dreamc.proto;
 
 using DraveLio.IAP;
+using Purchase = DraveLio.IAP.Purchase;
 
 /// <summary>
 /// Purchase flow runs InitializeIAP, then OnInitializeFromGameServer, onInitialize, onPurchase,

@@ -25,6 +25,7 @@ public class PlatformHelper : MonoBehaviour
 	public		static		string	PPKEY_OPTION_GAMEALARMPUSH							= "Option_GameAlarmPush";									/**< 게임알림 설정을 저장하는 PPKEY */
 	public		static		string	PPKEY_AGREEMENT_USE									= "Agreement_Use";											/**< 게임이용약관 동의여부를 저장하는 PPKEY */
 	public		static		string	PPKEY_AGREEMENT_PRIVACY								= "Agreement_Privacy";										/**< 개인정보 보호정책 동의여부를 저장하는 PPKEY */
+	public enum AgreementUse { OFF, ON }	/**< CDNConfig.useAgreement: ON asks for the terms agreement */
 	
 	public		static		string	devLogUrl											= "http://dev-log.example";									/**< 로그 전송 시 사용되는 dev 서버 주소 */
 	public		static		string	RealLogUrl											= "http://log.example";										/**< 로그 전송 시 사용되는 real 서버 주소 */

@@ -698,7 +698,7 @@ public class TopinfoPanel : GameSeqence
     //HUD, 장비창에서 돌아올때 상단UI가 새로고침 하는 부분
     public void ResetSubWindow()
     {
-        if ( false == WindowManager.Instance.getWindowControll(ControllWindow.WINDOW_UNKNOWNCHARACTORUI).enabled )
+        if ( false == WindowManager.Instance.getWindowControll((int)InterFace.WINDOW_UNKNOWNCHARACTORUI).enabled )
         {
             PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
             

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using GALRIVO;
 
 /// <summary>
 /// Table 리스트에서 Window에 필요한 정보를 테이블 클래스에 저장

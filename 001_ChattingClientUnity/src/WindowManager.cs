@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using System.Security.Cryptography;
 using System.Xml.Serialization;
-using Util;
 
 [System.Serializable]
 public class WindowManager : MonoBehaviour
@@ -16,7 +15,7 @@ public class WindowManager : MonoBehaviour
     bool managerActivate = false;
     bool readytouse = false;
 
-    public List<Window> windows;
+    public List<Window> windows = new List<Window>();
 
     Window currentFocus = null;
     LinkedList<Window> windowfocus = new LinkedList<Window>();

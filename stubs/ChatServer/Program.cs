@@ -100,7 +100,7 @@ static class Program
 		}
 		if (session.UserID == null)
 		{
-			SendError(answerName, session, ERROR_NOT_SIGNED_IN);
+			Answer(answerName, session, ERROR_NOT_SIGNED_IN);
 			return;
 		}
 
@@ -113,7 +113,7 @@ static class Program
 					: kind == "channel" ? ((channel_chatting_room_join_req)request).channel_no.ToString() : null;
 				if (string.IsNullOrEmpty(room))
 				{
-					SendError(answerName, session, room == null ? ERROR_NOT_SUPPORTED : ERROR_BAD_REQUEST);
+					Answer(answerName, session, room == null ? ERROR_NOT_SUPPORTED : ERROR_BAD_REQUEST);
 					return;
 				}
 				Leave(session, kind);
@@ -124,23 +124,23 @@ static class Program
 					break;
 				if (!session.Rooms.ContainsKey(kind))
 				{
-					SendError(answerName, session, ERROR_NOT_IN_ROOM);
+					Answer(answerName, session, ERROR_NOT_IN_ROOM);
 					return;
 				}
 				chatting_message text = (chatting_message)request.GetType().GetField("chatting_msg").GetValue(request);
-				SendError(answerName, session, 0);
+				Answer(answerName, session, 0);
 				foreach (Session member in s_rooms[kind + ":" + session.Rooms[kind]])
 					Send(member, Message(kind + "_chatting_room_chatting_ntf", "chatting_msg", text));
 				return;
 			case "_chatting_room_leave_req":
 				if (kind == "multi")
 					break;
-				SendError(answerName, session, session.Rooms.ContainsKey(kind) ? 0 : ERROR_NOT_IN_ROOM);
+				Answer(answerName, session, session.Rooms.ContainsKey(kind) ? 0 : ERROR_NOT_IN_ROOM);
 				Leave(session, kind);
 				return;
 		}
 		// Whispers and multi-player rooms are not kept by this stand-in.
-		SendError(answerName, session, ERROR_NOT_SUPPORTED);
+		Answer(answerName, session, ERROR_NOT_SUPPORTED);
 	}
 
 	static void Join(Session session, string kind, string room)
@@ -208,7 +208,7 @@ static class Program
 			info.SetValue(message, Activator.CreateInstance(info.FieldType));
 	}
 
-	static void SendError(string answerName, Session session, int value)
+	static void Answer(string answerName, Session session, int value)
 	{
 		object answer = Message(answerName, "error_code", Code(value));
 		if (answer != null)
