@@ -43,6 +43,14 @@ public class AlramNpcProperty : BaseProperty
 [XmlRoot("AlramNpcTable")]
 public class AlramNpcTable : Table<AlramNpcTable, AlramNpcProperty>
 {
+    // Where an alarm belongs (AlramNpcProperty.StageType): alarms of a stage are dropped when one closes.
+    public enum StageType
+    {
+        Outgame = 0,
+        QUEST,
+        SEIZER,
+    }
+
     [XmlArray("AlramNpcItems"), XmlArrayItem("AlramNpcItem")]
     public AlramNpcProperty[] AlramNpcList
     {

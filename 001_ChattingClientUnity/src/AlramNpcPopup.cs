@@ -635,11 +635,11 @@ public class AlramNpcPopup : ModalPanel
 
             SState.ShopNum = 0;
         }
-        else if (m_Property.StageType != (int)e_StageType.Outgame)
+        else if (m_Property.StageType != (int)AlramNpcTable.StageType.Outgame)
         {
             // Drops every queued in-game alarm, not just this one, whenever the closed alarm
             // belongs to an in-game stage.
-            IngamePlay.Instance.AlramNpcList.RemoveAll(rx => rx.Property.StageType != (int)e_StageType.Outgame);
+            IngamePlay.Instance.AlramNpcList.RemoveAll(rx => rx.Property.StageType != (int)AlramNpcTable.StageType.Outgame);
         }
     }
 

@@ -929,13 +929,14 @@ public class WindowManager : MonoBehaviour
     {
         DoModal(text, "OK", "CANCEL");
     }
-    public void DoModal(ModalType type , string text, Callback callbackok, Callback callbackcancel , Callback onESCCallback_ = null)
+    public UIModal DoModal(ModalType type , string text, Callback callbackok = null, Callback callbackcancel = null, Callback onESCCallback_ = null)
     {
         UIModal popupmodal = DoModal(type);        
         popupmodal.SetModalText(type , text, "OK", "CANCEL");
         popupmodal.callbackOnOk = callbackok;
         popupmodal.callbackOnCancel = callbackcancel;
         popupmodal.CallBackFunc = onESCCallback_;
+        return popupmodal;
     }
 
     public void DoModal(ModalType type, string text, Callback callbackok, string oktext, Callback callbackcancel, string canceltext, Callback onESCCallback_ = null)
@@ -963,7 +964,7 @@ public class WindowManager : MonoBehaviour
         public string strButtonNewText;
         public Callback onCallback;
 
-        public ModalParameter(string strButtonKey_, string strButtonNewText_, Callback onCallback_)
+        public ModalParameter(string strButtonKey_, string strButtonNewText_, Callback onCallback_ = null)
         {
             strButtonKey = strButtonKey_;
             strButtonNewText = strButtonNewText_;
@@ -1092,7 +1093,7 @@ public class WindowManager : MonoBehaviour
         return popupmodal;
     }
 
-    public void SystemMessageBox(ModalType type , string text, Callback okcallback, Callback cancelback, Callback escCall = null)
+    public void SystemMessageBox(ModalType type , string text, Callback okcallback, Callback cancelback = null, Callback escCall = null)
     {
         UIModal popupmodal = DoSystemModal(type);
         popupmodal.SetModalText(type, text, string.Empty, string.Empty);

@@ -1,0 +1,7 @@
+// The events ObserverManager passes to its listeners.
+public enum ObserverEvent
+{
+    GoogleSignin,
+    GoogleSignout,
+    GiftCount,
+}

@@ -1,0 +1,5 @@
+// Implemented by whatever registers with ObserverManager for an ObserverEvent.
+public interface ObserverEventListener
+{
+    void UpdatedByObjserverEventListener(ObserverEvent eEvent_, params object[] list_);
+}
