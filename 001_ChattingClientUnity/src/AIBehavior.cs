@@ -1,5 +1,4 @@
 using UnityEngine;
-using FHSDK;
 
 /// <summary>
 /// Tracks cooldown and remaining uses for one AI behavior and runs its condition checks.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FHSDK;
 
 /// <summary>
 /// Static checks that an AI behavior runs one by one; each returns true when its condition is met.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Map;
 
 public class AIInCombat : MonoBehaviour {
 	public int m_followCount = 0;

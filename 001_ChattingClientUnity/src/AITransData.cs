@@ -1,5 +1,4 @@
 using UnityEngine;
-using FHSDK;
 
 /// <summary>
 /// Holds an HP-based transition and whether it has already fired.

@@ -51,4 +51,8 @@ public class AchieveInfo
 
     public int AchiedvID { get { return m_AchiedvID; } set { m_AchiedvID = value; } }
     public int Count { get { return m_Count; } set { m_Count = value; } }
+    // The mission row of MissionTable this progress is for.
+    public int MissionID { get { return m_AchiedvID; } }
+    // Handed on to MissionItemInfo.R1; the protocol sends no value for it, so it stays 0.
+    public int R1 { get; set; }
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class AnimationTransform : MonoBehaviour {
-    public TransformCallback callback;
+    public Callback callback;
     public float leftTime;
 
     /// <summary>
@@ -32,7 +32,7 @@ public class AnimationTransform : MonoBehaviour {
         }
 	}
 
-    public static AnimationTransform Create(UICharSlot obj, string aniname, TransformCallback call)
+    public static AnimationTransform Create(UICharSlot obj, string aniname, Callback call)
     {
         AnimationTransform animationTransform = obj.GetComponent<AnimationTransform>();
 

@@ -32,7 +32,7 @@ public struct BoxButtonInfo
     /// </summary>
     public void SetInfo(int nBoxIndex, int nKeyIndex)
     {
-		PKT_GetUserInfoResult pkInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((int)SC.SC_GET_USER_INFO2_SUCC);
+		PKT_GetUserInfoResult pkInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 
 		nBoxItemIndex = nBoxIndex;
 		nKeyItemIndex = nKeyIndex;

@@ -57,7 +57,7 @@ public class BomulBoxUISequence : GameSeqence
 	private void OnBoxClick(int nBoxButtonIndex)
 	{
 		// The gem count is read from the cached user info packet at the moment of the tap.
-		PKT_GetUserInfoResult pkInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((int)SC.SC_GET_USER_INFO2_SUCC);
+		PKT_GetUserInfoResult pkInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		// 박스가 0개면 메시지 박스 열기
 		if (m_BoxButtonInfo[nBoxButtonIndex].nBoxNum == 0)
 		{

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using net.fenreto.dreamc.proto;
 
-using nsPacket;
 
 [AddComponentMenu("")]
 public class BuddyInfo

@@ -39,8 +39,8 @@ public class BuddyInfo2PetPvp
 	public int							Unmarshall(cSocketStream iBuffer)
 	{
 		int iRead = 0; 
-		iRead += iBuffer.Read (out m_UserUID);
-		iRead += iBuffer.Read (out m_WinningCount);
+		iRead += iBuffer.Read (ref m_UserUID);
+		iRead += iBuffer.Read (ref m_WinningCount);
 		return iRead;
 	}
 	

@@ -9,7 +9,7 @@ public class BuffInfo
 	/// </summary>
 	public long LeftTime = -1;
 	public double SceneTime = -1;
-	public EventBuffGroupType BuffGroup = EventBuffGroupType.EBGT_None;
+	public EventBuffGroupType BuffGroup = EventBuffGroupType.MAX;
 
 	public BuffInfo(int buffid, long leftTime, double scenetime, EventBuffGroupType groupType)
 	{

@@ -6,4 +6,5 @@ public enum BuffType
     None,
     Buff,
     RandomBuff,
+    Debuff,
 }

@@ -17,7 +17,7 @@ public class ButtonTutorial : Tutorial {
     public GameObject OnClickObcect;
     private int OldLayer;
 
-    public TutoSend m_TutoSend = null;
+    public TutoSend m_TutoSend;
     
     /// <summary>
     /// The previous layer is saved for Exit. If the object is already on the tutorial layer,

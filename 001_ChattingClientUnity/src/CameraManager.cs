@@ -199,6 +199,12 @@ public class CameraManager : SingletonMonoBehaviour<CameraManager>
         }
     }
 
+    // Ends the running skill effect with its own blackout time.
+    public void EndSkillEffect()
+    {
+        EndSkillEffect(m_BlackOutTotalTime);
+    }
+
     public void EndSkillEffect( float totaltime )
     {
         if (totaltime == 0)
@@ -231,7 +237,7 @@ public class CameraManager : SingletonMonoBehaviour<CameraManager>
         {
             fov = GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.CAMERA_FOV_ANDROID);
         }
-        else if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Pet_PVP))
+        else if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_PetBattle))
         {
             fov = PetBattleVariableTable.GetGrobalVariable(PetBattleVariableTable.ValueType.CAMERA_FOV_ANDROID);
         }

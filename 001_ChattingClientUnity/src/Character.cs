@@ -1733,7 +1733,7 @@ public class Character : MonoBehaviour
 		
 		// Projectiles light along their velocity. Other hits face opposite the character's
 		// forward.
-		if (shape.Property.MotionType == motionType.TRIGGER_MOTION_NORMAL_PROJECTILE)
+		if (shape.Property.MotionType == MotionType.Missile)
 			q = Quaternion.LookRotation(shape.rigidbody.velocity.normalized);
 		else
 			q = Quaternion.LookRotation(-m_myTransform.forward);
@@ -2331,7 +2331,7 @@ public class Character : MonoBehaviour
 			}
 			
 			WorldManager.QuestState state = WorldManager.Instance.QuestComplete;
-			if (state != WorldManager.QuestState.QuestState_NONE)
+			if (state != WorldManager.QuestState.QuestState_None)
 			{
 				if (state == WorldManager.QuestState.QuestState_Win)
 				{
@@ -2435,7 +2435,7 @@ public class Character : MonoBehaviour
 		set
 		{
 			// The previous criminal is remembered only if it is not a tower.
-			if( m_criminal != null && m_criminal.Property.TowerKind == SEIZER_TEAM_TYPE.None )
+			if( m_criminal != null && m_criminal.Property.TowerKind == TOWER_KIND.TOWER_KIND_NONE )
 			{
 				m_oldcriminal = m_criminal;
 			}
@@ -2583,7 +2583,7 @@ public class Character : MonoBehaviour
 		// Balance rates apply only in the PVP kill mode, and every other mode resets them to 1.
 		if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_PVPKillState))
 		{
-			PvpBalanceTable.GetBalanceRate((PartyManager.Instance.IsSinglePlay ? PvpBalanceProperty.PVPTYPE.Single : PvpBalanceProperty.PVPTYPE.Team),
+			PvpBalanceTable.GetBalanceRate((PartyManager.Instance.IsSinglePlay ? PvpBalanceProperty.PVPTYPE.SINGLE : PvpBalanceProperty.PVPTYPE.PARTY),
 			                               (IsPet ? PvpBalanceProperty.CHARTYPE.PET : PvpBalanceProperty.CHARTYPE.CHARACTER),
 			                               ref m_balancehpRate, ref m_balancempRate, ref m_balanceattRate, ref m_balancedefRate, ref m_balanceskillRate);
 		}

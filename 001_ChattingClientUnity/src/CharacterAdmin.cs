@@ -562,7 +562,7 @@ public class CharacterAdmin : CharacterAdminTab
         // 나타내줄 캐릭터를 쌓아둔다
         List<CreateCharacterInfoProperty> list = Table<CreateCharacterInfoTable, CreateCharacterInfoProperty>.TableList.FindAll(delegate(CreateCharacterInfoProperty rx)
         {
-            if (rx.OpenView == (int)CreateCharacterInfoProperty.E_OPENVIEW.OPENVIEW_TRUE)
+            if (rx.OpenView == (int)CreateCharacterInfoProperty.OPENVIEW_TYPE.OPENVIEW_TRUE)
                 return true;
             else
                 return false;

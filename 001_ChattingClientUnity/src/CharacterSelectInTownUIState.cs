@@ -162,7 +162,7 @@ public class CharacterSelectInTownUIState : GameSeqence
 
         // CreateCharacter_Exist is treated as success for the leader UID, but only a true Success
         // logs the purchase and plays the select animation.
-        if (packet.ResultCode != (int)PacketResultCode.Success && packet.ResultCode != (int)PacketResultCode.CreateCharacter_Exist)
+        if (packet.ResultCode != (int)net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS && packet.ResultCode != (int)net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_ALREADY_SLOT_NO)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pack));
             return -1;
@@ -171,7 +171,7 @@ public class CharacterSelectInTownUIState : GameSeqence
         var userinfo = cPacketManager.Instance.GetUserInfoResult();
         userinfo.LeaderCharacterUID = packet.CharacterUID;
 
-        if (packet.ResultCode != (int)PacketResultCode.Success)
+        if (packet.ResultCode != (int)net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS)
             return 0;
 
         var sb = new StringBuilder();

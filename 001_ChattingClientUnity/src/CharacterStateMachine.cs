@@ -2,16 +2,16 @@ using UnityEngine;
 using System.Collections.Generic;
 
 public class CharacterStateMachine : StateMachine {
-	public Dictionary<CharacterStateType, GameState> m_StateMap = new Dictionary<CharacterStateType, GameState>();
+	public Dictionary<StateType, GameState> m_StateMap = new Dictionary<StateType, GameState>();
 	/// <summary>
 	/// Swaps the newest entry for the new state; RemoveLast throws if the sequence list is empty.
 	/// </summary>
-	public void PushStateLast(CharacterStateType stateType) {
+	public new void PushStateLast(StateType stateType) {
 		m_gameSequenceList.RemoveLast();
 		PushState(stateType);
 	}
 
-	public void PushState(CharacterStateType stateType) {
+	public new void PushState(StateType stateType) {
 		// Unknown state types are ignored without changing the sequence.
 		if (!m_StateMap.ContainsKey(stateType)) {
 			return;

@@ -34,6 +34,8 @@ public class MissionItemInfo
 	public bool				m_IsComplete;
 	public MissionProperty 	m_Property;
 	public int				m_Count;
+	// Copied from AchieveInfo.R1.
+	public int				R1;
 
 }
 

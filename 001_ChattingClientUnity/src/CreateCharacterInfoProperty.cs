@@ -6,6 +6,14 @@ using System.Xml.Serialization;
 /// </summary>
 public class CreateCharacterInfoProperty : BaseProperty
 {
+	// What OpenView holds: hidden, shown, or shown locked until friends are invited.
+	public enum OPENVIEW_TYPE
+	{
+		OPENVIEW_FALSE = 0,
+		OPENVIEW_TRUE = 1,
+		NEED_FRIEND = 2,
+	}
+
 	[XmlAttribute("ClearLevel")] public uint ClearLevel;
 	[XmlAttribute("ClearQuest")] public uint ClearQuest;
 	[XmlAttribute("OpenCharacterID")] public uint OpenCharacterID;

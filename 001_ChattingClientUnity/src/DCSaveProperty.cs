@@ -61,7 +61,7 @@ public class DCSaveProperty
         // one save file.
         string path = Application.persistentDataPath + "/" + info.Name + ".xml";
 
-        System.IO.StreamWriter file = Weldato.Stream.CreateStreamWriter(path, System.IO.FileMode.Create);
+        System.IO.StreamWriter file = new System.IO.StreamWriter(new System.IO.FileStream(path, System.IO.FileMode.Create));
         XmlTextWriter writer = new XmlTextWriter(file);
 
         writer.Formatting = Formatting.Indented;

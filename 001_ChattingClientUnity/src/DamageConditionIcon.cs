@@ -16,7 +16,7 @@ public class DamageConditionIcon : MonoBehaviour
     /// </summary>
     public void Init(DamageAction action, float value)
     {
-        if (action == DamageAction.NONE)
+        if (action == DamageAction.None)
         {
             m_myObject.SetActive(false);
             return;

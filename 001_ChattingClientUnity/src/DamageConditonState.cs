@@ -623,7 +623,7 @@ public class DamageConditonState : MonoBehaviour {
 			}else{
 				AddConditionActionNearTeam(info, target, isdefault);
 			}
-		} else if (WorldManager.Instance.IsBattleField (WorldManager.BattleMod.PVP_KILL)) {
+		} else if (WorldManager.Instance.IsBattleField (WorldManager.BattleMod.BattleMod_PVPKillState)) {
 			PvpKillState pvpKillState = Main.Instance.Machine.GetCurrentState(StateGroupType.Game) as PvpKillState;
 			if(pvpKillState == null)
 				return;

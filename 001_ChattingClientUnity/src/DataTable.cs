@@ -71,6 +71,22 @@ public static class DataTable
 		LoadTable(fileName, TableType(tableName));
 	}
 
+	// A table's file for one language: loose path + name + "_" + code + ".xml", else from the
+	// language pack (GetLanguageTablePath).
+	public static void LoadLanguageTableFromPC(string tableName, string langCode)
+	{
+		if (externalresource)
+		{
+			InitializeTable(new FileStream(path + tableName + "_" + langCode + ".xml", FileMode.Open), TableType(tableName));
+			return;
+		}
+
+		TextAsset textAsset = SingletonMonoBehaviour<ResourceGlobalDownLoader>.Instance.RetrieveObject<TextAsset>(GetLanguageTablePath(tableName, langCode));
+		if (textAsset == null)
+			throw new FileNotFoundException("No table " + GetLanguageTablePath(tableName, langCode));
+		InitializeTable(new MemoryStream(textAsset.bytes), TableType(tableName));
+	}
+
 	public static object LoadTable(string fileName, Type type)
 	{
 		if (externalresource)

@@ -211,12 +211,12 @@ public class DeadState : CharacterState {
 		
 		Owner.collider.enabled = false;
 
-		if(Owner.Skill != null && Owner.Skill.bufftype == Skilltype.SELFBUFF) Owner.SetSkill(null, null);
+		if(Owner.Skill != null && Owner.Skill.bufftype == BuffType.Buff) Owner.SetSkill(null, null);
 		
 		if(Owner.rigidbody != null) Owner.rigidbody.isKinematic = false;
 		
 		//타워 종류는 collider를 끈다.
-		if(Owner.Property.TowerKind != TowerKind.NONE)
+		if(Owner.Property.TowerKind != TOWER_KIND.NONE)
 		{
 			Collider[] colliders = base.gameObject.GetComponentsInChildren<Collider>();
 			foreach(Collider collider in colliders)

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using GALRIVO;
-using GALRIVO.Protocol;
-using GALRIVO.Diagnostics;
 
 
 /******************************************************************************

@@ -1,5 +1,4 @@
 using UnityEngine;
-using AssetLoader;
 
 /// <summary>
 /// Keeps a tap button above a defence tower and starts the tower's attack state. A tap counts only

@@ -221,6 +221,16 @@ public class EnchantTable : Table<EnchantTable, EnchantProperty>
 
     public EnchantTable() {}
 
+    // Grade of a unique item; the value picks its rank icon (Icon_Ranking_01 to 05).
+    public enum UPGRADE_LEVEL
+    {
+        COMMON = 1,
+        UNCOMMON,
+        RARE,
+        EPIC,
+        LEGEND,
+    }
+
     [XmlArrayItemAttribute("Enchant")]
     [XmlArray("Enchants")]
     public EnchantProperty[] m_StatusList

@@ -49,8 +49,8 @@ public class FriendCharSequence : GameSeqence
 
             m_equipList.Clear();
 
-            // The equipment icon index is the slot minus WOOD, so the first slot maps to icon 0.
-            for (int i = (int)ItemInfo.e_ItemEquipPos.WOOD; i < (int)ItemInfo.e_ItemEquipPos.END; ++i)
+            // The equipment icon index is the slot minus EQUIP_ONE, so the first slot maps to icon 0.
+            for (int i = (int)ItemInfo.e_ItemEquipPos.EQUIP_ONE; i < (int)ItemInfo.e_ItemEquipPos.EQUIP_END; ++i)
             {
                 EquipItemInfoProperty property = EquipItemInfoTable.GetProperty(info.GetEquipIndex(i));
 
@@ -58,12 +58,12 @@ public class FriendCharSequence : GameSeqence
                 // for that slot.
                 if (property == null)
                 {
-                    m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.WOOD].itemSlot = (ItemInfo.e_ItemEquipPos)i;
-                    m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.WOOD].Itemindex = 0;
+                    m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.EQUIP_ONE].itemSlot = (ItemInfo.e_ItemEquipPos)i;
+                    m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.EQUIP_ONE].Itemindex = 0;
                     continue;
                 }
 
-                m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.WOOD].Itemindex = property.ID;
+                m_EquipIcon[i - (int)ItemInfo.e_ItemEquipPos.EQUIP_ONE].Itemindex = property.ID;
 
                 m_equipList.Add(property);
             }

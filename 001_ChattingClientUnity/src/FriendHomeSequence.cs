@@ -141,15 +141,15 @@ public class FriendHomeSequence : GameSeqence
 		PKT_RequestBuddyResult pk = cPacketManager.Instance.Allocate(5021u)
 			as PKT_RequestBuddyResult;
 
-		// A LOCKED result still shows its message but then goes on like a success.
+		// An already-sent request still shows its message but then goes on like a success.
 		if(pk.ResultCode != (int)cPacket.CoreResultCode.OK &&
-			pk.ResultCode != (int)RESULT_CODE.RESULT_REQUESTBUDDY_LOCKED)
+			pk.ResultCode != (int)PKT_RequestBuddyResult.e_ResultCode.FAILURE_ALREADY_REQUEST)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pk));
 			return;
 		}
 		
-		if(pk.ResultCode == (int)RESULT_CODE.RESULT_REQUESTBUDDY_LOCKED)
+		if(pk.ResultCode == (int)PKT_RequestBuddyResult.e_ResultCode.FAILURE_ALREADY_REQUEST)
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pk));
 		
 		PKT_RequestBuddy rpk = cPacketManager.Instance.Allocate(5020u) as PKT_RequestBuddy;

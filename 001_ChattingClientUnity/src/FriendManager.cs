@@ -96,7 +96,7 @@ public class FriendManager : SingletonMonoBehaviour<FriendManager> {
 
     /// <summary>
     /// Adds up to MAX_DUMMY promotional friends from consecutive table entries starting at
-    /// PROMOTION_FRIENDID_01. An id of 0 leaves that slot out.
+    /// PROMOTION_PET_INDEX1 (the promotional pet index is the dummy uid). An id of 0 leaves that slot out.
     /// </summary>
     public void InitDummyBuddy()
     {
@@ -107,7 +107,7 @@ public class FriendManager : SingletonMonoBehaviour<FriendManager> {
 
         for (int i = 0; i < MAX_DUMMY; ++i )
         {
-            int index = (int)GrobalVariableTable.ValueType.PROMOTION_FRIENDID_01 + i;
+            int index = (int)GrobalVariableTable.ValueType.PROMOTION_PET_INDEX1 + i;
             long uid = GrobalVariableTable.GetGrobalVariableToLong((GrobalVariableTable.ValueType)index);
 
             if (uid == 0)
@@ -140,7 +140,7 @@ public class FriendManager : SingletonMonoBehaviour<FriendManager> {
     {
         for (int i = 0; i < MAX_DUMMY; ++i)
         {
-            int index = (int)GrobalVariableTable.ValueType.PROMOTION_FRIENDID_01 + i;
+            int index = (int)GrobalVariableTable.ValueType.PROMOTION_PET_INDEX1 + i;
             long uid = GrobalVariableTable.GetGrobalVariableToLong((GrobalVariableTable.ValueType)index);
 
             if (uid == 0)

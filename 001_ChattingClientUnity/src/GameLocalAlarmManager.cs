@@ -154,7 +154,7 @@ public class GameLocalAlarmManager : SingletonMonoBehaviour<GameLocalAlarmManage
                 continue;
             }
 
-            long lLeftTime_ = tower_.UpgradeDate - tower_.ProgressTimeMiliSec();
+            long lLeftTime_ = (long)(tower_.UpgradeDate - tower_.ProgressTimeMiliSec());
 
             AddAlaram((int)Type.SeizerTowerUpgrade, lLeftTime_,
                 Table<InGameMessageTable, GameMessage>.GetProperty("LOCAL_PUSH_TOP_CONSTRUCTION_COMPLETE_TITLE").text,
@@ -170,7 +170,7 @@ public class GameLocalAlarmManager : SingletonMonoBehaviour<GameLocalAlarmManage
 
         int nMaxEnergy_ = NonePropertyTable<SeizerSettingTable>.Instacne.Party_EnergyMax;
         long nCoolTimeMS_ = NonePropertyTable<SeizerSettingTable>.Instacne.Party_EnergyTime;
-        for (var i = 0; i < result_.Characters.Length; ++i)
+        for (var i = 0; i < result_.Characters.Count; ++i)
         {
             CharacterDataInfo charInfo = result_.Characters[i];
 

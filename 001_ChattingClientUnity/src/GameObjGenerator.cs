@@ -51,7 +51,7 @@ public class GameObjGenerator
 	public GameObject GenerateDialogOnHead( string text, Character owner, float lifttime )
 	{
 		dialogOnHead genwin = null;
-		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.NPCBattle ) == true )
+		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_None ) == true )
 		{
 			genwin = GenerateComponentInMainNotClone< dialogOnHead >( "ballonDialog_NPC" );
 		}
@@ -1044,7 +1044,7 @@ public class GameObjGenerator
 
     public UIGameIcon generateComsumeItemIcon(DCEventType eventtype, string iconname)
     {
-        UIGameIcon icon = new UIGameIconComsume();
+        UIGameIconComsume icon = new UIGameIconComsume();
 
         icon.m_event = DCEvent.CreateEvent(eventtype);
         icon.iconName = iconname;
@@ -1190,7 +1190,7 @@ public class GameObjGenerator
 		}
 
 		// Tracking shapes need a target. Without one, nothing is created and null is returned.
-		if (triggerShapeProperty.MotionType == MOTION_TYPE.MT_TRACK && Owner.TriggerTarget == null)
+		if (triggerShapeProperty.MotionType == MotionType.TargetOwned && Owner.TriggerTarget == null)
 		{
 			return null;
 		}

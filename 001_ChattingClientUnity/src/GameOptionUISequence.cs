@@ -2,9 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using ChattingProtocol;
-using GSProtocol;
-using Connector_ChattingProtocol_Serialize;
 using ProtoBuf;
 
 
@@ -737,7 +734,7 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
     /// </summary>
     public void OnResultChannelCallback(SocialChannelManager.SocialResult eResult_, NMResult result_, NMChannel eChannel_)
     {
-        if (eResult_ == SocialChannelManager.SocialResult.Successed)
+        if (eResult_ == SocialChannelManager.SocialResult.Successed_SignIn)
         {
             if (SocialChannelManager.IsFacebook(eChannel_))
                 UpdateFacebookChannelUIState();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// Options popup state; Enter pauses combat through StopFight and Exit resumes it, so every Enter

@@ -23,9 +23,12 @@ public class GameSeqence : MonoBehaviour
 
 	static Dictionary<Atlas_Type, UIAtlas> s_atlas = new Dictionary<Atlas_Type, UIAtlas>();
 
-	// Result ids registered by AddPacketAction, so RemovePacketAction can take them off again.
-	List<uint> m_resultIds = new List<uint>();
+	// What AddPacketAction registered, so RemovePacketAction can take it off again. A request's
+	// action is wrapped once per id, so registering it again does not add it twice.
+	Dictionary<uint, cPacket.PacketActionDelegate> m_sendActions = new Dictionary<uint, cPacket.PacketActionDelegate>();
+	List<KeyValuePair<uint, cPacket.PacketActionDelegate>> m_resultActions = new List<KeyValuePair<uint, cPacket.PacketActionDelegate>>();
 	bool m_packetRemoved = false;
+	UIGameUtil m_UIGameUtil;
 
 	/// <summary>
 	/// This window's slot in WindowManager.windows.
@@ -34,6 +37,19 @@ public class GameSeqence : MonoBehaviour
 	public GameState MyGameState { get; set; }
 	public Camera[] MyCameraList { get; set; }
 	public GameObject MyObject { get { return gameObject; } }
+
+	/// <summary>
+	/// This window's number animator, added on first use.
+	/// </summary>
+	public UIGameUtil mUIGameUtil
+	{
+		get
+		{
+			if (m_UIGameUtil == null)
+				m_UIGameUtil = gameObject.AddComponent<UIGameUtil>();
+			return m_UIGameUtil;
+		}
+	}
 
 	/// <summary>
 	/// Loaded once per type from "Resources/UI/Atlas/&lt;type&gt;"; null while the atlas asset is not
@@ -101,15 +117,33 @@ public class GameSeqence : MonoBehaviour
 	/// </summary>
 	protected void AddPacketAction(uint sendId, uint resultId)
 	{
-		m_packetRemoved = false;
-		cPacketManager.Instance.ReservationAction(sendId, ActionWaitPacket);
-		cPacketManager.Instance.Allocate(resultId).AddPacketAction(StopWaitForPacket);
-		if (!m_resultIds.Contains(resultId))
-			m_resultIds.Add(resultId);
+		AddPacketAction(sendId, ActionWaitPacket, resultId, StopWaitForPacket);
 	}
 
 	/// <summary>
-	/// Called by GameState before the window is destroyed: its requests no longer start a wait.
+	/// sendAction runs when request sendId is sent, resultAction when its answer resultId comes.
+	/// </summary>
+	protected void AddPacketAction(uint sendId, cPacket.PacketActionDelegate sendAction, uint resultId, cPacket.PacketActionDelegate resultAction)
+	{
+		m_packetRemoved = false;
+
+		cPacket.PacketActionDelegate send;
+		if (!m_sendActions.TryGetValue(sendId, out send))
+		{
+			send = delegate { if (!m_packetRemoved) sendAction(); };
+			m_sendActions[sendId] = send;
+		}
+		cPacketManager.Instance.ReservationAction(sendId, send);
+
+		cPacketManager.Instance.Allocate(resultId).AddPacketAction(resultAction);
+		KeyValuePair<uint, cPacket.PacketActionDelegate> result = new KeyValuePair<uint, cPacket.PacketActionDelegate>(resultId, resultAction);
+		if (!m_resultActions.Contains(result))
+			m_resultActions.Add(result);
+	}
+
+	/// <summary>
+	/// Called by GameState before the window is destroyed: its requests and answers no longer run
+	/// its actions.
 	/// </summary>
 	public void RemovePacketAction()
 	{
@@ -117,13 +151,13 @@ public class GameSeqence : MonoBehaviour
 		if (cPacketManager.Instance == null)
 			return;
 
-		foreach (uint id in m_resultIds)
+		foreach (KeyValuePair<uint, cPacket.PacketActionDelegate> pair in m_resultActions)
 		{
-			cPacket packet = cPacketManager.Instance.Allocate(id);
+			cPacket packet = cPacketManager.Instance.Allocate(pair.Key);
 			if (packet != null)
-				packet.RemovePacketAction(StopWaitForPacket);
+				packet.RemovePacketAction(pair.Value);
 		}
-		m_resultIds.Clear();
+		m_resultActions.Clear();
 	}
 
 	/// <summary>
@@ -131,9 +165,6 @@ public class GameSeqence : MonoBehaviour
 	/// </summary>
 	protected virtual void ActionWaitPacket()
 	{
-		if (m_packetRemoved)
-			return;
-
 		StartWaitForPacket();
 	}
 

@@ -5,19 +5,19 @@ using System.Collections.Generic;
 /// </summary>
 public class GameStateMachine : StateMachine
 {
-    public Dictionary<GameStateType, GameState> m_StateMap = new Dictionary<GameStateType, GameState>();
+    public Dictionary<StateType, GameState> m_StateMap = new Dictionary<StateType, GameState>();
 
     /// <summary>
     /// Replaces the top of the stack. The last entry is removed even when the new type is not
     /// registered.
     /// </summary>
-    public void PushStateLast(GameStateType stateType)
+    public void PushStateLast(StateType stateType)
     {
         m_gameSequenceList.RemoveLast();
         this.PushState(stateType);
     }
 
-    public void PushState(GameStateType stateType)
+    public void PushState(StateType stateType)
     {
         // Unregistered types are ignored silently.
         if( !m_StateMap.ContainsKey(stateType) )

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 public class GetMercenaryBonusSequence : GameSeqence {
 
@@ -8,7 +7,7 @@ public class GetMercenaryBonusSequence : GameSeqence {
 	void OnActivateWindow(){
 		// Reads the stored 3107 result; its Heart count fills the table message format.
 		PKT_GetMercenaryBonusResult packet = cPacketManager.Instance.Allocate<PKT_GetMercenaryBonusResult>(3107);
-		m_Text.text = string.Format(Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("FRIEND_BONUS_HEART").text, packet.Heart);
+		m_Text.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("FRIEND_BONUS_HEART").text, packet.Heart);
 	}
 	
 	void OnBtnOK(){

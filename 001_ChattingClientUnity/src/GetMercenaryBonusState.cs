@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// Bonus-heart popup state; Exit pops the window stack before removing the prefab.

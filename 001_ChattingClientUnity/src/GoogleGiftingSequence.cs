@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// Gifting menu; it listens for gift count changes and for packet 3809 to refresh the inbox badge.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameMessage;
 
 /// <summary>
 /// Quest reward popup; one icon per reward type, indexed directly by the reward type value.
@@ -38,13 +37,13 @@ public class GoogleQuestRewardSequence : GameSeqence
         switch ((GameCenterManager.GoogleQuestRewardType)nType_)
         {
             case GameCenterManager.GoogleQuestRewardType.GOLD:
-                return Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("F_GOLD").text;
+                return Table<InGameMessageTable, GameMessage>.GetProperty("F_GOLD").text;
             case GameCenterManager.GoogleQuestRewardType.GEM:
-                return Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("F_GEM").text;
+                return Table<InGameMessageTable, GameMessage>.GetProperty("F_GEM").text;
             case GameCenterManager.GoogleQuestRewardType.HEART:
-                return Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("F_HEART").text;
+                return Table<InGameMessageTable, GameMessage>.GetProperty("F_HEART").text;
             case GameCenterManager.GoogleQuestRewardType.ACTIVITY:
-                return Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("F_ACTIVITY").text;
+                return Table<InGameMessageTable, GameMessage>.GetProperty("F_ACTIVITY").text;
             default:
                 return string.Empty;
         }
@@ -67,7 +66,7 @@ public class GoogleQuestRewardSequence : GameSeqence
 
         arryObjIcon[pktData.nRewardType].gameObject.SetActive(true);
         // Message arguments in order: quest name, reward name, reward count.
-        m_RewardDec.text = string.Format(Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty("GAMECENTER_QUEST_REWARD_REQUEST").text, pktData.strQuestName, GetRewardName(pktData.nRewardType), pktData.nRewardCount);
+        m_RewardDec.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAMECENTER_QUEST_REWARD_REQUEST").text, pktData.strQuestName, GetRewardName(pktData.nRewardType), pktData.nRewardCount);
     }
 
     void OnDeactivateWindow()

@@ -38,7 +38,7 @@ public class GuildDonationHeartSequence : GameSeqence {
 		if (pkt_ghd.ResultCode != 0)
 		{
 			//결과창에 메세지 추가.
-			WindowManager.Instance.MessageBox(pkt_ghd.Msg());
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_ghd));
 			return;
 		}
 
@@ -52,7 +52,7 @@ public class GuildDonationHeartSequence : GameSeqence {
 			pkt_gml.GuildMemberList.Find(rx => rx.UserUid == cLinkManager.Instance._UserUID).HeartDonation += pkt_ghd.GuildHeartDonation;
 		}
 
-		WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, pkt_ghd.Msg(pkt_ghd.GuildHeartDonation), new Callback(HeartDonation));
+		WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt_ghd, pkt_ghd.GuildHeartDonation), new Callback(HeartDonation));
 	}
 
 	void HeartDonation()

@@ -250,21 +250,21 @@ public class GuildInfoSequence : GameSeqence
 		// Codes 0, 2 and 8 are handled below; every other code only shows the server message.
 		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 2 && pkt_res.ResultCode != 8)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg());
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
 		// Code 8 fills the message with the remaining rejoin wait, formatted from RejoinLeftSec.
 		if (pkt_res.ResultCode == 8)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg(GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
 		}
 
 		// Code 2 sends the player to the guild after OK.
 		if (pkt_res.ResultCode == 2)
 		{
-			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, pkt_res.Msg(), new Callback(GuildManager.Instance.GotoGuild));
+			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt_res), new Callback(GuildManager.Instance.GotoGuild));
 			return;
 		}
 
@@ -308,21 +308,21 @@ public class GuildInfoSequence : GameSeqence
 		// Code 4 carries a rejoin wait time; any other non-zero code only shows the message.
 		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 4)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg());
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
 		if (pkt_res.ResultCode == 4)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg(GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
 		}
 
-		WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(pkt_res.Msg(), pkt_res.GuildName), new Callback(GuildManager.Instance.GotoGuild));
+		WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(PacketResultMessageTable.Msg(pkt_res), pkt_res.GuildName), new Callback(GuildManager.Instance.GotoGuild));
 
-		// Joins guild chat using the notify value read here; ordering after the modal does not
-		// wait for OK.
-		var admin = cPacket.Notify_nfo.GetNotifyInfo<long>(NotifyType.NT_ADMINISTRATOR_NOTICE_POPUPNOTICE);
+		// Joins guild chat with the guild uid the MODIFY_GUILD notify brought; ordering after the
+		// modal does not wait for OK.
+		var admin = cPacket.Notify_nfo.GetNotifyInfo<long>(NotifyType.MODIFY_GUILD);
 		ChatClient.Instance.GuildChattingJoin(admin.ToString());
 	}
 
@@ -353,19 +353,19 @@ public class GuildInfoSequence : GameSeqence
 		// only show the message.
 		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 3 && pkt_res.ResultCode != 4)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg());
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
 		if (pkt_res.ResultCode == 4)
 		{
-			WindowManager.Instance.MessageBox(pkt_res.Msg(GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
 		}
 
 		if (pkt_res.ResultCode == 3)
 		{
-			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, pkt_res.Msg(), new Callback(GuildManager.Instance.GotoGuild));
+			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt_res), new Callback(GuildManager.Instance.GotoGuild));
 			return;
 		}
 
@@ -374,7 +374,7 @@ public class GuildInfoSequence : GameSeqence
 		{
 			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_USER_ACCEPT_RESULT").text, m_state.guildInfo.GuildName), new Callback(GuildManager.Instance.GotoGuild));
 
-			var admin = cPacket.Notify_nfo.GetNotifyInfo<long>(NotifyType.NT_ADMINISTRATOR_NOTICE_POPUPNOTICE);
+			var admin = cPacket.Notify_nfo.GetNotifyInfo<long>(NotifyType.MODIFY_GUILD);
 			ChatClient.Instance.GuildChattingJoin(admin.ToString());
 		}
 		else
@@ -466,7 +466,7 @@ public class GuildInfoSequence : GameSeqence
 		// Only a zero result moves to the friend home; other codes show the server message.
 		if (pkt_bud.ResultCode != 0)
 		{
-			WindowManager.Instance.MessageBox(pkt_bud.Msg());
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_bud));
 			return;
 		}
 

@@ -43,14 +43,14 @@ public class GuildLeaderState : GameState
 		RemoveUIPrefabs();
 		// Records the newest join time seen, so members who join later get the new mark next time.
 		// An empty list leaves NewTime unchanged, because Max would throw on it.
-		PKT_GetGuildMemberListResult recv = (PKT_GetGuildMemberListResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_GUILD_MEMBER_LIST);
+		PKT_GetGuildMemberListResult recv = (PKT_GetGuildMemberListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult);
 		if (recv.GuildMemberList.Count > 0)
 		{
 			SingletonMonoBehaviour<GuildManager>.Instance.NewTime = recv.GuildMemberList.Max(rx => rx.JoinTime);
 		}
 		// Stores the notice and member update times from the latest notify result when the screen
 		// closes.
-		PKT_GetNotifyNewResult result = (PKT_GetNotifyNewResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_NOTIFY_NEW);
+		PKT_GetNotifyNewResult result = (PKT_GetNotifyNewResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetNotifyNewResult);
 		SingletonMonoBehaviour<GuildManager>.Instance.NoticeUpdateTime = result.GuildNoticeUpdateTime;
 		SingletonMonoBehaviour<GuildManager>.Instance.MemberUpdateTime = result.GuildMemberUpdateTime;
 	}

@@ -50,16 +50,16 @@ public class GuildManagementSequence : GameSeqence
         // result handlers receive the replies.
         if(cPacketManager.Instance != null)
         {
-            this.cPacket.AddEventPanel(PacketIdClient.REQUEST_BUDDY, gameObject);
-            AddPacketAction(PacketIdServer.REQUEST_BUDDY, PacketIdClient.REQUEST_BUDDY);
-            this.cPacket.AddEventPanel(PacketIdClient.UPDATE_GUILD_AUTHORITY, gameObject);
-            AddPacketAction(PacketIdServer.UPDATE_GUILD_AUTHORITY, PacketIdClient.UPDATE_GUILD_AUTHORITY);
-            this.cPacket.AddEventPanel(PacketIdClient.KICK_OUT_GUILD_MEMBER, gameObject);
-            AddPacketAction(PacketIdServer.KICK_OUT_GUILD_MEMBER, PacketIdClient.KICK_OUT_GUILD_MEMBER);            
-            this.cPacket.AddEventPanel(PacketIdClient.GET_BUDDY_HOME_USER_INFO, gameObject);
-            AddPacketAction(PacketIdServer.GET_BUDDY_HOME_USER_INFO, PacketIdClient.GET_BUDDY_HOME_USER_INFO);
-            this.cPacket.AddEventPanel(PacketIdClient.REQUEST_BUDDY, gameObject);
-            AddPacketAction(PacketIdServer.REQUEST_BUDDY, PacketIdClient.REQUEST_BUDDY);            
+            cPacket.AddEventPanel((uint)ePacketID.PKT_RequestBuddyResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_RequestBuddy, (uint)ePacketID.PKT_RequestBuddyResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildAuthorityResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildAuthority, (uint)ePacketID.PKT_UpdateGuildAuthorityResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_KickOutGuildMemberResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_KickOutGuildMember, (uint)ePacketID.PKT_KickOutGuildMemberResult);            
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_RequestBuddyResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_RequestBuddy, (uint)ePacketID.PKT_RequestBuddyResult);            
         }
 
     }
@@ -80,7 +80,7 @@ public class GuildManagementSequence : GameSeqence
         m_LabelNickName.text = GameUtil.GetNameLimited(m_state.m_MemberInfo.KaoNick, m_state.m_MemberInfo.UserUid);
         TimeSpan time = TimeSpan.FromSeconds(m_state.m_MemberInfo.LastLoginPassSec);
         SingletonMonoBehaviour<FriendManager>.Instance.SetFriendLastLoginLabel(m_LabelLastLogin, time);
-        PKT_GetGuildInfoForMemberResult result = (PKT_GetGuildInfoForMemberResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_GUILD_INFO_FOR_MEMBER);
+        PKT_GetGuildInfoForMemberResult result = (PKT_GetGuildInfoForMemberResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
         switch ((GuildAuthorityType)m_state.m_MemberInfo.Authority)
         {
             case GuildAuthorityType.GUILD_MEMBER:
@@ -148,8 +148,8 @@ public class GuildManagementSequence : GameSeqence
     }
     void OnRequestBuddyResult()
     {
-        PKT_RequestBuddyResult result = (PKT_RequestBuddyResult)cPacketManager.Instance.Allocate(PacketIdClient.REQUEST_BUDDY);
-        if (result.ResultCode != (int)ErrorCodeType.NoError)
+        PKT_RequestBuddyResult result = (PKT_RequestBuddyResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddyResult);
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return;
@@ -161,8 +161,8 @@ public class GuildManagementSequence : GameSeqence
     }
     void OnGetBuddyHomeUserInfo()
     {
-        PKT_GetBuddyHomeUserInfoResult result = (PKT_GetBuddyHomeUserInfoResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_BUDDY_HOME_USER_INFO);
-        if (result.ResultCode != (int)ErrorCodeType.NoError)
+        PKT_GetBuddyHomeUserInfoResult result = (PKT_GetBuddyHomeUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return;
@@ -204,8 +204,8 @@ public class GuildManagementSequence : GameSeqence
     /// </summary>
     void OnUpdateGuildAuthorityResult()
     {
-        PKT_UpdateGuildAuthorityResult recv = (PKT_UpdateGuildAuthorityResult)cPacketManager.Instance.Allocate(PacketIdClient.UPDATE_GUILD_AUTHORITY);
-        if (recv.ResultCode != (int)ErrorCodeType.NoError)
+        PKT_UpdateGuildAuthorityResult recv = (PKT_UpdateGuildAuthorityResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildAuthorityResult);
+        if (recv.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv, null));
             return;
@@ -226,7 +226,7 @@ public class GuildManagementSequence : GameSeqence
                 break;          
         }
         // The rank stored here is read from the outgoing packet, not from the result.
-        PKT_UpdateGuildAuthority recv2 = (PKT_UpdateGuildAuthority)cPacketManager.Instance.Allocate(PacketIdServer.UPDATE_GUILD_AUTHORITY);
+        PKT_UpdateGuildAuthority recv2 = (PKT_UpdateGuildAuthority)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildAuthority);
         m_state.m_MemberInfo.Authority = recv2.Authority;
     }
     void OnBtnGuildKick()
@@ -243,16 +243,16 @@ public class GuildManagementSequence : GameSeqence
     /// </summary>
     void OnKickOutGuildMemberResult()
     {
-        PKT_KickOutGuildMemberResult result = (PKT_KickOutGuildMemberResult)cPacketManager.Instance.Allocate(PacketIdClient.KICK_OUT_GUILD_MEMBER);
-        if (result.ResultCode != (int)ErrorCodeType.NoError)
+        PKT_KickOutGuildMemberResult result = (PKT_KickOutGuildMemberResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_KickOutGuildMemberResult);
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return;
         }
         WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(PacketResultMessageTable.Msg(result, GameUtil.GetNameLimited(m_state.m_MemberInfo.KaoNick, m_state.m_MemberInfo.UserUid)), new object[0]),OnReturnBack);
-        PKT_GetGuildMemberListResult recv = (PKT_GetGuildMemberListResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_GUILD_MEMBER_LIST);
+        PKT_GetGuildMemberListResult recv = (PKT_GetGuildMemberListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult);
         recv.GuildMemberList.RemoveAll(rx => rx.UserUid == m_state.m_MemberInfo.UserUid);
-        PKT_GetGuildInfoForMemberResult result2 = (PKT_GetGuildInfoForMemberResult)cPacketManager.Instance.Allocate(PacketIdClient.GET_GUILD_INFO_FOR_MEMBER);
+        PKT_GetGuildInfoForMemberResult result2 = (PKT_GetGuildInfoForMemberResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
         result2.GuildInfo.MemberCount = recv.GuildMemberList.Count;
     }
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using GameMessage;
 
 /// <summary>
 /// Tracks guild state: member and notice update times, the re-entry delay, rank icons and the guild
@@ -100,7 +99,7 @@ public class GuildManager : SingletonMonoBehaviour<GuildManager> {
 		for(int i=0 ;i<(int)STRTYPE.MAX;i++)
 		{
 			string strTable = ((STRTYPE)i).ToString();
-			m_IngameStr.Add((STRTYPE)i,Table<InGameMessageTable, GameMessage.GameMessage>.GetProperty(strTable).text);
+			m_IngameStr.Add((STRTYPE)i,Table<InGameMessageTable, GameMessage>.GetProperty(strTable).text);
 		}
 		GUILD_MEMBERMAX = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.GUILD_MEMBERMAX);		
 	}
@@ -161,7 +160,7 @@ public class GuildManager : SingletonMonoBehaviour<GuildManager> {
 			for (int i = 0; i < Buff.ActionInfoList.Count; i++){
 				DamageActionInfo info = Buff.ActionInfoList[i];
 					// Actions of type NONE keep their table durations.
-					if(info.Action==ActionType.NONE)
+					if(info.Action==DamageAction.None)
 						continue;
 					info.m_TotalTime = (float)defulat;
 				// Written back because the element may be a struct copy.

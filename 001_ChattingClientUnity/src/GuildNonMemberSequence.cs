@@ -1,4 +1,3 @@
-using Network.fenreto.dreamc.proto;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -15,7 +14,7 @@ public class GuildNonMemberSequence : GameSeqence
     List<UIToggle> m_Tabs = null;
     List<GameObject> m_ToggleObjectList = null;
     /// <summary>
-    /// Bit set of lists already received, tested against SendPacketMask flags so the recommend list
+    /// Bit set of lists already received, one bit per tab (1 << TABTYPE), so the recommend list
     /// is fetched only once.
     /// </summary>
     int m_SendPacket = 0;
@@ -94,8 +93,8 @@ public class GuildNonMemberSequence : GameSeqence
             cPacket.AddEventPanel((uint)ePacketID.PKT_GetRecommendGuildListResult, this.gameObject);
             AddPacketAction((uint)ePacketID.PKT_GetRecommendGuildList, (uint)ePacketID.PKT_GetRecommendGuildListResult);
 
-            cPacket.AddEventPanel((uint)PacketID.PKT_GetGuildListForUserResult, this.gameObject);
-            AddPacketAction((uint)PacketID.PKT_GetGuildListForUser, (uint)PacketID.PKT_GetGuildListForUserResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildJoinListForUserResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildJoinListForUser, (uint)ePacketID.PKT_GetGuildJoinListForUserResult);
 
             cPacket.AddEventPanel((uint)ePacketID.PKT_FindGuildResult, this.gameObject);
             AddPacketAction((uint)ePacketID.PKT_FindGuild, (uint)ePacketID.PKT_FindGuildResult);
@@ -187,7 +186,7 @@ public class GuildNonMemberSequence : GameSeqence
     void InitRecommendGuildScrollView()
     {
         m_Tab1UI.m_RecommendGuild.Initialize();
-        if ((m_SendPacket & (int)(net.fenreto.dreamc.proto.SendPacketMask.SEND_PACKET_RECOMMENDGUILD)) != 0)
+        if ((m_SendPacket & (1 << (int)GuildNonMemberState.TABTYPE.RecommendGuild)) != 0)
             return;
 
         cLinkManager.Instance.TryGetRecommendGuildList(RECOMMEND_COUNT);
@@ -211,7 +210,7 @@ public class GuildNonMemberSequence : GameSeqence
     void OnFindGuildResult()
     {
         PKT_FindGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindGuildResult) as PKT_FindGuildResult;
-        if ((int)ErrorCode.Success != pkt.ResultCode)
+        if ((int)PKT_FindGuildResult.e_ResultCode.SUCCESS != pkt.ResultCode)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
             return;
@@ -238,7 +237,7 @@ public class GuildNonMemberSequence : GameSeqence
     {
         PKT_GetRecommendGuildListResult resultpkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendGuildListResult) as PKT_GetRecommendGuildListResult;
         // Marks the list as received so later tab switches reuse it.
-        m_SendPacket |= (int)(net.fenreto.dreamc.proto.SendPacketMask.SEND_PACKET_RECOMMENDGUILD);
+        m_SendPacket |= (1 << (int)GuildNonMemberState.TABTYPE.RecommendGuild);
         
         m_Tab1UI.m_RecommendGuild.GuildRecommendList = resultpkt.GuildSimpleList;
         m_Tab1UI.m_RecommendGuild.Initialize();
@@ -252,7 +251,7 @@ public class GuildNonMemberSequence : GameSeqence
     void OnGetGuildInfoForUserResult()
     {
         PKT_GetGuildInfoForUserResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForUserResult) as PKT_GetGuildInfoForUserResult;
-        if (pkt.ResultCode != (int)ErrorCode.Success)
+        if (pkt.ResultCode != (int)PKT_GetGuildInfoForUserResult.e_ResultCode.SUCCESS)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
             return;
@@ -283,13 +282,13 @@ public class GuildNonMemberSequence : GameSeqence
         
         PKT_JoinGuildImmadiatelyResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
         // NotYetRejoin is handled apart so its wait time can be added to the message.
-        if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRejoin)
+        if (pkt.ResultCode != (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.SUCCESS && pkt.ResultCode != (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
             return;
         }
 
-        if (pkt.ResultCode == (int)ErrorCode.NotYetRejoin)
+        if (pkt.ResultCode == (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt, GameUtil.GetTimeStr(pkt.RejoinLeftSec)));
             return;
@@ -301,9 +300,8 @@ public class GuildNonMemberSequence : GameSeqence
                 SingletonMonoBehaviour<GuildManager>.Instance.GotoGuild,
                 null, null);
 
-        // Joins the guild chat room using the uid kept in the notify info under
-        // PRIVATE_CHATTING_ROOM.
-        long GuildUid = cPacket.Notify_nfo.GetNotifyInfo<long>(net.fenreto.dreamc.proto.NotifyType.PRIVATE_CHATTING_ROOM);
+        // Joins the guild chat room using the guild uid the MODIFY_GUILD notify brought.
+        long GuildUid = cPacket.Notify_nfo.GetNotifyInfo<long>(net.fenreto.dreamc.proto.NotifyType.MODIFY_GUILD);
         ChatClient.Instance.GuildChattingJoin(GuildUid.ToString());
     }
 
@@ -347,13 +345,13 @@ public class GuildNonMemberSequence : GameSeqence
     void OnRequestJoinGuildResult()
     {
         PKT_RequestJoinGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
-        if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRequestJoin)
+        if (pkt.ResultCode != (int)PKT_RequestJoinGuildResult.e_ResultCode.SUCCESS && pkt.ResultCode != (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
             return;
         }
         
-        if(pkt.ResultCode == (int)ErrorCode.NotYetRequestJoin)
+        if(pkt.ResultCode == (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt, GameUtil.GetTimeStr(pkt.RejoinLeftSec)));
             return;
@@ -367,7 +365,7 @@ public class GuildNonMemberSequence : GameSeqence
             // left unset.
             GuildJoinInfoForUser joininfo = new GuildJoinInfoForUser();
             joininfo.GuildUid = pkt.GuildUid;
-            joininfo.RequestType = (int)GuildRequestjoinType.RequestJoin;
+            joininfo.RequestType = (int)GuildJoinInfoForUser.e_RequestType.REQUEST;
             // Dictionary Add throws if this guild uid is already a key.
             pktjoinresult.GuildJoinDic.Add(joininfo.GuildUid, joininfo);
         }
@@ -417,13 +415,13 @@ public class GuildNonMemberSequence : GameSeqence
     void OnAcceptInviteGuildResult()
     {
         PKT_AcceptInviteGuildResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AcceptInviteGuildResult) as PKT_AcceptInviteGuildResult;
-        if (pkt.ResultCode != (int)ErrorCode.Success && pkt.ResultCode != (int)ErrorCode.NotYetRejoin)
+        if (pkt.ResultCode != (int)PKT_AcceptInviteGuildResult.e_ResultCode.SUCCESS && pkt.ResultCode != (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
             return;
         }
 
-        if (pkt.ResultCode == (int)ErrorCode.NotYetRejoin)
+        if (pkt.ResultCode == (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt, GameUtil.GetTimeStr(pkt.RejoinLeftSec)));
             return;

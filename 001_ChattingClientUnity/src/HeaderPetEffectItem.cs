@@ -44,7 +44,7 @@ public class HeaderPetEffectItem : InfiniteObjectInfo
 		for(int i = 0; i < m_Property.Condition.Length; ++i)
 		{
 			//비어있으면
-			if(m_Property.Condition[i].m_ConditionType == HeaderPetEffectProperty.ConditionType.Wihtout)
+			if(m_Property.Condition[i].m_ConditionType == HeaderPetEffectAction.EffectConditionType.NONE)
 			{
 				m_PetAreaType[i].m_Object.SetActive(false);				
 			}

@@ -59,13 +59,13 @@ public class HeaderPetEffectUI
             m_OnObj.SetActive(false);
 
             PetInfo petinfo = null;
-            PetManager.GetHeaderPet(mod, CharUID, out petinfo);
+            PetManager.GetHeaderPet(mod, CharUID, ref petinfo);
 
             if (petinfo != null)
             {
                 // A leader pet whose index has no effect entry gets the "no effect" message; other
                 // cases show the "condition not met" message.
-                HeaderPetEffectProperty effectInfo = HeaderPetEffectTable.GetHeaderPetEffect(petinfo.PetIndex);
+                System.Collections.Generic.List<HeaderPetEffectProperty> effectInfo = HeaderPetEffectTable.GetHeaderPetEffect(petinfo.PetIndex);
                 if (effectInfo == null)
                 {
                     m_OffLabel.text = Table<InGameMessageTable, GameMessage>.GetProperty("HEADERPET_EFFECT_LIST_NO").text;

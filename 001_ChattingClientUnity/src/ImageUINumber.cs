@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using AssetLoader;
 
 /// <summary>
 /// Floating number that rises and fades. If its anchor was registered with AddEventObject, it waits

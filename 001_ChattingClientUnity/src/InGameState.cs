@@ -296,7 +296,7 @@ public class InGameState : GameState
         // On failure the server message is shown and no event bit is set.
         if (result.ResultCode != 0)
         {
-            WindowManager.Instance.SystemMessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result));
+            WindowManager.Instance.SystemMessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), null);
             return -1;
         }
 
@@ -329,7 +329,7 @@ public class InGameState : GameState
             return -1;
 
         AlramNpcInfo info = new AlramNpcInfo();
-	    info.Type = (short)PKT_GetSystemEventListResult.TData.eAlarmType.ATT_BONUS;
+	    info.Type = (int)AlramType.SystemReward;
         info.Property = alramProperty;
 
         IngamePlay.Instance.AddAlramNcpInfo(info);

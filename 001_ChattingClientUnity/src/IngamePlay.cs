@@ -1,7 +1,6 @@
 using JsonFx.Json;
-using Leaderboards;
 using LitJson;
-using net.fenreto.dreamc.protocol;
+using net.fenreto.dreamc.proto;
 using net.fenreto.dreamc.proto;
 using System;
 using System.Collections;
@@ -378,7 +377,7 @@ public class IngamePlay : GameSeqence
 
         public void FirstBuyThirtyDayItem()
         {
-                WalletInfo notifyInfo = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.Wallet);
+                WalletInfo notifyInfo = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.WALLET);
                 // The thirty-day result popup needs a positive gem gain in the wallet
                 // notification. Otherwise the generic smart popup success is used.
                 if ((notifyInfo != null) && ((notifyInfo.Gem - notifyInfo.OldWallet.Gem) > 0L))
@@ -1362,6 +1361,11 @@ public class IngamePlay : GameSeqence
                 this.GotoShop(SHOPTAB_TYPE.STAMINA);
         }
 
+        public TalkState GotoTalkState(List<TalkProperty> talk)
+        {
+                return this.GotoTalkState(talk, true);
+        }
+
         public TalkState GotoTalkState(List<TalkProperty> talk, bool AwakeStart)
         {
                 TalkState state = this.OnlyAddGameState<TalkState>(StateType.Game_TalkState);
@@ -2060,7 +2064,7 @@ public class IngamePlay : GameSeqence
                         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
                         return 0;
                 }
-                WalletInfo notifyInfo = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.Wallet);
+                WalletInfo notifyInfo = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.WALLET);
                 // Only a positive gem gain shows a result popup. The thirty-day icon is refreshed
                 // either way.
                 if ((notifyInfo != null) && ((notifyInfo.Gem - notifyInfo.OldWallet.Gem) > 0L))

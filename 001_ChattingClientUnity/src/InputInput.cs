@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using WCF;
 
 public class InputInput : InputState
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WCF;
 
 public class InputRotateCamera : InputState
 {

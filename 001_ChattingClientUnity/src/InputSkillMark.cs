@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameData;
-using WCF;
 
 public class InputSkillMark : InputState
 {

@@ -1,5 +1,3 @@
-using AuxLib;
-using GameFramework;
 using UnityEngine;
 public class ItemBase
 {

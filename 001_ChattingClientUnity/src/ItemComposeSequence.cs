@@ -214,7 +214,7 @@ public class ItemComposeSequence : GameSeqence
 
 		// The screen closes before the combine animation plays.
 		IngamePlay.Instance.GameReturnBack();
-		IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.ITEMCOMBINE);
+		IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.ITEMCOMBINE, null);
 	}
 
 	public void OnSortGrade()

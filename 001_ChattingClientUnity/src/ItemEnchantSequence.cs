@@ -96,12 +96,12 @@ public class ItemEnchantSequence : GameSeqence
 		// and pet items all reach this object.
 		if (cPacketManager.Instance != null)
 		{		
-			cPacket.AddEventPanel((ushort)PacketCode.ITEM_ENCHANT_RES, this.gameObject);
-			AddPacketAction((ushort)PacketCode.ITEM_ENCHANT_REQ, (ushort)PacketCode.ITEM_ENCHANT_RES);
-			cPacket.AddEventPanel((ushort)PacketCode.CHARACTER_ITEM_ENCHANT_RES, this.gameObject);
-			AddPacketAction((ushort)PacketCode.CHARACTER_ITEM_ENCHANT_REQ, (ushort)PacketCode.CHARACTER_ITEM_ENCHANT_RES);
-			cPacket.AddEventPanel((ushort)PacketCode.PET_ITEM_ENCHANT_RES, this.gameObject);
-			AddPacketAction((ushort)PacketCode.PET_ITEM_ENCHANT_REQ, (ushort)PacketCode.PET_ITEM_ENCHANT_RES);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_EnchantItemResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_EnchantItem, (uint)ePacketID.PKT_EnchantItemResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_EnchantCharacterItemResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_EnchantCharacterItem, (uint)ePacketID.PKT_EnchantCharacterItemResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_EnchantPetItemResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_EnchantPetItem, (uint)ePacketID.PKT_EnchantPetItemResult);
 		}
 	}
 
@@ -434,7 +434,7 @@ public class ItemEnchantSequence : GameSeqence
 
 	void OnEnchantItemResult()
 	{
-		PKT_EnchantItemResult data = (PKT_EnchantItemResult)cPacketManager.Instance.Allocate((ushort)PacketCode.ITEM_ENCHANT_RES);
+		PKT_EnchantItemResult data = (PKT_EnchantItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantItemResult);
 		if (data.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(
@@ -479,9 +479,9 @@ public class ItemEnchantSequence : GameSeqence
 		IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.ITEMENCHANT, mylist);
 	}
 	
-	void EnchantCharacterItemResult()
+	void OnEnchantCharacterItemResult()
 	{
-		PKT_EnchantCharacterItemResult data = (PKT_EnchantCharacterItemResult)cPacketManager.Instance.Allocate((ushort)PacketCode.CHARACTER_ITEM_ENCHANT_RES);
+		PKT_EnchantCharacterItemResult data = (PKT_EnchantCharacterItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantCharacterItemResult);
 		if (data.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(
@@ -521,9 +521,9 @@ public class ItemEnchantSequence : GameSeqence
 		IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.ITEMENCHANT, mylist);
 	}
 
-	void EnchantPetItemResult()
+	void OnEnchantPetItemResult()
 	{
-		PKT_EnchantPetItemResult data = (PKT_EnchantPetItemResult)cPacketManager.Instance.Allocate((ushort)PacketCode.PET_ITEM_ENCHANT_RES);
+		PKT_EnchantPetItemResult data = (PKT_EnchantPetItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantPetItemResult);
 		if (data.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(

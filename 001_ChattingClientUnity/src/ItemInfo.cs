@@ -13,6 +13,9 @@ public class ItemInfo
 		EQUIP_THREE,
 		EQUIP_FOUR,
 		EQUIP_END,
+		// Slot count and the end of the wearable positions.
+		EQUIP_MAX = EQUIP_END,
+		EQUIP_CASHUSE = EQUIP_END,
 	}
 
 	public enum e_ItemRare

@@ -132,8 +132,8 @@ public class LuckyChestSequence : GameSeqence
 			return;
 		}
 
-		PetInfo petinfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NOTIFY_PET_INFO);
-		ItemInfo iteminfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.NOTIFY_ITEM_INFO);
+		PetInfo petinfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
+		ItemInfo iteminfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
 		object outputinfo = null;
 		UIAnimationState.Type animtype = UIAnimationState.Type.NONE;
 		

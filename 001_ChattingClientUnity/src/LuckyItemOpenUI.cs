@@ -58,7 +58,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 		// plain icon with its count.
 		if(m_property.ItemType == 30)
 		{
-			PetInfo Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NOTIFY_PET_INFO);
+			PetInfo Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
 			m_PetCardBack.CreateUI(Pet);
 			m_PetCardBack.gameObject.SetActive(true);
 			m_PetCardBack.m_CardBG.gameObject.SetActive(false);
@@ -70,7 +70,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 		else if(m_property.ItemType == 21 || m_property.ItemType == 23 || m_property.ItemType == 22 || m_property.ItemType == 24)
 		{
 			m_EquipObj.SetActive(true);
-			m_ItemInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.NOTIFY_ITEM_INFO);
+			m_ItemInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
 			m_itemProperty = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(m_ItemInfo.Index);
 		
 			m_ItemIcon.spriteName = m_itemProperty.IconName;
@@ -179,7 +179,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 		
 		if(m_property.ItemType == 30)
 		{
-			PetInfo Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NOTIFY_PET_INFO);
+			PetInfo Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
 			m_PetCardBack.CreateUI(Pet);
 			m_PetCardBack.gameObject.SetActive(true);
 			m_PetCardBack.m_CardBG.gameObject.SetActive(false);
@@ -192,7 +192,7 @@ public class LuckyItemOpenUI : UIAnimationResultUI
 		{
 			m_EquipObj.SetActive(true);
 
-			m_ItemInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.NOTIFY_ITEM_INFO);
+			m_ItemInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
 			m_itemProperty = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(m_ItemInfo.Index);
 
 			m_ItemIcon.spriteName = m_itemProperty.IconName;

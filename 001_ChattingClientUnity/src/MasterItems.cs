@@ -9,7 +9,7 @@ public class MasterItemsProperty : BaseProperty
     public string Icon;
 
     [XmlAttribute("item_rank")]
-    public ItemRank item_rank;
+    public ItemInfo.e_ItemRare item_rank;
 
     [XmlAttribute("Class")]
     public int Class;
@@ -213,7 +213,7 @@ public class MasterItemsProperty : BaseProperty
         // This passes for ALL, for an exact class match, or when Class is a whole hundred matching
         // the hundreds group of index. For example, Class 200 accepts index 201 through 299, and
         // also 200 itself.
-        if (Class == (int)MasterItemTable.EQUIP_CLASS.ALL || Class == index || (Class >= 100 && ((Class % 100) == 0) && (Class / 100) == (index / 100)))
+        if (Class == (int)ItemMasterTable.EQUIP_CLASS.ALL || Class == index || (Class >= 100 && ((Class % 100) == 0) && (Class / 100) == (index / 100)))
             return true;
         else
             return false;
@@ -248,6 +248,12 @@ public class ItemMasterTable : Table<ItemMasterTable, MasterItemsProperty>
         ACCESSORIES,
         HELMET,
         MAX
+    }
+
+    // Class of an item every character class may equip.
+    public enum EQUIP_CLASS
+    {
+        ALL = 0,
     }
 
     public enum ITEM_TYPE

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mashup.Seizer;
 
 public class MercenaryItem : MonoBehaviour {
 

@@ -128,7 +128,7 @@ public class MyCharacterInfoUISequence: GameSeqence
         }
 
         PKT_SetMemo req = (PKT_SetMemo)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetMemo);
-		net.fenreto.dradatec.proto.Proto_SetMemo pMemoData = (net.fenreto.dradatec.proto.Proto_SetMemo)req.getPayload();
+		net.fenreto.dreamc.proto.Proto_SetMemo pMemoData = (net.fenreto.dreamc.proto.Proto_SetMemo)req.getPayload();
         pMemoData.memo = m_Memo.text;
 
 		cPacketManager.Instance.SendProto(req);

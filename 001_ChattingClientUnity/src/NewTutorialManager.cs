@@ -999,7 +999,7 @@ public class NewTutorialManager : MonoBehaviour
         {
             NewTutorialPanel.Instance.OnSkip();
         }
-        else if (WorldManager.Instance.QuestComplete != default(eQuestCompleteProc))
+        else if (WorldManager.Instance.QuestComplete != WorldManager.QuestState.QuestState_None)
         {
             QuestManager.Instance.SkipQuestClearAnim();
         }
@@ -1016,7 +1016,7 @@ public class NewTutorialManager : MonoBehaviour
         
         if( result.ResultCode != 0 )
         {
-            WindowManager.Instance.SystemMessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result));
+            WindowManager.Instance.SystemMessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), null);
             return -1;
         }
 

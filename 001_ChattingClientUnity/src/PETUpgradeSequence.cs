@@ -109,15 +109,15 @@ public class PetUpgradeSequence : GameSeqence
     {
         if (cPacketManager.Instance != null)
         {
-            cPacket.AddEventPanel((uint)PACKET_ID.SC_PetEnchant_Result, this.gameObject);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetEnchantResult, this.gameObject);
             // Registers request/response pairs; the skill enchant result has no event panel, so no
             // handler on this object receives it.
-            AddPacketAction((uint)PACKET_ID.CS_PetEnchant_Req, (uint)PACKET_ID.SC_PetEnchant_Result);
+            AddPacketAction((uint)ePacketID.PKT_PetEnchant, (uint)ePacketID.PKT_PetEnchantResult);
 
-            cPacket.AddEventPanel((uint)PACKET_ID.SC_PetUnEquip_Result, this.gameObject);
-            AddPacketAction((uint)PACKET_ID.CS_PetUnEquip_Req, (uint)PACKET_ID.SC_PetUnEquip_Result);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetUnEquipResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetUnEquip, (uint)ePacketID.PKT_PetUnEquipResult);
 
-            AddPacketAction((uint)PACKET_ID.CS_PetSkillEnchant_Req, (uint)PACKET_ID.SC_PetSkillEnchant_Result);
+            AddPacketAction((uint)ePacketID.PKT_PetEnchant, (uint)ePacketID.PKT_PetEnchantResult);
         }
     }
 
@@ -478,8 +478,8 @@ public class PetUpgradeSequence : GameSeqence
 
     void OnPetUnEquipResult()
     {
-        PKT_PetUnEquipResult test = cPacketManager.Instance.Allocate((uint)PACKET_ID.SC_PetUnEquip_Result) as PKT_PetUnEquipResult;
-        if (test.ResultCode != (int)RESULT.RESULT_OK)
+        PKT_PetUnEquipResult test = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquipResult) as PKT_PetUnEquipResult;
+        if (test.ResultCode != (int)PKT_PetUnEquipResult.e_ResultCode.SUCCESS)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(test));
             return;
@@ -495,8 +495,8 @@ public class PetUpgradeSequence : GameSeqence
 
     void OnPetEnchantResult()
     {
-        PKT_PetEnchantResult test = cPacketManager.Instance.Allocate((uint)PACKET_ID.SC_PetEnchant_Result) as PKT_PetEnchantResult;
-        if (test.ResultCode != (int)RESULT.RESULT_OK)
+        PKT_PetEnchantResult test = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchantResult) as PKT_PetEnchantResult;
+        if (test.ResultCode != (int)PKT_PetEnchantResult.e_ResultCode.SUCCESS)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(test));
             return;
@@ -506,14 +506,14 @@ public class PetUpgradeSequence : GameSeqence
         m_MaterialPet.Clear();
 
         SetInven();
-        PetInfo petInfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.PET);
+        PetInfo petInfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
         // On reaching max enchant the screen is left.
         if (petInfo.EnchantLevel == NonePropertyTable<PetManagementTable>.Instacne.PET_MAXENCHANT)
         {
             IngamePlay.Instance.GameReturnBack();
         }
 
-        IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.PETENCHANT);
+        IngamePlay.Instance.GotoUIAnimation(UIAnimationState.Type.PETENCHANT, null);
     }
 
     void OnBtnEnchant()

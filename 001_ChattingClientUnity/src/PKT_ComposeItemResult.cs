@@ -15,4 +15,7 @@ public class PKT_ComposeItemResult : cProtoPacket<Proto_CombineItemResult>
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	// The composed item, from the answer's item notice.
+	public ItemInfo ResultItem { get { return Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM); } }
 }

@@ -15,4 +15,26 @@ public class PKT_EnchantCharacterItemResult : cProtoPacket<Proto_EnchantCharacte
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	// The item as it was when the answer came (read before its notices are applied) and as it
+	// is now.
+	public ItemInfo OldItemInfo { get; private set; }
+	public ItemInfo EnchantItem { get { return FindItem(); } }
+
+	public override void PROTOUnmarshall()
+	{
+		ItemInfo item = FindItem();
+		OldItemInfo = new ItemInfo();
+		OldItemInfo.SetValuse(item);
+	}
+
+	// The item in the slot of the character the request named.
+	ItemInfo FindItem()
+	{
+		PKT_EnchantCharacterItem req = (PKT_EnchantCharacterItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantCharacterItem);
+		CharacterDataInfo chr = cPacketManager.Instance.GetUserInfoResult().Characters.Find(x => x.CharacterUID == req.UID);
+		if (chr == null || req.EquipSlot < 0 || req.EquipSlot >= chr.EquipItems.Count)
+			return null;
+		return chr.EquipItems[req.EquipSlot];
+	}
 }

@@ -17,4 +17,23 @@ public class PKT_EnchantItemResult : cProtoPacket<Proto_EnchantItemResult>
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
 
 	public bool IsSuccess { get { return payload.isSuccess; } }
+
+	// The item as it was when the answer came (read before its notices are applied) and as it
+	// is now.
+	public ItemInfo OldItemInfo { get; private set; }
+	public ItemInfo EnchantItem { get { return FindItem(); } }
+
+	public override void PROTOUnmarshall()
+	{
+		ItemInfo item = FindItem();
+		OldItemInfo = new ItemInfo();
+		OldItemInfo.SetValuse(item);
+	}
+
+	// The inventory item the request named.
+	ItemInfo FindItem()
+	{
+		PKT_EnchantItem req = (PKT_EnchantItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantItem);
+		return cPacketManager.Instance.GetUserInfoResult().ItemInven.Find(x => x.ItemUid == req.ItemUid);
+	}
 }

@@ -15,4 +15,26 @@ public class PKT_EnchantPetItemResult : cProtoPacket<Proto_EnchantPetItemResult>
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	// The item as it was when the answer came (read before its notices are applied) and as it
+	// is now.
+	public ItemInfo OldItemInfo { get; private set; }
+	public ItemInfo EnchantItem { get { return FindItem(); } }
+
+	public override void PROTOUnmarshall()
+	{
+		ItemInfo item = FindItem();
+		OldItemInfo = new ItemInfo();
+		OldItemInfo.SetValuse(item);
+	}
+
+	// The item in the slot of the pet the request named.
+	ItemInfo FindItem()
+	{
+		PKT_EnchantPetItem req = (PKT_EnchantPetItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantPetItem);
+		PetInfo pet = cPacketManager.Instance.GetUserInfoResult().PetInventory.Find(x => x.PetUID == req.UID);
+		if (pet == null || req.EquipSlot < 0 || req.EquipSlot >= pet.EquipItems.Count)
+			return null;
+		return pet.EquipItems[req.EquipSlot];
+	}
 }

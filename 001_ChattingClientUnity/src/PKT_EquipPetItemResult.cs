@@ -15,4 +15,24 @@ public class PKT_EquipPetItemResult : cProtoPacket<Proto_EquipPetItemResult>
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public delegate void ResultActionDeleage(ItemInfoPopup popup);
+
+	// Set by the screen that asks: the item popup it came from and what to run after a success.
+	public static ItemInfoPopup PetItemInfoPopup;
+	public static ResultActionDeleage ResultFunc;
+
+	// On success tells the panels, then runs the follow-up once.
+	public static int HTTPHandle(cPacket packet, string jsonpacket)
+	{
+		ResultActionDeleage func = ResultFunc;
+		ResultFunc = null;
+		if (packet.getResultCode() != 0)
+			return 0;
+
+		ActionEventPanel(packet.PacketID, "EquipPetItemResult");
+		if (func != null)
+			func(PetItemInfoPopup);
+		return 0;
+	}
 }

@@ -144,7 +144,7 @@ public class PKT_FinishPlunderSeizerResult : cPacket
 
         PKT_GetSeizerInfoResult packet = cPacketManager.Instance.GetSeizerInfoResult();
         // Counts the occupied score towers, leaving out the starting point.
-        List<SeizerTower> towers = packet.TowerInfoList.Values.ToList().FindAll(rx => rx.TowerID != (int)TowerID.STARTING_POINT_NO && rx.State == (int)TowerType.OCCUPATION_SCORE_TOWER);
+        List<SeizerTower> towers = packet.TowerInfoList.Values.ToList().FindAll(rx => rx.TowerID != (int)TowerID.STARTING_POINT_NO && rx.State == (int)TOWER_STATE.OCCUPATION_SCORE_TOWER);
         list.Add("territoryCount", towers.Count);
 
         return true;

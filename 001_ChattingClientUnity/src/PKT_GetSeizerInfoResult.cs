@@ -324,14 +324,14 @@ public class PKT_GetSeizerInfoResult : cPacket
 
             // BATTLE_LOSE and DEFEND_SUCCESS entries also go into the plunder list; a log can
             // appear in both lists.
-            if (info.BattleState == (int)e_SEIZER_BATTLE_STATE.BATTLE_LOSE || info.BattleState == (int)e_SEIZER_BATTLE_STATE.DEFEND_SUCCESS)
+            if (info.BattleState == (int)DBDefine.SEIZER_BATTLE_STATE.BATTLE_LOSE || info.BattleState == (int)DBDefine.SEIZER_BATTLE_STATE.DEFEND_SUCCESS)
                 m_plunderLogList.Add(info);
 
             // Set by any BATTLE_LOSE or BATTLE_SUCCESS entry and stays true for the rest of the
             // loop.
             if (!m_existDamageTower)
             {
-                if (info.BattleState == (int)e_SEIZER_BATTLE_STATE.BATTLE_LOSE || info.BattleState == (int)e_SEIZER_BATTLE_STATE.BATTLE_SUCCESS)
+                if (info.BattleState == (int)DBDefine.SEIZER_BATTLE_STATE.BATTLE_LOSE || info.BattleState == (int)DBDefine.SEIZER_BATTLE_STATE.BATTLE_SUCCESS)
                     m_existDamageTower = true;
             }
         }

@@ -79,14 +79,14 @@ public class PKT_LotteryResult : cPacket
     {
         MasterItemsProperty prop = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(m_ItemIndex);
 
-        if (prop.ItemType == (int)MasterItemsProperty.EItemType.PET)
+        if (prop.ItemType == (int)e_ItemType.ITEMTYPE_PET)
         {
             m_MarbleLogID = e_MarbleLog.PetLottery;
         }
-        if (prop.ItemType == (int)MasterItemsProperty.EItemType.BATTLE_WEAPON ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.HEAD ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.BACK ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.SHOES)
+        if (prop.ItemType == (int)e_ItemType.ITEMTYPE_WEAPON ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
         {
             m_MarbleLogID = e_MarbleLog.ItemLottery;
         }
@@ -104,7 +104,7 @@ public class PKT_LotteryResult : cPacket
 
         MasterItemsProperty prop = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(m_ItemIndex);
 
-        if (prop.ItemType == (int)MasterItemsProperty.EItemType.PET)
+        if (prop.ItemType == (int)e_ItemType.ITEMTYPE_PET)
         {
             PetInfo ItemProperty = Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
             PetProperty pProp = Table<PetTable, PetProperty>.GetProperty(ItemProperty.PetIndex);
@@ -112,10 +112,10 @@ public class PKT_LotteryResult : cPacket
 
         }
 
-        if (prop.ItemType == (int)MasterItemsProperty.EItemType.BATTLE_WEAPON ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.HEAD ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.BACK ||
-            prop.ItemType == (int)MasterItemsProperty.EItemType.SHOES)
+        if (prop.ItemType == (int)e_ItemType.ITEMTYPE_WEAPON ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR ||
+            prop.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
         {
             ItemInfo ItemProperty = Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
             EquipItemInfoProperty eProp = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(ItemProperty.Index);

@@ -41,4 +41,10 @@ public class PKT_PetUnEquip : cPacket
     {
         return m_payload;	
 	}
+
+    // The text naming where the pet is used, as the pet screens show it.
+    public string GetPetMode(long petUid)
+    {
+        return PetManager.GetIsEquipPet(petUid);
+    }
 }

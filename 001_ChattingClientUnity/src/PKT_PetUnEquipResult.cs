@@ -89,4 +89,24 @@ public partial class PKT_PetUnEquipResult : cPacket
     {
         return m_PayLoad.notifyList;
     }
+
+    // After a success: the answer gives the header pets of the positions the request took the
+    // pet out of.
+    public void SetModePet()
+    {
+        PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
+        PKT_PetUnEquip req = (PKT_PetUnEquip)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquip);
+        int pos = req.Payload.pos;
+
+        if ((pos & (int)Proto_PetUnequip.UnequipPos.QUEST) != 0)
+            userinfo.UserInfo2Game.QuestHeaderPetUID = m_PayLoad.questHeaderPetUid;
+        if ((pos & (int)Proto_PetUnequip.UnequipPos.PET_PVP) != 0)
+            userinfo.UserInfo2Game.PetPvpHeaderPetUID = m_PayLoad.petPvpHeaderPetUid;
+        if ((pos & (int)Proto_PetUnequip.UnequipPos.SEIZER_PARTY) != 0)
+        {
+            CharacterDataInfo chr = userinfo.Characters.Find(rx => rx.CharacterUID == m_PayLoad.characterUid);
+            if (chr != null)
+                chr.SeizerPartyHeaderPetUID = m_PayLoad.seizerPartyPetUid;
+        }
+    }
 }

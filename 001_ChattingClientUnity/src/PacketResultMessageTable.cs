@@ -3,7 +3,6 @@ using System.Reflection;
 using System.Xml.Serialization;
 using UnityEngine;
 
-using packet;
 
 [XmlRoot("Message")]
 public class PacketResultMessage : BaseProperty
@@ -37,7 +36,7 @@ public class PacketResultMessageTable : Table<PacketResultMessageTable, PacketRe
     /// <summary>
     /// Turns a packet's ResultCode byte into a table message, formatted with param1 as {0}.
     /// </summary>
-    public static String Msg(object obj, object param1)
+    public static String Msg(object obj, object param1 = null)
     {
         System.Type type = obj.GetType();
         string typename = type.Name;

@@ -705,11 +705,11 @@ public class PartyManager : MonoBehaviour
     {
         if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest))
         {
-            Main.Instance.MsgProc((int)EventID.EM_HERODEAD);
+            Main.Instance.MsgProc((int)EventID.EM_HERODEAD, null);
         }
         else
         {
-            Main.Instance.MsgProc((int)(EventID.EM_HERODEAD));
+            Main.Instance.MsgProc((int)(EventID.EM_HERODEAD), null);
         }
     }
 
@@ -1055,7 +1055,7 @@ public class PartyManager : MonoBehaviour
         PKT_GetUserInfoResult kGetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
         // Seizer mode looks up the hero selected last time to find its per-character formation.
         // That character must be present in the user's character list.
-        if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerMode))
+        if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Seizer))
         {
             PKT_GetSeizerInfoResult seizerresult = cPacketManager.Instance.GetSeizerInfoResult();
             CharacterDataInfo seizer = kGetUserInfoResult.Characters.Find(x => x.CharacterUID == seizerresult.OldSelectCharacterUID);

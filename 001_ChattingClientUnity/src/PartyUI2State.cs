@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientCommon;
 
 /// <summary>
 /// State behind the quest party screen; it holds the chosen support friend across the window's

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ClientCommon;
 
 /// <summary>
 /// Quest party setup window: three saved formations in PlayerPrefs, slot swapping, friend support

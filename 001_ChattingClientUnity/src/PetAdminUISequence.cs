@@ -438,10 +438,10 @@ public class PetAdminUISequence : GameSeqence
 		switch(type)
 		{
 		case PetAdminUIState.EQUIPTYPE.QUEST:
-			petpvpint |= (int)PetManager.EQUIP_PET_POS.EQUIP_PET_POS_QUEST;
+			petpvpint |= (int)Proto_PetUnequip.UnequipPos.QUEST;
 			break;
 		case PetAdminUIState.EQUIPTYPE.PETPVP:
-			petpvpint |= (int)PetManager.EQUIP_PET_POS.EQUIP_PET_POS_PET_PVP;
+			petpvpint |= (int)Proto_PetUnequip.UnequipPos.PET_PVP;
 			break;
         }
         cLinkManager.Instance.SendUnPetEquip(false, new object[] { uid, petpvpint });
@@ -491,7 +491,7 @@ public class PetAdminUISequence : GameSeqence
         SetUI(PetManager.ISEquipState.EQUIP);
 		// After the local list is updated, the equipped-pet header is requested again; its reply
 		// redraws the slots once more.
-		PetManager.SendEquipHeader(0, recvPacket.PetUid,  Proto_PetEquipHeader.HeaderPetPos.PET_POS_QUEST);
+		PetManager.SendEquipHeader(0, recvPacket.PetUid,  Proto_PetEquipHeader.HeaderPetPos.QUEST);
     }
 
 
@@ -540,7 +540,7 @@ public class PetAdminUISequence : GameSeqence
 
         SetUI(PetManager.ISEquipState.EQUIP);
 
-		PetManager.SendEquipHeader(0, recvPacket.PetUID,  Proto_PetEquipHeader.HeaderPetPos.PET_POS_PVP_ATTACK);
+		PetManager.SendEquipHeader(0, recvPacket.PetUID,  Proto_PetEquipHeader.HeaderPetPos.PET_PVP);
     }
 
     void ResetUI()

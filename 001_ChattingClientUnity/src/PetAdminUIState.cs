@@ -1,5 +1,4 @@
 #define USE_ENVIRONMENT
-using state;
 /// <summary>
 /// Game state that hosts the pet slot screen. Type must be set before Enter, because the sequence
 /// reads it to build its slots.

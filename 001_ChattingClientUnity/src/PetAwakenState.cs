@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using state;
 
 /// <summary>
 /// Popup state for the awakening screen. Pet must be set before Enter, because the sequence reads

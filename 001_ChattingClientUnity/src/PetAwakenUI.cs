@@ -31,7 +31,7 @@ public class PetAwakenUI : UIAnimationResultUI
 
 		// The pet comes from the latest pet notify info, which must already hold the awakened pet
 		// before Initialize runs.
-		m_Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.NOTIFY_PET_INFO);
+		m_Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
 		m_PetProperty = Table<PetTable, PetProperty>.GetProperty(m_Pet.PetIndex);
 		m_PetCardBack.CreateUI(m_Pet);
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using nShare;
-using nGUI;
 
 /// <summary>
 /// Scroll list of participation rewards. The table it reads depends on Type.

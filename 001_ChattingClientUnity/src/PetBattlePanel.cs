@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using System;
-using nShare;
 
 /// <summary>
 /// HUD for the pet battle. It shows both teams' HP bars, the skill slots and the auto-skill toggle.

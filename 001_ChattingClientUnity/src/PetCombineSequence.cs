@@ -306,7 +306,7 @@ public class PetCombineSequence : GameSeqence
 		// On success the screen goes back to the pet admin state and then plays the combine
 		// animation.
 		IngamePlay.Instance.OnReturnBack( StateType.Game_PetAdminUIState );
-		IngamePlay.Instance.GotoUIAnimation( UIAnimationState.Type.PETCOMBINE );
+		IngamePlay.Instance.GotoUIAnimation( UIAnimationState.Type.PETCOMBINE, null );
 	}
 	
 	void OnBtnUnEquip(long petUID)

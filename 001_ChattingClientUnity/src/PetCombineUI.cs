@@ -34,7 +34,7 @@ public class PetCombineUI : UIAnimationResultUI
         m_Title.text = Table<InGameMessageTable, GameMessage>.GetProperty("UIANIMATION_PET_COMBINE_TITLE").text;
         // The result pet comes from the pet-update notify, so that notify must already have
         // arrived before this screen initializes.
-        m_Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.NOTIFY_PET_UPDATE);
+        m_Pet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
 
         m_PetProperty = Table<PetTable, PetProperty>.GetProperty(m_Pet.PetIndex);
 
@@ -125,7 +125,7 @@ public class PetCombineUI : UIAnimationResultUI
 
         // Reads the pets from the outgoing fusion request packet, so this relies on that packet
         // still holding the last request sent.
-        PKT_PetCombine petCombine = cPacketManager.Instance.Allocate((int)net.fenreto.dreamc.proto.CLIENT_GS_CMD.C2G_PET_COMBINE) as PKT_PetCombine;
+        PKT_PetCombine petCombine = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetCombine) as PKT_PetCombine;
 
 		CharacterProperty property = Table<CharacterTable, CharacterProperty>.GetProperty(petCombine.MainPet.PetIndex);
         m_MainPetCharacter = GameObjGenerator.Instance.generateCharacterUICamera(petCombine.MainPet, null, property, true, UIAniSequence.m_CharacterViewCamera, Main.transform, LayerMask.NameToLayer("CharacterLayer"));

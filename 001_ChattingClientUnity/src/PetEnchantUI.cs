@@ -125,11 +125,11 @@ public class PetEnchantUI : UIAnimationResultUI
         m_TopRightAnchor.uiCamera = UIAniSequence.m_CharacterNameCamera;
         m_TopRightAnchor.enabled = true;
 
-        PKT_PetEnchantResult recv = cPacketManager.Instance.Allocate((int)CLIENT_GS_CMD.G2C_PET_ENCHANT_RESULT) as PKT_PetEnchantResult;
+        PKT_PetEnchantResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchantResult) as PKT_PetEnchantResult;
 
         m_PrePet = recv.OldPet;
 
-        m_CurruntPet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.NOTIFY_PET_UPDATE);
+        m_CurruntPet = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
 
         // The copy must start equal to the old pet so column 1 first matches column 0 and only
         // changes when a level is crossed.
@@ -354,7 +354,7 @@ public class PetEnchantUI : UIAnimationResultUI
             return;
         }
 
-        PKT_PetEnchant pkt = cPacketManager.Instance.Allocate((int)CLIENT_GS_CMD.C2G_PET_ENCHANT) as PKT_PetEnchant;
+        PKT_PetEnchant pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchant) as PKT_PetEnchant;
 
         CharacterProperty property = Table<CharacterTable, CharacterProperty>.GetProperty(pkt.MainPet.PetIndex);
 
@@ -369,7 +369,7 @@ public class PetEnchantUI : UIAnimationResultUI
 
     void CreateMaterialCharacter()
     {
-        PKT_PetEnchant pkt = cPacketManager.Instance.Allocate((int)CLIENT_GS_CMD.C2G_PET_ENCHANT) as PKT_PetEnchant;
+        PKT_PetEnchant pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchant) as PKT_PetEnchant;
 
         // Material anchors Mon_01, Mon_02 and so on are looked up only once. Missing ones are
         // skipped, which shifts the indices of the anchors after them.

@@ -510,7 +510,7 @@ public class PetInfo_New : GameSeqence
 				{
 					// The slot index is cast to the skill enum, so icon order must follow
 					// e_Character_SKILL.
-					m_SkillIcon[ i ].SetPetSkillUI( m_SkillProperty[ i ].ID, (e_Character_SKILL)(i), UIInvenSkill.SKILL_TYPE.PET );
+					m_SkillIcon[ i ].SetPetSkillUI( m_SkillProperty[ i ].ID, (e_Character_SKILL)(i), UIInvenSkill.SKILL_TYPE.PET, false, string.Empty );
 				}
 
 				m_SkillIcon[ i ].gameObject.SetActive( true );

@@ -408,7 +408,7 @@ public class PetLibrarySequence : GameSeqence
         PKT_GetPetBookResult result = cPacketManager.Instance.Allocate(3926) as PKT_GetPetBookResult;
 
         // A failed request shows the server message and leaves the tab contents unchanged.
-        if (result.getResultCode() != (int)net.fenreto.dreamc.proto.PacketResultCode.OK)
+        if (result.getResultCode() != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return; 
@@ -422,7 +422,7 @@ public class PetLibrarySequence : GameSeqence
     {
         PKT_GetPetSetRewardResult result = cPacketManager.Instance.Allocate(3928) as PKT_GetPetSetRewardResult;
 
-        if (result.getResultCode() != (int)net.fenreto.dreamc.proto.PacketResultCode.OK)
+        if (result.getResultCode() != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return;
@@ -436,7 +436,7 @@ public class PetLibrarySequence : GameSeqence
     {
         PKT_TakePetSetRewardResult result = cPacketManager.Instance.Allocate(3930) as PKT_TakePetSetRewardResult;
 
-        if (result.ResultCode != (int)net.fenreto.dreamc.proto.PacketResultCode.OK)
+        if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
             return;
@@ -449,7 +449,7 @@ public class PetLibrarySequence : GameSeqence
         object data = new object();
         UIAnimationState.Type type = UIAnimationState.Type.NONE;
 
-        data = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.GET_PET_SET_REWARD);
+        data = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
         type = UIAnimationState.Type.CASTPET;
 
         IngamePlay.Instance.GotoUIAnimation(type, data, false);

@@ -482,7 +482,7 @@ public partial class PetManager : MonoBehaviour {
 		return true;
 	}
 	
-	public static bool IsCombinePossibleMaterialPet(PetInfo mainPet, PetInfo matPet, bool IsModal, Callback okCallback)
+	public static bool IsCombinePossibleMaterialPet(PetInfo mainPet, PetInfo matPet, bool IsModal, Callback okCallback = null)
 	{
 		if (mainPet == null || matPet == null) return false;
 
@@ -599,10 +599,10 @@ public partial class PetManager : MonoBehaviour {
 		for(int i=0; i<propertys.Length; i++) {
 			int SkillID = 0;
 			int skillIndex = Table<CharacterTable, CharacterProperty>.GetProperty(pet.PetIndex).SkillID;
-			if(i == (int)Character.SKILL.ATTACK) {
+			if(i == (int)e_Character_SKILL.SKILL_1) {
 				// Only the attack slot uses the pet's SKILL_1 level; other slots use level 1.
 				SkillID = GameUtil.GetSkillID(skillIndex, i, pet.GetPetSkillLevel(e_Character_SKILL.SKILL_1));
-			} else if(i == (int)Character.SKILL.SUPPORT) {
+			} else if(i == (int)e_Character_SKILL.SKILL_2) {
 				// A pet with PetAwaken 0 shows the level-1 support skill of its awakening result
 				// pet; with no awaken entry, the SkillID is 0.
 				if(petProperty.PetAwaken == 0) {
@@ -610,7 +610,7 @@ public partial class PetManager : MonoBehaviour {
 						SkillID = 0;
 					} else {
 						PetAwakenProperty awakenProperty = NonePropertyTable<PetAwakenTable>.Instacne.AwakenList[petProperty.ID];
-						SkillID = GameUtil.GetSkillID(Table<CharacterTable, CharacterProperty>.GetProperty(awakenProperty.ResultPetID).SkillID, (int)Character.SKILL.SUPPORT, 1);;
+						SkillID = GameUtil.GetSkillID(Table<CharacterTable, CharacterProperty>.GetProperty(awakenProperty.ResultPetID).SkillID, (int)e_Character_SKILL.SKILL_2, 1);;
 					}
 				} else {
 					SkillID = GameUtil.GetSkillID(skillIndex, i, 1);
@@ -763,7 +763,7 @@ public partial class PetManager : MonoBehaviour {
 		return false;
 	}
 
-	public static void SendEquipHeader(long CharacterUID, long PetUID, Proto_PetEquipHeader.HeaderPetPos headerPos, bool IsChange)
+	public static void SendEquipHeader(long CharacterUID, long PetUID, Proto_PetEquipHeader.HeaderPetPos headerPos, bool IsChange = false)
 	{
 		PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
 		// Nothing is sent when the pet is already the header or is not in that mode's party.
@@ -779,14 +779,14 @@ public partial class PetManager : MonoBehaviour {
 			}
 			break;
 		//대표펫이 없으면 무조건 하나를 등록해야하지만 이미 대표펫을 가졌을경우 굳이 할필요가 없으므로
-		case Proto_PetEquipHeader.HeaderPetPos.COLOSSEUM_DEFENSE:
+		case Proto_PetEquipHeader.HeaderPetPos.PET_PVP:
 			if(userinfo.UserInfo2Game.PetPvpHeaderPetUID == PetUID) return;
 			if(!userinfo.PetPvpPet.Contains(PetUID)) return;
 			if(!IsChange && userinfo.UserInfo2Game.PetPvpHeaderPetUID != 0) {
 				if(userinfo.PetPvpPet.Contains(userinfo.UserInfo2Game.PetPvpHeaderPetUID)) return;
 			}
 			break;
-		case Proto_PetEquipHeader.HeaderPetPos.SEIZER:
+		case Proto_PetEquipHeader.HeaderPetPos.SEIZER_PARTY:
 			PKT_GetSeizerInfoResult seizerinfo = cPacketManager.Instance.GetSeizerInfoResult();
 			CharacterDataInfo charDataInfo = userinfo.Characters.Find(rx => rx.CharacterUID == CharacterUID);
 			if(charDataInfo.SeizerPartyHeaderPetUID == PetUID) return;
@@ -839,7 +839,7 @@ public partial class PetManager : MonoBehaviour {
 			DamageActionInfo actionInfo = buffProperty.ActionInfoList[i];
 			// Actions of NONE keep their original target; every other action is redirected to the
 			// whole party.
-			if(actionInfo.Action == DamageCondition.StateAction.NONE) continue;
+			if(actionInfo.Action == DamageAction.None) continue;
 			actionInfo.m_Target = DamageTarget.PARTY;
 			// The modified entry is written back so the change holds even if DamageActionInfo is a
 			// value type.
@@ -849,6 +849,31 @@ public partial class PetManager : MonoBehaviour {
 		MsgClient_Condition.InitDefault(character, buffProperty);
 		// 버프 알림
 		QuestManager.Instance.DefaultBuffAlram(RealTimeAlramAction.AlramType.HEADERPET_BUFF, property);
+	}
+
+	// Where the pet is placed, as EQUIPPOS_ bits (the same bits the unequip request takes).
+	static int IsEquipPetPos(long PetUID)
+	{
+		PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
+		int pos = 0;
+		if (userinfo.UserInfo2Game.QuestPetUID.Contains(PetUID)) pos |= EQUIPPOS_QUEST;
+		if (userinfo.PetPvpPet.Contains(PetUID)) pos |= EQUIPPOS_PETPVP;
+
+		PKT_GetSeizerInfoResult seizerinfo = cPacketManager.Instance.GetSeizerInfoResult();
+		foreach (List<SeizerPartyPet> party in seizerinfo.SeizerPartyPetList.Values)
+		{
+			if (party.Exists(rx => rx.PetUID == PetUID)) pos |= EQUIPPOS_SEIZER;
+		}
+		if (seizerinfo.SeizerTowerPetList.ContainsKey(PetUID)) pos |= EQUIPPOS_TOWER;
+		return pos;
+	}
+
+	// The equip mark text of a pet, by its use (as the pet icons show it).
+	public static string GetIsEquipPet(long PetUID)
+	{
+		PetInfo pet = cPacketManager.Instance.GetUserInfoResult().PetInventory.Find(rx => rx.PetUID == PetUID);
+		PetInfo.e_PetUse use = pet == null ? PetInfo.e_PetUse.PET_USE_NONE : (PetInfo.e_PetUse)pet.PetUse;
+		return Table<InGameMessageTable, GameMessage>.GetProperty(use.ToString()).text;
 	}
 
 	public static bool IsEquipPet(long PetUID)

@@ -47,6 +47,13 @@ public class PetProperty : CharacterProperty
 	[XmlAttributeAttribute("SkillText")]
 	public	string				SkillText;
 
+	// PetAwaken values: a pet not yet awakened, or its awakened form.
+	public enum PetAwakenState
+	{
+		MainPet = 0,
+		AwakenPet = 1,
+	}
+
 	[XmlAttributeAttribute("PetAwaken")]
 	public	int				PetAwaken = 0;
 

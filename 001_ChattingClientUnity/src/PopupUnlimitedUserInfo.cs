@@ -34,7 +34,7 @@ public class PopupUnlimitedUserInfo : MonoBehaviour
 
         //이전 캐릭터 전투력
         PKT_GetUnlimitedCharInfoResult packet =
-            cPacketManager.Instance.Allocate((uint)(Packet.PACKET_DEF.PKT_SC_UNLIMITED_GET_CHAR_INFO_RESULT)) as PKT_GetUnlimitedCharInfoResult;
+            cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_GetUnlimitedCharInfoResult)) as PKT_GetUnlimitedCharInfoResult;
 
         m_oldpointLabel.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("POINT").text, packet.OldPoint);
 
@@ -59,7 +59,7 @@ public class PopupUnlimitedUserInfo : MonoBehaviour
     private void InitEquipCharacter()
     {
         PKT_GetUnlimitedCharInfoResult packet =
-            cPacketManager.Instance.Allocate((uint)(Packet.PACKET_DEF.PKT_SC_UNLIMITED_GET_CHAR_INFO_RESULT)) as PKT_GetUnlimitedCharInfoResult;
+            cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_GetUnlimitedCharInfoResult)) as PKT_GetUnlimitedCharInfoResult;
 
         // Icons beyond ArrayCount are hidden; if the packet holds more characters than icons, the
         // extra ones are dropped.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using DataTable;
 using System.Collections.Generic;
 
 /// <summary>

@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using nData;
 
 /// <summary>
 /// Lobby sub-state for the one-on-one mode; outside the village it waits for the scene load before

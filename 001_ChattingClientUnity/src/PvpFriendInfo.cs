@@ -1,5 +1,4 @@
 using UnityEngine;
-using ClientCommon;
 
 /// <summary>
 /// Row for one friend in the PvP ranking list, showing rank and a boast button.

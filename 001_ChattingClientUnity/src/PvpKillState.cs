@@ -2,12 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using cAccountData;
-using GameMessage;
-using ChattingProtocol;
-using ChattingProtocol.Message;
-using GameDefine;
-using nData;
 
 /// <summary>
 /// Kill battle: spawns both teams, counts deaths per side and decides win or lose once one side is

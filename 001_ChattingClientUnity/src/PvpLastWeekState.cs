@@ -1,9 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using nData;
-using cAccountData;
-using ChattingProtocol;
-using ChattingProtocol.Message;
 
 /// <summary>
 /// Popup showing last week's ranking; ChangeWindowFocus is used because the state is a popup.

@@ -1,9 +1,4 @@
 using UnityEngine;
-using cAccountData;
-using GameMessage;
-using ChattingProtocol;
-using GameDefine;
-using nData;
 
 public class PvpModeState : GameState 
 {

@@ -1,6 +1,4 @@
 using UnityEngine;
-using nShare;
-using nGUI;
 using System;
 
 public class PvpPacketSequence : GameSeqence

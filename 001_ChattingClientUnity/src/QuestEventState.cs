@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using nData;
 
 /// <summary>
 /// Event quest that looks up its quest by the event table ID and loads maps from the QuestEvent

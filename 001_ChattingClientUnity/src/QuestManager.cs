@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GooglePlayGames;
 using Com.Velverix.Report;
 
 public class QuestManager : MonoBehaviour
@@ -904,7 +903,7 @@ public class QuestManager : MonoBehaviour
     }
     public void CreateSeizerPlunderStartEffect()
     {
-        if (selectedquest != null && selectedquest.QUEST_TYPE == (int)StageMode.StageMode_QuestState_Seizer)
+        if (selectedquest != null && selectedquest.QUEST_TYPE == (int)eQUEST_TYPE.SEIZER)
         {
             SingletonMonoBehaviour<SeizerManager>.Instance.SeizerClearEffect();
         }
@@ -1285,7 +1284,7 @@ public class QuestManager : MonoBehaviour
         {
             resource = Battle_COMPLITE;
         }
-        else if (selectedquest.QUEST_TYPE == (int)StageMode.StageMode_QuestState_Seizer)
+        else if (selectedquest.QUEST_TYPE == (int)eQUEST_TYPE.SEIZER)
         {
             if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder))
             {
@@ -1311,7 +1310,7 @@ public class QuestManager : MonoBehaviour
                 resource = QuestManager.Battle_COMPLITE;
             }
         }
-        else if (selectedquest.QUEST_TYPE == (int)StageMode.StageMode_StoryState_TutorialMode)
+        else if (selectedquest.QUEST_TYPE == (int)eQUEST_TYPE.Tutorial)
         {
             // 튜토리얼 게임 메모리 정리.
             ResourceManager.Instance.ClearResourceMap();
@@ -1335,7 +1334,7 @@ public class QuestManager : MonoBehaviour
         m_questdoneUI.transform.localPosition = pos;
 
         Animation[] anims = m_questdoneUI.GetComponentsInChildren<Animation>();
-        if (selectedquest.QUEST_TYPE == (int)StageMode.StageMode_StoryState_TutorialMode)
+        if (selectedquest.QUEST_TYPE == (int)eQUEST_TYPE.Tutorial)
         {
             SingletonMonoBehaviour<GameUILabelManager>.Instance.ImportLabelChild(m_questdoneUI);
         }
@@ -1387,8 +1386,7 @@ public class QuestManager : MonoBehaviour
     {
         // The warning appears only in non-Seizer quests with an intrusion-boss group. Fighting
         // pauses for 2 s while the warning plays.
-        if (selectedquest.QUEST_TYPE == (int)StageMode.StageMode_QuestState_Seizer ||
-            selectedquest.QUEST_TYPE == (int)StageMode.StageMode_QuestState_Seizer_PVP ||
+        if (selectedquest.QUEST_TYPE == (int)eQUEST_TYPE.SEIZER ||
             m_IntrusionGroup.TYPE != SPAWN_GROUP_TYPE.INTRUSIONBOSS)
         {
             return;

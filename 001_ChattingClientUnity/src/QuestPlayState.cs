@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using UnityEngine;
 
-using Game.Manager;
 
 /// <summary>
 /// Runs one quest session: map load, party setup, defence waves, spawn effects, and fail, reload
@@ -25,7 +24,7 @@ public class QuestPlayState : GameState
     {
         // Any FINISH message counts as a fail while CheckQuestFail returns true; only an override
         // that returns false lets the win action run.
-        if (msg == (int)QuestMsg.FINISH)
+        if (msg == (int)EventID.EM_HERODEAD)
         {
             // 실패의 경우 WorldManager에서 날라온다
             if (CheckQuestFail())
@@ -299,8 +298,8 @@ public class QuestPlayState : GameState
                     agent.enabled = false;
                 }
 
-                GameObject obj = Instantiate(asset) as GameObject;
-                Destroy(obj);
+                GameObject warm = Instantiate(asset) as GameObject;
+                Destroy(warm);
 
                 if (agent != null)
                 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Manager;
 
 /// <summary>
 /// Popup state for the first quest result stage; fighting stays stopped while it is shown.

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// One quest row from the XML table. Its ten numbered attribute groups (condition, success, fail,
@@ -204,7 +203,7 @@ public class QuestProperty : BaseProperty
 
     public bool IsUnlimitedQuest()
     {
-        return QUEST_TYPE == (int)GameRuleManager.e_QUEST_TYPE.UNLIMITED_QUEST;
+        return QUEST_TYPE == (int)eQUEST_TYPE.Unlimited;
     }
 
     /// <summary>
@@ -415,9 +414,9 @@ public class QuestTable : Table<QuestTable, QuestProperty>
     /// <summary>
     /// These three read the global variable table on every access. Nothing is cached.
     /// </summary>
-    public int MAXSTAGE { get { return (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE); } }
-    public int MAXTHEME { get { return (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_THEME); } }
-    public int OPEN_LEVEL { get { return (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL); } }
+    public int MAXSTAGE { get { return (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE); } }
+    public int MAXTHEME { get { return (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_THEME); } }
+    public int OPEN_LEVEL { get { return (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL); } }
 
     /// <summary>
     /// Filled only by the m_questList setter. If several rows share a type, the last one in the
@@ -440,11 +439,11 @@ public class QuestTable : Table<QuestTable, QuestProperty>
             DataList = value;
             foreach (QuestProperty property in value)
             {
-                if (property.QUEST_TYPE == (int)GameRuleManager.e_QUEST_TYPE.UNLIMITED_QUEST)
+                if (property.QUEST_TYPE == (int)eQUEST_TYPE.Unlimited)
                 {
                     m_unlimitedquestProperty = property;
                 }
-                else if (property.QUEST_TYPE == (int)GameRuleManager.e_QUEST_TYPE.TUTORIAL_QUEST)
+                else if (property.QUEST_TYPE == (int)eQUEST_TYPE.Tutorial)
                 {
                     m_tutorialquestProperty = property;
                 }
@@ -488,7 +487,7 @@ public class QuestTable : Table<QuestTable, QuestProperty>
     {
         int stageNum = QuestID % 100;
         if (Level)
-            stageNum = ((stageNum - 1) % (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE)) + 1;
+            stageNum = ((stageNum - 1) % (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE)) + 1;
         return stageNum;
     }
 
@@ -516,13 +515,13 @@ public class QuestTable : Table<QuestTable, QuestProperty>
     public static int GetNextStage(int questID)
     {
         //다음스테이지 획득함수
-        int MaxTheme = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_THEME);
-        int MaxLevel = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL);
-        int MaxHeroTheme = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.HERO_THEME_OPEN_LIMITED);
+        int MaxTheme = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_THEME);
+        int MaxLevel = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL);
+        int MaxHeroTheme = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.HERO_THEME_OPEN_LIMITED);
         int NextQuestID = questID;
         // Tests the whole ID against MAX_STAGE to find the last stage of a theme at any level.
         // With MAX_STAGE 10, 103010 and 103020 both qualify.
-        if (questID % (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE) == 0)
+        if (questID % (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE) == 0)
         {
             e_STAGE_LEVEL mystage = GetStageLevel(questID);
             int Theme = GetTheme(questID) + 1;
@@ -543,7 +542,7 @@ public class QuestTable : Table<QuestTable, QuestProperty>
             }
             // This gives stage 1 of the next theme at the same level. With MAX_STAGE 10: 103010 -
             // 9 + 1000 = 104001, and 103020 gives 104011.
-            NextQuestID = questID - ((int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE) - 1) + QuestTable.Base_Theme; // change current Theme
+            NextQuestID = questID - ((int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE) - 1) + QuestTable.Base_Theme; // change current Theme
         }
         else
         {
@@ -571,7 +570,7 @@ public class QuestTable : Table<QuestTable, QuestProperty>
     {
         // "1" + theme as two digits + (stage + MAX_STAGE*level) as three digits. Theme 3, stage 5,
         // level 1 with MAX_STAGE 10 gives "103015".
-        string strResult = string.Format("{0}{1:D02}{2:D03}", 1, Theme, Stage + ((int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE) * (int)level));
+        string strResult = string.Format("{0}{1:D02}{2:D03}", 1, Theme, Stage + ((int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE) * (int)level));
         return int.Parse(strResult);
     }
 
@@ -584,9 +583,9 @@ public class QuestTable : Table<QuestTable, QuestProperty>
         QuestProperty property = null;
         PKT_GetUserInfoResult myUserInfo = cPacketManager.Instance.GetUserInfoResult();
 
-        int MaxTheme = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_THEME);
-        int MaxStage = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.MAX_STAGE);
-        int MaxLevel = (int)DataTable.GrobalVariableTable.GetGrobalVariable(DataTable.GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL);
+        int MaxTheme = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_THEME);
+        int MaxStage = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE);
+        int MaxLevel = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.QUEST_OPEN_LEVEL);
 
         // Includes QUEST_OPEN_LEVEL itself and level 0.
         for (int Level = MaxLevel; Level >= 0; --Level)

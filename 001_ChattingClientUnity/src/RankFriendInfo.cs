@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Protocols;
 
 /// <summary>
 /// One row of the friend ranking list. The local player's row uses the "MY" sprites and hides the

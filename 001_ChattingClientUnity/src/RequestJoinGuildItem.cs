@@ -48,13 +48,13 @@ public class RequestJoinGuildItem : InfiniteObjectInfo
             NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
 
         // A ResponseJoin entry is an invitation sent to the player by the guild.
-        if (joinInfo.RequestType == (int)GuildRequestjoinType.ResponseJoin)
+        if (joinInfo.RequestType == (int)GuildJoinInfoForUser.e_RequestType.INVITE)
         {
             m_LabelState.text = Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_INVITE").text;
             m_BtnList[(int)RequestTYPE.AGREE].SetActive(true);
             
         }
-        else if(joinInfo.RequestType == (int)GuildRequestjoinType.RequestJoin)
+        else if(joinInfo.RequestType == (int)GuildJoinInfoForUser.e_RequestType.REQUEST)
         {
             m_LabelState.text = Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_REQUEST").text;
             m_BtnList[(int)RequestTYPE.AGREE].SetActive(false);
@@ -84,11 +84,11 @@ public class RequestJoinGuildItem : InfiniteObjectInfo
     void OnBtnRequestJoinDelete()
     {
         if (null == MessageEventObject) return;
-        if(m_JoinInfo.RequestType == (int)GuildRequestjoinType.ResponseJoin)
+        if(m_JoinInfo.RequestType == (int)GuildJoinInfoForUser.e_RequestType.INVITE)
         {
             MessageEventObject.SendMessage("OnBtnInviteDelete", m_JoinInfo, SendMessageOptions.DontRequireReceiver);
         }
-        else if (m_JoinInfo.RequestType == (int)GuildRequestjoinType.RequestJoin)
+        else if (m_JoinInfo.RequestType == (int)GuildJoinInfoForUser.e_RequestType.REQUEST)
         {
             MessageEventObject.SendMessage("OnBtnRequestDelete", m_JoinInfo, SendMessageOptions.DontRequireReceiver);
         }

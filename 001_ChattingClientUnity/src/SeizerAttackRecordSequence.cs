@@ -185,11 +185,11 @@ public class SeizerAttackRecordSequence : GameSeqence
     {
         PKT_FindPlunderSeizerResult recv = (PKT_FindPlunderSeizerResult)packet;
 
-        if (recv.ResultCode != (int)SeizerResultCode.SUCCESS)
+        if (recv.ResultCode != (int)PKT_FindPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
             // A not-seizer failure ends the flow: in the tutorial it hands off to the tutorial
             // failure handler, otherwise it returns to town after the message.
-            if (recv.ResultCode == (short)SeizerResultCode.MINING_FAIL_NOT_SEIZER)
+            if (recv.ResultCode == (short)PKT_FindPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial() == true)
                 {

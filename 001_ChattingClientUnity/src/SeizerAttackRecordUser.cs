@@ -33,11 +33,11 @@ public class SeizerAttackRecordUser : InfiniteObjectInfo
 	{
 		m_myLog					= log;
 		// Only the three defence-fail types show as lost. Every other log type shows as won.
-		SeizerBattleLogType type	= (SeizerBattleLogType)log.BattleState;
+		DBDefine.SEIZER_BATTLE_STATE type	= (DBDefine.SEIZER_BATTLE_STATE)log.BattleState;
 		bool bWin22				= true;
-		if(type == SeizerBattleLogType.UNDER_ATTACK_DEFENCE_FAIL
-		   || type == SeizerBattleLogType.PLUNDER_DEFENCE_FAIL
-		   || type == SeizerBattleLogType.RANK_BATTLE_DEFENCE_FAIL)
+		if(type == DBDefine.SEIZER_BATTLE_STATE.UNDER_ATTACK_DEFENCE_FAIL
+		   || type == DBDefine.SEIZER_BATTLE_STATE.PLUNDER_DEFENCE_FAIL
+		   || type == DBDefine.SEIZER_BATTLE_STATE.RANK_BATTLE_DEFENCE_FAIL)
 		{
 			bWin22 = false;
 		}

@@ -36,8 +36,8 @@ public class SeizerBattleLog
 	public int TowerLevel { get { return m_towerLevel; } }
 	public int BattleState { get { return m_battleState; } }
 	public bool IsPlunderBattleState() {
-		if(m_battleState == (int)net.fenreto.dreamc.proto.DBDefine.SEIZER_BATTLE_STATE.PLUNDER_SUCCESS ||
-		   m_battleState == (int)net.fenreto.dreamc.proto.DBDefine.SEIZER_BATTLE_STATE.PLUNDER_FAIL)
+		if(m_battleState == (int)DBDefine.SEIZER_BATTLE_STATE.PLUNDER_SUCCESS ||
+		   m_battleState == (int)DBDefine.SEIZER_BATTLE_STATE.PLUNDER_FAIL)
 		{
 			return true;
 		}
@@ -127,7 +127,7 @@ public class SeizerBattleLog
 	{
 		for (int i=0; i<m_toPetState.Count; ++i)
 		{
-			if(m_toPetState[i] == (int)net.fenreto.dreamc.proto.DBDefine.PET_SIEZER_STATE.STATE_NORMAL)
+			if(m_toPetState[i] == (int)DBDefine.PET_SIEZER_STATE.STATE_NORMAL)
 			{
 				return true;
 			}
@@ -142,7 +142,7 @@ public class SeizerBattleLog
 		int per = 0;
 		for(int i = 0; i < m_toPetState.Count; ++i)
 		{
-			if(m_toPetState[i] == (int)net.fenreto.dreamc.proto.DBDefine.PET_SIEZER_STATE.STATE_NORMAL)
+			if(m_toPetState[i] == (int)DBDefine.PET_SIEZER_STATE.STATE_NORMAL)
 			{
 				continue;
 			}

@@ -152,7 +152,7 @@ public class SeizerBattleLogPopup : ModalPanel
 		//배틀 상태
 		
 		//히스토리, 방어가능 다 반대임, 따라서 공격 성공하면 패배로 보여짐
-		SeizerBattleLogType type2 = (SeizerBattleLogType) info.BattleState;
+		DBDefine.SEIZER_BATTLE_STATE type2 = (DBDefine.SEIZER_BATTLE_STATE) info.BattleState;
 
 		if (info.IsDefenceSuccess())
 		{

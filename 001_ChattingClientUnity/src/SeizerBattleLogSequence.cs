@@ -79,11 +79,11 @@ public class SeizerBattleLogSequence : GameSeqence
     {
         PKT_FindPlunderSeizerResult recv = (PKT_FindPlunderSeizerResult)packet;
 
-        if (recv.ResultCode != (int)SeizerResultCode.SUCCESS)
+        if (recv.ResultCode != (int)PKT_FindPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
             // A not-seizer failure goes to the tutorial handler during the tutorial, and otherwise
             // back to town after the message.
-            if (recv.ResultCode == (short)SeizerResultCode.MINING_FAIL_NOT_SEIZER)
+            if (recv.ResultCode == (short)PKT_FindPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial() == true)
                 {

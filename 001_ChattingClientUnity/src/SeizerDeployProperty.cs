@@ -85,7 +85,7 @@ public class SeizerDeployProperty
 
     public int GetTriggerID(DEPLOY_SELECT_TYPE selecttype)
     {
-        if (selecttype == DEPLOY_SELECT_TYPE.PLAYER)
+        if (selecttype == DEPLOY_SELECT_TYPE.BOSS)
             return BOSS_POSITION;
 
         if (selecttype == DEPLOY_SELECT_TYPE.MONSTER)

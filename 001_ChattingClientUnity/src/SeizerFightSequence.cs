@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using net.fenreto.dreamc.proto;
-using GameStruct;
 
 public class SeizerFightSequence : GameSeqence
 {
@@ -147,11 +146,11 @@ public class SeizerFightSequence : GameSeqence
     {
         PKT_FindPlunderSeizerResult findresult = (PKT_FindPlunderSeizerResult)packet;
 
-        if (findresult.ResultCode != (int)PkStatusCode.PK_STATUS_SUCCESS)
+        if (findresult.ResultCode != (int)PKT_FindPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
             // A seizer-init failure during the tutorial is routed to the tutorial's own failure
             // handler instead of going back to town.
-            if (findresult.ResultCode == (int)PkStatusCode.PK_STATUS_FAIL_SEIZER_INIT)
+            if (findresult.ResultCode == (int)PKT_FindPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -171,7 +170,7 @@ public class SeizerFightSequence : GameSeqence
                                                            , new Callback(OnReturnBack)
                                                            , new Callback(OnReturnBack));
             }
-            return (int)PkStatusCode.PK_STATUS_FAIL;
+            return (int)cPacketExcuteErrorCode.ERROR;
         }
 
         // On success the opponent, countdown and buttons are rebuilt from the newly cached find
@@ -187,9 +186,9 @@ public class SeizerFightSequence : GameSeqence
     {
         PKT_FindRankBattleSeizerResult findresult = (PKT_FindRankBattleSeizerResult)packet;
 
-        if (findresult.ResultCode != (int)PkStatusCode.PK_STATUS_SUCCESS)
+        if (findresult.ResultCode != (int)PKT_FindRankBattleSeizerResult.e_ResultCode.SUCCESS)
         {
-            if (findresult.ResultCode == (int)PkStatusCode.PK_STATUS_RANKBATTLE_FIND_USER)
+            if (findresult.ResultCode == (int)PKT_FindRankBattleSeizerResult.e_ResultCode.FAILURE_NOT_FOUND_MATCH_USER)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -209,7 +208,7 @@ public class SeizerFightSequence : GameSeqence
                                                            , new Callback(OnReturnBack)
                                                            , new Callback(OnReturnBack));
             }
-            return (int)PkStatusCode.PK_STATUS_FAIL;
+            return (int)cPacketExcuteErrorCode.ERROR;
         }
 
         InitOtherInfo();
@@ -223,7 +222,7 @@ public class SeizerFightSequence : GameSeqence
     {
         PKT_StartPlunderSeizerResult result = (PKT_StartPlunderSeizerResult)packet;
 
-        if (result.ResultCode != (int)PkStatusCode.PK_STATUS_SUCCESS)
+        if (result.ResultCode != (int)PKT_StartPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
             // 타워 존재하지 않음
             if (result.ResultCode == 4)
@@ -237,7 +236,7 @@ public class SeizerFightSequence : GameSeqence
                                                            , new Callback(OnReturnBack)
                                                            , new Callback(OnReturnBack));
             }
-            return (int)PkStatusCode.PK_STATUS_FAIL;
+            return (int)cPacketExcuteErrorCode.ERROR;
         }
 
         PKT_GetSeizerInfoResult seizerresult = cPacketManager.Instance.GetSeizerInfoResult();
@@ -299,7 +298,7 @@ public class SeizerFightSequence : GameSeqence
     {
         PKT_StartRankBattleSeizerResult result = (PKT_StartRankBattleSeizerResult)packet;
 
-        if (result.ResultCode != (int)PkStatusCode.PK_STATUS_SUCCESS)
+        if (result.ResultCode != (int)PKT_StartRankBattleSeizerResult.e_ResultCode.SUCCESS)
         {
             // 타워 존재하지 않음
             if (result.ResultCode == 4)
@@ -313,7 +312,7 @@ public class SeizerFightSequence : GameSeqence
                                                            , new Callback(OnReturnBack)
                                                            , new Callback(OnReturnBack));
             }
-            return (int)PkStatusCode.PK_STATUS_FAIL;
+            return (int)cPacketExcuteErrorCode.ERROR;
         }
 
         IngamePlay.Instance.GotoSeizerRankingModeState();

@@ -233,7 +233,7 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 		PKT_PetEquipHeaderResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
 		
 		// 에러                        
-		if (packet.getResultCode() != (int)net.GameServerBase.ERROR_CODE.ERROR_CODE_SUCCESS)
+		if (packet.getResultCode() != (int)PKT_PetEquipHeaderResult.e_ResultCode.SUCCESS)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));				
 			return;

@@ -10,6 +10,7 @@ public class SeizerGuildMissionReadyState : GameState
 	public enum eReady
 	{
 		Seize,
+		Attack = Seize,
 		Retake,
 		Plunder,
 		UnderAttack

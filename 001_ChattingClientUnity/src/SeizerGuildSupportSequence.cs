@@ -109,7 +109,7 @@ public class SeizerGuildSupportSequence : GameSeqence
 		PKT_SendGuildSeizerTowerDonateResult pktpacket = (PKT_SendGuildSeizerTowerDonateResult)packet;
 
 		// 에러
-		if (pktpacket.ResultCode != (int)net.GameServerBase.ERROR_CODE.ERROR_CODE_SUCCESS)
+		if (pktpacket.ResultCode != (int)PKT_SendGuildSeizerTowerDonateResult.e_ResultCode.SUCCESS)
 		{
 			WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, string.Empty
 				, PacketResultMessageTable.Msg(pktpacket),

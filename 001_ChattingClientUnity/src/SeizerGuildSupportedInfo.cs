@@ -32,11 +32,11 @@ public class SeizerGuildSupportedInfo : InfiniteObjectInfo
 		}
 		
 		
-		if(info.donateState == (int)GameProtocol.GuildSeizerDonateType.INTIME) {
+		if(info.donateState == (int)GuildSeizerDonateType.INTIME) {
 			// UpgradeSupport is divided by 60 with integer division, e.g. 150 shows as 2.
 			m_SupportText.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILDSEIZER_SUPPORT_MSG2").text, towerControl.UpgradeSupport / 60);
 		}
-		else if (info.donateState == (int)GameProtocol.GuildSeizerDonateType.OUTTIME) {
+		else if (info.donateState == (int)GuildSeizerDonateType.OUTTIME) {
 			m_SupportText.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILDSEIZER_SUPPORT_MSG3").text, towerControl.UpgradeSupport / 60);
 		}
 		else {

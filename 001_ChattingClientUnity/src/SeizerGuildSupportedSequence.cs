@@ -106,7 +106,7 @@ public class SeizerGuildSupportedSequence : GameSeqence {
 		PKT_ReceiveGuildSeizerTowerDonateResult response = ( PKT_ReceiveGuildSeizerTowerDonateResult )packet;
 
 
-		if(response.ResultCode != (int)OPERATION_RESULT_CODE.OPERATION_RESULT_CODE_PROTOCOL_RET_SUCCESS) {
+		if(response.ResultCode != (int)PKT_ReceiveGuildSeizerTowerDonateResult.e_ResultCode.SUCCESS) {
 
 			WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, string.Empty, 
 			                                  PacketResultMessageTable.Msg(response), 

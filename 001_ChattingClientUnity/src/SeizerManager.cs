@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using net.fenreto.dreamc.protocol;
 using System.Linq;
 using net.fenreto.dreamc.proto;
 public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
@@ -319,7 +318,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
         }
         else if(WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder)){
             m_FinplunderSeizerResult = (PKT_FindPlunderSeizerResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindPlunderSeizerResult);
-            PlunderMissionWarProperty warproperty = SeizerWarTable<PlunderMissionWarTable, PlunderMissionWarProperty>.GetWarProperty(m_FinplunderSeizerResult.PlunderTower.Level, TEAM_TYPE.OTHER_TEAM) as PlunderMissionWarProperty;
+            PlunderMissionWarProperty warproperty = SeizerWarTable<PlunderMissionWarTable, PlunderMissionWarProperty>.GetWarProperty(m_FinplunderSeizerResult.PlunderTower.Level, PetBattleWinsReviseProperty.TEAM_TYPE.OTHER_TEAM) as PlunderMissionWarProperty;
             // The first defending pet becomes the single boss at neutral 1x stats; the size comes
             // from the war table, or 1 without a row.
             if(m_FinplunderSeizerResult.PlunderTowerPetList.Count > 0){
@@ -550,7 +549,7 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
 
     public static void PreLoadSkillAnimation(string basefolder, int index)
     {
-        for (int i = 0; i < (int)SkillUsingType.MAX; i++)
+        for (int i = 0; i < (int)e_Character_SKILL.MAX; i++)
         {
             // Probes every skill-using slot at level 1, taking the player skill table first and
             // the monster skill table as a fallback.
@@ -1615,13 +1614,13 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
     
     public void GetMissionWarProperty(Character chr, SEIZER_TEAM_TYPE teamtype, ref float attackper, ref float damageper){
         PKT_GetSeizerInfoResult seizerinfo = cPacketManager.Instance.GetSeizerInfoResult();
-        TEAM_TYPE mytype;
+        PetBattleWinsReviseProperty.TEAM_TYPE mytype;
         // && binds before ||, so this is a hero or a hero's pet.
         if(chr.Hero || chr.PetOwner != null && chr.PetOwner.Hero){
-            mytype = TEAM_TYPE.MY_TEAM;
+            mytype = PetBattleWinsReviseProperty.TEAM_TYPE.MY_TEAM;
         }
         else{
-            mytype = TEAM_TYPE.OTHER_TEAM;
+            mytype = PetBattleWinsReviseProperty.TEAM_TYPE.OTHER_TEAM;
         }
         //모드타입
         SeizerTowerInfoProperty towerprop = SeizerTowerInfoTable.GetTowerInfoProerty(seizerinfo.SelectTowerID);

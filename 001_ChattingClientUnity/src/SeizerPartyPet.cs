@@ -1,5 +1,4 @@
 using net.fenreto.dreamc.proto;
-using DBDEFINE;
 
 /// <summary>
 /// Pet placed in a party slot; its details are looked up by UID in the user info reply.

@@ -84,19 +84,19 @@ public class SeizerProductionState : GameState
 			}
 			switch (property.ItemType)
 			{
-				case (int)MASTER_ITEM_TYPE.SEIZER_RUNE:
+				case (int)e_ItemType.ITEMTYPE_MATERIAL_RUNE:
 					AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.Rune, item.Count);
 					break;
-				case (int)MASTER_ITEM_TYPE.SKILLBOOK_WEAPON:
+				case (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_WEAPON:
 					AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.WEAPON_SKILLBOOK, item.Count);
 					break;
-				case (int)MASTER_ITEM_TYPE.SKILLBOOK_DRAGON:
+				case (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_WING:
 					AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.WING_SKILLBOOK, item.Count);
 					break;
-				case (int)MASTER_ITEM_TYPE.SKILLBOOK_GUARDIAN:
+				case (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_GUARD:
 					AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.GUARD_SKILLBOOK, item.Count);
 					break;
-				case (int)MASTER_ITEM_TYPE.UNIQUE_MATERIAL:
+				case (int)e_ItemType.ITEMTYPE_MATERIAL_EXP:
 					UniqueMaterialProperty materialproperty = item.GetMaterialProperty();
 					{
 						if (materialproperty == null)
@@ -105,16 +105,16 @@ public class SeizerProductionState : GameState
 						}
 						switch (materialproperty.UniqueType)
 						{
-							case (int)UNIQUE_MASERIAL_TYPE.DROP_BREATH_FIRE:
+							case (int)e_ItemType.ITEMTYPE_UNIQUE_WEAPON:
 								AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.FIRE_BREATH, item.Count);
 								break;
-							case (int)UNIQUE_MASERIAL_TYPE.DROP_BREATH_GROUND:
+							case (int)e_ItemType.ITEMTYPE_UNIQUE_ARMOR:
 								AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.GROUND_BREATH, item.Count);
 								break;
-							case (int)UNIQUE_MASERIAL_TYPE.DROP_BREATH_MOONLIGHT:
+							case (int)e_ItemType.ITEMTYPE_UNIQUE_WING:
 								AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.MOON_BREATH, item.Count);
 								break;
-							case (int)UNIQUE_MASERIAL_TYPE.DROP_BREATH_WATER:
+							case (int)e_ItemType.ITEMTYPE_UNIQUE_PROTECT:
 								AddResourceCount(ref list, SEIZER_RESOURCE_TYPE.WATER_BREATH, item.Count);
 								break;
 						}

@@ -26,7 +26,7 @@ public class SeizerResultSequence : GameSeqence
 
         protected Dictionary<RESOURCE_TYPE, int> GetWalletResource()
         {
-            WalletInfo info = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.NotifyType_Wallet);
+            WalletInfo info = cPacket.Notify_nfo.GetNotifyInfo<WalletInfo>(NotifyType.WALLET);
 
             Dictionary<RESOURCE_TYPE, int> itemsrc = new Dictionary<RESOURCE_TYPE, int>();
             if (info != null)
@@ -241,7 +241,7 @@ public class SeizerResultSequence : GameSeqence
                 }
             }
 
-            UserInfo2Inven invenInfo = cPacket.Notify_nfo.GetNotifyInfo<UserInfo2Inven>(NotifyType.NotifyType_UserInfo2Inven);
+            UserInfo2Inven invenInfo = cPacket.Notify_nfo.GetNotifyInfo<UserInfo2Inven>(NotifyType.INVEN);
             if (invenInfo != null)
             {
                 int energy = invenInfo.Energy - invenInfo.OldInven.Energy;

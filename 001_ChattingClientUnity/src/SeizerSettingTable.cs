@@ -46,6 +46,8 @@ public class SeizerSettingTable : NonePropertyTable<SeizerSettingTable>
 	public int Product_SaveEnergy;			//자력 생산시 보존Energy
 	public int Product_FastSpeed;			//단축생산 시 증가 %
 	public int Product_FastTime;			//단축생산 시간 (초단위)
+	// A tower slot whose PetList value is at or below this adds no production bonus.
+	public int Product_DisableLimitTime;
 	//--- 치유
 	public int Exchange_GemTime;			//치유소모 시간 (분단위)
  

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using net.fenreto.dreamc.proto;
-using DBDEFINE;
+using static DBDefine;
 using UnityEngine;
 
 /// <summary>

@@ -24,7 +24,7 @@ public class SeizerTowerGaugeBar : MonoBehaviour
 		GaugeBar[1].value = 1;
 	}
 
-	public void SetValue(int dValue, int dMax, int AddValue, int AddMax)
+	public void SetValue(int dValue, int dMax, int AddValue = 0, int AddMax = 0)
 	{
 		string txt = string.Empty;
 		if (AddValue > 0)
@@ -83,7 +83,7 @@ public class SeizerTowerGaugeBar : MonoBehaviour
 	/// <summary>
 	/// Float version of the same rules, with labels at one decimal place.
 	/// </summary>
-	public void SetValue(float dValue, float dMax, float AddValue, float AddMax)
+	public void SetValue(float dValue, float dMax, float AddValue = 0f, float AddMax = 0f)
 	{
 		string txt = string.Empty;
 		if (AddValue > 0.0f)

@@ -408,7 +408,7 @@ public class SeizerTowerIcon : MonoBehaviour
 	{
 		// All pets in the packet are filtered by this tower's ID. Only the first match is shown.
 		// With no match, SetUI receives null.
-		PKT_GetSeizerInfoResult result = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate((uint)GSPID.GSP_GET_SEIZERINFO_RESULT);
+		PKT_GetSeizerInfoResult result = (PKT_GetSeizerInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerInfoResult);
 	
 		List<SeizerTowerPet> tower = result.SeizerTowerPetList.Values.ToList().FindAll( rx => rx.TowerID == TowerNumber );
 		if ( m_myTower == null || !SingletonMonoBehaviour<SeizerManager>.Instance.IsShowTowerPetSet )

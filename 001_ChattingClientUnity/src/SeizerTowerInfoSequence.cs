@@ -1222,7 +1222,7 @@ public class SeizerTowerInfoSequence : GameSeqence
         int cost = SingletonMonoBehaviour<SeizerManager>.Instance.CalculationUpgradeInstance2();
         if (cost > cPacketManager.Instance.GetUserInfoResult().Gem)
         {
-            IngamePlay.Instance.PopupGemShop();
+            IngamePlay.Instance.PopupGemShop(null);
             return;
         }
         SoundManager.Instance.PlaySound(SOUND_FILE_ID.SEIZER_DEV_COMPLETE);

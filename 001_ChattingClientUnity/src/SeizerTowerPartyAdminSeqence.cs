@@ -762,8 +762,8 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 			m_PartyAdminCharItem[m_SelectCharacter].UpdateActiveGage();
 			seizerInfoResult.AddSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, pKT_SetSeizerPetResult.ArrayIndex);
 			SoundManager.Instance.PlaySound(SOUND_FILE_ID.SEIZER_PET_EQUIP);
-			// A pet that has just been equipped is also sent as not being a header pet.
-			PetManager.SendEquipHeader(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, Proto_PetEquipHeader.HeaderPetPos.EMPTY, false);
+			// The equipped pet becomes the seizer party header when the party has none yet.
+			PetManager.SendEquipHeader(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, Proto_PetEquipHeader.HeaderPetPos.SEIZER_PARTY, false);
 		}
 		else
 		{

@@ -1,5 +1,4 @@
 using net.fenreto.dreamc.proto;
-using DBDEFINE;
 
 /// <summary>
 /// Pet placed in a tower slot, filled from JSON, proto or a PetInfo.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using SyteRel.Scripts.utils;
 
 
 public class SeizerWindowAction : ConditionUIActionPanel

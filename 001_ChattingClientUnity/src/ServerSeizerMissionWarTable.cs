@@ -16,7 +16,7 @@ public class SeizerWarProperty
 	public int 							Level;
 	
 	[XmlAttribute("Team_Type")]
-	public TEAM_TYPE					Team_Type;
+	public PetBattleWinsReviseProperty.TEAM_TYPE					Team_Type;
 	
 	[XmlAttribute("Damage_Character_Per")]
 	public float						DamageCharacterPer;
@@ -149,7 +149,7 @@ public class SeizerWarTable< T1, T2 > where T1 : class, new() where T2 : SeizerW
 	/// Builds the KEY layout from level and team. For SeizerMissionWarTable the rows are keyed by
 	/// SEIZER_KEY, so the level argument is matched against InfoID.
 	/// </summary>
-	public static SeizerWarProperty GetWarProperty(int towerlevel, TEAM_TYPE teamtype)
+	public static SeizerWarProperty GetWarProperty(int towerlevel, PetBattleWinsReviseProperty.TEAM_TYPE teamtype)
 	{
 		long levelkey = ((long)towerlevel << 32);
 		long typekey = (long)teamtype;

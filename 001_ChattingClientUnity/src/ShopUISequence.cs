@@ -255,7 +255,7 @@ public class ShopUISequence : GameSeqence
 	
 	#region Item Buy Result
 	
-	void BuyResult()
+	void OnBuyItemResult()
 	{
 		// The reply is read from the packet manager's buffer for this ID, not passed in.
 		PKT_BuyItemResult resultData = (PKT_BuyItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_BuyItemResult);
@@ -271,7 +271,7 @@ public class ShopUISequence : GameSeqence
 		itemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(resultData.Index);
 		
 		// Passes the shop table index, which SuccessItemBuyPopup resolves to the master item.
-		SuccessItemBuyPopup(resultData.Index);
+		SuccessItemBuyPopup((uint)resultData.Index);
 	}
 	
 	void OnLotteryResult()
@@ -292,24 +292,24 @@ public class ShopUISequence : GameSeqence
 		
 		// Item type picks both the notify payload and the animation; any other type plays NONE
 		// with an empty object.
-		if(item.ItemType == (int)GameProtocol.ITEM_TYPE.PET)
+		if(item.ItemType == (int)e_ItemType.ITEMTYPE_PET)
 		{
-			tempData = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(GameProtocol.NotifyType.PET);
+			tempData = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
 			curnAniType = UIAnimationState.Type.CASTPET;
 		}
-		else if(item.ItemType == (int)GameProtocol.ITEM_TYPE.WEAPON ||  item.ItemType == (int)GameProtocol.ITEM_TYPE.ARMOR
-			||item.ItemType == (int)GameProtocol.ITEM_TYPE.HELM ||  item.ItemType == (int)GameProtocol.ITEM_TYPE.ACCESSORY)
+		else if(item.ItemType == (int)e_ItemType.ITEMTYPE_WEAPON ||  item.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR
+			||item.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||  item.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
 		{
-			tempData = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(GameProtocol.NotifyType.ITEM);
+			tempData = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_ITEM);
 			curnAniType = UIAnimationState.Type.CASTITEM;
 		}
-		else if(item.ItemType == (int)GameProtocol.ITEM_TYPE.MATERITEM_DROPUPGRADE 
-			|| item.ItemType == (int)GameProtocol.ITEM_TYPE.MATERITEM_GRADEUP 
-			|| item.ItemType == (int)GameProtocol.ITEM_TYPE.MATERITEM_UPGRADE 
-			|| item.ItemType == (int)GameProtocol.ITEM_TYPE.MATERITEM_AUTHENTICATE
-			|| item.ItemType == (int)GameProtocol.ITEM_TYPE.MATERITEM_EVOLUTION )
+		else if(item.ItemType == (int)e_ItemType.ITEMTYPE_MATERIAL_EXP 
+			|| item.ItemType == (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_WEAPON 
+			|| item.ItemType == (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_WING 
+			|| item.ItemType == (int)e_ItemType.ITEMTYPE_MATERIAL_SKILLBOOK_GUARD
+			|| item.ItemType == (int)e_ItemType.ITEMTYPE_MATERIAL_RUNE )
 		{
-			tempData = cPacket.Notify_nfo.GetNotifyInfo<MaterialItemInfo>(GameProtocol.NotifyType.MATERIALITEM);
+			tempData = cPacket.Notify_nfo.GetNotifyInfo<MaterialItemInfo>(net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM);
 			curnAniType = UIAnimationState.Type.CAST_UNIQUE;
 		}
 		

@@ -32,7 +32,7 @@ public class SkillBubble : MonoBehaviour
         m_myTrans.localPosition = m_offset;
 
         // Other buff types keep whatever sprite was there before.
-        if (property.bufftype == BuffType.none)
+        if (property.bufftype == BuffType.None)
             m_BackSprite.spriteName = m_NoneBuffSpriteName;
         else if (property.bufftype == BuffType.Buff)
             m_BackSprite.spriteName = m_BuffSpriteName;

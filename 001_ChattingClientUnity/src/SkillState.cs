@@ -182,7 +182,7 @@ public class SkillState : CharacterState {
 			return;
 		}
 		m_isnotify = false;
-		Owner.SetSkill(null);
+		Owner.SetSkill(null, null);
 		// Effects spawned under the animation object are destroyed immediately so none of them
 		// carries over into the next state.
 		Effect_Controller[] effects = AnimController.gameObject.GetComponentsInChildren<Effect_Controller>();

@@ -28,7 +28,7 @@ public class SkillProperty : BaseProperty
 				}
         get {
             if (secDamage != null)
-                return secDamage;
+                return (float)secDamage;
             else
                 return m_damage;
             }
@@ -62,7 +62,7 @@ public class SkillProperty : BaseProperty
         get
         {
             if (secSkillCost != null)
-                return secSkillCost;
+                return (float)secSkillCost;
             else
                 return skillcost;
         }

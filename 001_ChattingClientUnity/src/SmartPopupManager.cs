@@ -594,7 +594,7 @@ public class SmartPopupManager : SingletonMonoBehaviour<SmartPopupManager>
 			return;
 		}
 
-		SingletonMonoBehaviourWithName<IAPManager>.Instance.InitializeIAP(m_PopupEvent.Property.Market_ID, 0, m_PopupEvent.Property.Need_Dollay);
+		SingletonMonoBehaviourWithName<IAPManager>.Instance.InitializeIAP(m_PopupEvent.Property.Market_ID, 0, (float)m_PopupEvent.Property.Need_Dollay);
 	}
 
 	// 스마트 패키지 구매되었을때

@@ -83,6 +83,6 @@ public class SocialGameFriendItem : InfiniteObjectInfo
 
     void Request()
     {
-        cLinkManager.Instance.TryRequestBuddy(new object[] { (long)0, (long)m_SocialUserInfo.UserID, true });
+        cLinkManager.Instance.TryRequestBuddy(new object[] { (long)0, m_SocialUserInfo.UserID, true });
     }
 }

@@ -231,7 +231,7 @@ public class SpawnGroupProperty
 		{
 			// For intrusion, the start-quest result decides between the boss group and a weighted
 			// pick among the other groups.
-			PKT_StartQuestResult RecvData = cPacketManager.Instance.Allocate(PACKET_ID.IN_STARTQUESTINFO) as PKT_StartQuestResult;
+			PKT_StartQuestResult RecvData = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult) as PKT_StartQuestResult;
 			if( RecvData.IsIntrusion == true)
 			{
 				// This is null if no group has type INTRUSIONBOSS.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataTable;
 
 /// <summary>
 /// Stage selection screen: builds the per-difficulty, per-theme quest map, lays out stage markers

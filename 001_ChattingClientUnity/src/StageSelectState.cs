@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Holds the difficulty, theme and quest the stage screen restores across visits.

@@ -578,7 +578,7 @@ public class TopinfoPanel : GameSeqence
     int OnTakeMercenaryBonusResult(cPacket packet, string jsonpacket)
     {
         PKT_TakeMercenaryBonusResult result = (PKT_TakeMercenaryBonusResult)packet;
-        if (result.ResultCode == (int)ResultCode.SUCCESS)
+        if (result.ResultCode == (int)PKT_TakeMercenaryBonusResult.e_ResultCode.SUCCESS)
         {
             PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
             // On success and on the not-yet-time error, the server's remaining time replaces the
@@ -596,7 +596,7 @@ public class TopinfoPanel : GameSeqence
                 result.TakeBonusLeftSec
             );
         }
-        else if (result.ResultCode == (int)ResultCode.ERROR_NOT_REMAIN_TAKE_TIME_OF_MERCENARY_BONUS)
+        else if (result.ResultCode == (int)PKT_TakeMercenaryBonusResult.e_ResultCode.FAILURE_NOT_ENOUGH_TIME)
         {
             PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
             userInfo.MercenaryBonusLeftSec = (ushort)result.TakeBonusLeftSec;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using FHSDK;
 
 /// <summary>
 /// Shows the tower core effect only while the tower is in its idle state.

@@ -114,7 +114,7 @@ public class TowerEquipPetInfo : MonoBehaviour
 		m_PetUID = pets[m_slotNumber].PetUID2;
 	}
 
-	public void SetPetinfo(int petindex, bool isdead)
+	public void SetPetinfo(int petindex, bool isdead = false)
 	{
 		m_LockObject.SetActive(false);
 		IsLock = false;

@@ -57,7 +57,7 @@ public class TriggerEvent : MonoBehaviour
         // 몬스터의 BATTLE 상태 종료 
         m_Owner.Machine.EnableDefaultState(StateGroupType.AI);
         // 몬스터의 DEFENCE를 활성 
-        m_Owner.MoveMachine.defenceStyleList = Table<AttackStyleTable, AttackStyleProperty>.GetProperty((int)AttackStyle.DEFENSE);
+        m_Owner.MoveMachine.defenceStyleList = Table<AttackStyleTable, AttackStyleProperty>.GetProperty(2);
         // 적팀에서 아군 팀으로 변환 
         m_Owner.tag = "Player";
 

@@ -536,7 +536,7 @@ public abstract class TriggerShape : MonoBehaviour
         {
             if (MySkillState != null && MySkillState.enabled && m_skillProperty != null)
             {
-                if (m_skillProperty.SkillType != DCEventType.None)
+                if (m_skillProperty.SkillType != DCEventType.none)
                 {
                     m_triggerEvent = DCEvent.CreateEvent(m_skillProperty.SkillType);
                 }

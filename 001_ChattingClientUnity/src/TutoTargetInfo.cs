@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DataTable;
 
 /// <summary>
 /// Places a tutorial pointer: a text box, a line from the box to the target, and a point marker on

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 [AddComponentMenu("")]
 public abstract class Tutorial : MonoBehaviour

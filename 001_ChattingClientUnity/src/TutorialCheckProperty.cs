@@ -46,7 +46,7 @@ public class TutorialCheckTable : Table<TutorialCheckTable, TutorialCheckPropert
     static public bool GetCheck(long Group)
     {
         // Allocate is used to get the cached user info packet; its fields are read only.
-        PKT_GetUserInfoResult userput = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)cProtocol.ID.InPacketID.GetUserInfoResult);
+        PKT_GetUserInfoResult userput = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         TutorialCheckProperty property = TutorialCheckTable.TableList.Find(rx => rx.SequnceGroup == Group);
 
         if (property == null)
@@ -92,7 +92,7 @@ public class TutorialCheckTable : Table<TutorialCheckTable, TutorialCheckPropert
                 break;
             case TutorialOpenType.SeizerGroup_13:
                 PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
-                PKT_FinishBattleSeizer battleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)InPacket.FinishBattleSeizer);
+                PKT_FinishBattleSeizer battleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
                 // Counts cleared towers (State 100) other than tower 1. The condition holds only
                 // when tower 2 is the single such tower and the last battle gave the boss reward.
                 List<SeizerTower> Tower = result.TowerInfoList.Values.ToList().FindAll(rx => rx.TowerID != 1 && rx.State == 100);  // 타워1제외 클리어한
@@ -101,14 +101,14 @@ public class TutorialCheckTable : Table<TutorialCheckTable, TutorialCheckPropert
                 break;
             case TutorialOpenType.SeizerGroup_14:
                 PKT_GetSeizerInfoResult reresult = cPacketManager.Instance.GetSeizerInfoResult();
-                PKT_FinishBattleSeizer rebattleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)InPacket.FinishBattleSeizer);
+                PKT_FinishBattleSeizer rebattleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
                 SeizerTower resources = reresult.TowerInfoList.Values.ToList().Find(rx => rx.TowerID == 2 && rx.State == 100);
                 if (resources != null)
                     isNewTutoQuest = true;
                 break;
             case TutorialOpenType.SeizerGroup_15:
                 PKT_GetSeizerInfoResult minresult = cPacketManager.Instance.GetSeizerInfoResult();
-                PKT_FinishBattleSeizer minbattleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)InPacket.FinishBattleSeizer);
+                PKT_FinishBattleSeizer minbattleresult = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
                 // This case returns directly; the fetched packets are not used by it.
                 if (NewTutorialManager.Instance.IsSeverCheck(14) == true)
                     return true;

@@ -51,7 +51,7 @@ public class TutorialModeState : QuestPlayState
 
     protected override void InitMod()
     {
-        WorldManager.Instance.BattleField = WorldManager.BattleMod.TUTORIALMODE;
+        WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_TutorialMode;
     }
 
     protected override void LoadDone(GameObject obj)

@@ -115,17 +115,17 @@ public class UIAnimationResultUI : MonoBehaviour
             case UIAnimationState.Type.CASTITEM:
                 // Notify info must already hold an entry of the matching type, or the index access
                 // fails.
-                ItemInfo itemSGong = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.ITEM);
+                ItemInfo itemSGong = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(NotifyType.MODIFY_ITEM);
                 ChattingUI.Instance.SendTakeItem((int)itemSGong.Index, ChattingUI.eTakeItem.RUNE);
                 break;
             case UIAnimationState.Type.CASTPET:
                 PetInfo petSGong = null;
-                petSGong = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.PET);
+                petSGong = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
                 ChattingUI.Instance.SendTakePet(petSGong.PetIndex, ChattingUI.eTakeItem.PET);
                 break;
             case UIAnimationState.Type.PETCOMBINE:
                 PetInfo info = null;
-                info = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.PET);
+                info = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(NotifyType.MODIFY_PET);
                 ChattingUI.Instance.SendTakePet(info.PetIndex, ChattingUI.eTakeItem.EVOLUTION);
                 break;
         }

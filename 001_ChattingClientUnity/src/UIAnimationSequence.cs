@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameStruct;
 
 /// <summary>
 /// Reveal screen shown after a draw, upgrade or merge. It plays one effect prefab picked by type
@@ -457,7 +456,7 @@ public class UIAnimationSequence : GameSeqence
 		// type falls through with NONE and an empty object.
 		if (property.ItemType == 30)
 		{
-			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.PET_INFO);
+			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<PetInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_PET);
 			type = UIAnimationState.Type.CASTPET;
 		}
 		else if (  property.ItemType == 21 ||
@@ -465,7 +464,7 @@ public class UIAnimationSequence : GameSeqence
 		           property.ItemType == 22 ||
 		           property.ItemType == 24)
 		{
-			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(net.fenreto.dreamc.proto.NotifyType.ITEM_INFO);
+			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<ItemInfo>(net.fenreto.dreamc.proto.NotifyType.MODIFY_ITEM);
 			type = UIAnimationState.Type.CASTITEM;
 		}
 		else if (  property.ItemType == 111 ||
@@ -474,7 +473,7 @@ public class UIAnimationSequence : GameSeqence
 		           property.ItemType == 114 ||
 		           property.ItemType == 110)
 		{
-			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<MaterialItemInfo>(net.fenreto.dreamc.proto.NotifyType.MATERIAL_ITEM_INFO);
+			ResultInfo = cPacket.Notify_nfo.GetNotifyInfo<MaterialItemInfo>(net.fenreto.dreamc.proto.NotifyType.ADD_MATERIAL_ITEM);
 			type = UIAnimationState.Type.CAST_UNIQUE;
 		}
 

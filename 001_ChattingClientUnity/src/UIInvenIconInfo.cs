@@ -8,4 +8,12 @@ public class UIInvenIconInfo : MonoBehaviour
 {
 	public GameObject m_rootWindow;
 	public GameObject m_messageWindow;
+
+	/// <summary>
+	/// Sets the message window to the object of the given script.
+	/// </summary>
+	public Component MessageWindow
+	{
+		set { m_messageWindow = value == null ? null : value.gameObject; }
+	}
 }

@@ -21,7 +21,7 @@ public class UINewInvenPetIcon : MonoBehaviour
 	{
 		// The camera list is read in Start, so SetInventoryUICameraEnable before Start would
 		// iterate a null list.
-		m_inventoryUICameraList = WindowManager.Instance.windows[(int)WindowManager.WindowType.InGameInevn].controll;
+		m_inventoryUICameraList = WindowManager.Instance.windows[(int)WindowManager.WINDOWINDEX.INVENTORY].controll;
 	}
 	
 	void SetInventoryUICameraEnable( bool enable )

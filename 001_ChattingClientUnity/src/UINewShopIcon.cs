@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocols;
 using System;
 
 /// <summary>
@@ -194,7 +193,7 @@ public class UINewShopIcon : MonoBehaviour
 		// unique limit.
 		if ( m_Shopinfo.m_ShopProperty.MaterialType != 0 )		//재료
 		{
-			PKT_GetUserInfoResult itemInfo = cPacketManager.Instance.Allocate( (int)ServerCommands.GetUserInfo ) as PKT_GetUserInfoResult;
+			PKT_GetUserInfoResult itemInfo = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_GetUserInfoResult ) as PKT_GetUserInfoResult;
 
 			if ( itemInfo.MaterialItemInven.Count >= GrobalVariableTable.GetGrobalVariable( GrobalVariableTable.ValueType.UNIQUE_INVEN_COUNT ) )
 			{
@@ -231,7 +230,7 @@ public class UINewShopIcon : MonoBehaviour
 			// the friend picker.
 			if ( Main.Instance.Machine.GetGamePreState().Statetype == StateType.Game_FriendHomeState )
 			{
-				PKT_GetBuddyHomeUserInfoResult userinfo = cPacketManager.Instance.Allocate ( (int)ServerCommands.GetBuddyHomeUserInfo ) as PKT_GetBuddyHomeUserInfoResult;
+				PKT_GetBuddyHomeUserInfoResult userinfo = cPacketManager.Instance.Allocate ( (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult ) as PKT_GetBuddyHomeUserInfoResult;
 				m_GiftTargetUID = userinfo.UserUID;
 				// This message uses only the item name, without the count shown in the normal buy
 				// message.

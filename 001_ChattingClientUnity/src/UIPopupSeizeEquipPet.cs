@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SyteRel.Scripts.utils;
 
 /// <summary>
 /// Confirmation popup for pet equip actions; each Init shows exactly one of the tower, party or

@@ -1,7 +1,4 @@
 using UnityEngine;
-using GALRIVO;
-using GALRIVO.Protocol;
-using GALRIVO.Diagnostics;
 
 /******************************************************************************
  * [ Desc ]         Popup to see the information of user. 

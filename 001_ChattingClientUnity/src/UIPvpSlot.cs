@@ -35,15 +35,15 @@ public class UIPvpSlot : MonoBehaviour {
 		{
 			// Values other than LOSE and WIN leave the old sprite name, and only NONE hides the
 			// result.
-			if( value == (int)PKt_GetRankResult.FIGHT_RESULT_TYPE.LOSE )
+			if( value == (int)FIGHT_RESULT_TYPE.LOSE )
 			{
 				resultsprite.spriteName = "Lose";
 			}
-			else if( value == (int)PKt_GetRankResult.FIGHT_RESULT_TYPE.WIN )
+			else if( value == (int)FIGHT_RESULT_TYPE.WIN )
 			{
 				resultsprite.spriteName = "Win";
 			}
-			if( value != (int)PKt_GetRankResult.FIGHT_RESULT_TYPE.NONE )
+			if( value != (int)FIGHT_RESULT_TYPE.NONE )
 			{
 				resultsprite.enabled = true;
 			}

@@ -194,7 +194,7 @@ public class UniqueAdmin : CharacterAdminTab
         m_Lock.SetActive(false);
         // The shown character comes from the character-info tab. If none is selected or it cannot
         // be found, the leader is used instead.
-        CharacterAdmin tabadmin = m_InventorySequence.m_Tabs[(int)(letter_Tab.uj_characterinfo)] as CharacterAdmin;
+        CharacterAdmin tabadmin = m_InventorySequence.m_Tabs[(int)newInventory.TabType.CharacterAdmin] as CharacterAdmin;
         CharacterDataInfo characterdata = null;
         PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
         if (tabadmin.characterproperty == null)
@@ -517,7 +517,7 @@ public class UniqueAdmin : CharacterAdminTab
     {
         // Unlike SetUniqueInfo, this has no fallback to the leader when the selected character is
         // not found, so characterdata can be null.
-        CharacterAdmin tabadmin = m_InventorySequence.m_Tabs[(int)(letter_Tab.uj_characterinfo)] as CharacterAdmin;
+        CharacterAdmin tabadmin = m_InventorySequence.m_Tabs[(int)newInventory.TabType.CharacterAdmin] as CharacterAdmin;
         CharacterDataInfo characterdata = null;
         PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
         if (tabadmin.characterproperty == null)

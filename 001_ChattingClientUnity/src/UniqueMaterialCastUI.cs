@@ -37,7 +37,7 @@ public class UniqueMaterialCastUI : UIAnimationResultUI
         m_UniqueMaterialInfo = UIAniSequence.m_ResultInfo as MaterialItemInfo;
 
 		// The received count is read from the last lottery result packet, not from the item info.
-		PKT_LotteryResult recv = (PKT_LotteryResult)cPacketManager.Instance.Allocate((int)net.fenreto.dreamc.proto.CLIENT_GS_CMD.G2C_LOTTERY_RESULT);
+		PKT_LotteryResult recv = (PKT_LotteryResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_LotteryResult);
 
          m_UniqueMaterialProperty = Table<UniqueMaterialTable, UniqueMaterialProperty>.GetProperty(m_UniqueMaterialInfo.Index);
 

@@ -99,7 +99,7 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
         m_uniqueadmin = TargetObj.GetComponent<UniqueAdmin>();
         m_InventorySeqence = m_uniqueadmin.m_InventorySequence;
         // With no selected character on the character tab the leader's data is used.
-        m_characteradmin = m_InventorySeqence.m_Tabs[(int)TABTYPE.CHARACTER] as CharacterAdmin;
+        m_characteradmin = m_InventorySeqence.m_Tabs[(int)newInventory.TabType.CharacterAdmin] as CharacterAdmin;
 
         PKT_GetUserInfoResult resInfo = cPacketManager.Instance.GetUserInfoResult();
         if (m_characteradmin.characterproperty == null)
@@ -123,7 +123,7 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
         m_MaterialProperty = Table<UniqueMaterialTable, UniqueMaterialProperty>.GetProperty(itemindex);
         // Reads the last enchant result the packet manager holds, so this must run after the
         // server reply has been stored.
-        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(PacketList.PKT_SC_ENCHANTUNIQUEITEM_RESULT);
+        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
         
         for (int i = 0; i < m_UniqueStartSlotIcon.Length; i++)
         {
@@ -179,7 +179,7 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
     }
     void SetLeanConfirm()
     {
-        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(PacketList.PKT_SC_ENCHANTUNIQUEITEM_RESULT);
+        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
         // An exchange of an occupied slot goes to a confirm dialog, which gets the admin to
         // continue from there; otherwise the result shows after a short delay.
         if (m_OldSkillIndex != 0 && resEnchant.isExchange)
@@ -239,8 +239,8 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
 
 
 
-        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(PacketList.PKT_SC_ENCHANTUNIQUEITEM_RESULT);
-        PKT_EnchantUniqueItem reqEnchant = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate(PacketList.PKT_CS_ENCHANTUNIQUEITEM);
+        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
+        PKT_EnchantUniqueItem reqEnchant = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItem);
 
 
         UniqueMaterialProperty property = null;
@@ -317,7 +317,7 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
     {
         bool returnvalue = true;
 
-        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(PacketList.PKT_SC_ENCHANTUNIQUEITEM_RESULT);
+        PKT_EnchantUniqueItemResult resEnchant = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
       
         List<int> OldSlotList = resEnchant.OldSlotList;
 

@@ -6,6 +6,13 @@ public class UniqueMaterialTable : Table<UniqueMaterialTable, UniqueMaterialProp
 {
     public UniqueMaterialTable() { }
 
+    public enum UNIQUE_MATERIALTYPE
+    {
+        UpgradeItem = (int)UniqueMaterialType.Upgrade,
+        SkillBook = (int)UniqueMaterialType.SkillBook,
+        Rune = (int)UniqueMaterialType.Rune,
+    }
+
     /// <summary>
     /// Both sprite maps are built on first access and then reused for the process lifetime.
     /// </summary>

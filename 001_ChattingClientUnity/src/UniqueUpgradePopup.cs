@@ -123,7 +123,7 @@ public class UniqueUpgradePopup : MonoBehaviour {
         // This finds the material by unique type and material type only. IsShortageMaterial
         // matches by the exp row's item index, so the count shown and the colour can come from
         // different records.
-        MaterialItemInfo MatInfo = user.MaterialItemInven.Find(rx => rx.GetMaterialProperty().UniqueType == (int)m_UniqueType && rx.GetMaterialProperty().MaterialType == (int)e_MaterialType.MaterialType_UniqueEXP);
+        MaterialItemInfo MatInfo = user.MaterialItemInven.Find(rx => rx.GetMaterialProperty().UniqueType == (int)m_UniqueType && rx.GetMaterialProperty().MaterialType == (int)UniqueMaterialType.Upgrade);
         int MatCount = 0;
         if(MatInfo == null)
         {
@@ -260,8 +260,8 @@ public class UniqueUpgradePopup : MonoBehaviour {
         WindowManager.Instance.DoModal(ModalType.ModalType_NpcAlram);
         AlramNpcInfo info = new AlramNpcInfo();
         // Property is null when no row of this type exists, and it is passed on unchanged.
-        info.Property = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == (int)AlramNpcProperty.AlramType.UNIQUE_UPGRADE);
-        info.Type = (int)AlramNpcProperty.AlramType.UNIQUE_UPGRADE;						//유니크 업그레이드시 설명하는 아이템 타입
+        info.Property = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == (int)AlramType.UniqueUpgradeShortage);
+        info.Type = (int)AlramType.UniqueUpgradeShortage;						//유니크 업그레이드시 설명하는 아이템 타입
         info.m_AddInfo = m_UniqueType;
         alaram.SetAlramNcpProperty(info, GotoSeizer);   // 이동창 올림
     }
@@ -368,7 +368,7 @@ public class UniqueUpgradePopup : MonoBehaviour {
     }
     void SetNeedMaterial() {
         PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
-        MaterialItemInfo MatInfo = user.MaterialItemInven.Find(rx => rx.GetMaterialProperty().UniqueType == (int)m_UniqueType && rx.GetMaterialProperty().MaterialType == (int)e_MaterialType.MaterialType_UniqueEXP);
+        MaterialItemInfo MatInfo = user.MaterialItemInven.Find(rx => rx.GetMaterialProperty().UniqueType == (int)m_UniqueType && rx.GetMaterialProperty().MaterialType == (int)UniqueMaterialType.Upgrade);
         int MatCount = 0;
         if(MatInfo == null)
         {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using net.fenreto.dreamc.proto;
-using Mabinogi;
 
 /// <summary>
 /// Result screen for a unique item upgrade. Item data comes from the table entry for the result ID;

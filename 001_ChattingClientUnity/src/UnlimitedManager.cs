@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Obderia;
 using System.Text;
 
 public class UnlimitedManager : SingletonMonoBehaviour<UnlimitedManager>
@@ -24,6 +23,17 @@ public class UnlimitedManager : SingletonMonoBehaviour<UnlimitedManager>
     private int m_CurrentRound = 0;
 
     public bool IsRoundClear { get; set; }
+
+    UIGameUtil m_UIGameUtil;
+    UIGameUtil mUIGameUtil
+    {
+        get
+        {
+            if (m_UIGameUtil == null)
+                m_UIGameUtil = gameObject.AddComponent<UIGameUtil>();
+            return m_UIGameUtil;
+        }
+    }
 
     public int MapEndRound
     {

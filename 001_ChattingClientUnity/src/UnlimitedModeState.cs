@@ -50,7 +50,7 @@ public class UnlimitedModeState : QuestPlayState
         if (m_mapList.Count == 0)
         {
             m_mapList.Clear();
-            m_mapList = new List<string>(QuestManager.Instance.selectedquest.GetMapNameList());
+            m_mapList = new List<string>(QuestManager.Instance.selectedquest.GetMapNameList(0));
         }
 
         // Random.Range with int bounds excludes the upper bound; with three maps it returns 0, 1

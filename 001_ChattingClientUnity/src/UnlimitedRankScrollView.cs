@@ -17,7 +17,7 @@ public class UnlimitedRankScrollView : CustomInfiniteScrollViewMono<PetBattleRan
     {
         // The row count follows the last total-ranking result that was received.
         PKT_GetUnlimitedTotalRankingResult packet =
-        cPacketManager.Instance.Allocate((uint)(Packet.PACKET_DEF.PKT_SC_UNLIMITED_GET_TOTAL_RANKING_RESULT)) as PKT_GetUnlimitedTotalRankingResult;
+        cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_GetUnlimitedTotalRankingResult)) as PKT_GetUnlimitedTotalRankingResult;
 
         ScrollView.DataNum = packet.RankerList.Count;
         ScrollView.Init();
@@ -31,7 +31,7 @@ public class UnlimitedRankScrollView : CustomInfiniteScrollViewMono<PetBattleRan
             return null;
 
         PKT_GetUnlimitedTotalRankingResult packet =
-        cPacketManager.Instance.Allocate((uint)(Packet.PACKET_DEF.PKT_SC_UNLIMITED_GET_TOTAL_RANKING_RESULT)) as PKT_GetUnlimitedTotalRankingResult;
+        cPacketManager.Instance.Allocate((uint)(ePacketID.PKT_GetUnlimitedTotalRankingResult)) as PKT_GetUnlimitedTotalRankingResult;
 
         // The packet is read again for each row; rows past the end of the current list return
         // null.

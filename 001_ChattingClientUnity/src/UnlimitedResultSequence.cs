@@ -53,7 +53,7 @@ public class UnlimitedResultSequence : GameSeqence {
 
 	void OnActivateWindow()
 	{
-		PKT_FinishUnlimitedResult result = cPacketManager.Instance.Allocate((uint)SERVICE_ID.SID_FinishUnlimitedResultResult) as PKT_FinishUnlimitedResult;
+		PKT_FinishUnlimitedResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnlimitedResult) as PKT_FinishUnlimitedResult;
 		// When items were rewarded, the reward animation is shown first; FinishSetUI is then
 		// reached through NextStep.
 		if (result.ItemIndex.Count > 0)
@@ -66,7 +66,7 @@ public class UnlimitedResultSequence : GameSeqence {
 
 	IEnumerator FireWork()
 	{
-		PKT_FinishUnlimitedResult result = cPacketManager.Instance.Allocate((uint)SERVICE_ID.SID_FinishUnlimitedResultResult) as PKT_FinishUnlimitedResult;
+		PKT_FinishUnlimitedResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnlimitedResult) as PKT_FinishUnlimitedResult;
 		m_UpdateTitle.SetActive(true);
 		m_UpdateScoreAni.Play();
 		m_UpdateScore.text = string.Format("{0:#,0}", result.Point);

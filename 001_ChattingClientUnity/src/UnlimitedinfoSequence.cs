@@ -28,19 +28,19 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 			cPacket.AddEventPanel(6159, this.gameObject);
 			AddPacketAction(6158, 6159);
 
-			cPacket.AddEventPanel((uint)SERVICE_ID.SID_GetUnlimitedTotalRankingResult, this.gameObject);
-			AddPacketAction((ushort)PACKET_ID.PACKET_GetUnlimitedTotalRanking, (uint)SERVICE_ID.SID_GetUnlimitedTotalRankingResult);
-			cPacketManager.Instance.AddHandler((ushort)SERVICE_ID.SID_GetUnlimitedTotalRankingResult, GetUnlimitedTotalRankingResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetUnlimitedTotalRankingResult, this.gameObject);
+			AddPacketAction((ushort)ePacketID.PKT_GetUnlimitedTotalRanking, (uint)ePacketID.PKT_GetUnlimitedTotalRankingResult);
+			cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_GetUnlimitedTotalRankingResult, GetUnlimitedTotalRankingResult);
 
-			cPacket.AddEventPanel((uint)SERVICE_ID.SID_GetBuddyHomeUserInfoResult, this.gameObject);
-			AddPacketAction((ushort)PACKET_ID.PACKET_GetBuddyHomeUserInfo, (uint)SERVICE_ID.SID_GetBuddyHomeUserInfoResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, this.gameObject);
+			AddPacketAction((ushort)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
 
-			AddPacketAction((ushort)PACKET_ID.PACKET_GetUnlimitedCharInfo, (uint)SERVICE_ID.SID_GetUnlimitedCharInfoResult);
-			cPacketManager.Instance.AddHandler((ushort)SERVICE_ID.SID_GetUnlimitedCharInfoResult, GetUnlimitedCharInfoResult);
+			AddPacketAction((ushort)ePacketID.PKT_GetUnlimitedCharInfo, (uint)ePacketID.PKT_GetUnlimitedCharInfoResult);
+			cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_GetUnlimitedCharInfoResult, GetUnlimitedCharInfoResult);
 
-			cPacket.AddEventPanel((uint)SERVICE_ID.SID_GetUnlimitedInfoResult, gameObject);
-			AddPacketAction((ushort)PACKET_ID.PACKET_GetUnlimitedInfo, (uint)SERVICE_ID.SID_GetUnlimitedInfoResult);
-			cPacketManager.Instance.AddHandler((ushort)SERVICE_ID.SID_GetUnlimitedInfoResult, GetUnlimitedInfoResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetUnlimitedInfoResult, gameObject);
+			AddPacketAction((ushort)ePacketID.PKT_GetUnlimitedInfo, (uint)ePacketID.PKT_GetUnlimitedInfoResult);
+			cPacketManager.Instance.AddHandler((ushort)ePacketID.PKT_GetUnlimitedInfoResult, GetUnlimitedInfoResult);
         }
 
     }
@@ -252,7 +252,7 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 
 	void OnGetBuddyHomeUserInfo()
 	{
-		PKT_GetBuddyHomeUserInfoResult result = cPacketManager.Instance.Allocate((uint)SERVICE_ID.SID_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
+		PKT_GetBuddyHomeUserInfoResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 		if (result.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
@@ -280,7 +280,7 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 			WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), OnReturnBack);
 			return -1;
 		}
-		PKT_FinishUnlimitedResult TotalResult = cPacketManager.Instance.Allocate((uint)SERVICE_ID.SID_FinishUnlimitedResultResult) as PKT_FinishUnlimitedResult;
+		PKT_FinishUnlimitedResult TotalResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnlimitedResult) as PKT_FinishUnlimitedResult;
 		// The current score is kept in the finish packet as OldPoint before the run overwrites it.
 		TotalResult.OldPoint = result.Point;
 		var State = Main.Instance.Machine.GetState2<PvpModeState>(StateGroupType.Game, StateType.Game_PvpModeState);
@@ -293,7 +293,7 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 
 	void InitPopup(long uid)
 	{
-		PKT_GetUnlimitedTotalRankingResult Info = cPacketManager.Instance.Allocate((uint)SERVICE_ID.SID_GetUnlimitedTotalRankingResult) as PKT_GetUnlimitedTotalRankingResult;
+		PKT_GetUnlimitedTotalRankingResult Info = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUnlimitedTotalRankingResult) as PKT_GetUnlimitedTotalRankingResult;
 		// The popup opens only for a user found in the cached ranking list.
 		UnlimitedRankerInfo rankInfo = Info.RankerList.Find(x => x.UserUID == uid);
 		if (rankInfo == null)
@@ -306,11 +306,11 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 
 	void LateUpdate()
 	{
-		if (m_myCameraList[0] == null)
+		if (MyCameraList[0] == null)
 			return;
 
 		RaycastHit hit;
-		Ray ray = m_myCameraList[0].ScreenPointToRay(Input.mousePosition);
+		Ray ray = MyCameraList[0].ScreenPointToRay(Input.mousePosition);
 		if (Input.GetMouseButtonDown(0))
 		{
 			// A click on a GameUI collider that is not a formation slot cancels swap mode. A click

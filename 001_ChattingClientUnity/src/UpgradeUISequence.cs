@@ -38,7 +38,7 @@ public class UpgradeUISequence : GameSeqence
 			return;			
 		}
 		
-		PKT_EnchantItem packet = (PKT_EnchantItem)cPacketManager.Instance.Allocate((uint)Packet.PACKET_DEF.PKT_CS_ENCHANT_ITEM);
+		PKT_EnchantItem packet = (PKT_EnchantItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantItem);
 		cPacketManager.Instance.SendProto(packet);
 		
 	}
@@ -65,7 +65,7 @@ public class UpgradeUISequence : GameSeqence
 		m_ChkBoxWeardItem.value = true;
 		
 		// The gem count is cached in m_nGem for the cost check on slot clicks.
-		PKT_GetUserInfoResult userInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)Packet.PACKET_DEF.PKT_SC_GET_USER_INFO_RESULT);
+		PKT_GetUserInfoResult userInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		
 		m_nGem = (int)userInfo.Gem;
 		m_GemNum.text = userInfo.Gem.ToString();
@@ -116,7 +116,7 @@ public class UpgradeUISequence : GameSeqence
 		m_ViewCamera.transform.localPosition = m_ViewCameraPosition;
 
         PKT_GetUserInfoResult userInfoPacket = cPacketManager.Instance.GetUserInfoResult();
-        PKT_SelectCharacterResult selCharPacket = cPacketManager.Instance.SelectCharacterResult();
+        PKT_GetUserInfoResult selCharPacket = userInfoPacket;
 
 
 		// The first four equip positions, looked up by number; a value of 0 means that slot is
@@ -129,7 +129,7 @@ public class UpgradeUISequence : GameSeqence
 			if (itemindex == 0)
 				continue;
 
-			ItemInfo itemInfo = selCharPacket.CharInven.Find(x => x.Index == itemindex);
+			ItemInfo itemInfo = selCharPacket.ItemInven.Find(x => x.Index == itemindex);
 
 			if (itemInfo == null)
 				continue;
@@ -178,10 +178,10 @@ public class UpgradeUISequence : GameSeqence
     private void OnSlot_Armor()
     {
         m_ViewCamera.transform.localPosition = m_ViewCameraPosition;
-        PKT_SelectCharacterResult SelCharPacket = cPacketManager.Instance.GetSelectCharacterResult();
-        for (int i = 0; i < SelCharPacket.CharInven.Count; i++)
+        PKT_GetUserInfoResult SelCharPacket = cPacketManager.Instance.GetUserInfoResult();
+        for (int i = 0; i < SelCharPacket.ItemInven.Count; i++)
         {
-            MasterItemsProperty ItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty((int)SelCharPacket.CharInven[i].Index);
+            MasterItemsProperty ItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty((int)SelCharPacket.ItemInven[i].Index);
             if (ItemProperty.Equip == (int)(ItemAttribute_Type.AT_ARMOR))
             {
                 GameObject SlotItem = NGUITools.AddChild(m_ScrollView, m_UgradeSlotItem);
@@ -189,8 +189,8 @@ public class UpgradeUISequence : GameSeqence
                 // Keyed by inventory position, so every armor item gets its own entry.
                 UpgradeSlotItems.Add(i, SlotItem);
                 SlotItem.GetComponent<UIDragCamera>().draggableCamera = m_ViewCamera.GetComponent<UIDraggableCamera>();
-                SlotItem.GetComponent<UpgradeUISlotItemSeq>().m_ItemInfo = SelCharPacket.CharInven[i];
-                SlotItem.GetComponent<UpgradeUISlotItemSeq>().SetItemValue(this.gameObject, SelCharPacket.CharInven[i].Index);
+                SlotItem.GetComponent<UpgradeUISlotItemSeq>().m_ItemInfo = SelCharPacket.ItemInven[i];
+                SlotItem.GetComponent<UpgradeUISlotItemSeq>().SetItemValue(this.gameObject, SelCharPacket.ItemInven[i].Index);
             }
 
         }
@@ -226,20 +226,20 @@ public class UpgradeUISequence : GameSeqence
 	/// </summary>
 	private int FindInvenItemCategorySlot(ref ItemInfo iteminfo, int category)
 	{
-		PKT_SelectCharacterResult charSel = cPacketManager.Instance.GetSelectCharacterResult();
+		PKT_GetUserInfoResult charSel = cPacketManager.Instance.GetUserInfoResult();
 
-		for (int i = 0; i < charSel.CharInven.Count; i++)
+		for (int i = 0; i < charSel.ItemInven.Count; i++)
 		{
-			if (charSel.CharInven[i] == null)
+			if (charSel.ItemInven[i] == null)
 				continue;
 
-			MasterItemsProperty ItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(charSel.CharInven[i].Index);
+			MasterItemsProperty ItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(charSel.ItemInven[i].Index);
 			if (ItemProperty == null)
 				continue;
 
 			if (ItemProperty.Equip == category)
 			{
-				iteminfo = charSel.CharInven[i];
+				iteminfo = charSel.ItemInven[i];
 				return i;
 			}
 
@@ -360,7 +360,7 @@ public class UpgradeUISequence : GameSeqence
 		// The enchant result handler is registered only when the packet manager exists.
 		if(cPacketManager.Instance != null) {
 			//강화 패킷
-			cPacketManager.Instance.AddHandler((uint)Packet.PACKET_DEF.PKT_SC_ENCHANT_ITEM_RESULT, OnEnchantItemResult);
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_EnchantItemResult, OnEnchantItemResult);
 		}
 		
 	}

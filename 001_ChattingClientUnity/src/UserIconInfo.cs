@@ -59,7 +59,7 @@ public class UserIconInfo : SetUserIconInfo
 
     public void InitCoolTime(float time)
     {
-        m_cooltimeController.InitCoolTime(time);
+        m_cooltimeController.InitCoolTime(time, false);
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using net.fenreto.m2.chat.proto;
 
 /// <summary>
 /// Class for GameUser data used in part 2

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using net.fenreto.dreamc.proto;
-using Common.Log;
 
 /// <summary>
 /// Class for GameUser data used in part 2

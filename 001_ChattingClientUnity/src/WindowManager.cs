@@ -1031,7 +1031,7 @@ public class WindowManager : MonoBehaviour
 
     }
 
-    public UIModal DoModal(string text, string oktextA, Callback callbackok)
+    public UIModal DoModal(string text, string oktextA, Callback callbackok = null)
     {
         ModalType index = ModalType.ModalType_LoginModalOKCancel;
 
@@ -1122,7 +1122,7 @@ public class WindowManager : MonoBehaviour
         modal.SetModalText(type , text , ok, string.Empty);
         modal.callbackOnOk = callback;
     }
-    public void MessageBox(ModalType type, string text, Callback callback)
+    public void MessageBox(ModalType type, string text, Callback callback = null)
     {
         UIModal modal = DoModal(type);
         modal.SetModalText(type, text, string.Empty, string.Empty);

@@ -7,6 +7,8 @@ using UnityEngine;
 public enum e_QuestPartyFormation
 {
 	Hero = 0,
+	// The hero leads: the member whose place is checked against forward slots.
+	Forward = Hero,
 	QuestPet1 = 1,
 	QuestPet2 = 2,
 	QuestPet3 = 3,

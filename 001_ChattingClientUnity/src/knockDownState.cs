@@ -114,7 +114,7 @@ public class knockDownState : CharacterState {
 
 		if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest_Defence) &&
 			Owner.DefenceTowerMob) {
-			if (Owner.Criminal != null && Owner.Criminal.Property.TowerKind == TowerType.Attaking) {
+			if (Owner.Criminal != null && Owner.Criminal.Property.TowerKind == TOWER_KIND.TOWER_KIND_NONE) {
 				Owner.Target = Owner.Criminal;
 			} else {
 				AIGotoDefenceTowerState towerstate = Machine.GetState(StateGroupType.AI, StateType.AI_GotoDefenceTowerState)

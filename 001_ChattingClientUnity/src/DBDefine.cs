@@ -1,0 +1,38 @@
+/// <summary>
+/// The server's numbering of seizer tower, battle log and guard pet states.
+/// </summary>
+public static class DBDefine
+{
+	public enum SEIZER_TOWER_STATE
+	{
+		STATE_VOID = (int)TOWER_STATE.BASE,
+		STATE_NORMAL = (int)TOWER_STATE.TOWER_STATE_SAVE_PRODUCTION,
+		STATE_FAST_PRODUCTION = (int)TOWER_STATE.TOWER_STATE_SAVE_PRODUCTION_FAST,
+		STATE_CREATURE_DEAD = (int)TOWER_STATE.TOWER_STATE_SAVE_PRODUCTION_FASTING,
+		STATE_UPGRADE = (int)TOWER_STATE.TOWER_STATE_SAVE_UPGRADE,
+		STATE_UNDER_ATTACK = (int)TOWER_STATE.UNDER_ATTACK,
+		STATE_RE_ATTACK = (int)TOWER_STATE.UNDER_ATTACK_END,
+	}
+
+	/// <summary>
+	/// SeizerBattleLog.BattleState, seen from the defending tower's owner. The plunder log holds
+	/// BATTLE_LOSE and DEFEND_SUCCESS; DEFEND_SUCCESS (3) counts as a defence win.
+	/// </summary>
+	public enum SEIZER_BATTLE_STATE
+	{
+		NONE = 0,
+		BATTLE_SUCCESS = 1,
+		UNDER_ATTACK_DEFENCE_FAIL = BATTLE_SUCCESS,
+		BATTLE_LOSE = 2,
+		PLUNDER_SUCCESS = BATTLE_LOSE,
+		PLUNDER_DEFENCE_FAIL = BATTLE_LOSE,
+		DEFEND_SUCCESS = 3,
+		PLUNDER_FAIL = DEFEND_SUCCESS,
+		RANK_BATTLE_DEFENCE_FAIL = 4,
+	}
+
+	public enum PET_SIEZER_STATE
+	{
+		STATE_NORMAL = 0,
+	}
+}

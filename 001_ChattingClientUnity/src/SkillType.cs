@@ -1,0 +1,6 @@
+// Skill table "type": whether the skill is aimed at a target.
+public enum SkillType
+{
+	none,
+	ontarget,
+}
