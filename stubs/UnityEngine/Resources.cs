@@ -20,12 +20,22 @@ namespace UnityEngine
 			{
 				foreach (string ext in s_extensions)
 				{
-					string file = Path.Combine(Folder, path + ext);
-					if (File.Exists(file))
+					string file = Find(path + ext);
+					if (file != null)
 						return new TextAsset(Path.GetFileName(path), File.ReadAllBytes(file));
 				}
 			}
 			Debug.Log("[Engine] Resources.Load " + path + " (" + systemTypeInstance.Name + "): not shipped");
+			return null;
+		}
+
+		// The engine matches asset paths without regard to case.
+		static string Find(string relative)
+		{
+			if (!Directory.Exists(Folder)) return null;
+			foreach (string file in Directory.EnumerateFiles(Folder, "*", SearchOption.AllDirectories))
+				if (string.Equals(Path.GetRelativePath(Folder, file).Replace('\\', '/'), relative, StringComparison.OrdinalIgnoreCase))
+					return file;
 			return null;
 		}
 
