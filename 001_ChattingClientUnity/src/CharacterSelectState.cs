@@ -195,7 +195,7 @@ public class CharacterSelectState : GameState
 
 	public void RefreshSlot()
 	{
-		UITable table = WindowManager.Instance.getTable();
+		UITable table = WindowManager.Instance.getTable(UIIndex);
 		
 		foreach (Transform child in table.children)
 		{

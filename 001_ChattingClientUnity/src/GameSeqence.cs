@@ -23,10 +23,9 @@ public class GameSeqence : MonoBehaviour
 
 	static Dictionary<Atlas_Type, UIAtlas> s_atlas = new Dictionary<Atlas_Type, UIAtlas>();
 
-	// What AddPacketAction registered, so RemovePacketAction can take it off again. A request's
-	// action is wrapped once per id, so registering it again does not add it twice.
-	Dictionary<uint, cPacket.PacketActionDelegate> m_sendActions = new Dictionary<uint, cPacket.PacketActionDelegate>();
-	List<KeyValuePair<uint, cPacket.PacketActionDelegate>> m_resultActions = new List<KeyValuePair<uint, cPacket.PacketActionDelegate>>();
+	// The actions AddPacketAction handed to cPacketManager, each wrapped once so that adding it
+	// again does not run it twice and RemovePacketAction can switch them all off.
+	Dictionary<KeyValuePair<uint, cPacket.PacketActionDelegate>, cPacket.PacketActionDelegate> m_packetActions = new Dictionary<KeyValuePair<uint, cPacket.PacketActionDelegate>, cPacket.PacketActionDelegate>();
 	bool m_packetRemoved = false;
 	UIGameUtil m_UIGameUtil;
 
@@ -120,44 +119,35 @@ public class GameSeqence : MonoBehaviour
 		AddPacketAction(sendId, ActionWaitPacket, resultId, StopWaitForPacket);
 	}
 
-	/// <summary>
-	/// sendAction runs when request sendId is sent, resultAction when its answer resultId comes.
-	/// </summary>
 	protected void AddPacketAction(uint sendId, cPacket.PacketActionDelegate sendAction, uint resultId, cPacket.PacketActionDelegate resultAction)
 	{
-		m_packetRemoved = false;
-
-		cPacket.PacketActionDelegate send;
-		if (!m_sendActions.TryGetValue(sendId, out send))
-		{
-			send = delegate { if (!m_packetRemoved) sendAction(); };
-			m_sendActions[sendId] = send;
-		}
-		cPacketManager.Instance.ReservationAction(sendId, send);
-
-		cPacketManager.Instance.Allocate(resultId).AddPacketAction(resultAction);
-		KeyValuePair<uint, cPacket.PacketActionDelegate> result = new KeyValuePair<uint, cPacket.PacketActionDelegate>(resultId, resultAction);
-		if (!m_resultActions.Contains(result))
-			m_resultActions.Add(result);
+		AddPacketAction(sendId, sendAction);
+		AddPacketAction(resultId, resultAction);
 	}
 
 	/// <summary>
-	/// Called by GameState before the window is destroyed: its requests and answers no longer run
-	/// its actions.
+	/// action runs whenever packet id goes out (a request) or comes back (a result, good or bad).
+	/// </summary>
+	protected void AddPacketAction(uint id, cPacket.PacketActionDelegate action)
+	{
+		m_packetRemoved = false;
+
+		KeyValuePair<uint, cPacket.PacketActionDelegate> key = new KeyValuePair<uint, cPacket.PacketActionDelegate>(id, action);
+		cPacket.PacketActionDelegate wrapped;
+		if (!m_packetActions.TryGetValue(key, out wrapped))
+		{
+			wrapped = delegate { if (!m_packetRemoved) action(); };
+			m_packetActions[key] = wrapped;
+		}
+		cPacketManager.Instance.ReservationAction(id, wrapped);
+	}
+
+	/// <summary>
+	/// Called by GameState before the window is destroyed: its packets no longer run its actions.
 	/// </summary>
 	public void RemovePacketAction()
 	{
 		m_packetRemoved = true;
-		if (cPacketManager.Instance == null)
-			return;
-
-		foreach (KeyValuePair<uint, cPacket.PacketActionDelegate> pair in m_resultActions)
-		{
-			cPacket packet = cPacketManager.Instance.Allocate(pair.Key);
-			if (packet != null)
-				packet.RemovePacketAction(pair.Value);
-		}
-		m_resultActions.Clear();
 	}
 
 	/// <summary>

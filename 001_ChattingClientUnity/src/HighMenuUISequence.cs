@@ -182,7 +182,7 @@ public class HighMenuUISequence : GameSeqence
 		}
 
 		// 강종시 알람은 제거		
-		IngamePlay.Instance.AlramNpcList.RemoveAll(rx => (rx.Type == (int)alram_type.Quest));
+		IngamePlay.Instance.AlramNpcList.RemoveAll(rx => (rx.Type == (int)AlramType.Intrusion));
 		GotoState(state);
 	}
 

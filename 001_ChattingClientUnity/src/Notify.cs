@@ -708,31 +708,31 @@ public class Notify
             
             // Only one ACHIEVE alarm exists at a time. Later completions raise its Count instead
             // of adding another entry.
-            if (IngamePlay.Instance.AlramNpcList.Exists((AlramNpcInfo rx) => rx.Type == (int)AlramNpcType.ACHIEVE))
+            if (IngamePlay.Instance.AlramNpcList.Exists((AlramNpcInfo rx) => rx.Type == (int)AlramType.Mission))
             {
-                AlramNpcInfo _Alraminfo = IngamePlay.Instance.AlramNpcList.Find((AlramNpcInfo rx) => rx.Type == (int)AlramNpcType.ACHIEVE);
+                AlramNpcInfo _Alraminfo = IngamePlay.Instance.AlramNpcList.Find((AlramNpcInfo rx) => rx.Type == (int)AlramType.Mission);
                 _Alraminfo.Count++;
             }
             else
             {
                 //alram 
                 AlramNpcInfo _Alraminfo = new AlramNpcInfo();
-                _Alraminfo.Type = (int)AlramNpcType.ACHIEVE;
+                _Alraminfo.Type = (int)AlramType.Mission;
                 // TabType stays at its default for any mission tab type not listed here. The alarm
                 // table lookup below then decides whether the alarm is added.
                 switch (_property.TabType)
                 {
                 case (int)AchieveType.ACHIEVE:
-                    _Alraminfo.TabType = (int)AlramNpcTabType.ACHIEVE;
+                    _Alraminfo.TabType = (int)AlramTabType.PerformMission;
                     break;
                 case (int)AchieveType.DAY:
-                    _Alraminfo.TabType = (int)AlramNpcTabType.MISSION_DAY;
+                    _Alraminfo.TabType = (int)AlramTabType.DayMission;
                     break;
                 case (int)AchieveType.WEEK:
-                    _Alraminfo.TabType = (int)AlramNpcTabType.MISSION_WEEK;
+                    _Alraminfo.TabType = (int)AlramTabType.WeekMission;
                     break;
                 case (int)AchieveType.FRIENDS:
-                    _Alraminfo.TabType = (int)AlramNpcTabType.MISSION_FRIENDS;
+                    _Alraminfo.TabType = (int)AlramTabType.EventMission;
                     break;
                 }
                 AlramNpcProperty _property2 = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(((AlramNpcProperty rx) => rx.TabType == _Alraminfo.TabType));

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Com.Velverix.Report;
 
 public class QuestManager : MonoBehaviour
 {
@@ -1395,7 +1394,7 @@ public class QuestManager : MonoBehaviour
         WorldManager.Instance.StopFight = true;
 
         m_IntrusionUI = ResourceManager.Instance.RetrieveObject<GameObject>("Resources/UI/WarningBG_01");
-        m_IntrusionUI = NGUITools.AddChild(OnlyQuestWindow.Instance.m_WarningParent, m_IntrusionUI);
+        m_IntrusionUI = NGUITools.AddChild(QuestWindowAction.Instance.m_WarningParent, m_IntrusionUI);
 
         StartCoroutine("WaitWarning");
     }
@@ -1417,14 +1416,14 @@ public class QuestManager : MonoBehaviour
         RealTimeAlramManager.Instance.ShowAlram(RealTimeAlramAction.AlramType.INTRUTION_KILL, 0);
 
         // 아이템 박스 생성
-        IntrusionBoxItem items = GameObjGenerator.Instance.CreateDropItem<IntrusionBoxItem>(chr, "IntrusionItemBox", 1.0f);
+        IntrusionBoxItem items = GameObjGenerator.Instance.CreateDropItem<IntrusionBoxItem>(chr, "IntrusionItemBox", 1.0f, null);
 
         // 화면에 생성
         Vector3 Worldpos = SingletonMonoBehaviour<CameraManager>.Instance.m_mainCamera.WorldToScreenPoint(chr.transform.position);
         items.transform.position = WindowManager.Instance.CameraMainUI.ScreenToWorldPoint(Worldpos);
         items.transform.localPosition = new Vector3(items.transform.localPosition.x, items.transform.localPosition.y, 0.0f);
-        items.m_Target = OnlyQuestWindow.Instance.m_BlackHoleParent;
-        items.transform.parent = OnlyQuestWindow.Instance.m_BlackHoleParent.transform;
+        items.m_Target = QuestWindowAction.Instance.m_BlackHoleParent;
+        items.transform.parent = QuestWindowAction.Instance.m_BlackHoleParent.transform;
         m_IntrutionBox = items.gameObject;
     }
 

@@ -51,7 +51,7 @@ public class QuestResultAnimation : MonoBehaviour
 
             m_AreaSprite.gameObject.SetActive(false);
             m_TypeSprite.gameObject.SetActive(false);
-			if (m_RewardItemProperty.ItemType == (int)eADD_TYPE.ADD_PET)
+			if (m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_PET)
             {
                 // For a pet, the reward index is also used as the pet ID and the character ID.
                 PetProperty pet_item = Table<PetTable, PetProperty>.GetProperty((int)RewardItemIdx);
@@ -82,10 +82,10 @@ public class QuestResultAnimation : MonoBehaviour
                 m_AreaSprite.gameObject.SetActive(true);
                 m_TypeSprite.gameObject.SetActive(true);
             }
-			else if (m_RewardItemProperty.ItemType == (int)eADD_TYPE.ADD_EQUIP ||
-				m_RewardItemProperty.ItemType == (int)eADD_TYPE.ADD_WEAPON ||
-				m_RewardItemProperty.ItemType == (int)eADD_TYPE.ADD_SHIELD ||
-				m_RewardItemProperty.ItemType == (int)eADD_TYPE.ADD_RING)
+			else if (m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR ||
+				m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_WEAPON ||
+				m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||
+				m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
             {
                 m_ItemIcon.SetUI(RewardItemIdx);
 				m_Name.text = string.Format("{0}", m_RewardItemProperty.Name);
@@ -285,11 +285,11 @@ public class QuestResultAnimation : MonoBehaviour
     void CreateStarAni(MasterItemsProperty property, ResultItem resultitem, Callback call)
     {
         //펫,장비만 별나옴
-        if (property.ItemType != (int)eADD_TYPE.ADD_PET &&
-			property.ItemType != (int)eADD_TYPE.ADD_EQUIP &&
-			property.ItemType != (int)eADD_TYPE.ADD_WEAPON &&
-			property.ItemType != (int)eADD_TYPE.ADD_SHIELD &&
-			property.ItemType != (int)eADD_TYPE.ADD_RING)
+        if (property.ItemType != (int)e_ItemType.ITEMTYPE_PET &&
+			property.ItemType != (int)e_ItemType.ITEMTYPE_ARMOR &&
+			property.ItemType != (int)e_ItemType.ITEMTYPE_WEAPON &&
+			property.ItemType != (int)e_ItemType.ITEMTYPE_HELMET &&
+			property.ItemType != (int)e_ItemType.ITEMTYPE_ACCESSORY)
         {
             return;
         }
@@ -306,17 +306,17 @@ public class QuestResultAnimation : MonoBehaviour
 		string star_sprite	= string.Empty;
         UISprite dest_star  = null;
 
-		if (property.ItemType == (int)eADD_TYPE.ADD_PET)
+		if (property.ItemType == (int)e_ItemType.ITEMTYPE_PET)
 		{
 			PetProperty pet_info = Table<PetTable, PetProperty>.GetProperty((int)property.ID);
 			star_level	= (int)pet_info.Star;
 			star_sprite = (pet_info.PetAwaken == 1) ? PetTable.GetAwakeStarSpriteName((int)pet_info.Star) : PetTable.GetStarSpriteName((int)pet_info.Star);
             dest_star   = resultitem.m_Star;
 		}
-		else if (property.ItemType == (int)eADD_TYPE.ADD_EQUIP ||
-				property.ItemType == (int)eADD_TYPE.ADD_WEAPON ||
-				property.ItemType == (int)eADD_TYPE.ADD_SHIELD ||
-				property.ItemType == (int)eADD_TYPE.ADD_RING)
+		else if (property.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR ||
+				property.ItemType == (int)e_ItemType.ITEMTYPE_WEAPON ||
+				property.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||
+				property.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
 		{
 			EquipItemInfoProperty eqinfo = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty((int)property.ID);
 			star_level	= (int)eqinfo.Star;

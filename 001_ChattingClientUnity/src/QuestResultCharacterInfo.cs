@@ -325,7 +325,7 @@ public class QuestResultCharacterInfo : MonoBehaviour
 
         m_DamageMAX = damagemax;
 
-        if (m_toggleType == QuestResultUISequence.ToggleType.INFO)
+        if (m_toggleType == QuestResultUISequence.ToggleType.EXP)
         {
             // Index 0 is the character. Every other index is a pet.
             if (m_questIndex == 0)

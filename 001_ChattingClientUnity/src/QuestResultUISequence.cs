@@ -150,7 +150,7 @@ public class QuestResultUISequence : GameSeqence
 	//시작전 queue 이니셜라이징
 	void Initialize()
 	{
-		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
 		//클리어 했다면 승리 타이틀로 변경
 		if(packet.IsQuestClear == true)
@@ -172,7 +172,7 @@ public class QuestResultUISequence : GameSeqence
 		//승리에 따라 다음 스테이지 버튼이 나와준다.
 		m_NextButton.gameObject.SetActive(IsNextStage());
 
-		PKT_StartQuestResult startpacket = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_StartQuestResult);
+		PKT_StartQuestResult startpacket = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
 				
 		for(int i=0;i<m_CharacterInfos.Count;i++ )
 		{
@@ -230,7 +230,7 @@ public class QuestResultUISequence : GameSeqence
 	
 	void SetUniqueReward()
 	{
-		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
 		PKT_GetUserInfoResult getuserpacket = cPacketManager.Instance.GetUserInfoResult();
 		
@@ -244,7 +244,7 @@ public class QuestResultUISequence : GameSeqence
 
 	void SetEffect()
 	{
-		PKT_FinishQuestResult packet = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)ePacketID.PKT_FinishQuestResult);
 
 		// With no known intrusion or reward item there is no effect to play, so the queue moves on
 		// at once.
@@ -311,7 +311,7 @@ public class QuestResultUISequence : GameSeqence
 	//리워드 보여주는데
 	void SetReward()
 	{
-		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 		
 		//보상 아이템
 
@@ -424,7 +424,7 @@ public class QuestResultUISequence : GameSeqence
 	//다음으로 가는 버튼 나타낸다.
 	bool IsNextStage()
 	{
-		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
 		int orderid =  QuestManager.Instance.selectedquest.ID;
 		
@@ -473,7 +473,7 @@ public class QuestResultUISequence : GameSeqence
 
 	void SetAnimation()
 	{
-		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_StartQuestResult);
+		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
 		
 		for(int i=0;i<m_CharacterInfos.Count;i++ )
 		{
@@ -544,7 +544,7 @@ public class QuestResultUISequence : GameSeqence
 
 		m_checkCount = 0;
 		
-		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_StartQuestResult);
+		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
 		
 		for(int i=0;i<m_CharacterInfos.Count;i++ )
 		{
@@ -568,7 +568,7 @@ public class QuestResultUISequence : GameSeqence
 	{
 		m_checkCount++;
 		
-		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_StartQuestResult);
+		PKT_StartQuestResult packet = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
 		
 		// This must match the packet's info count, so a board that never reports stops the cycle.
 		if(m_checkCount != packet.CurInfos.Count)
@@ -615,7 +615,7 @@ public class QuestResultUISequence : GameSeqence
 	//다음 스테이지 OnBtnNextStage
 	void OnBtnNextStage()
 	{
-		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(PacketName.PKT_FinishQuestResult);
+		PKT_FinishQuestResult packet = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 		
 		int orderid =  QuestManager.Instance.selectedquest.ID;
 		int nextid = 0;

@@ -56,6 +56,10 @@ public class QuestWindowAction : ConditionUIActionPanel
 	public BuffIconController m_bufficonController = new BuffIconController();
 
 	public GameObject m_BottomLeft;
+
+	// Parents of the intrusion warning and of the dropped intrusion box.
+	public GameObject m_WarningParent;
+	public GameObject m_BlackHoleParent;
     
 	protected override void Awake()
 	{
@@ -252,7 +256,7 @@ public class QuestWindowAction : ConditionUIActionPanel
 		{
 			m_autoiconSlot = m_AutoPlayObject.AddComponent<UIIconAutoSkill>();
 		}
-		m_autoiconSlot.InitEffect((int)ADVENTURE_SYSTEM.QUEST);
+		m_autoiconSlot.InitEffect((int)ButtonEffectTable.BUTTONTYPE.AUTO);
 		SetAutoMoveButton();
 		m_AutoPlayObject.SetActive(true);
 	}

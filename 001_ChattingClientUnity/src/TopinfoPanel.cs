@@ -429,7 +429,7 @@ public class TopinfoPanel : GameSeqence
         // stays empty here.
         m_uicontrollindexList.Clear();
         m_uicontrollcameraList.Clear();
-        foreach (InterFace index in m_uicontrollindexList)
+        foreach (WindowManager.WINDOWINDEX index in m_uicontrollindexList)
         {
             m_uicontrollcameraList.Add(WindowManager.Instance.getCotroll((int)(index)));
         }
@@ -698,7 +698,7 @@ public class TopinfoPanel : GameSeqence
     //HUD, 장비창에서 돌아올때 상단UI가 새로고침 하는 부분
     public void ResetSubWindow()
     {
-        if ( false == WindowManager.Instance.getWindowControll((int)InterFace.WINDOW_UNKNOWNCHARACTORUI).enabled )
+        if ( false == WindowManager.Instance.getWindowControll((int)WindowManager.WINDOWINDEX.WINDOW_UNKNOWNCHARACTORUI).enabled )
         {
             PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
             
@@ -892,7 +892,7 @@ public class TopinfoPanel : GameSeqence
         IngamePlay.Instance.GotoGoldShop();
     }
 
-    List<InterFace> m_uicontrollindexList = new List<InterFace>();
+    List<WindowManager.WINDOWINDEX> m_uicontrollindexList = new List<WindowManager.WINDOWINDEX>();
     List<UICamera> m_uicontrollcameraList = new List<UICamera>();
     public bool TopInfoSetting(StateType uiState)
     {

@@ -22,6 +22,16 @@ public class WindowManager : MonoBehaviour
 
     public LinkedList<Window> WindowFocus { get { return windowfocus; } }
 
+    /// <summary>
+    /// Slots of windows that the scene puts at fixed places in windows.
+    /// </summary>
+    public enum WINDOWINDEX
+    {
+        INVENTORY = 1,
+        UI_UPGRADE = 2,
+        WINDOW_UNKNOWNCHARACTORUI = 3,
+    }
+
    
 
 
@@ -1159,6 +1169,15 @@ public class WindowManager : MonoBehaviour
 
 
 
+    /// <summary>
+    /// The table of the window in front, or null.
+    /// </summary>
+    public UITable getTable()
+    {
+        int index = windows.IndexOf(GetActiveWindow());
+        return index < 0 ? null : getTable(index);
+    }
+
     public UITable getTable(int index)
     {
         UITable table = null;
@@ -1198,7 +1217,7 @@ public class WindowManager : MonoBehaviour
 		return null;
 	}
 
-    public GameSeqence getSequence(InterFace index)
+    public GameSeqence getSequence(WINDOWINDEX index)
     {
 
         return windows[(int)index].sequence;
