@@ -85,7 +85,7 @@ public class AIControlState : AIState
 
 		// Decides only while the character stands, so an attack or skill finishes first.
 		State current = Machine.GetCurrentState(StateGroupType.Character);
-		if (current != null && !current.IsDefault)
+		if (current != null && !current.IsDefault && current.Statetype != StateType.stand)
 			return;
 
 		AIState next = GetPassedAIBehavior();

@@ -2632,11 +2632,11 @@ public class Character : MonoBehaviour
 		if(Chrdatainfo == null)
 			return null;
 
-		TEAM_TYPE teamType;
+		PetBattleWinsReviseProperty.TEAM_TYPE teamType;
 		if (Hero == true || (PetOwner != null && PetOwner.Hero == true))
-			teamType = TEAM_TYPE.MY_TEAM;
+			teamType = PetBattleWinsReviseProperty.TEAM_TYPE.MY_TEAM;
 		else
-			teamType = TEAM_TYPE.OTHER_TEAM;
+			teamType = PetBattleWinsReviseProperty.TEAM_TYPE.OTHER_TEAM;
 		
 		PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
 		if( WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerUnderAttack) )

@@ -115,7 +115,7 @@ public class PKT_SeizerHeartBitResult : cPacket
                     return x.userId == uid;
                 }
             );
-        if (donateMember != null && donateMember.donateState == (int)GsfSeizerConnector.GuildSeizerTowerDonateMemberState.DONATE_MEMBER_EMPTY)
+        if (donateMember != null && donateMember.donateState == (int)GuildSeizerDonateType.DONATE_MEMBER_EMPTY)
         {
             returnValue = true;
         }

@@ -12,6 +12,9 @@ public class PKT_SetTutorialResult : cProtoPacket<Proto_SetTutorialResult>
 
 	public int ResultCode { get { return payload.resultCode; } }
 
+	// The tutorial bitmask as the server saved it.
+	public long TutorialBit { get { return payload.tutorialBit; } }
+
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }

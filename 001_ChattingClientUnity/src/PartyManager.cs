@@ -383,6 +383,11 @@ public class PartyManager : MonoBehaviour
         WaitForTexture(tex, EmptySprite, url, new Vector2(64, 64), succe, fail);
     }
 
+    public void WaitForTexture(DownloadTexture tex, UISprite EmptySprite, string url, Vector2 size)
+    {
+        WaitForTexture(tex, EmptySprite, url, size, null, null);
+    }
+
     /// <summary>
     /// Returns without loading only when the url is empty and tex already holds that same url.
     /// Otherwise a download always starts, even for a url already shown.

@@ -1974,8 +1974,8 @@ public class QuestManager : MonoBehaviour
         }
 
         AlramNpcInfo info = new AlramNpcInfo();
-        info.Type = (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_STAGE;
-        info.TabType = (int)AlramNpcTable.AlramNpcTab.ALRAM_HERO_CHANGE;
+        info.Type = (int)AlramType.HeroTutorial;
+        info.TabType = (int)AlramTabType.HeroTutorial;
         AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == info.Type);
         if (aNcpInfo == null)
         {
@@ -2027,7 +2027,7 @@ public class QuestManager : MonoBehaviour
 
         AlramNpcInfo info = new AlramNpcInfo();
         info.Type = 1;
-        info.TabType = (int)AlramNpcTable.AlramNpcTab.ALRAM_MODE_TANKER;
+        info.TabType = (int)AlramTabType.SeizerModeOpen;
         AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == info.Type);
         if (aNcpInfo == null)
         {
@@ -2075,7 +2075,7 @@ public class QuestManager : MonoBehaviour
 
         AlramNpcInfo info = new AlramNpcInfo();
         info.Type = 2;
-        info.TabType = (int)AlramNpcTable.AlramNpcTab.ALRAM_MODE_BRAWLER;
+        info.TabType = (int)AlramTabType.TAB_PetBattleModeOpne;
         AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == info.Type);
         if (aNcpInfo == null)
         {
@@ -2113,7 +2113,7 @@ public class QuestManager : MonoBehaviour
 
         AlramNpcInfo info = new AlramNpcInfo();
         info.Type = 3;
-        info.TabType = (int)AlramNpcTable.AlramNpcTab.ALRAM_MODE_UNLIMIT;
+        info.TabType = (int)AlramTabType.TAB_Unlimeted;
         AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == info.Type);
         if(aNcpInfo == null)
         {
@@ -2160,7 +2160,7 @@ public class QuestManager : MonoBehaviour
                 AlramNpcInfo info = new AlramNpcInfo();
                 info.Property = aNcpInfo;
                 info.ID = TempLeader.GetUniqueID(type);
-                info.Type = (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_UNIQUE;
+                info.Type = (int)AlramType.Unique;
                 info.Count = 0;
                 IngamePlay.Instance.AddAlramNcpInfo(info);
                 break;
@@ -2198,7 +2198,7 @@ public class QuestManager : MonoBehaviour
                 AlramNpcInfo info = new AlramNpcInfo();
                 info.Property = aNcpInfo;
                 info.ID = property.ID;
-                info.Type = (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_SHOP;
+                info.Type = (int)AlramType.OpenShop;
                 info.TabType = aNcpInfo.TabType;
                 info.Count = 0;
                 IngamePlay.Instance.AddAlramNcpInfo(info);
@@ -2257,7 +2257,7 @@ public class QuestManager : MonoBehaviour
             return;
         }
 
-        AlramNpcProperty property = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_NICKNAME 
+        AlramNpcProperty property = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.Type == (int)AlramType.NickName 
                                                                                             && rx.StageID == selectedquest.ID);
         if (property == null)
         {
@@ -2302,8 +2302,8 @@ public class QuestManager : MonoBehaviour
             if (LockSkillList[i].skillproperty.Hero_Lv_Condition <= TempLeader.CharLevel)
             {
                 AlramNpcInfo info = new AlramNpcInfo();
-                info.Type = (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_UI;
-                info.TabType = (int)AlramNpcTable.AlramNpcTab.ALRAM_UI_SKILL;
+                info.Type = (int)AlramType.SkillOpen;
+                info.TabType = (int)AlramTabType.SkillOpen;
                 AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.TabType == info.TabType);
                 if (aNcpInfo == null)
                 {
@@ -2335,8 +2335,8 @@ public class QuestManager : MonoBehaviour
             return;
         }
         AlramNpcInfo info = new AlramNpcInfo();
-        info.Type = (int)AlramNpcTable.AlramNpcType.ALRAM_TYPE_ITEM;
-        info.TabType = (int)AlramNpcTable.AlramNpcTab.ALARM_QUEST_CLEAR_MATERIAL;
+        info.Type = (int)AlramType.QuestFirstReward;
+        info.TabType = (int)AlramTabType.FirstReward;
         AlramNpcProperty aNcpInfo = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(rx => rx.TabType == info.TabType);
         if (aNcpInfo == null)
         {

@@ -84,7 +84,7 @@ public class UIIconParty : UIIconSlot
 		if( m_Heart == null )
 			return;
 		
-		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_PVP ) )
+		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_PVPKillState ) )
 		{
 			m_Heart.SetActive( false );
 		}

@@ -144,17 +144,17 @@ public class UIPopupHeaderPetChange : UIPopupHeaderPetEffect
         if (m_PetIconItemBase[m_CurrentIdx].Info.PetUID != m_HeaderPet.PetUID)
         {
 			// Battle modes not listed in the switch fall back to the quest position.
-			Proto_PetEquipHeader.HeaderPetPos curpos = Proto_PetEquipHeader.HeaderPetPos.PetEquipHeaderQuset;
+			Proto_PetEquipHeader.HeaderPetPos curpos = Proto_PetEquipHeader.HeaderPetPos.QUEST;
 			switch ( m_Mod )
 			{
 				case WorldManager.BattleMod.BattleMod_Quest:
-					curpos = Proto_PetEquipHeader.HeaderPetPos.PetEquipHeaderQuset;
+					curpos = Proto_PetEquipHeader.HeaderPetPos.QUEST;
 					break;
 				case WorldManager.BattleMod.BattleMod_PetBattle:
-					curpos = Proto_PetEquipHeader.HeaderPetPos.PetEquipHeaderArena;
+					curpos = Proto_PetEquipHeader.HeaderPetPos.PET_PVP;
 					break;
 				case WorldManager.BattleMod.BattleMod_Seizer:
-					curpos = Proto_PetEquipHeader.HeaderPetPos.PetEquipHeaderGolem;
+					curpos = Proto_PetEquipHeader.HeaderPetPos.SEIZER_PARTY;
 					break;
 			}
 

@@ -15,7 +15,7 @@ public class UIPopupPvpBox : MonoBehaviour
 	public void UISetting(e_ChestType BoxType, int nBoxNum)
 	{
 		uint id = 0u;
-		if (BoxType == e_ChestType.WOOD)
+		if (BoxType == e_ChestType.WOODEN)
 		{
 			id = 100000401u;
 		}

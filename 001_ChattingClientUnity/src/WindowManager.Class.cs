@@ -66,7 +66,7 @@ public class ConditionUI
             if (NewTutorialManager.Instance.IsSeverCheck(item.m_SequnceGroup))
                 continue;
 
-            if (item.m_myRealTime.m_eRealTime != NewTutorialManager.RealTimeDataInfo.RealTime.Realtime)
+            if (item.m_myRealTime.m_eRealTime != e_RealTime.Real)
                 continue;
 
             list.Add(item);

@@ -2043,7 +2043,7 @@ public class cLinkManager : MonoBehaviour {
         net.fenreto.dreamc.proto.Proto_BillingInit payload =
             (net.fenreto.dreamc.proto.Proto_BillingInit)pkt.getPayload();
 
-        payload.storeType = eMarketID.googleplay.ToString();
+        payload.storeType = DraveLio.IAP.StoreType.GooglePlay.ToString().ToLower();
         payload.marketID = productID;
         payload.userIp = strIP_;
         cPacketManager.Instance.SendProto(pkt);
@@ -2091,7 +2091,7 @@ public class cLinkManager : MonoBehaviour {
         purchase.signature = purchase_.getSignature();
         purchase.transactionId = purchase_.getTransactionId().ToString();
 
-        payload.storeType = eMarketID.googleplay.ToString();
+        payload.storeType = DraveLio.IAP.StoreType.GooglePlay.ToString().ToLower();
         payload.playerToken = strGameToken_;
         payload.purchase = purchase;
 		payload.userIp = strIP_;

@@ -13,6 +13,11 @@ namespace UnityEngine
 		{
 		}
 
+		public T CallStatic<T>(string methodName, params object[] args)
+		{
+			return default(T);
+		}
+
 		public void Dispose()
 		{
 		}
