@@ -13,6 +13,10 @@ public class PKT_Billing_InitResult : cProtoPacket<Proto_BillingInitResult>
 	public PKT_Billing_InitResult() : base(ePacketID.PKT_Billing_InitResult) { }
 
 	public int ResultCode { get { return payload.resultCode; } }
+	public string TransactionID { get { return payload.transactionId; } }
+	public string ProductID { get { return payload.productId; } }
+	public int Amount { get { return payload.amount; } }
+	public string ApplicationID { get { return payload.applicationId; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -15,4 +15,6 @@ public class PKT_Billing_VerifyResult : cProtoPacket<Proto_BillingVerifyResult>
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	public List<VerifyTransactionResult> GetTransactionList() { return payload.transactionList; }
 }

@@ -21,6 +21,38 @@ namespace net.fenreto.dreamc.proto
             get { return _notifyList; }
             set { _notifyList = value; }
         }
+        private string _transactionId = "";
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"transactionId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string transactionId
+        {
+            get { return _transactionId; }
+            set { _transactionId = value; }
+        }
+        private string _productId = "";
+        [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"productId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string productId
+        {
+            get { return _productId; }
+            set { _productId = value; }
+        }
+        private int _amount = default(int);
+        [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"amount", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int amount
+        {
+            get { return _amount; }
+            set { _amount = value; }
+        }
+        private string _applicationId = "";
+        [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"applicationId", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue("")]
+        public string applicationId
+        {
+            get { return _applicationId; }
+            set { _applicationId = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -21,6 +21,13 @@ namespace net.fenreto.dreamc.proto
             get { return _notifyList; }
             set { _notifyList = value; }
         }
+        private global::System.Collections.Generic.List<VerifyTransactionResult> _transactionList = new global::System.Collections.Generic.List<VerifyTransactionResult>();
+        [global::ProtoBuf.ProtoMember(3, Name=@"transactionList", DataFormat = global::ProtoBuf.DataFormat.Default, OverwriteList = true)]
+        public global::System.Collections.Generic.List<VerifyTransactionResult> transactionList
+        {
+            get { return _transactionList; }
+            set { _transactionList = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -7,6 +7,13 @@ namespace net.fenreto.dreamc.proto
     {
         public Proto_GetAPKMarbleSecureCodeAuth() {}
 
+        private string _SecureTokenAuth;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"SecureTokenAuth", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public string SecureTokenAuth
+        {
+            get { return _SecureTokenAuth; }
+            set { _SecureTokenAuth = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -7,6 +7,13 @@ namespace net.fenreto.dreamc.proto
     {
         public Proto_GetIPAMarbleSecureCodeAuth() {}
 
+        private int _resultCode;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"resultCode", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int resultCode
+        {
+            get { return _resultCode; }
+            set { _resultCode = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

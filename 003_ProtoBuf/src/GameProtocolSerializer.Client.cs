@@ -813,6 +813,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (obj.GetType() != typeof(Proto_BillingInitResult)) ThrowUnexpectedSubtype(typeof(Proto_BillingInitResult), obj.GetType());
 		WriteField(1, obj.resultCode, WireType.SignedVariant, dest);
 		WriteList(2, obj.notifyList, dest, Write);
+		if (obj.transactionId != "") WriteField(3, obj.transactionId, dest);
+		if (obj.productId != "") WriteField(4, obj.productId, dest);
+		if (obj.amount != 0) WriteField(5, obj.amount, WireType.SignedVariant, dest);
+		if (obj.applicationId != "") WriteField(6, obj.applicationId, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 
@@ -826,6 +830,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			{
 				case 1: obj.resultCode = ReadInt32(source, WireType.SignedVariant); break;
 				case 2: obj.notifyList = ReadList<NotifyInfo>(source, Read); break;
+				case 3: obj.transactionId = source.ReadString(); break;
+				case 4: obj.productId = source.ReadString(); break;
+				case 5: obj.amount = ReadInt32(source, WireType.SignedVariant); break;
+				case 6: obj.applicationId = source.ReadString(); break;
 				default: source.AppendExtensionData(obj); break;
 			}
 		}
@@ -865,6 +873,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (obj.GetType() != typeof(Proto_BillingVerifyResult)) ThrowUnexpectedSubtype(typeof(Proto_BillingVerifyResult), obj.GetType());
 		WriteField(1, obj.resultCode, WireType.SignedVariant, dest);
 		WriteList(2, obj.notifyList, dest, Write);
+		WriteList(3, obj.transactionList, dest, Write);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 
@@ -878,6 +887,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			{
 				case 1: obj.resultCode = ReadInt32(source, WireType.SignedVariant); break;
 				case 2: obj.notifyList = ReadList<NotifyInfo>(source, Read); break;
+				case 3: obj.transactionList = ReadList<VerifyTransactionResult>(source, Read); break;
 				default: source.AppendExtensionData(obj); break;
 			}
 		}
@@ -1272,6 +1282,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	private static void Write(Proto_GetAPKMarbleSecureCodeAuth obj, ProtoWriter dest)
 	{
 		if (obj.GetType() != typeof(Proto_GetAPKMarbleSecureCodeAuth)) ThrowUnexpectedSubtype(typeof(Proto_GetAPKMarbleSecureCodeAuth), obj.GetType());
+		WriteField(1, obj.SecureTokenAuth, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 
@@ -1283,6 +1294,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		{
 			switch (field)
 			{
+				case 1: obj.SecureTokenAuth = source.ReadString(); break;
 				default: source.AppendExtensionData(obj); break;
 			}
 		}
@@ -1304,6 +1316,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	private static void Write(Proto_GetIPAMarbleSecureCodeAuth obj, ProtoWriter dest)
 	{
 		if (obj.GetType() != typeof(Proto_GetIPAMarbleSecureCodeAuth)) ThrowUnexpectedSubtype(typeof(Proto_GetIPAMarbleSecureCodeAuth), obj.GetType());
+		WriteField(1, obj.resultCode, WireType.SignedVariant, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 
@@ -1315,6 +1328,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		{
 			switch (field)
 			{
+				case 1: obj.resultCode = ReadInt32(source, WireType.SignedVariant); break;
 				default: source.AppendExtensionData(obj); break;
 			}
 		}
