@@ -42,7 +42,7 @@ public class CharacterSelectState : GameState
 	private void OnSelectCharacterResultAction(long uid)
 	{
         if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest) ||
-			WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_QuestRecord)) {
+			WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_TimeAttack)) {
             return;
         }
 		// Outside the main and village scenes this starts the game; inside them only the main

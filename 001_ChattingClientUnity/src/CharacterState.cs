@@ -201,6 +201,12 @@ public abstract class CharacterState : State {
 	private StateTransform m_statetrans;
 	protected string aniname;
 	
+	// Order of the class info strings the character select lists (CharacterSelectInTownUIState.GetCharacterInfoList).
+	public enum ClassInfoList
+	{
+		ICON, DESCRIPTION, NAME, ATTACK, DEFENCE, SPEED, HP, MP
+	}
+
 	/// <summary>
 	/// Explicit values start at 0 and go up by one in declaration order; inserting members shifts
 	/// every later value.

@@ -25,7 +25,7 @@ public class FieldTopWindow : PAUSE_WINDOW
 		if (enable == false)
 			return;
 
-		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_PVP_Ranking ) )
+		if( WorldManager.Instance.IsBattleField( WorldManager.BattleMod.BattleMod_SeizerRanking ) )
 		{
 			ButtonObject.SetActive (false);
 		}

@@ -126,6 +126,12 @@ public class ItemProperty : BaseProperty
 [XmlRootAttribute("ItemTable")]
 public class ItemTable : Table<ItemTable, ItemProperty>
 {
+    // Shop tab of master items; SPECIAL is the functionality tab (ShopTable.GetShopIndex gives it 94).
+    public enum eShopTab
+    {
+        SPECIAL = 94,
+    }
+
     /// <summary>
     /// The lookup dictionaries are static, yet they are created again in every instance
     /// constructor. Each new instance replaces them, and the static getters throw until at least

@@ -21,4 +21,51 @@ public class PKT_FinishQuestResult : cProtoPacket<Proto_FinishQuestResult>
 	public int RewardGold { get { return payload.rewardGold; } }
 
 	public int RewardFriendHeart { get { return payload.rewardFriendHeart; } }
+
+	// Empty items (index 0) stand for a missing reward, so callers can read them unguarded.
+	public SimpleItem RewardItem { get; private set; } = new SimpleItem();
+	public SimpleItem IntrusionItem { get; private set; } = new SimpleItem();
+	public List<SimpleItem> FirstRewardItem { get; private set; } = new List<SimpleItem>();
+	public List<MasterPetInfo> MasterPetInfoList { get; private set; } = new List<MasterPetInfo>();
+
+	// The unique item kind open before the quest, saved when the quest starts.
+	public e_ItemType OldUniqueOpenType { get; set; }
+
+	public override void PROTOUnmarshall()
+	{
+		RewardItem = ToItem(payload.rewardItem);
+		IntrusionItem = ToItem(payload.intrusionReward);
+
+		FirstRewardItem = new List<SimpleItem>();
+		foreach (net.fenreto.dreamc.proto.SimpleItem item in payload.firstClearReward)
+			FirstRewardItem.Add(ToItem(item));
+
+		MasterPetInfoList = new List<MasterPetInfo>();
+		foreach (NotifyPetBookComplete book in payload.completePetBookList)
+		{
+			MasterPetInfo info = new MasterPetInfo();
+			info.PROTOUnmarshall(book);
+			MasterPetInfoList.Add(info);
+		}
+	}
+
+	static SimpleItem ToItem(net.fenreto.dreamc.proto.SimpleItem item)
+	{
+		SimpleItem result = new SimpleItem();
+		if (item != null)
+			result.PROTOUnmarshall(item);
+		return result;
+	}
+
+	public bool IsRewardItem() { return RewardItem.ItemIndex != 0; }
+
+	// A first-clear reward came with this finish.
+	public bool IsBonus() { return FirstRewardItem.Count > 0; }
+
+	// The unique item kind the leader's level opened during this quest, (e_ItemType)(-1) if none.
+	public e_ItemType GetOpenUniqueItemType()
+	{
+		e_ItemType open = GameUtil.GetOpenUniqueItemType(cPacketManager.Instance.GetUserInfoResult().GetLeaderCharacterDataInfo().CharLevel);
+		return open == OldUniqueOpenType ? (e_ItemType)(-1) : open;
+	}
 }

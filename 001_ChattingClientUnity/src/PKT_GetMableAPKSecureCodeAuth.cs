@@ -8,7 +8,7 @@ public class PKT_GetMableAPKSecureCodeAuth : cPacket
     public net.fenreto.dreamc.proto.Proto_GetAPKMarbleSecureCodeAuth payload = new net.fenreto.dreamc.proto.Proto_GetAPKMarbleSecureCodeAuth();
 
     /// <summary>
-    /// Request sent with no body; its answer is matched to the IPA auth result ID, the same one
+    /// Request carrying the secure token; its answer is matched to the IPA auth result ID, the same one
     /// PKT_GetMableIPASecureCodeAuth uses.
     /// </summary>
     public PKT_GetMableAPKSecureCodeAuth()

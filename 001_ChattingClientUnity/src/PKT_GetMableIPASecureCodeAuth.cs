@@ -8,7 +8,7 @@ public class PKT_GetMableIPASecureCodeAuth : cPacket
     public net.fenreto.dreamc.proto.Proto_GetIPAMarbleSecureCodeAuth payload = new net.fenreto.dreamc.proto.Proto_GetIPAMarbleSecureCodeAuth();
 
     /// <summary>
-    /// Request sent with no body; it shares its result packet ID with the APK auth request, so both
+    /// Request carrying the check result; it shares its result packet ID with the APK auth request, so both
     /// resolve to PKT_GetMarbleSecureCodeAuthResult.
     /// </summary>
     public PKT_GetMableIPASecureCodeAuth()

@@ -17,4 +17,7 @@ public class PKT_SelectCharacterResult : cProtoPacket<Proto_SelectCharacterResul
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
 
 	public long CharacterUID { get { return payload.characterUID; } }
+
+	// The selected character's items: the item inventory the user info holds.
+	public List<ItemInfo> CharInven { get { return cPacketManager.Instance.GetUserInfoResult().ItemInven; } }
 }

@@ -51,7 +51,7 @@ public class UIIconPartyMemeber : UIIconParty
         {
             // In Mob2 battles a slot with no owner hides itself; in other modes it just skips the
             // update.
-            if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Mob2))
+            if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_PVPKillState))
             {
                 gameObject.SetActive(false);
             }

@@ -35,7 +35,7 @@ public class UnlimitedModeState : QuestPlayState
     protected override void InitWorld()
     {
         //  PetBattle 모드로 전투필드 초기화
-        WorldManager.Instance.BattleField = WorldManager.BattleMod.PET_BATTLE_UNLIMITED_MOD;
+        WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_Quest | WorldManager.BattleMod.BattleMod_Unlimited;
     }
 
     public override void Exit()

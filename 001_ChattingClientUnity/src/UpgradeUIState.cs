@@ -11,7 +11,7 @@ public class UpgradeUIState : GameState
     private void Awake()
     {
         Statetype = StateType.Game_UpgradeUIstate;
-        UIIndex = (int)EWindowMode.UI_UPGRADE;
+        UIIndex = (int)WindowManager.WINDOWINDEX.UI_UPGRADE;
     }
 
 	public override void Enter()
@@ -19,7 +19,7 @@ public class UpgradeUIState : GameState
         // A sub-window takes focus in place; otherwise a new focus entry is pushed.
         if (SubWindow)
         {
-            WindowManager.Instance.ChangeWindowFocus((int)EWindowMode.UI_UPGRADE);
+            WindowManager.Instance.ChangeWindowFocus((int)WindowManager.WINDOWINDEX.UI_UPGRADE);
         }
         else
         {

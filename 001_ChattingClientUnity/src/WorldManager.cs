@@ -23,6 +23,8 @@ public class WorldManager : MonoBehaviour
         BattleMod_SeizerPlunder     = (1 << 12),           /// 약탈
         BattleMod_SeizerRanking     = (1 << 13),           /// 랭킹전
         BattleMod_TutorialMode      = (1 << 14),           /// 튜토리얼 모드
+        // Any of the seizer battles.
+        BattleMod_SeizerBattleFieldMode = BattleMod_Seizer | BattleMod_SeizerUnderAttack | BattleMod_SeizerRetake | BattleMod_SeizerPlunder | BattleMod_SeizerRanking,
         /// <summary>
         /// Covers bits 0 through 14, i.e. every mode above.
         /// </summary>

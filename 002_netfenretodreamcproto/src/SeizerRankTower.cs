@@ -14,6 +14,13 @@ namespace net.fenreto.dreamc.proto
             get { return _towerId; }
             set { _towerId = value; }
         }
+        private int _defenceCount;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = true, Name=@"defenceCount", DataFormat = global::ProtoBuf.DataFormat.ZigZag)]
+        public int defenceCount
+        {
+            get { return _defenceCount; }
+            set { _defenceCount = value; }
+        }
         private global::ProtoBuf.IExtension extensionObject;
         global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
             => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

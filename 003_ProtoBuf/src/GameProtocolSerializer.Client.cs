@@ -2396,6 +2396,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	{
 		if (obj.GetType() != typeof(SeizerRankTower)) ThrowUnexpectedSubtype(typeof(SeizerRankTower), obj.GetType());
 		WriteField(1, obj.towerId, WireType.SignedVariant, dest);
+		WriteField(2, obj.defenceCount, WireType.SignedVariant, dest);
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
 
@@ -2408,6 +2409,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			switch (field)
 			{
 				case 1: obj.towerId = ReadInt32(source, WireType.SignedVariant); break;
+				case 2: obj.defenceCount = ReadInt32(source, WireType.SignedVariant); break;
 				default: source.AppendExtensionData(obj); break;
 			}
 		}

@@ -13,6 +13,8 @@ public class UIScrollView : MonoBehaviour
 
 	public Movement movement = Movement.Horizontal;
 	public bool restrictWithinPanel = true;
+	public UIProgressBar verticalScrollBar;
+	Vector3 m_scrolled;
 
 	public UIPanel panel
 	{
@@ -37,6 +39,19 @@ public class UIScrollView : MonoBehaviour
 			RestrictWithinBounds();
 	}
 
+	// Moves the content by the amount along the way it scrolls (up for vertical views).
+	public void Scroll(float delta)
+	{
+		Vector3 offset = movement == Movement.Horizontal ? new Vector3(delta, 0f, 0f) : new Vector3(0f, delta, 0f);
+		MoveRelative(offset);
+	}
+
+	// Puts the content back where it started, before any scrolling.
+	public void ResetPosition()
+	{
+		MoveRelative(-m_scrolled);
+	}
+
 	void RestrictWithinBounds()
 	{
 		UIPanel p = panel;
@@ -50,8 +65,16 @@ public class UIScrollView : MonoBehaviour
 			offset.x = 0f;
 		if (offset.sqrMagnitude <= 0f)
 			return;
+		MoveRelative(offset);
+	}
+
+	void MoveRelative(Vector3 offset)
+	{
+		UIPanel p = panel;
 		// Scrolling moves the panel and shifts its clip area back, so the clip area stays where it is on screen.
 		transform.localPosition += offset;
-		p.clipOffset -= new Vector2(offset.x, offset.y);
+		m_scrolled += offset;
+		if (p != null)
+			p.clipOffset -= new Vector2(offset.x, offset.y);
 	}
 }
