@@ -6,10 +6,12 @@ using UnityEngine;
 
 public static class GameHost
 {
-	// The start scene's root: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it.
+	// The start scene's roots: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it,
+	// and "ResourceManager", which the tables load through.
 	// cPacketManager comes first (its Awake adds the packets), StateMachine before Main (Main.Awake takes it).
 	public static GameObject BuildStartScene()
 	{
+		new GameObject("ResourceManager").AddComponent<ResourceManager>();
 		GameObject app = new GameObject("GameAPP");
 		app.AddComponent<cPacketManager>();
 		app.AddComponent<StateMachine>();
@@ -18,11 +20,17 @@ public static class GameHost
 		return app;
 	}
 
+	// Runs frames and prints each change of the game state.
 	public static void RunFrames(int frames, bool realTime)
 	{
+		State shown = null;
 		for (int i = 0; (frames < 0 || i < frames) && !EngineLoop.QuitRequested; i++)
 		{
 			EngineLoop.RunFrame();
+			State current = global::Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+			if (current != shown)
+				Debug.Log("[Host] frame " + Time.frameCount + ": game state " + (current == null ? "none" : current.GetType().Name));
+			shown = current;
 			if (realTime)
 				Thread.Sleep(TimeSpan.FromSeconds(EngineLoop.FrameTime));
 		}

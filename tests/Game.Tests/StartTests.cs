@@ -1,19 +1,26 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in is one static world: tests that run frames take turns.
-[CollectionDefinition("Engine", DisableParallelization = true)]
-public class EngineCollection { }
+// The engine stand-in is one static world: the program is started once, as the host starts it,
+// and the tests that use it take turns.
+public class StartedProgram
+{
+	public StartedProgram()
+	{
+		GameHost.BuildStartScene();
+		GameHost.RunFrames(3, false);
+	}
+}
 
-[Collection("Engine")]
+[CollectionDefinition("Program", DisableParallelization = true)]
+public class ProgramCollection : ICollectionFixture<StartedProgram> { }
+
+[Collection("Program")]
 public class StartTests
 {
 	[Fact]
 	public void StartEntersTheLogoStateAndLoadsTheTitleLevel()
 	{
-		GameHost.BuildStartScene();
-		GameHost.RunFrames(3, false);
-
 		State current = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
 		Assert.IsType<LogoState>(current);
 		Assert.Equal(DCSceneLoader.TITLE_SCENE_NAME, Application.loadedLevelName);
