@@ -1,20 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-// The engine stand-in is one static world: the program is started once, as the host starts it,
-// and the tests that use it take turns.
-public class StartedProgram
-{
-	public StartedProgram()
-	{
-		GameHost.BuildStartScene();
-		GameHost.RunFrames(3, false);
-	}
-}
-
-[CollectionDefinition("Program", DisableParallelization = true)]
-public class ProgramCollection : ICollectionFixture<StartedProgram> { }
-
 [Collection("Program")]
 public class StartTests
 {
