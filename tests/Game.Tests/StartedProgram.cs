@@ -7,21 +7,29 @@ using UnityEngine;
 using Xunit;
 
 // The engine stand-in is one static world: the program is started once, as the host starts it,
-// with the game-server stand-in listening on 127.0.0.1:7100, and the tests that use it take turns.
+// with the game-server and chat-server stand-ins listening on 127.0.0.1:7100 and 7200, and the
+// tests that use it take turns.
 public class StartedProgram : IDisposable
 {
-	readonly Process m_Server;
+	readonly Process m_GameServer = StartServer("GameServer", 7100);
+	readonly Process m_ChatServer = StartServer("ChatServer", 7200);
 
 	public StartedProgram()
 	{
-		if (!Listening(7100))
-		{
-			m_Server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "GameServer.dll") + "\" 7100") { RedirectStandardOutput = true });
-			for (int i = 0; i < 100 && !Listening(7100); i++)
-				Thread.Sleep(100);
-		}
 		GameHost.BuildStartScene();
 		GameHost.RunFrames(3, false);
+	}
+
+	// Starts a stand-in beside the tests unless one already listens on its port.
+	static Process StartServer(string name, int port)
+	{
+		if (Listening(port))
+			return null;
+		Process server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, name + ".dll") + "\" " + port) { RedirectStandardOutput = true });
+		server.BeginOutputReadLine();	// its log is read and dropped, so a full pipe never blocks it
+		for (int i = 0; i < 100 && !Listening(port); i++)
+			Thread.Sleep(100);
+		return server;
 	}
 
 	static bool Listening(int port)
@@ -44,7 +52,8 @@ public class StartedProgram : IDisposable
 
 	public void Dispose()
 	{
-		if (m_Server != null && !m_Server.HasExited) m_Server.Kill();
+		foreach (Process server in new[] { m_GameServer, m_ChatServer })
+			if (server != null && !server.HasExited) server.Kill();
 	}
 }
 
