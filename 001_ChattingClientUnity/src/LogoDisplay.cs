@@ -7,8 +7,10 @@ using LitJson;
 
 public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListener
 {
-    private const string strServerNoticeCDNUrl = "https://config.cdn.example/GameConfig/Android/servernotice_android.json";
-	private const string strCDNUrl = "https://config.cdn.example/GameConfig/Android/{0}/cdn_config_android.json";
+    // The config location is a setting: CDN_CONFIG_URL, else the copies shipped beside the program.
+    private static readonly string strCDNRoot = Environment.GetEnvironmentVariable("CDN_CONFIG_URL") ?? new Uri(Application.dataPath + "/Resources/GameConfig/").AbsoluteUri;
+    private static readonly string strServerNoticeCDNUrl = strCDNRoot + "Android/servernotice_android.json";
+	private static readonly string strCDNUrl = strCDNRoot + "Android/{0}/cdn_config_android.json";
 
     public static LogoDisplay Instance;
 

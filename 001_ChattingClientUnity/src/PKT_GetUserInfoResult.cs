@@ -193,12 +193,13 @@ public class PKT_GetUserInfoResult : cPacket
 		m_petPvpPet.Clear();
 		m_UserInfoSeizer.Clear();
 
-		m_UserInfo2Game.PROTOUnmarshall(m_PayLoad.userInfo2Game);
-		m_UserInfo2Etc.PROTOUnmarshall(m_PayLoad.userInfo2Etc);
+		// An absent part reads as its defaults, as protobuf reads an absent message.
+		m_UserInfo2Game.PROTOUnmarshall(m_PayLoad.userInfo2Game ?? new net.fenreto.dreamc.proto.UserInfoGame());
+		m_UserInfo2Etc.PROTOUnmarshall(m_PayLoad.userInfo2Etc ?? new net.fenreto.dreamc.proto.UserInfoEtc());
 		m_UserInfo2Inven.PROTOUnmarshall(m_PayLoad.userInfo2Inven);
-		m_UserInfoPetBook.PROTOUnmarshall(m_PayLoad.userInfoPetBook);
-		m_UserInfo2Buff.PROTOUnmarshall(m_PayLoad.userInfo2Buff);
-		m_UserInfoGuild.PROTOUnmarshall(m_PayLoad.userInfo2Guild);
+		m_UserInfoPetBook.PROTOUnmarshall(m_PayLoad.userInfoPetBook ?? new net.fenreto.dreamc.proto.UserInfoPetBook());
+		m_UserInfo2Buff.PROTOUnmarshall(m_PayLoad.userInfo2Buff ?? new net.fenreto.dreamc.proto.UserInfoBuff());
+		m_UserInfoGuild.PROTOUnmarshall(m_PayLoad.userInfo2Guild ?? new net.fenreto.dreamc.proto.UserInfoGuild());
 		m_UserInfoSeizer.PROTOUnmarshall(m_PayLoad.userInfo2Seizer);
 		m_UserInfoPurchase.PROTOUnmarshall(m_PayLoad.userInfoPurchase);
 

@@ -162,7 +162,8 @@ public class PKT_SendEnergyMailResult : cPacket {
     /// </summary>
     void SetReward() {
         WalletInfo Newwallet = cPacket.m_NotifyInfo.GetNotifyInfo<WalletInfo>(NotifyType.WALLET);
-        m_RewardHeart = Newwallet.Heart - m_OldWallet.Heart;
+        // An answer without a wallet notification (no send went through) brings no hearts.
+        m_RewardHeart = Newwallet == null ? 0 : Newwallet.Heart - m_OldWallet.Heart;
     }
 
     /// <summary>

@@ -21,6 +21,13 @@ public class PKT_StartPvpExResult : cProtoPacket<Proto_StartPvpExResult>
 	// The opponent as the client's PvpInfo, read from the answer.
 	public PvpInfo Opponent = new PvpInfo();
 
+	// The pvp screens take the answer in their StartPvpExResult.
+	public static int HTTPHandle(cPacket packet, string jsonpacket)
+	{
+		ActionEventPanel(packet.PacketID, "StartPvpExResult");
+		return 0;
+	}
+
 	public override void PROTOUnmarshall()
 	{
 		if (payload.opponent != null) Opponent.PROTOUnmarshall(payload.opponent);

@@ -2,12 +2,11 @@ using net.fenreto.dreamc.proto;
 
 
 /// <summary>
-/// Starts a rank battle; it is built on the Proto_FinishUnderAttackSeizer message and sends only
-/// its token.
+/// Starts a rank battle; it sends only its token.
 /// </summary>
 public class PKT_StartRankBattleSeizer : cPacket
 {
-	private Proto_FinishUnderAttackSeizer m_Payload = new Proto_FinishUnderAttackSeizer();
+	private Proto_StartRankBattleSeizer m_Payload = new Proto_StartRankBattleSeizer();
 
 	public PKT_StartRankBattleSeizer() 
 	{ 

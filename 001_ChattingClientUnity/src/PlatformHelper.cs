@@ -1601,7 +1601,7 @@ public class PlatformHelper : MonoBehaviour
 	public	static string GetBuildVersion()
 	{
 		string sVersion = "0";
-		sVersion = activity.CallStatic<string>("GetBuildVersion");
+		sVersion = activity.CallStatic<string>("GetBuildVersion") ?? sVersion;
 		
 		return sVersion;
 	}

@@ -9,8 +9,9 @@ public abstract class Tutorial : MonoBehaviour
 	public TutoSave m_Save;
     public bool m_bPreSave;
     public int m_SequnceGroup;
-    public RealTimeLoad m_myRealTime;
-    public RealTimeLoad m_NexRealTime;
+    // Serialized: the engine always fills them, with defaults when the prefab sets nothing.
+    public RealTimeLoad m_myRealTime = new RealTimeLoad();
+    public RealTimeLoad m_NexRealTime = new RealTimeLoad();
     [HideInInspector]
     public GameObject TargetObject;
     public Vector3 m_OffSet;

@@ -100,11 +100,20 @@ public class UIModal : MonoBehaviour
 		if (modal == null)
 			return;
 
-		UILabel label = FindLabel(modal.transform, TEXT_LABEL);
-		if (label == null)
-			label = modal.GetComponentInChildren<UILabel>();
-		if (label != null)
-			label.text = text;
+		// A dialog that declares its message label is written there (the message popup through its
+		// own SetModalType); others by child name.
+		UIPopupMessageModal popup = GetModalList<UIPopupMessageModal>(type);
+		if (popup != null)
+			popup.SetModalType(UIPopupMessageModal.MessageType.MessageType_Message, null, text);
+		else
+		{
+			UIPoupMessageModal refs = GetModalList<UIPoupMessageModal>(type);
+			UILabel label = refs != null ? refs.m_MessageLabel : FindLabel(modal.transform, TEXT_LABEL);
+			if (label == null)
+				label = modal.GetComponentInChildren<UILabel>();
+			if (label != null)
+				label.text = text;
+		}
 
 		SetButtonText(modal.transform, OK_BUTTON, oktext);
 		SetButtonText(modal.transform, CANCEL_BUTTON, canceltext);

@@ -187,6 +187,7 @@ public class cLinkManager : MonoBehaviour {
 		}
 		else if( _ServerStep == e_ServerStep.GAME_SERVER_CONNECTED )
 		{
+			SendUserConfirm();
 		}
 	}
 
@@ -256,6 +257,7 @@ public class cLinkManager : MonoBehaviour {
 			return;
 		}
 
+		_ServerStep = e_ServerStep.GAME_TRY_CONFIRM;
 		PKT_UserConfirm proto = (PKT_UserConfirm)cPacketManager.Instance.Allocate ((UInt32)ePacketID.PKT_UserConfirm);
 		cPacketManager.Instance.SendProto(proto);
 	}
@@ -577,7 +579,8 @@ public class cLinkManager : MonoBehaviour {
 	public void BuyReq(params object[] list)
 	{
 		PKT_BuyItem pkt = cPacketManager.Instance.GetComponent<PKT_BuyItem>();
-		pkt.ItemIndex = (int)list[0];
+		// The buy popups pass the index as a uint, the shop tiles as an int.
+		pkt.ItemIndex = Convert.ToInt32(list[0]);
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
@@ -1529,7 +1532,8 @@ public class cLinkManager : MonoBehaviour {
         net.fenreto.dreamc.proto.Proto_StartPvpEx payload = (net.fenreto.dreamc.proto.Proto_StartPvpEx)pkt.getPayload();
         
 		payload.isUseGem = PartyManager.Instance.IsUseGemMode;
-		payload.opponentUserId = (long)list[0];
+		// The battle list hands the opponent's UID over as a ulong.
+		payload.opponentUserId = Convert.ToInt64(list[0]);
 
 		cPacketManager.Instance.SendProto(pkt);
 	}

@@ -139,7 +139,8 @@ public class cPacketManager : MonoBehaviour
 		}
 	}
 
-	void Receive(uint id, byte[] body)
+	// Hands one answer (result packet id, encoded result message) to its packet, handlers and panels.
+	public void Receive(uint id, byte[] body)
 	{
 		cPacket packet = Allocate(id);
 		if (packet == null)

@@ -7,9 +7,10 @@ namespace UnityEngine
 		{
 		}
 
+		// A Java object field (the player's currentActivity) is a bridge object whose calls return defaults.
 		public T GetStatic<T>(string fieldName)
 		{
-			return default(T);
+			return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject() : default(T);
 		}
 	}
 }

@@ -75,6 +75,16 @@ namespace UnityEngine
 					Call(mb, "LateUpdate");
 			}
 
+			// Rendering draws nothing here, but each enabled camera's scripts still get OnPreRender.
+			foreach (Camera cam in Camera.allCameras)
+			{
+				foreach (MonoBehaviour mb in cam.gameObject.GetComponents<MonoBehaviour>())
+				{
+					if (mb.m_started && Running(mb))
+						Call(mb, "OnPreRender");
+				}
+			}
+
 			ResumeCoroutines(true);
 
 			for (int i = 0; i < s_destroyLater.Count; i++)

@@ -14,8 +14,19 @@ namespace UnityEngine
 			get { return Path.Combine(AppContext.BaseDirectory, "Resources"); }
 		}
 
+		// Engine assets the project does not ship as files (e.g. a prefab a host or test builds in code), by path under Resources/.
+		static readonly System.Collections.Generic.Dictionary<string, Object> s_assets = new System.Collections.Generic.Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+		public static void AddAsset(string path, Object asset)
+		{
+			s_assets[path] = asset;
+		}
+
 		public static Object Load(string path, Type systemTypeInstance)
 		{
+			Object asset;
+			if (s_assets.TryGetValue(path, out asset) && asset && systemTypeInstance.IsInstanceOfType(asset))
+				return asset;
 			if (systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
 			{
 				foreach (string ext in s_extensions)

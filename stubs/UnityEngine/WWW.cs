@@ -1,5 +1,6 @@
-// Stand-in for the engine's WWW: a GET request over real HTTP, run in the background; a coroutine that yields it waits until it is done.
+// Stand-in for the engine's WWW: a GET request over real HTTP (or a read of a file:// URL), run in the background; a coroutine that yields it waits until it is done.
 using System;
+using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
 
@@ -21,6 +22,11 @@ namespace UnityEngine
 		{
 			try
 			{
+				if (url.StartsWith("file://"))
+				{
+					m_bytes = File.ReadAllBytes(new Uri(url).LocalPath);
+					return;
+				}
 				using (HttpResponseMessage res = await s_client.GetAsync(url).ConfigureAwait(false))
 				{
 					byte[] body = await res.Content.ReadAsByteArrayAsync().ConfigureAwait(false);

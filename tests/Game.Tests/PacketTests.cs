@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.IO;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
 using Xunit;
 
 [Collection("Program")]
@@ -13,5 +17,75 @@ public class PacketTests
 		cLinkManager.Instance.LoginMobile("guest-1", "token-1", 1, 0);
 
 		Assert.True(StartedProgram.RunUntil(() => answered));
+	}
+
+	[Fact]
+	public void TitleLoginIsFollowedByTheUserConfirmAndTheUserInfo()
+	{
+		Title.Run();
+
+		Assert.True(Title.Answers.ContainsKey(ePacketID.PKT_UserConfirmResult));
+		// The buddy list's answer reaches the title's panel, which goes on to character select; that
+		// asks for the user's data.
+		Assert.True(Title.Answers.ContainsKey(ePacketID.PKT_GetGameBuddyListResult));
+		Assert.Same(cPacketManager.Instance.GetUserInfoResult(), Title.Answers[ePacketID.PKT_GetUserInfoResult]);
+		Assert.Equal("CharacterSelectState", Title.StateAfterLogin);
+		// The stand-in's user has no character yet, so character select sends it on to making one.
+		Assert.Equal(DCSceneLoader.SELECT_SCENE_NAME, Title.LevelAfterLogin);
+	}
+
+	[Fact]
+	public void AFailingResultCodeShowsItsMessageInsteadOfTheSuccessPath()
+	{
+		LogoDisplay title = Title.Run();
+		List<GameObject> made = Windows();
+		const int FAILURE_GUILD = 2;
+		try
+		{
+			// The title's withdrawal panel logs in again on success; on failure it shows the code's message.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_UserWithdrawResult, Encode(new Proto_UserWithdrawResult { resultCode = FAILURE_GUILD }));
+
+			GameObject dialog = WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_TemplateOneButton);
+			Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("UserWithdraw.FAILURE_GUILD").text, dialog.GetComponentInChildren<UILabel>().text);
+			Assert.NotEqual(LogoDisplay.LogoDisplaySequence.Login, title.eSequence);
+		}
+		finally
+		{
+			((Proto_UserWithdrawResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UserWithdrawResult).getPayload()).resultCode = 0;
+			foreach (GameObject go in made)
+				Object.DestroyImmediate(go);
+		}
+	}
+
+	static byte[] Encode(object message)
+	{
+		MemoryStream body = new MemoryStream();
+		new GameProtocolSerializer().Serialize(body, message);
+		return body.ToArray();
+	}
+
+	// The scene's WindowManager with its modal window and a one-button dialog holding a message label.
+	static List<GameObject> Windows()
+	{
+		List<GameObject> made = new List<GameObject>();
+		GameObject root = new GameObject("WindowManager");
+		UIModal modal = new GameObject("Modal").AddComponent<UIModal>();
+		modal.transform.parent = root.transform;
+		GameObject camera = new GameObject("ModalCamera");
+		camera.transform.parent = modal.transform;
+		camera.AddComponent<Camera>();
+		while (modal.m_ModalList.Count <= (int)ModalType.ModalType_TemplateOneButton)
+			modal.m_ModalList.Add(null);
+		GameObject dialog = new GameObject("TemplateOneButton");
+		dialog.transform.parent = modal.transform;
+		new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = dialog.transform;
+		modal.m_ModalList[(int)ModalType.ModalType_TemplateOneButton] = dialog;
+		WindowManager manager = root.AddComponent<WindowManager>();
+		manager.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
+		manager.MainUICamera = new GameObject("MainUICamera").AddComponent<UICamera>();
+		manager.MainUICamera.transform.parent = root.transform;
+		WindowManager.m_instance = manager;
+		made.Add(root);
+		return made;
 	}
 }

@@ -1,0 +1,273 @@
+using System;
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+using Xunit;
+
+// Pets, items, lottery, lucky chest, shop and inventory extension, each sent to the game-server
+// stand-in and its answer taken in by the result packet (the stand-in answers with defaults).
+[Collection("Program")]
+public class ItemTests
+{
+	// Buy requests sent: cPacketManager runs the reservation as each one goes out.
+	static int s_BuySent;
+	static void CountBuy() { s_BuySent++; }
+
+	static PKT_GetUserInfoResult User { get { return cPacketManager.Instance.GetUserInfoResult(); } }
+
+	static T Packet<T>(ePacketID id) where T : cPacket
+	{
+		return cPacketManager.Instance.Allocate<T>((uint)id);
+	}
+
+	// Sends through the code's own request and runs frames until the result packet is answered.
+	static bool Answered(ePacketID result, Action send)
+	{
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)result, (p, j) => { answered = true; return 0; });
+		send();
+		return StartedProgram.RunUntil(() => answered);
+	}
+
+	static PetInfo Pet(long uid, int index)
+	{
+		PetInfo pet = new PetInfo();
+		pet.PetUID = uid;
+		pet.PetIndex = index;
+		return pet;
+	}
+
+	[Fact]
+	public void PetInventoryLoadsAndAPetIsEquippedAndUnequipped()
+	{
+		PKT_GetPetInventoryResult inventory = Packet<PKT_GetPetInventoryResult>(ePacketID.PKT_GetPetInventoryResult);
+		inventory.PetInventory.Add(Pet(9, 1));
+		Assert.True(Answered(ePacketID.PKT_GetPetInventoryResult, () => cLinkManager.Instance.TryGetPetInventory(42L)));
+		Assert.Equal(42L, Packet<PKT_GetPetInventory>(ePacketID.PKT_GetPetInventory).UserUid);
+		Assert.Empty(inventory.PetInventory);	// the inventory now holds what the server sent
+
+		// Equipping takes the quest header pet from the answer; so does taking it off the quest.
+		User.UserInfo2Game.QuestHeaderPetUID = 77;
+		Assert.True(Answered(ePacketID.PKT_PetEquipResult, () => cLinkManager.Instance.SendPetEquip(1, 5L)));
+		Proto_PetEquip equip = (Proto_PetEquip)Packet<PKT_PetEquip>(ePacketID.PKT_PetEquip).getPayload();
+		Assert.Equal(1, equip.arrayIndex);
+		Assert.Equal(5L, equip.petUid);
+		Assert.Equal(0L, User.UserInfo2Game.QuestHeaderPetUID);
+
+		User.UserInfo2Game.QuestHeaderPetUID = 77;
+		Assert.True(Answered(ePacketID.PKT_PetUnEquipResult, () => cLinkManager.Instance.SendUnPetEquip(false, 5L, (int)Proto_PetUnequip.UnequipPos.QUEST)));
+		Assert.Equal(5L, Packet<PKT_PetUnEquip>(ePacketID.PKT_PetUnEquip).Payload.petUid);
+		Assert.Equal(0L, User.UserInfo2Game.QuestHeaderPetUID);
+	}
+
+	[Fact]
+	public void PetIsEnchantedCombinedAndAwakenedWithMaterials()
+	{
+		List<PetInfo> pets = new List<PetInfo> { Pet(11, 101), Pet(12, 102), Pet(13, 103) };
+		User.PetInventory.AddRange(pets);
+		try
+		{
+			// Each request keeps a copy of the pets it names, taken from the inventory when sent.
+			PKT_PetEnchantResult enchanted = Packet<PKT_PetEnchantResult>(ePacketID.PKT_PetEnchantResult);
+			enchanted.ResultCode = (byte)PKT_PetEnchantResult.e_ResultCode.FAILURE_UNKNOWN;
+			Assert.True(Answered(ePacketID.PKT_PetEnchantResult, () => cLinkManager.Instance.TryPetEnchant(11L, new List<long> { 12L, 13L })));
+			PKT_PetEnchant enchant = Packet<PKT_PetEnchant>(ePacketID.PKT_PetEnchant);
+			Assert.Equal(11L, enchant.MainPet.PetUID);
+			Assert.Equal(new long[] { 12, 13 }, enchant.MaterialPet.ConvertAll(p => p.PetUID));
+			Assert.Equal((byte)PKT_PetEnchantResult.e_ResultCode.SUCCESS, enchanted.ResultCode);
+
+			PKT_PetCombineResult combined = Packet<PKT_PetCombineResult>(ePacketID.PKT_PetCombineResult);
+			combined.ResultCode = (byte)PKT_PetCombineResult.e_ResultCode.FAILURE_UNKNOWN;
+			Assert.True(Answered(ePacketID.PKT_PetCombineResult, () => cLinkManager.Instance.TryPetCombine(11L, 12L, true)));
+			PKT_PetCombine combine = Packet<PKT_PetCombine>(ePacketID.PKT_PetCombine);
+			Assert.Equal(102, combine.MaterialPet.PetIndex);
+			Assert.True(combine.IsFixedEvolution);
+			Assert.Equal((byte)PKT_PetCombineResult.e_ResultCode.SUCCESS, combined.ResultCode);
+
+			PKT_PetAwakenResult awakened = Packet<PKT_PetAwakenResult>(ePacketID.PKT_PetAwakenResult);
+			awakened.ResultCode = (byte)PKT_PetAwakenResult.e_ResultCode.FAILURE_UNKNOWN;
+			Assert.True(Answered(ePacketID.PKT_PetAwakenResult, () => cLinkManager.Instance.TryPetAwaken(11L)));
+			Assert.Equal(101, Packet<PKT_PetAwaken>(ePacketID.PKT_PetAwaken).MainPet.PetIndex);
+			Assert.Equal((byte)PKT_PetAwakenResult.e_ResultCode.SUCCESS, awakened.ResultCode);
+		}
+		finally
+		{
+			User.PetInventory.RemoveAll(pets.Contains);
+		}
+	}
+
+	[Fact]
+	public void ItemIsEquippedEnchantedCombinedAndDeleted()
+	{
+		// The screen that asks leaves its follow-up with the result, which runs it once on success.
+		int followUps = 0;
+		PKT_EquipCharacterItemResult.ResultFunc = popup => followUps++;
+		Assert.True(Answered(ePacketID.PKT_EquipCharacterItemResult, () => cLinkManager.Instance.EquipCharacterItemReq(true, 1L, 21L, 2)));
+		Assert.Equal(21L, Packet<PKT_EquipCharacterItem>(ePacketID.PKT_EquipCharacterItem).ItemUid);
+		Assert.Equal(1, followUps);
+		Assert.Null(PKT_EquipCharacterItemResult.ResultFunc);
+
+		// The enchant result keeps the item as it was when the answer came.
+		ItemInfo item = new ItemInfo();
+		item.ItemUid = 21;
+		item.Index = 3001;
+		item.EnchantPoint = 40;
+		User.ItemInven.Add(item);
+		try
+		{
+			Assert.True(Answered(ePacketID.PKT_EnchantItemResult, () => cLinkManager.Instance.ItemEnchantReq(21L, new List<long> { 22L, 23L })));
+			Assert.Equal(new long[] { 22, 23 }, Packet<PKT_EnchantItem>(ePacketID.PKT_EnchantItem).MaterialItemUid);
+			PKT_EnchantItemResult enchanted = Packet<PKT_EnchantItemResult>(ePacketID.PKT_EnchantItemResult);
+			Assert.Same(item, enchanted.EnchantItem);
+			Assert.Equal(3001u, enchanted.OldItemInfo.Index);
+			Assert.Equal(40, enchanted.OldItemInfo.EnchantPoint);
+		}
+		finally
+		{
+			User.ItemInven.Remove(item);
+		}
+
+		Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => cLinkManager.Instance.ItemComposeReq(21L, 22L)));
+		Assert.Equal(22L, Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem).MaterialItemUid);
+
+		Assert.True(Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
+		Assert.Equal(21L, ((Proto_DeleteItem)Packet<PKT_SellItem>(ePacketID.PKT_SellItem).getPayload()).itemUid);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	// A shop tile as the shop list fills it from the shop and item tables.
+	static UINewShopIcon ShopIcon(int shopId)
+	{
+		GameObject go = new GameObject("ShopIcon");
+		go.SetActive(false);
+		UINewShopIcon icon = go.AddComponent<UINewShopIcon>();
+		icon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_ItemName = go.AddComponent<UILabel>(), m_ItemIcon = go.AddComponent<UISprite>(),
+			m_ConsumeIcon = Child(go, "Consume").AddComponent<UISprite>(), m_ConsumePrice = go.AddComponent<UILabel>(), m_BuyBtn = Child(go, "Buy") };
+		icon.m_bonusinfoObject = new UINewShopIcon.BonusInfoObj { m_Object = Child(go, "Bonus") };
+		icon.m_LotteryObj = new UINewShopIcon.LotteryObj { m_GameObject = Child(go, "Lottery") };
+		icon.m_GiftObj = icon.m_GuideBtn = icon.m_GradeItem = Child(go, "Other");
+		icon.m_Reposition = icon.m_BuyCountReposition = go.AddComponent<UIRepositionScript>();
+		go.SetActive(true);
+		ShopItemProperty shop = Table<ShopTable, ShopItemProperty>.GetProperty(shopId);
+		icon.SetItem(new ShopInfo(false, Table<ItemMasterTable, MasterItemsProperty>.GetProperty(shop.ItemMasterID), shop));
+		return icon;
+	}
+
+	// The scene's IngamePlay and WindowManager (with its modal window) where the world has none; the
+	// IngamePlay script stays disabled so it does not start the game. Returns what it made.
+	static List<GameObject> SceneRoots()
+	{
+		List<GameObject> made = new List<GameObject>();
+		if (IngamePlay.Instance == null)
+		{
+			GameObject go = new GameObject("IngamePlay");
+			go.AddComponent<IngamePlay>().enabled = false;
+			made.Add(go);
+		}
+		if (WindowManager.Instance == null)
+		{
+			GameObject go = new GameObject("WindowManager");
+			GameObject modal = Child(go, "Modal");
+			modal.AddComponent<UIModal>();
+			GameObject camera = Child(modal, "ModalCamera");
+			Window window = new Window();
+			window.isModal = true;
+			window.controll = new List<UICamera> { camera.AddComponent<UICamera>() };
+			go.AddComponent<WindowManager>().windows.Add(window);
+			made.Add(go);
+		}
+		return made;
+	}
+
+	[Fact]
+	public void ShopSellsAnItemForGold()
+	{
+		UINewShopIcon icon = ShopIcon(1001);
+		uint gold = User.Gold;
+		User.Gold = 800;
+		try
+		{
+			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => icon.SendMessage("BuyOK")));
+			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
+			// The one-time item popup asks with the index as a uint.
+			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => cLinkManager.Instance.BuyReq((uint)1002)));
+			Assert.Equal(1002, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
+		}
+		finally
+		{
+			User.Gold = gold;
+			UnityEngine.Object.DestroyImmediate(icon.gameObject);
+		}
+	}
+
+	[Fact]
+	public void ShopRefusesAPurchaseWithTooLittleGold()
+	{
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_BuyItem, CountBuy);
+		UINewShopIcon icon = ShopIcon(1001);
+		List<GameObject> roots = SceneRoots();
+		uint gold = User.Gold;
+		User.Gold = 499;
+		try
+		{
+			int sent = s_BuySent;
+			icon.SendMessage("BuyOK");
+			Assert.Equal(sent, s_BuySent);
+		}
+		finally
+		{
+			User.Gold = gold;
+			UnityEngine.Object.DestroyImmediate(icon.gameObject);
+			foreach (GameObject go in roots)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void LotteryDrawAndLuckyChestOpen()
+	{
+		// A cast item in the shop is drawn by lottery rather than bought.
+		UINewShopIcon icon = ShopIcon(1002);
+		uint gem = User.Gem;
+		User.Gem = 300;
+		try
+		{
+			PKT_LotteryResult drawn = Packet<PKT_LotteryResult>(ePacketID.PKT_LotteryResult);
+			drawn.ResultCode = (byte)PKT_LotteryResult.e_ResultCode.FAILURE_UNKNOWN;
+			Assert.True(Answered(ePacketID.PKT_LotteryResult, () => icon.SendMessage("BuyOK")));
+			Assert.Equal(5001, ((Proto_Lottery)Packet<PKT_Lottery>(ePacketID.PKT_Lottery).getPayload()).itemIndex);
+			Assert.Equal((byte)PKT_LotteryResult.e_ResultCode.SUCCESS, drawn.ResultCode);
+		}
+		finally
+		{
+			User.Gem = gem;
+			UnityEngine.Object.DestroyImmediate(icon.gameObject);
+		}
+
+		Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => cLinkManager.Instance.TryOpenLuckyChest(2, true)));
+		Proto_OpenLuckyChest chest = (Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload();
+		Assert.Equal(2, chest.index);
+		Assert.True(chest.isGem);
+		Assert.Equal(0, Packet<PKT_OpenLuckyChestResult>(ePacketID.PKT_OpenLuckyChestResult).ResultCode);
+	}
+
+	[Fact]
+	public void InventoryIsExtended()
+	{
+		// The item inventory takes its new size from the answer; the pet answer goes to its panel.
+		User.UserInfo2Inven.ItemInvenSize = 30;
+		Assert.True(Answered(ePacketID.PkT_ItemInvenExtensionResult, () => cLinkManager.Instance.ItemInvenExtension()));
+		Assert.Equal(Packet<PkT_ItemInvenExtensionResult>(ePacketID.PkT_ItemInvenExtensionResult).InvenSize, User.UserInfo2Inven.ItemInvenSize);
+
+		PKT_PetInvenExtensionResult pets = Packet<PKT_PetInvenExtensionResult>(ePacketID.PKT_PetInvenExtensionResult);
+		pets.ResultCode = (byte)PKT_PetInvenExtensionResult.e_ResultCode.FAILURE_UNKNOWN;
+		Assert.True(Answered(ePacketID.PKT_PetInvenExtensionResult, () => cLinkManager.Instance.PetInvenExtension()));
+		Assert.Equal((byte)PKT_PetInvenExtensionResult.e_ResultCode.SUCCESS, pets.ResultCode);
+	}
+}

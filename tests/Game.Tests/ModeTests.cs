@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+using Xunit;
+
+// Seizer towers, unlimited mode, PvP and pet battles: each request goes out through the client's own
+// method to the game-server stand-in, which answers with defaults, and the answer is taken in by the
+// result packet and the handlers the code registers. A mode's success path ends by entering the next
+// screen through IngamePlay, which needs the lobby entered; the tests stop short of that.
+[Collection("Program")]
+public class ModeTests : IDisposable
+{
+	readonly List<GameObject> m_made = new List<GameObject>();
+	readonly List<CharacterDataInfo> m_characters = new List<CharacterDataInfo>();
+	readonly List<State> m_states = new List<State>();
+	readonly List<Component> m_madeParts = new List<Component>();
+	readonly WorldManager.BattleMod m_battleField = WorldManager.Instance.BattleField;
+
+	public ModeTests()
+	{
+		// The platform helper is up from the program's first scene on; tables ask it for the language.
+		Assert.NotNull(PlatformHelper.Instance);
+	}
+
+	public void Dispose()
+	{
+		Seizer.TowerInfoList.Clear();
+		Seizer.SelectTowerID = 0;
+		User.Characters.RemoveAll(m_characters.Contains);
+		WorldManager.Instance.BattleField = m_battleField;
+		foreach (State state in m_states)
+		{
+			Main.Instance.Machine.RemoveState(state);
+			UnityEngine.Object.DestroyImmediate(state);
+		}
+		foreach (Component part in m_madeParts)
+			UnityEngine.Object.DestroyImmediate(part);
+		foreach (GameObject go in m_made)
+			if (go) UnityEngine.Object.DestroyImmediate(go);
+	}
+
+	static PKT_GetSeizerInfoResult Seizer { get { return cPacketManager.Instance.GetSeizerInfoResult(); } }
+
+	static PKT_GetUserInfoResult User { get { return cPacketManager.Instance.GetUserInfoResult(); } }
+
+	static T Packet<T>(ePacketID id) where T : cPacket
+	{
+		return cPacketManager.Instance.Allocate<T>((uint)id);
+	}
+
+	// Sends through the code's own request and runs frames until the result packet is answered.
+	static bool Answered(ePacketID result, Action send)
+	{
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)result, (p, j) => { answered = true; return 0; });
+		send();
+		return StartedProgram.RunUntil(() => answered);
+	}
+
+	GameObject Make(string name)
+	{
+		GameObject go = new GameObject(name);
+		m_made.Add(go);
+		return go;
+	}
+
+	// A game state the player is in while the mode runs, registered as the code registers it.
+	T InState<T>(StateType type) where T : State
+	{
+		bool had = Main.Instance.Machine.GetComponent(typeof(T)) != null;
+		T state = Main.Instance.Machine.GetState2<T>(StateGroupType.Game, type);
+		if (!had)
+			m_states.Add(state);
+		return state;
+	}
+
+	// The lobby scene's IngamePlay object, which holds the PartyManager, and the battle scene's "World"
+	// object with its quest manager. IngamePlay is left disabled: its Start enters the lobby.
+	void Scene()
+	{
+		if (IngamePlay.Instance == null)
+			Make("IngamePlay").AddComponent<IngamePlay>().enabled = false;
+		if (IngamePlay.Instance.GetComponent<PartyManager>() == null)
+			IngamePlay.Instance.gameObject.AddComponent<PartyManager>();
+		if (WorldManager.Instance.GetComponent<QuestManager>() == null)
+		{
+			m_madeParts.Add(WorldManager.Instance.gameObject.AddComponent<QuestManager>());
+			QuestManager.Instance.enabled = false;	// as its accessor leaves it until a quest starts
+		}
+	}
+
+	// The lobby's window manager with its modal window: one dialog per modal type, each with a message label.
+	UIModal Modals()
+	{
+		WindowManager windows = Make("WindowManager").AddComponent<WindowManager>();
+		windows.MainUICamera = windows.gameObject.AddComponent<UICamera>();
+		GameObject root = Make("ModalWindow");
+		UIModal modal = root.AddComponent<UIModal>();
+		GameObject camera = new GameObject("ModalCamera");
+		camera.transform.parent = root.transform;
+		camera.AddComponent<Camera>();
+		windows.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
+		foreach (ModalType type in Enum.GetValues(typeof(ModalType)))
+		{
+			GameObject dialog = new GameObject(type.ToString());
+			dialog.transform.parent = root.transform;
+			GameObject label = new GameObject("Label_Text");
+			label.transform.parent = dialog.transform;
+			label.AddComponent<UILabel>();
+			dialog.SetActive(false);
+			modal.m_ModalList.Add(dialog);
+		}
+		return modal;
+	}
+
+	static string Shown(UIModal modal, ModalType type)
+	{
+		GameObject dialog = modal.GetModal(type);
+		return dialog.activeSelf ? dialog.GetComponentInChildren<UILabel>().text : null;
+	}
+
+	// A tower of the player's as the seizer info answer lists it, selected on the map.
+	static SeizerTower SelectTower(int id, int level, long productDate)
+	{
+		SeizerTower tower = new SeizerTower();
+		tower.PROTOUnmarshall(new net.fenreto.dreamc.proto.SeizerTower { towerId = id, level = level, productDate = productDate });
+		Seizer.TowerInfoList[id] = tower;
+		Seizer.SelectTowerID = id;
+		return tower;
+	}
+
+	// The player's character chosen for seizer battles.
+	void SelectCharacter(long uid, ushort index)
+	{
+		CharacterDataInfo character = new CharacterDataInfo();
+		character.CharacterUID = uid;
+		character.Index = index;
+		User.Characters.Add(character);
+		m_characters.Add(character);
+		Seizer.SelectCharacterUID = uid;
+	}
+
+	[Fact]
+	public void SeizerMapLoadsThePlayersTowers()
+	{
+		Seizer.TowerInfoList[9] = new SeizerTower();
+		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
+		Assert.Equal(0, Seizer.ResultCode);
+		Assert.Empty(Seizer.TowerInfoList);	// the towers are now the ones the server listed
+	}
+
+	[Fact]
+	public void TowerPetIsSetProductCollectedAndTowerUpgraded()
+	{
+		// Ten minutes of production at 10 a minute, up to the level's maximum of 100.
+		SeizerTower tower = SelectTower(3, 1, 10 * 60 * 1000);
+		Assert.Equal(100, tower.ProgressProduction);
+
+		// The tower's pet screen sends the tower, the pet and its slot.
+		Assert.True(Answered(ePacketID.PKT_SetSeizerPetResult, () => cLinkManager.Instance.SetSeizerPet(false, (long)Seizer.SelectTowerID, 55L, 1, 0, 0, 0)));
+		Proto_SetSeizerPet set = (Proto_SetSeizerPet)Packet<PKT_SetSeizerPet>(ePacketID.PKT_SetSeizerPet).getPayload();
+		Assert.Equal(new long[] { 3, 0, 55, 1 }, new long[] { set.towerId, set.characterUid, set.petUid, set.arrayIndex });
+
+		// Collecting sends what the tower produced and keeps it, in exchange units, for the result popup.
+		Assert.True(Answered(ePacketID.PKT_GetSeizerTowerProductResult, () => cLinkManager.Instance.GetSeizerTowerProduct()));
+		Proto_GetSeizerTowerProduct product = (Proto_GetSeizerTowerProduct)Packet<PKT_GetSeizerTowerProduct>(ePacketID.PKT_GetSeizerTowerProduct).getPayload();
+		Assert.Equal(new[] { 3 }, product.towerId);
+		Assert.Equal(new[] { 100 }, product.towerResource);
+		Assert.Equal(20, SeizerManager.Instance.OldProcutSavePoint[3]);
+
+		// The upgrade's answer keeps the level the tower had, for the upgrade log.
+		Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+		Assert.Equal(3, Packet<PKT_UpgradeSeizerTower>(ePacketID.PKT_UpgradeSeizerTower).TowerId);
+		Assert.Equal(1, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
+	}
+
+	[Fact]
+	public void PlunderIsFoundStartedAndFinishedWithItsTokens()
+	{
+		Scene();
+		SelectCharacter(21, 101);
+		// A found plunder always carries the opponent's tower; the stand-in's empty answer leaves
+		// the tower put here in place, as if the server had sent it.
+		PKT_FindPlunderSeizerResult found = Packet<PKT_FindPlunderSeizerResult>(ePacketID.PKT_FindPlunderSeizerResult);
+		((Proto_FindPlunderSeizerResult)found.getPayload()).plunderTower = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1 };
+		Assert.True(Answered(ePacketID.PKT_FindPlunderSeizerResult, () => cLinkManager.Instance.FindPlunderSeizer(true)));
+		Assert.Equal(21L, ((Proto_FindPlunderSeizer)Packet<PKT_FindPlunderSeizer>(ePacketID.PKT_FindPlunderSeizer).getPayload()).characterUid);
+
+		// Each step hands the server's token of the step before back to it.
+		((Proto_FindPlunderSeizerResult)found.getPayload()).token = 77;
+		Assert.True(Answered(ePacketID.PKT_StartPlunderSeizerResult, () => cLinkManager.Instance.StartPlunderSeizer()));
+		Assert.Equal(77L, ((Proto_StartPlunderSeizer)Packet<PKT_StartPlunderSeizer>(ePacketID.PKT_StartPlunderSeizer).getPayload()).token);
+
+		((Proto_StartPlunderSeizerResult)Packet<PKT_StartPlunderSeizerResult>(ePacketID.PKT_StartPlunderSeizerResult).getPayload()).token = 88;
+		Assert.True(Answered(ePacketID.PKT_FinishPlunderSeizerResult, () => cLinkManager.Instance.FinishPlunderSeizer(3, true)));
+		PKT_FinishPlunderSeizer finish = Packet<PKT_FinishPlunderSeizer>(ePacketID.PKT_FinishPlunderSeizer);
+		Proto_FinishPlunderSeizer sent = (Proto_FinishPlunderSeizer)finish.getPayload();
+		Assert.True(sent.isWin);
+		Assert.Equal(3, sent.formPetLiveState);
+		Assert.Equal(88L, sent.token);
+		Assert.Equal(101, finish.CharIndex);
+	}
+
+	[Fact]
+	public void RankBattleIsFoundStartedAndFinishedWithItsTokens()
+	{
+		Scene();
+		SelectCharacter(21, 201);
+		SelectTower(3, 1, 0);
+		Assert.True(Answered(ePacketID.PKT_FindRankBattleSeizerResult, () => cLinkManager.Instance.FindRankBattleSeizer()));
+		Proto_FindRankBattleSeizer find = (Proto_FindRankBattleSeizer)Packet<PKT_FindRankBattleSeizer>(ePacketID.PKT_FindRankBattleSeizer).getPayload();
+		Assert.Equal(21L, find.characterUid);
+		Assert.Equal(3, find.towerId);
+
+		((Proto_FindRankBattleSeizerResult)Packet<PKT_FindRankBattleSeizerResult>(ePacketID.PKT_FindRankBattleSeizerResult).getPayload()).token = 66;
+		Assert.True(Answered(ePacketID.PKT_StartRankBattleSeizerResult, () => cLinkManager.Instance.StartRankBattleSeizer()));
+		Assert.Equal(66L, ((Proto_StartRankBattleSeizer)Packet<PKT_StartRankBattleSeizer>(ePacketID.PKT_StartRankBattleSeizer).getPayload()).token);
+
+		// The rank battle is fought in its own state, which gives the formation sent with the result.
+		InState<SeizerRankingModeState>(StateType.Game_SeizerRankingModeState);
+		((Proto_StartRankBattleSeizerResult)Packet<PKT_StartRankBattleSeizerResult>(ePacketID.PKT_StartRankBattleSeizerResult).getPayload()).token = 67;
+		Assert.True(Answered(ePacketID.PKT_FinishRankBattleSeizerResult, () => cLinkManager.Instance.FinishRankBattleSeizer(2, false)));
+		PKT_FinishRankBattleSeizer finish = Packet<PKT_FinishRankBattleSeizer>(ePacketID.PKT_FinishRankBattleSeizer);
+		Proto_FinishRankBattleSeizer sent = (Proto_FinishRankBattleSeizer)finish.getPayload();
+		Assert.False(sent.isWin);
+		Assert.Equal(2, sent.formPetLiveState);
+		Assert.Equal(67L, sent.token);
+		Assert.Equal(201, finish.CharIndex);
+	}
+
+	[Fact]
+	public void UnlimitedStartsAndItsFinishSendsRoundPointsAndToken()
+	{
+		Scene();
+		UIModal modal = Modals();
+		PvpModeState pvpMode = InState<PvpModeState>(StateType.Game_PvpModeState);
+		pvpMode.IsSendUnlimitedInfo = true;
+		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.Unlimited;
+		PlatformHelper.Instance.secUnlimitedEnergy.SetValue(5);
+
+		// The start asks first; its OK sends the start, and the answer has the mode's screens ask anew.
+		PartyManager.Instance.UnlimitedStart(null);
+		Assert.Equal("Start for 5 energy?", Shown(modal, ModalType.ModalType_NewOKNO));
+		modal.SendMessage("OnOK");
+		Assert.True(StartedProgram.RunUntil(() => !pvpMode.IsSendUnlimitedInfo));
+		Proto_StartUnlimited start = (Proto_StartUnlimited)Packet<PKT_StartUnlimited>(ePacketID.PKT_StartUnlimited).getPayload();
+		Assert.False(start.isUseGem);
+		Assert.False(start.isRoundJump);
+
+		// Four rounds played: the finish sends the round reached, the points and gold, and the start's token.
+		((Proto_StartUnlimitedResult)Packet<PKT_StartUnlimitedResult>(ePacketID.PKT_StartUnlimitedResult).getPayload()).token = 55;
+		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_Quest | WorldManager.BattleMod.BattleMod_Unlimited;
+		m_made.Add(UnlimitedManager.Instance.gameObject);	// its Update needs the battle scene's loader
+		UnlimitedManager.Instance.CurrentRound = 4;
+		UnlimitedManager.Instance.AccumPoint = 1200;
+		UnlimitedManager.Instance.AccumGold = 30;
+		Assert.True(Answered(ePacketID.PKT_FinishUnlimitedResult, () => cLinkManager.Instance.FinishUnlimited(UnlimitedManager.Instance.AccumPoint, UnlimitedManager.Instance.AccumGold)));
+		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
+		Assert.Equal(new long[] { 4, 1200, 30, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
+	}
+
+	[Fact]
+	public void PvpStartsAgainstTheOpponentTheListFound()
+	{
+		Scene();
+		// The battle list's answer names the opponent, and its handler starts the PvP against them
+		// (here paid with gems).
+		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.PVP_GEM;
+		PKT_GetPvpBattleListResult list = Packet<PKT_GetPvpBattleListResult>(ePacketID.PKT_GetPvpBattleListResult);
+		list.m_BattleInfo.UserUID = 5;
+		Assert.True(Answered(ePacketID.PKT_StartPvpExResult, () => PartyManager.Instance.StartPvp(list)));
+		Proto_StartPvpEx start = (Proto_StartPvpEx)Packet<PKT_StartPvpEx>(ePacketID.PKT_StartPvpEx).getPayload();
+		Assert.Equal(5L, start.opponentUserId);
+		Assert.True(start.isUseGem);
+	}
+
+	[Fact]
+	public void PetBattleStartsAndFinishesWithItsRank()
+	{
+		Scene();
+		PetBattleModeState petMode = InState<PetBattleModeState>(StateType.Game_PetBattleModeState);
+		petMode.IsSendRankingInfo = true;
+		PartyManager.Instance.StartPetPvp();
+		Assert.True(StartedProgram.RunUntil(() => !petMode.IsSendRankingInfo));
+
+		// The battle's packet screen takes the finish: the last game's outcome is now the answer's.
+		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
+		InState<PetBattlePlayState>(StateType.Game_PetBattlePlayState);
+		cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin = true;
+		((Proto_StartPetPvpResult)Packet<PKT_StartPetPvpResult>(ePacketID.PKT_StartPetPvpResult).getPayload()).token = 44;
+		Assert.True(Answered(ePacketID.PKT_FinishPetPvpResult, () => cLinkManager.Instance.SendFinishPetPvp(true, 10)));
+		Proto_FinishPetPvp finish = (Proto_FinishPetPvp)Packet<PKT_FinishPetPvp>(ePacketID.PKT_FinishPetPvp).getPayload();
+		Assert.Equal(new long[] { 1, 10, 44 }, new long[] { finish.isWin ? 1 : 0, finish.point, finish.token });
+		Assert.False(cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin);
+		Assert.Equal(0, Packet<PKT_FinishPetPvpResult>(ePacketID.PKT_FinishPetPvpResult).TotalRanking);
+	}
+
+	[Fact]
+	public void ModesAreRefusedWithoutPetsEnergyOrAnOpponent()
+	{
+		Scene();
+		UIModal modal = Modals();
+		int starts = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_StartUnlimited, () => starts++);
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_StartPvpEx, () => starts++);
+
+		// No pets in the pet battle party: the player is sent to equip some.
+		IngamePlay.Instance.GotoPetBattleMode();
+		Assert.Equal("Equip pets for the pet battle first.", Shown(modal, ModalType.ModalType_NewOKNO));
+
+		// No unlimited energy: gems are offered instead of a start.
+		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.Unlimited;
+		PlatformHelper.Instance.secUnlimitedEnergy.SetValue(0);
+		PartyManager.Instance.UnlimitedStart(null);
+		modal.SendMessage("OnOK");
+		Assert.Equal("Not enough energy. Use gems?", Shown(modal, ModalType.ModalType_NewOKNO));
+
+		// The battle list loads without an opponent: no PvP starts.
+		Assert.True(Answered(ePacketID.PKT_GetPvpBattleListResult, () => PartyManager.Instance.StartPvpPlay()));
+		Assert.Equal("No opponent was found.", Shown(modal, ModalType.ModalType_LoginModalOKCancel));
+		StartedProgram.RunUntil(() => false, 5);
+		Assert.Equal(0, starts);
+	}
+}

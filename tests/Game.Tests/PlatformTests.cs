@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Reflection;
+using net.fenreto.dreamc.proto;
+using UnityEngine;
+using Xunit;
+
+// The title scene, run once for the tests that need it, with its objects as the scene holds them:
+// "LogoDisplay" and "DownLoaderManager" (their object fields pointing at children), the PlatformHelper,
+// GameAPP's ChatClient and the loading panel prefab. It goes from the logo through the settings files
+// and the guest sign-in to the start button, which logs in to the game server; what came back is kept.
+static class Title
+{
+	public static LogoDisplay Logo;
+	public static string GuestID;
+	public static string LoginKey;
+	public static readonly Dictionary<ePacketID, cPacket> Answers = new Dictionary<ePacketID, cPacket>();
+	public static string StateAfterLogin;
+	public static string LevelAfterLogin;
+
+	public static LogoDisplay Run()
+	{
+		if (Logo != null)
+			return Logo;
+		LoadingPanel();
+		Assert.NotNull(PlatformHelper.Instance);
+		if (ChatClient.Instance == null)
+			GameObject.Find("GameAPP").AddComponent<ChatClient>();
+		SceneObject<DownLoaderManager>("DownLoaderManager");
+		Logo = SceneObject<LogoDisplay>("LogoDisplay");
+		// Kept over level loads: its OnDestroy destroys every object, GameAPP too.
+		Object.DontDestroyOnLoad(Logo.gameObject);
+		foreach (ePacketID id in new[] { ePacketID.PKT_LoginMobileResult, ePacketID.PKT_UserConfirmResult, ePacketID.PKT_GetGameBuddyListResult, ePacketID.PKT_GetUserInfoResult })
+		{
+			ePacketID key = id;
+			cPacketManager.Instance.AddHandler((uint)id, (packet, json) => { Answers[key] = packet; return 0; });
+		}
+
+		StartedProgram.RunUntil(() => Logo.btnGameStart.activeSelf, 2000);
+		GuestID = PlatformHelper.Instance.GetPlayerID();
+		Logo.gameObject.SendMessage("OnGameStart");
+		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_UserConfirmResult) && Answers.ContainsKey(ePacketID.PKT_GetUserInfoResult));
+		LoginKey = cPacketManager.Instance.Allocate<PKT_LoginMobile>((uint)ePacketID.PKT_LoginMobile).payload.playerKey;
+		StateAfterLogin = Main.Instance.Machine.GetCurrentState(StateGroupType.Game).GetType().Name;
+		LevelAfterLogin = Application.loadedLevelName;
+
+		// Back to the title, where the program starts, for the other tests.
+		Main.Instance.GotoLogo();
+		StartedProgram.RunUntil(() => Application.loadedLevelName == DCSceneLoader.TITLE_SCENE_NAME);
+		return Logo;
+	}
+
+	// The loading panel prefab WindowManager.SetLoading shows (kept over level loads like an asset).
+	public static void LoadingPanel()
+	{
+		Object prefab;
+		if (ResourceManager.Instance.m_resourceMap.TryGetValue("resources/ui/loadingtimerpanel", out prefab) && prefab != null)
+			return;
+		GameObject panel = new GameObject("LoadingTimerPanel");
+		panel.SetActive(false);
+		Object.DontDestroyOnLoad(panel);
+		ResourceManager.Instance.m_resourceMap["resources/ui/loadingtimerpanel"] = panel;
+	}
+
+	static T SceneObject<T>(string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		T script = go.AddComponent<T>();
+		foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		{
+			if (f.FieldType != typeof(GameObject) && !typeof(Component).IsAssignableFrom(f.FieldType))
+				continue;
+			GameObject child = new GameObject(f.Name);
+			child.transform.parent = go.transform;
+			f.SetValue(script, f.FieldType == typeof(GameObject) ? (object)child : child.AddComponent(f.FieldType));
+		}
+		go.SetActive(true);
+		return script;
+	}
+}
+
+[Collection("Program")]
+public class PlatformTests
+{
+	[Fact]
+	public void TitleSignsInAsAGuestAndGoesOnToTheGameLogin()
+	{
+		Title.Run();
+
+		Assert.StartsWith("guest", Title.GuestID);
+		Assert.Equal(Title.GuestID, Title.LoginKey);
+		Assert.True(Title.Answers.ContainsKey(ePacketID.PKT_LoginMobileResult));
+	}
+
+	[Fact]
+	public void PurchaseIsRefusedAsUnpaidAndTheShopEndsItsLoading()
+	{
+		Title.LoadingPanel();
+		IAPManager iap = SingletonMonoBehaviourWithName<IAPManager>.Instance;
+		iap.CreateIAP(true);
+		bool initAnswered = false, verifySent = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_Billing_InitResult, (packet, json) => { initAnswered = true; return 0; });
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_Billing_Verify, () => verifySent = true);
+
+		iap.InitializeIAP(1001, 0, 0.99f);
+		Assert.True(WindowManager.LoadingBack.activeSelf);
+		Assert.True(StartedProgram.RunUntil(() => initAnswered));
+		// The game server opens the payment (the stand-in opens none, so the test gives its own), and the
+		// shop's billing handler hands it on; the store answers unpaid.
+		PKT_Billing_InitResult init = cPacketManager.Instance.Allocate<PKT_Billing_InitResult>((uint)ePacketID.PKT_Billing_InitResult);
+		init.payload = new Proto_BillingInitResult { transactionId = "7", productId = "gem_pack", amount = 1, applicationId = "local" };
+		iap.OnInitializeFromGameServer(init);
+
+		Assert.True(StartedProgram.RunUntil(() => !WindowManager.LoadingBack.activeSelf));
+		Assert.False(verifySent);
+	}
+
+	[Fact]
+	public void ChatMessageComesBackFromTheChatServerButIsNotSentBeforeSignIn()
+	{
+		Title.Run();
+		ChatClient before = ChatClient.Instance;
+		GameObject window = new GameObject("ChattingUI");
+		ChattingUI ui = window.AddComponent<ChattingUI>();
+		ui.m_ChatLabel = window.AddComponent<UILabel>();
+		ChatClient chat = new GameObject("ChatClient").AddComponent<ChatClient>();
+		string global = ui.GetRoomName(ChattingUI.eChatRoom.GLOBAL);
+		try
+		{
+			chat.SendChattingChat(global + "too early");
+			chat.SignIn();
+			Assert.True(StartedProgram.RunUntil(() => chat.IsConnected && chat.IsZoneChatConnected));
+
+			chat.SendChattingChat(global + "hello");
+
+			Assert.True(StartedProgram.RunUntil(() => ui.m_ChatLabel.text.Contains(global + "hello")));
+			Assert.DoesNotContain("too early", ui.m_ChatLabel.text);
+		}
+		finally
+		{
+			Object.DestroyImmediate(chat.gameObject);
+			Object.DestroyImmediate(window);
+			ChatClient.Instance = before;
+		}
+	}
+}

@@ -1,0 +1,303 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Quests from the party screen's start to the fight and its result. The village and battle
+// scenes and their prefabs are engine assets: each test builds the objects they would hold.
+[Collection("Program")]
+public class QuestTests : IDisposable
+{
+	const int QUEST = 101001;
+	const long HERO_UID = 151001;
+
+	readonly List<GameObject> m_made = new List<GameObject>();
+	readonly State m_below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+	readonly CharacterDataInfo m_hero = new CharacterDataInfo();
+	readonly long m_oldLeader;
+	readonly List<long> m_oldPets;
+	readonly int[] m_oldInven;
+	readonly PartyUI2State m_party;
+	readonly PartyUI2Window m_window;
+	readonly WindowManager m_windows;
+	readonly AlramNpcPopup m_alarm;
+	readonly UIModalEmptyPet m_emptyPet;
+	readonly StreamWriter m_log;
+	readonly TextWriter m_out;
+
+	public QuestTests()
+	{
+		m_log = new StreamWriter("/tmp/q7/probe.log", true) { AutoFlush = true };
+		m_out = Console.Out;
+		Console.SetOut(m_log);
+		AddAssets();
+
+		if (GameObject.Find("loadingUI") == null)
+		{
+			GameObject loading = Make("loadingUI");
+			DCSceneLoader loader = loading.AddComponent<DCSceneLoader>();
+			loading.AddComponent<UIPanel>();
+			loader.m_Tip = NGUITools.AddChild(loading).AddComponent<UILabel>();
+			loader.m_PetloadingObject = NGUITools.AddChild(loading);
+		}
+		if (WorldManager.Instance.GetComponent<QuestManager>() == null)
+			WorldManager.Instance.gameObject.AddComponent<QuestManager>();
+		UnityEngine.Object.DontDestroyOnLoad(WorldManager.Instance.gameObject);
+		if (MouseInput.Instance == null)
+			Make("PCInput").AddComponent<MouseInput>();
+		if (UnityEngine.Object.FindObjectOfType(typeof(CameraManager)) == null)
+		{
+			// The battle camera rig: the main camera on a pivot the input moves, and the skill cameras.
+			GameObject rig = Make("CAMERAS");
+			rig.SetActive(false);
+			CameraManager cameras = rig.AddComponent<CameraManager>();
+			GameObject camera = NGUITools.AddChild(NGUITools.AddChild(rig));
+			camera.name = "Main Camera";
+			camera.tag = "MainCamera";
+			cameras.m_mainCamera = camera.AddComponent<Camera>();
+			cameras.m_effectCamera = NGUITools.AddChild(rig).AddComponent<Camera>();
+			cameras.m_effectuiCamera = NGUITools.AddChild(rig).AddComponent<Camera>();
+			cameras.m_effectuiSprite = NGUITools.AddChild(rig).AddComponent<UISprite>();
+			rig.SetActive(true);
+		}
+		// The windows: the main one and the modal one, whose dialogs include the NPC alarm popup.
+		GameObject manager = Make("WindowManager");
+		manager.AddComponent<Camera>();
+		m_windows = manager.AddComponent<WindowManager>();
+		Window main = SceneWindow(Make("MainUI"));
+		main.isdefault = true;
+		m_windows.MainUICamera = main.controll[0];
+		m_windows.MainUIWindow = main.controll[0].gameObject;
+		GameObject modalRoot = Make("ModalUI");
+		UIModal modal = modalRoot.AddComponent<UIModal>();
+		Window modalWindow = SceneWindow(modalRoot);
+		modalWindow.isModal = true;
+		GameObject dialogs = modalWindow.controll[0].gameObject;
+		m_emptyPet = Dialog(modal, dialogs, ModalType.ModalType_EmptyPet).AddComponent<UIModalEmptyPet>();
+		GameObject alarm = Dialog(modal, dialogs, ModalType.ModalType_NpcAlram);
+		m_alarm = alarm.AddComponent<AlramNpcPopup>();
+		m_alarm.m_WarningSound = "Warning";
+		m_alarm.m_Anchor = alarm.AddComponent<UIAnchor>();
+		m_alarm.m_NpcImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		m_alarm.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		m_alarm.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		m_alarm.m_ShopIcon = NGUITools.AddChild(alarm).AddComponent<UINewShopIcon>();
+		m_alarm.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_BtnGoto = NGUITools.AddChild(alarm);
+		m_alarm.m_BtnConfirm = NGUITools.AddChild(alarm);
+		m_alarm.m_UniqueObj = NGUITools.AddChild(alarm);
+		m_alarm.m_MissionObj = NGUITools.AddChild(alarm);
+		m_alarm.m_FirstRewardObj = NGUITools.AddChild(alarm);
+		m_alarm.m_ItemRewardObj = NGUITools.AddChild(alarm);
+		m_windows.windows = new List<Window> { main, modalWindow };
+		WindowManager.m_instance = m_windows;
+		if (IngamePlay.Instance == null)
+			Make("IngamePlay").AddComponent<IngamePlay>().enabled = false;
+		if (PartyManager.Instance == null)
+			IngamePlay.Instance.gameObject.AddComponent<PartyManager>();
+		IngamePlay.Instance.m_mainuiPanel = NGUITools.AddChild(m_windows.MainUIWindow);
+		// What the village's state leaves done: the play object bound to the game's state machine.
+		IngamePlay.Instance.Initialize();
+		if (TopinfoPanel.Instance == null)
+		{
+			GameObject top = Make("TopinfoPanel");
+			top.SetActive(false);
+			TopinfoPanel panel = top.AddComponent<TopinfoPanel>();
+			panel.enabled = false;
+			panel.m_ActivateLabel = new UILabel[] { NGUITools.AddChild(top).AddComponent<UILabel>() };
+			top.SetActive(true);
+		}
+
+		// The signed-in player: one character, the leader, and no quest pets.
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		m_hero.CharacterUID = HERO_UID;
+		m_hero.Index = 151;
+		m_hero.CharLevel = 1;
+		user.Characters.Add(m_hero);
+		m_oldLeader = user.UserInfo2Game.LeaderCharacterUID;
+		user.UserInfo2Game.LeaderCharacterUID = HERO_UID;
+		m_oldPets = user.UserInfo2Game.QuestPetUID;
+		user.UserInfo2Game.QuestPetUID = new List<long> { 0, 0, 0 };
+		m_oldInven = new[] { user.UserInfo2Inven.PetInvenSize, user.UserInfo2Inven.ItemInvenSize };
+		user.UserInfo2Inven.PetInvenSize = 30;
+		user.UserInfo2Inven.ItemInvenSize = 30;
+
+		// The party screen ("GameSquence/Ready") as its state opens it.
+		m_party = IngamePlay.Instance.OnlyAddGameState<PartyUI2State>(StateType.Game_partyui2state);
+		GameObject ready = Make("Ready");
+		ready.SetActive(false);
+		m_window = ready.AddComponent<PartyUI2Window>();
+		m_window.m_TabParent = NGUITools.AddChild(ready);
+		m_window.m_SlotParent = NGUITools.AddChild(ready);
+		m_window.m_FriendPetSelectScrollView = NGUITools.AddChild(ready).AddComponent<FriendPetSelectScrollView>();
+		m_window.MyGameState = m_party;
+		m_party.MySequence = m_window;
+		ready.SetActive(true);
+		// The window's Initialize (OnActivateWindow) binds it to its state first of all.
+		typeof(PartyUI2Window).GetField("m_state", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_window, m_party);
+		StartedProgram.RunUntil(() => false, 2);
+	}
+
+	// A window as a scene holds it: a camera with its panel.
+	static Window SceneWindow(GameObject root)
+	{
+		GameObject cam = NGUITools.AddChild(root);
+		cam.AddComponent<Camera>();
+		UICamera ui = cam.AddComponent<UICamera>();
+		UIPanel panel = NGUITools.AddChild(cam).AddComponent<UIPanel>();
+		return new Window { controll = new List<UICamera> { ui }, panel = new List<UIPanel> { panel }, subwindow = new List<GameObject>() };
+	}
+
+	// A dialog of the modal window, at its type's place in the list.
+	static GameObject Dialog(UIModal modal, GameObject parent, ModalType type)
+	{
+		while (modal.m_ModalList.Count <= (int)type)
+			modal.m_ModalList.Add(null);
+		GameObject dialog = NGUITools.AddChild(parent);
+		dialog.SetActive(false);
+		modal.m_ModalList[(int)type] = dialog;
+		return dialog;
+	}
+
+	GameObject Make(string name)
+	{
+		GameObject go = new GameObject(name);
+		UnityEngine.Object.DontDestroyOnLoad(go);
+		m_made.Add(go);
+		return go;
+	}
+
+	// The prefabs the game loads from its resources: the hero, the monster, effects and small UI
+	// pieces, kept under an inactive holder so they never wake.
+	static void AddAssets()
+	{
+		if (s_assets != null)
+			return;
+		s_assets = new GameObject("QuestAssets");
+		s_assets.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(s_assets);
+		Func<string, GameObject> asset = path =>
+		{
+			GameObject go = NGUITools.AddChild(s_assets);
+			go.name = path.Substring(path.LastIndexOf('/') + 1);
+			Resources.AddAsset(path, go);
+			return go;
+		};
+		CharacterPrefab(asset("Quest/QuestHero"));
+		CharacterPrefab(asset("Quest/QuestMob"));
+		GameObject gauge = asset("UI/hpGauge");
+		gauge.AddComponent<statMiniBoard>().barTex = gauge.AddComponent<UISlider>();
+		asset("UI/LoadingTimerPanel");
+		asset("UI/TransparentBack").AddComponent<UISprite>();
+		foreach (string effect in new[] { "FX_Cha_Mark_01", "FX_Cha_Mark_02", "FX_Enemy_Mark_01", "FX_Regen_01" })
+			asset("Effects/" + effect);
+		asset("Effects/AIOutCombat").AddComponent<AIOutCombat>();
+		GameObject compass = asset("Effects/compass_01");
+		compass.AddComponent<QuestNavigation>();
+		GameObject particle = NGUITools.AddChild(compass);
+		particle.AddComponent<ParticleSystem>();
+		particle.AddComponent<ParticleSystemRenderer>();
+	}
+	static GameObject s_assets;
+
+	// A character prefab as the art holds it: the script, its state machine and states, the model
+	// with its animation and the AI range.
+	static GameObject CharacterPrefab(GameObject go)
+	{
+		go.AddComponent<NavMeshAgent>();
+		go.AddComponent<Rigidbody>();
+		go.AddComponent<CapsuleCollider>();
+		StateMachine machine = go.AddComponent<StateMachine>();
+		Character chr = go.AddComponent<Character>();
+		chr.Machine = machine;
+		chr.m_characterproperty = new CharacterProperty();
+		go.AddComponent<MoveMachine>();
+		GameObject model = NGUITools.AddChild(go);
+		model.AddComponent<Animation>();
+		AnimationController anim = model.AddComponent<AnimationController>();
+		AnimationCallback callback = model.AddComponent<AnimationCallback>();
+		foreach (Type t in new[] { typeof(IdleState), typeof(RunState), typeof(AttackState), typeof(SkillState), typeof(DamageState), typeof(DeadState), typeof(KnockbackState) })
+		{
+			CharacterState s = (CharacterState)go.AddComponent(t);
+			s.StateGroupType = StateGroupType.Character;
+			s.IsDefault = t == typeof(IdleState);
+			s.Owner = chr;
+			s.AnimController = anim;
+			s.AnimCallBack = callback;
+		}
+		GameObject range = NGUITools.AddChild(go);
+		range.AddComponent<SphereCollider>().radius = 2;
+		AIInCombat ai = range.AddComponent<AIInCombat>();
+		ai.m_owner = chr;
+		chr.AICombat = ai;
+		return go;
+	}
+
+	public void Dispose()
+	{
+		StateMachine machine = Main.Instance.Machine;
+		try
+		{
+			if (machine.GetCurrentState(StateGroupType.Game) != m_below)
+				machine.PopState(m_below.Statetype);
+		}
+		catch (Exception e) { Console.WriteLine("POP " + e); }
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		user.Characters.Remove(m_hero);
+		user.UserInfo2Game.LeaderCharacterUID = m_oldLeader;
+		user.UserInfo2Game.QuestPetUID = m_oldPets;
+		user.UserInfo2Inven.PetInvenSize = m_oldInven[0];
+		user.UserInfo2Inven.ItemInvenSize = m_oldInven[1];
+		foreach (GameObject go in m_made)
+			UnityEngine.Object.Destroy(go);
+		StartedProgram.RunUntil(() => false, 2);
+		Console.SetOut(m_out);
+		m_log.Close();
+	}
+
+	static State Current { get { return Main.Instance.Machine.GetCurrentState(StateGroupType.Game); } }
+
+	// The party screen's start button, as the quest the stage screen chose.
+	void ClickStart(int activity)
+	{
+		QuestManager.Instance.selectedquest = Table<QuestTable, QuestProperty>.GetProperty(QUEST);
+		cPacketManager.Instance.GetUserInfoResult().UserInfo2Inven.Activity = (ushort)activity;
+		m_window.gameObject.SendMessage("OnClickStart");
+	}
+
+	static PKT_StartQuest StartPacket { get { return cLinkManager.Instance.GetComponent<PKT_StartQuest>(); } }
+
+	[Fact]
+	public void StartingAStageSendsQuestStartAndItsAnswerEntersTheQuest()
+	{
+		ClickStart(10);
+		// No pet is equipped: the empty-pet question comes first, and OK goes on.
+		Assert.True(m_emptyPet.gameObject.activeInHierarchy);
+		m_emptyPet.gameObject.SendMessage("OnClickOK");
+
+		Assert.Equal(QUEST, StartPacket.payload.questIndex);
+		Assert.True(StartedProgram.RunUntil(() => Current is QuestPlayState, 100));
+		Assert.True(WorldManager.Instance.IsOnlyBattleField(WorldManager.BattleMod.BattleMod_Quest));
+		Assert.Equal(HERO_UID, WorldManager.Instance.MainCharacter.Chrdatainfo.CharacterUID);
+		Assert.Same(QuestManager.Instance.selectedquest, QuestManager.Instance.LastQuest);
+		Assert.True(StartedProgram.RunUntil(() => !WorldManager.Instance.StopFight, 200));
+	}
+
+	[Fact]
+	public void AStageThePlayerLacksTheActivityForIsRefusedWithTheStaminaShopAlarm()
+	{
+		StartPacket.payload.questIndex = 0;
+
+		ClickStart(4);
+		StartedProgram.RunUntil(() => false, 5);
+
+		Assert.Equal(0, StartPacket.payload.questIndex);
+		Assert.Same(m_party, Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_partyui2state));
+		Assert.False(Current is QuestPlayState);
+		Assert.True(m_alarm.gameObject.activeInHierarchy);
+		Assert.Equal("Not enough activity.", m_alarm.m_CommentLabel.text);
+	}
+}
