@@ -7,11 +7,12 @@ using UnityEngine;
 public static class GameHost
 {
 	// The start scene's roots: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it,
-	// and "ResourceManager", which the tables load through.
+	// "ResourceManager", which the tables load through, and "PlatformHelper", whose Awake the platform calls need.
 	// cPacketManager comes first (its Awake adds the packets), StateMachine before Main (Main.Awake takes it).
 	public static GameObject BuildStartScene()
 	{
 		new GameObject("ResourceManager").AddComponent<ResourceManager>();
+		new GameObject("PlatformHelper").AddComponent<PlatformHelper>();
 		GameObject app = new GameObject("GameAPP");
 		app.AddComponent<cPacketManager>();
 		app.AddComponent<StateMachine>();

@@ -12,7 +12,7 @@ public class PKT_Billing_InitResult : cProtoPacket<Proto_BillingInitResult>
 
 	public PKT_Billing_InitResult() : base(ePacketID.PKT_Billing_InitResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 	public string TransactionID { get { return payload.transactionId; } }
 	public string ProductID { get { return payload.productId; } }
 	public int Amount { get { return payload.amount; } }

@@ -10,7 +10,7 @@ public class PKT_Billing_VerifyResult : cProtoPacket<Proto_BillingVerifyResult>
 {
 	public PKT_Billing_VerifyResult() : base(ePacketID.PKT_Billing_VerifyResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_BuyItemResult : cProtoPacket<Proto_BuyItemResult>
 {
 	public PKT_BuyItemResult() : base(ePacketID.PKT_BuyItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

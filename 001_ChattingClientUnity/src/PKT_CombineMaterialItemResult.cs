@@ -10,7 +10,7 @@ public class PKT_CombineMaterialItemResult : cProtoPacket<Proto_CombineMaterialI
 {
 	public PKT_CombineMaterialItemResult() : base(ePacketID.PKT_CombineMaterialItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_ComposeItemResult : cProtoPacket<Proto_CombineItemResult>
 {
 	public PKT_ComposeItemResult() : base(ePacketID.PKT_ComposeItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_ConsumeItemResult : cProtoPacket<Proto_ConsumeItemResult>
 {
 	public PKT_ConsumeItemResult() : base(ePacketID.PKT_ConsumeItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_CreateCharacterResult : cProtoPacket<Proto_CreateCharacterResul
 {
 	public PKT_CreateCharacterResult() : base(ePacketID.PKT_CreateCharacterResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_DeleteMaterialItemResult : cProtoPacket<Proto_DeleteMaterialIte
 {
 	public PKT_DeleteMaterialItemResult() : base(ePacketID.PKT_DeleteMaterialItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

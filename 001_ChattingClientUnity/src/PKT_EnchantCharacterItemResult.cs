@@ -10,7 +10,7 @@ public class PKT_EnchantCharacterItemResult : cProtoPacket<Proto_EnchantCharacte
 {
 	public PKT_EnchantCharacterItemResult() : base(ePacketID.PKT_EnchantCharacterItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_EnchantItemResult : cProtoPacket<Proto_EnchantItemResult>
 {
 	public PKT_EnchantItemResult() : base(ePacketID.PKT_EnchantItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

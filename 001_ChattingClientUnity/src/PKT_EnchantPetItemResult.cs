@@ -10,7 +10,7 @@ public class PKT_EnchantPetItemResult : cProtoPacket<Proto_EnchantPetItemResult>
 {
 	public PKT_EnchantPetItemResult() : base(ePacketID.PKT_EnchantPetItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

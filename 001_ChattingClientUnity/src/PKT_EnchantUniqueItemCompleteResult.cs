@@ -10,7 +10,7 @@ public class PKT_EnchantUniqueItemCompleteResult : cProtoPacket<Proto_EnchantUni
 {
 	public PKT_EnchantUniqueItemCompleteResult() : base(ePacketID.PKT_EnchantUniqueItemCompleteResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_EnchantUniqueItemResult : cProtoPacket<Proto_EnchantUniqueItemR
 {
 	public PKT_EnchantUniqueItemResult() : base(ePacketID.PKT_EnchantUniqueItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_EquipCharacterItemResult : cProtoPacket<Proto_EquipCharacterIte
 {
 	public PKT_EquipCharacterItemResult() : base(ePacketID.PKT_EquipCharacterItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_EquipPetItemResult : cProtoPacket<Proto_EquipPetItemResult>
 {
 	public PKT_EquipPetItemResult() : base(ePacketID.PKT_EquipPetItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_FinishQuestResult : cProtoPacket<Proto_FinishQuestResult>
 {
 	public PKT_FinishQuestResult() : base(ePacketID.PKT_FinishQuestResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

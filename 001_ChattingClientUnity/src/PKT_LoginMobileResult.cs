@@ -10,7 +10,7 @@ public class PKT_LoginMobileResult : cProtoPacket<Proto_LoginMobileResult>
 {
 	public PKT_LoginMobileResult() : base(ePacketID.PKT_LoginMobileResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

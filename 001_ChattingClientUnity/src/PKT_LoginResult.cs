@@ -10,7 +10,7 @@ public class PKT_LoginResult : cProtoPacket<Proto_LoginResult>
 {
 	public PKT_LoginResult() : base(ePacketID.PKT_LoginResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_NickNameResult : cProtoPacket<Proto_CreateNickNameResult>
 {
 	public PKT_NickNameResult() : base(ePacketID.PKT_NickNameResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_OpenLuckyChestResult : cProtoPacket<Proto_OpenLuckyChestResult>
 {
 	public PKT_OpenLuckyChestResult() : base(ePacketID.PKT_OpenLuckyChestResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

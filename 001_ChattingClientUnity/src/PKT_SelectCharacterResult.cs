@@ -10,7 +10,7 @@ public class PKT_SelectCharacterResult : cProtoPacket<Proto_SelectCharacterResul
 {
 	public PKT_SelectCharacterResult() : base(ePacketID.PKT_SelectCharacterResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -10,7 +10,7 @@ public class PKT_SellItemResult : cProtoPacket<Proto_DeleteItemResult>
 {
 	public PKT_SellItemResult() : base(ePacketID.PKT_SellItemResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

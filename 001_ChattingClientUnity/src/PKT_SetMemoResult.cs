@@ -10,7 +10,7 @@ public class PKT_SetMemoResult : cProtoPacket<Proto_SetMemoResult>
 {
 	public PKT_SetMemoResult() : base(ePacketID.PKT_SetMemoResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

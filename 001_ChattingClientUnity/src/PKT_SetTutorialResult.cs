@@ -10,7 +10,7 @@ public class PKT_SetTutorialResult : cProtoPacket<Proto_SetTutorialResult>
 {
 	public PKT_SetTutorialResult() : base(ePacketID.PKT_SetTutorialResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	// The tutorial bitmask as the server saved it.
 	public long TutorialBit { get { return payload.tutorialBit; } }

@@ -10,7 +10,7 @@ public class PKT_StartPvpExResult : cProtoPacket<Proto_StartPvpExResult>
 {
 	public PKT_StartPvpExResult() : base(ePacketID.PKT_StartPvpExResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

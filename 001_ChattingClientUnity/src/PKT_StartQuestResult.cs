@@ -26,7 +26,7 @@ public class PKT_StartQuestResult : cProtoPacket<Proto_StartQuestResult>
 
 	public PKT_StartQuestResult() : base(ePacketID.PKT_StartQuestResult) { }
 
-	public int ResultCode { get { return payload.resultCode; } }
+	public byte ResultCode { get { return (byte)payload.resultCode; } }
 
 	public override int getResultCode() { return payload.resultCode; }
 

@@ -347,7 +347,10 @@ namespace UnityEngine
 				Component cc = (Component)c.ShallowCopy();
 				cc.gameObject = copy;
 				if (cc is MonoBehaviour)
+				{
 					((MonoBehaviour)cc).ResetRuntimeState();
+					CopyCollections(c, cc);
+				}
 				copy.m_components.Add(cc);
 				map[c] = cc;
 				made.Add(cc);
@@ -359,6 +362,32 @@ namespace UnityEngine
 				ct.m_children.Add(cg.m_transform);
 			}
 			return copy;
+		}
+
+		// The engine copies a script's serialized lists and arrays into new ones; collections it does not
+		// serialize (dictionaries, linked lists ...) start in the copy as in a new script.
+		static void CopyCollections(Component original, Component copy)
+		{
+			Component fresh = null;
+			for (Type t = original.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					object v = f.GetValue(original);
+					if (v == null || v is string || !(v is System.Collections.IEnumerable))
+						continue;
+					if (v is Array)
+						f.SetValue(copy, ((Array)v).Clone());
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(copy, Activator.CreateInstance(f.FieldType, v));
+					else
+					{
+						if (fresh == null)
+							fresh = (Component)Activator.CreateInstance(original.GetType(), true);
+						f.SetValue(copy, f.GetValue(fresh));
+					}
+				}
+			}
 		}
 
 		static void RemapFields(Component c, Dictionary<Object, Object> map)

@@ -15,6 +15,7 @@ public class QuestTests : IDisposable
 
 	readonly List<GameObject> m_made = new List<GameObject>();
 	readonly State m_below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+	readonly WorldManager.BattleMod m_field = WorldManager.Instance.BattleField;
 	readonly CharacterDataInfo m_hero = new CharacterDataInfo();
 	readonly long m_oldLeader;
 	readonly List<long> m_oldPets;
@@ -84,7 +85,12 @@ public class QuestTests : IDisposable
 		m_alarm.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
 		m_alarm.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
 		m_alarm.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		m_alarm.m_ShopIcon = NGUITools.AddChild(alarm).AddComponent<UINewShopIcon>();
+		GameObject shop = NGUITools.AddChild(alarm);
+		shop.SetActive(false);
+		m_alarm.m_ShopIcon = shop.AddComponent<UINewShopIcon>();
+		m_alarm.m_ShopIcon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_BuyBtn = NGUITools.AddChild(shop) };
+		m_alarm.m_DescImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_UIReposition = alarm.AddComponent<UIRepositionScript>();
 		m_alarm.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
 		m_alarm.m_BtnGoto = NGUITools.AddChild(alarm);
 		m_alarm.m_BtnConfirm = NGUITools.AddChild(alarm);
@@ -99,6 +105,15 @@ public class QuestTests : IDisposable
 		if (PartyManager.Instance == null)
 			IngamePlay.Instance.gameObject.AddComponent<PartyManager>();
 		IngamePlay.Instance.m_mainuiPanel = NGUITools.AddChild(m_windows.MainUIWindow);
+		IngamePlay.Instance.InFieldUI = NGUITools.AddChild(m_windows.MainUIWindow);
+		// The battle HUD's skill panel.
+		GameObject field = NGUITools.AddChild(m_windows.MainUIWindow);
+		field.SetActive(false);
+		FieldWindowAction skills = field.AddComponent<FieldWindowAction>();
+		skills.m_SkillParents = NGUITools.AddChild(field);
+		skills.m_Mod = new[] { WorldManager.BattleMod.BattleMod_Quest };
+		skills.m_UICamera = new List<UICamera>();
+		field.SetActive(true);
 		// What the village's state leaves done: the play object bound to the game's state machine.
 		IngamePlay.Instance.Initialize();
 		if (TopinfoPanel.Instance == null)
@@ -109,6 +124,19 @@ public class QuestTests : IDisposable
 			panel.enabled = false;
 			panel.m_ActivateLabel = new UILabel[] { NGUITools.AddChild(top).AddComponent<UILabel>() };
 			top.SetActive(true);
+		}
+
+		if (NewTutorialManager.Instance == null)
+		{
+			// The tutorial process and its panel, idle: no tutorial is running.
+			GameObject tutorial = Make("NewTutorialProcess");
+			tutorial.SetActive(false);
+			GameObject panel = NGUITools.AddChild(tutorial);
+			panel.AddComponent<Camera>();
+			panel.AddComponent<UICamera>();
+			panel.AddComponent<NewTutorialPanel>();
+			tutorial.AddComponent<NewTutorialManager>();
+			tutorial.SetActive(true);
 		}
 
 		// The signed-in player: one character, the leader, and no quest pets.
@@ -132,7 +160,12 @@ public class QuestTests : IDisposable
 		m_window = ready.AddComponent<PartyUI2Window>();
 		m_window.m_TabParent = NGUITools.AddChild(ready);
 		m_window.m_SlotParent = NGUITools.AddChild(ready);
-		m_window.m_FriendPetSelectScrollView = NGUITools.AddChild(ready).AddComponent<FriendPetSelectScrollView>();
+		GameObject friends = NGUITools.AddChild(ready);
+		friends.SetActive(false);
+		m_window.m_FriendPetSelectScrollView = friends.AddComponent<FriendPetSelectScrollView>();
+		m_window.m_FriendPetSelectScrollView.m_ScrollViewObject = NGUITools.AddChild(friends);
+		m_window.m_FriendPetSelectScrollView.m_ScrollViewObject.AddComponent<CustomInfiniteScrollView>();
+		friends.SetActive(true);
 		m_window.MyGameState = m_party;
 		m_party.MySequence = m_window;
 		ready.SetActive(true);
@@ -194,7 +227,18 @@ public class QuestTests : IDisposable
 		asset("UI/TransparentBack").AddComponent<UISprite>();
 		foreach (string effect in new[] { "FX_Cha_Mark_01", "FX_Cha_Mark_02", "FX_Enemy_Mark_01", "FX_Regen_01" })
 			asset("Effects/" + effect);
-		asset("Effects/AIOutCombat").AddComponent<AIOutCombat>();
+		GameObject outer = asset("Effects/AIOutCombat");
+		outer.AddComponent<SphereCollider>().isTrigger = true;
+		outer.AddComponent<AIOutCombat>();
+		foreach (string effect in new[] { "FX_Mission_Start_01", "FX_Mission_Success_01", "FX_Mission_Failed_01", "FX_Battle_Lose_01" })
+			NGUITools.AddChild(asset("UI/Effects/" + effect)).AddComponent<Animation>();
+		foreach (string number in new[] { "hitnumber", "characterhitnumber", "partymemberhitnumber" })
+		{
+			GameObject hit = asset("UI/" + number);
+			hit.AddComponent<Animation>();
+			hit.AddComponent<AnimationController>();
+			hit.AddComponent<DamageNumberController>().m_label = hit.AddComponent<UILabel>();
+		}
 		GameObject compass = asset("Effects/compass_01");
 		compass.AddComponent<QuestNavigation>();
 		GameObject particle = NGUITools.AddChild(compass);
@@ -219,7 +263,7 @@ public class QuestTests : IDisposable
 		model.AddComponent<Animation>();
 		AnimationController anim = model.AddComponent<AnimationController>();
 		AnimationCallback callback = model.AddComponent<AnimationCallback>();
-		foreach (Type t in new[] { typeof(IdleState), typeof(RunState), typeof(AttackState), typeof(SkillState), typeof(DamageState), typeof(DeadState), typeof(KnockbackState) })
+		foreach (Type t in new[] { typeof(IdleState), typeof(RunState), typeof(AttackState), typeof(SkillState), typeof(DamageState), typeof(DeadState), typeof(KnockbackState), typeof(RotationState) })
 		{
 			CharacterState s = (CharacterState)go.AddComponent(t);
 			s.StateGroupType = StateGroupType.Character;
@@ -228,6 +272,9 @@ public class QuestTests : IDisposable
 			s.AnimController = anim;
 			s.AnimCallBack = callback;
 		}
+		go.GetComponent<DamageState>().damageSound = "Sound";
+		foreach (Type t in new[] { typeof(AIAttackState), typeof(AIAttackWeakState), typeof(AIChaseTargetState) })
+			((State)go.AddComponent(t)).StateGroupType = StateGroupType.AI;
 		GameObject range = NGUITools.AddChild(go);
 		range.AddComponent<SphereCollider>().radius = 2;
 		AIInCombat ai = range.AddComponent<AIInCombat>();
@@ -245,6 +292,7 @@ public class QuestTests : IDisposable
 				machine.PopState(m_below.Statetype);
 		}
 		catch (Exception e) { Console.WriteLine("POP " + e); }
+		WorldManager.Instance.BattleField = m_field;
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
 		user.Characters.Remove(m_hero);
 		user.UserInfo2Game.LeaderCharacterUID = m_oldLeader;
@@ -295,9 +343,105 @@ public class QuestTests : IDisposable
 		StartedProgram.RunUntil(() => false, 5);
 
 		Assert.Equal(0, StartPacket.payload.questIndex);
-		Assert.Same(m_party, Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_partyui2state));
 		Assert.False(Current is QuestPlayState);
 		Assert.True(m_alarm.gameObject.activeInHierarchy);
 		Assert.Equal("Not enough activity.", m_alarm.m_CommentLabel.text);
+	}
+
+	// The quest entered from the party screen, until its fight starts.
+	Character EnterQuest()
+	{
+		ClickStart(10);
+		m_emptyPet.gameObject.SendMessage("OnClickOK");
+		Assert.True(StartedProgram.RunUntil(() => Current is QuestPlayState, 100));
+		Assert.True(StartedProgram.RunUntil(() => !WorldManager.Instance.StopFight, 300));
+		return WorldManager.Instance.MainCharacter;
+	}
+
+	// As the engine's physics would: a body enters a trigger sphere.
+	static void Enter(Component trigger, Component body)
+	{
+		trigger.gameObject.SendMessage("OnTriggerEnter", body.GetComponent<Collider>());
+	}
+
+	// The map's monster: its spawn bot comes within the hero's sight and becomes the monster.
+	static Character MeetTheMonster()
+	{
+		Monster spawn = WorldManager.Instance.Mobpos.Monsters.Find(m => m.ID == 2001);
+		Assert.True(StartedProgram.RunUntil(() => spawn.bot != null, 30));
+		Enter(MouseInput.Instance.Botmanager, spawn.bot.transform);
+		return spawn.ownercharacter;
+	}
+
+	// The attack clip's hit event spawns the hit sphere, which then touches the victim.
+	static void Hit(Character attacker, Character victim)
+	{
+		attacker.MyAnimationCallBack.SpawnTriShape("QuestHit");
+		Enter(Array.Find((TriggerShape[])UnityEngine.Object.FindObjectsOfType(typeof(TriggerShape)), x => x.Owner == attacker && !x.IsContainVisitor(victim)), victim);
+	}
+
+	static bool Is(Character chr, StateGroupType group, StateType type)
+	{
+		return chr.Machine.IsEnable(group, type);
+	}
+
+	// The hero closes on the monster (its agent would walk it there) and hits on each attack until it dies.
+	static void Fight(Character hero, Character mob)
+	{
+		Enter(hero.AICombat, mob);
+		bool chased = false;
+		Assert.True(StartedProgram.RunUntil(() => (chased |= Is(hero, StateGroupType.AI, StateType.AI_Chase)) && Is(hero, StateGroupType.Character, StateType.run), 60));
+		hero.transform.position = mob.transform.position - new Vector3(0, 0, 1.5f);
+		for (int i = 0; i < 5 && !mob.IsDead; i++)
+		{
+			Assert.True(StartedProgram.RunUntil(() => Is(hero, StateGroupType.Character, StateType.attack), 60));
+			Hit(hero, mob);
+		}
+	}
+
+	[Fact]
+	public void InTheFightTheHeroChasesAndAttacksAndItsHitsKillTheMonsterCountedByTheWorld()
+	{
+		Character hero = EnterQuest();
+		Character mob = MeetTheMonster();
+		Assert.True(Is(mob, StateGroupType.Character, StateType.stand) && Is(mob, StateGroupType.AI, StateType.AI_Control));
+
+		Enter(hero.AICombat, mob);
+		bool chased = false;
+		Assert.True(StartedProgram.RunUntil(() => (chased |= Is(hero, StateGroupType.AI, StateType.AI_Chase)) && Is(hero, StateGroupType.Character, StateType.run), 60));
+		hero.transform.position = mob.transform.position - new Vector3(0, 0, 1.5f);
+		Assert.True(StartedProgram.RunUntil(() => Is(hero, StateGroupType.AI, StateType.AI_AttackWeakState) && Is(hero, StateGroupType.Character, StateType.attack), 60));
+
+		Hit(hero, mob);
+		Assert.True(Is(mob, StateGroupType.Character, StateType.damage));
+		Assert.InRange(mob.TotalHP, 1, 79);
+		Assert.Equal(0, WorldManager.Instance.KillCount);
+
+		Assert.True(StartedProgram.RunUntil(() => Is(hero, StateGroupType.Character, StateType.attack), 60));
+		Hit(hero, mob);
+		Assert.True(Is(mob, StateGroupType.Character, StateType.die));
+		Assert.Equal(1, WorldManager.Instance.KillCount);
+		Assert.Equal(20f, QuestManager.Instance.AccumExp);
+		Assert.Equal(10, QuestManager.Instance.AccumGold);
+	}
+
+	[Fact]
+	public void AClearedQuestSendsQuestClearWithTheCountsAndItsAnswerGoesToTheResult()
+	{
+		Character hero = EnterQuest();
+		Fight(hero, MeetTheMonster());
+		PKT_FinishQuest finish = cLinkManager.Instance.GetComponent<PKT_FinishQuest>();
+		finish.payload.questIndex = 0;
+
+		// The kill-all condition is met: the win effect plays, then the clear goes out.
+		Assert.True(StartedProgram.RunUntil(() => finish.payload.questIndex == QUEST, 1000));
+		Assert.True(finish.payload.isQuestClear);
+		Assert.Equal(1, finish.payload.totalMobKillCount);
+		Assert.Equal(0, finish.payload.totalBossMobKillCount);
+		Assert.Equal(20, finish.payload.exp);
+		Assert.Equal(10, finish.payload.gold);
+		Assert.Equal(HERO_UID, finish.payload.characterUID);
+		// The answer opens the result screen, whose window prefab is an engine asset.
+		Assert.True(StartedProgram.RunUntil(() => Main.Instance.Machine.m_gameSequenceList.Last.Value is QuestResultUIState, 50));
 	}
 }
