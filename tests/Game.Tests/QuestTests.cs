@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -25,14 +24,9 @@ public class QuestTests : IDisposable
 	readonly WindowManager m_windows;
 	readonly AlramNpcPopup m_alarm;
 	readonly UIModalEmptyPet m_emptyPet;
-	readonly StreamWriter m_log;
-	readonly TextWriter m_out;
 
 	public QuestTests()
 	{
-		m_log = new StreamWriter("/tmp/q7/probe.log", true) { AutoFlush = true };
-		m_out = Console.Out;
-		Console.SetOut(m_log);
 		AddAssets();
 
 		if (GameObject.Find("loadingUI") == null)
@@ -160,12 +154,7 @@ public class QuestTests : IDisposable
 		m_window = ready.AddComponent<PartyUI2Window>();
 		m_window.m_TabParent = NGUITools.AddChild(ready);
 		m_window.m_SlotParent = NGUITools.AddChild(ready);
-		GameObject friends = NGUITools.AddChild(ready);
-		friends.SetActive(false);
-		m_window.m_FriendPetSelectScrollView = friends.AddComponent<FriendPetSelectScrollView>();
-		m_window.m_FriendPetSelectScrollView.m_ScrollViewObject = NGUITools.AddChild(friends);
-		m_window.m_FriendPetSelectScrollView.m_ScrollViewObject.AddComponent<CustomInfiniteScrollView>();
-		friends.SetActive(true);
+		m_window.m_FriendPetSelectScrollView = NGUITools.AddChild(ready).AddComponent<FriendPetSelectScrollView>();
 		m_window.MyGameState = m_party;
 		m_party.MySequence = m_window;
 		ready.SetActive(true);
@@ -291,7 +280,7 @@ public class QuestTests : IDisposable
 			if (machine.GetCurrentState(StateGroupType.Game) != m_below)
 				machine.PopState(m_below.Statetype);
 		}
-		catch (Exception e) { Console.WriteLine("POP " + e); }
+		catch (Exception e) { Console.WriteLine(e); }
 		WorldManager.Instance.BattleField = m_field;
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
 		user.Characters.Remove(m_hero);
@@ -301,9 +290,10 @@ public class QuestTests : IDisposable
 		user.UserInfo2Inven.ItemInvenSize = m_oldInven[1];
 		foreach (GameObject go in m_made)
 			UnityEngine.Object.Destroy(go);
+		// The battle scene goes with its quest manager; its answer handlers stay with it.
+		UnityEngine.Object.Destroy(WorldManager.Instance.GetComponent<QuestManager>());
 		StartedProgram.RunUntil(() => false, 2);
-		Console.SetOut(m_out);
-		m_log.Close();
+		WorldManager.Instance.Friendly.RemoveAll(chr => chr == null);
 	}
 
 	static State Current { get { return Main.Instance.Machine.GetCurrentState(StateGroupType.Game); } }
@@ -443,5 +433,27 @@ public class QuestTests : IDisposable
 		Assert.Equal(HERO_UID, finish.payload.characterUID);
 		// The answer opens the result screen, whose window prefab is an engine asset.
 		Assert.True(StartedProgram.RunUntil(() => Main.Instance.Machine.m_gameSequenceList.Last.Value is QuestResultUIState, 50));
+	}
+
+	[Fact]
+	public void AQuestWhoseHeroFallsSendsQuestClearAsFailed()
+	{
+		Character hero = EnterQuest();
+		Character mob = MeetTheMonster();
+		PKT_FinishQuest finish = cLinkManager.Instance.GetComponent<PKT_FinishQuest>();
+		finish.payload.questIndex = 0;
+		// The hero comes within the monster's range: the monster turns on it and attacks.
+		hero.transform.position = mob.transform.position - new Vector3(0, 0, 1.5f);
+		Enter(mob.AICombat, hero);
+		Assert.True(StartedProgram.RunUntil(() => Is(mob, StateGroupType.AI, StateType.AI_Attack) && Is(mob, StateGroupType.Character, StateType.attack), 60));
+
+		// Worn down to its last point, the hero falls to the hit.
+		hero.TotalHP = 1;
+		Hit(mob, hero);
+		Assert.True(Is(hero, StateGroupType.Character, StateType.die));
+
+		Assert.True(StartedProgram.RunUntil(() => finish.payload.questIndex == QUEST, 1000));
+		Assert.False(finish.payload.isQuestClear);
+		Assert.Equal(0, finish.payload.totalMobKillCount);
 	}
 }
