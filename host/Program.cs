@@ -1,4 +1,4 @@
-// The engine's part: builds the start scene's root object and runs frames.
+// The engine's part: builds the start scene's root objects and runs frames.
 // Usage: dotnet run --project host [frames]   (no count: runs until the program quits)
 using System;
 using System.Threading;
@@ -6,7 +6,8 @@ using UnityEngine;
 
 public static class GameHost
 {
-	// The start scene's roots: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it,
+	// The start scene's roots: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it
+	// and the ChatClient the login and pause use,
 	// "ResourceManager", which the tables load through, and "PlatformHelper", whose Awake the platform calls need.
 	// cPacketManager comes first (its Awake adds the packets), StateMachine before Main (Main.Awake takes it).
 	public static GameObject BuildStartScene()
@@ -18,6 +19,7 @@ public static class GameHost
 		app.AddComponent<StateMachine>();
 		app.AddComponent<cLinkManager>();
 		app.AddComponent<Main>();
+		app.AddComponent<ChatClient>();
 		return app;
 	}
 

@@ -23,8 +23,6 @@ static class Title
 			return Logo;
 		LoadingPanel();
 		Assert.NotNull(PlatformHelper.Instance);
-		if (ChatClient.Instance == null)
-			GameObject.Find("GameAPP").AddComponent<ChatClient>();
 		SceneObject<DownLoaderManager>("DownLoaderManager");
 		Logo = SceneObject<LogoDisplay>("LogoDisplay");
 		// Kept over level loads: its OnDestroy destroys every object, GameAPP too.
