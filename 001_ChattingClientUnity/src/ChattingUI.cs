@@ -48,6 +48,14 @@ public class ChattingUI : MonoBehaviour
 		deviceContry = PlatformHelper.GetDeviceCountry();
 	}
 
+	// The window comes after the game login (which names the player): it signs in to the chat server,
+	// and the sign-in answer (IsReConnected) has Update join the rooms.
+	void Start()
+	{
+		if (!ChatClient.Instance.IsConnected)
+			ChatClient.Instance.SignIn();
+	}
+
 	void OnDestroy()
 	{
 		if (Instance == this)

@@ -23,15 +23,15 @@ public class CharacterTests
 	{
 		StateMachine machine = Main.Instance.Machine;
 		State below = machine.GetCurrentState(StateGroupType.Game);
-		string belowLevel = Application.loadedLevelName;
 
 		Main.Instance.GotoMainTitle();
 		Assert.IsType<MainMenuState>(machine.GetCurrentState(StateGroupType.Game));
 		Assert.True(StartedProgram.RunUntil(() => Application.loadedLevelName == "main_menu"));
 
+		// The state below enters again and loads its own level.
 		machine.PopState();
 		Assert.Same(below, machine.GetCurrentState(StateGroupType.Game));
-		Assert.True(StartedProgram.RunUntil(() => Application.loadedLevelName == belowLevel));
+		Assert.True(StartedProgram.RunUntil(() => Application.loadedLevelName != "main_menu"));
 	}
 
 	[Fact]

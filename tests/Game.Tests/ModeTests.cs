@@ -16,6 +16,11 @@ public class ModeTests : IDisposable
 	readonly List<State> m_states = new List<State>();
 	readonly List<Component> m_madeParts = new List<Component>();
 	readonly WorldManager.BattleMod m_battleField = WorldManager.Instance.BattleField;
+	readonly long m_leader = User.UserInfo2Game.LeaderCharacterUID;
+	readonly bool m_stopFight = WorldManager.Instance.StopFight;
+	readonly object m_hero = s_mainCharacter.GetValue(WorldManager.Instance);
+	static readonly System.Reflection.FieldInfo s_mainCharacter = typeof(WorldManager).GetField("m_mainCharacter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+	readonly List<long> m_questPets = User.UserInfo2Game.QuestPetUID;
 
 	public ModeTests()
 	{
@@ -28,7 +33,11 @@ public class ModeTests : IDisposable
 		Seizer.TowerInfoList.Clear();
 		Seizer.SelectTowerID = 0;
 		User.Characters.RemoveAll(m_characters.Contains);
+		User.UserInfo2Game.LeaderCharacterUID = m_leader;
+		s_mainCharacter.SetValue(WorldManager.Instance, m_hero);
+		User.UserInfo2Game.QuestPetUID = m_questPets;
 		WorldManager.Instance.BattleField = m_battleField;
+		WorldManager.Instance.StopFight = m_stopFight;
 		foreach (State state in m_states)
 		{
 			Main.Instance.Machine.RemoveState(state);
@@ -61,6 +70,7 @@ public class ModeTests : IDisposable
 	GameObject Make(string name)
 	{
 		GameObject go = new GameObject(name);
+		UnityEngine.Object.DontDestroyOnLoad(go);	// the unlimited rounds run long enough for a level change
 		m_made.Add(go);
 		return go;
 	}
@@ -136,6 +146,7 @@ public class ModeTests : IDisposable
 		CharacterDataInfo character = new CharacterDataInfo();
 		character.CharacterUID = uid;
 		character.Index = index;
+		character.CharLevel = 1;
 		User.Characters.Add(character);
 		m_characters.Add(character);
 		Seizer.SelectCharacterUID = uid;
@@ -248,16 +259,80 @@ public class ModeTests : IDisposable
 		Assert.False(start.isUseGem);
 		Assert.False(start.isRoundJump);
 
-		// Four rounds played: the finish sends the round reached, the points and gold, and the start's token.
+		// The battle scene after the mode's map loads: its monsters, the round panel, and the unlimited
+		// quest started as the mode's state starts it; the load's end begins the first round.
 		((Proto_StartUnlimitedResult)Packet<PKT_StartUnlimitedResult>(ePacketID.PKT_StartUnlimitedResult).getPayload()).token = 55;
+		WorldManager.Instance.Mobpos = MonsterPosition.Load("Ch00/QuestField01");
 		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_Quest | WorldManager.BattleMod.BattleMod_Unlimited;
-		m_made.Add(UnlimitedManager.Instance.gameObject);	// its Update needs the battle scene's loader
-		UnlimitedManager.Instance.CurrentRound = 4;
-		UnlimitedManager.Instance.AccumPoint = 1200;
-		UnlimitedManager.Instance.AccumGold = 30;
-		Assert.True(Answered(ePacketID.PKT_FinishUnlimitedResult, () => cLinkManager.Instance.FinishUnlimited(UnlimitedManager.Instance.AccumPoint, UnlimitedManager.Instance.AccumGold)));
+		WorldManager.Instance.StopFight = false;
+		RoundPanel();
+		UnlimitedManager unlimited = UnlimitedManager.Instance;
+		m_made.Add(unlimited.gameObject);
+		unlimited.Init();
+		QuestManager quest = QuestManager.Instance;
+		SelectCharacter(31, 901);
+		User.UserInfo2Game.LeaderCharacterUID = 31;
+		User.UserInfo2Game.QuestPetUID = new List<long> { 0, 0, 0 };
+		quest.selectedquest = QuestTable.GetUnlimitedProperty();
+		quest.ConditionList = quest.selectedquest.ConditionList;
+		quest.StartQuest();
+		unlimited.UnlimitedPreLoad();
+		unlimited.IsUnlimitedModeStart = true;
+		quest.FindNextProgressList();
+		Assert.True(StartedProgram.RunUntil(() => unlimited.IsStart));
+		Assert.Equal(1, unlimited.CurrentRound);
+		Assert.Equal(100, unlimited.AccumTargetPoint);
+
+		// A spawned monster dies before the hero: its points reach the target, the round is cleared
+		// and the next begins.
+		// (The hero the mode's state creates stands on the field; only its score bonus is read.)
+		GameObject hero = Make("Hero");
+		hero.SetActive(false);
+		s_mainCharacter.SetValue(WorldManager.Instance, hero.AddComponent<Character>());
+		GameObject mob = Make("Mob");
+		mob.SetActive(false);
+		DeadState dead = mob.AddComponent<DeadState>();
+		dead.Owner = mob.AddComponent<Character>();
+		WorldManager.Instance.Mobpos.Monsters.Add(new Monster { ownercharacter = dead.Owner, bot = Make("Bot"), Spawn_Type = SPAWN_GROUP_TYPE.NORMAL });
+		quest.TestQuestCondition(dead);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart, 200));
+		Assert.Equal(5, unlimited.AccumGold);
+		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
+
+		// The finish sends the round reached, the points and gold, and the start's token; the battle's
+		// quest manager takes the answer (and goes on to the result screen, which needs the lobby).
+		IngamePlay.Instance.IsReviewQuest = 0;
+		cLinkManager.Instance.FinishUnlimited(unlimited.AccumPoint, unlimited.AccumGold);
+		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.IsReviewQuest == 1));
 		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
-		Assert.Equal(new long[] { 4, 1200, 30, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
+		Assert.Equal(new long[] { 2, unlimited.AccumPoint, 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
+	}
+
+	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay prefab
+	// a finish request shows.
+	static void RoundPanel()
+	{
+		if (Resources.Load("UI/LoadingTimerPanel", typeof(GameObject)) == null)
+		{
+			GameObject loading = new GameObject("LoadingTimerPanel");
+			loading.SetActive(false);
+			UnityEngine.Object.DontDestroyOnLoad(loading);
+			Resources.AddAsset("UI/LoadingTimerPanel", loading);
+		}
+		if (UnlimitedPanel.Instance != null)
+			return;
+		GameObject go = new GameObject("UnlimitedPanel");
+		UnityEngine.Object.DontDestroyOnLoad(go);
+		go.SetActive(false);
+		UnlimitedPanel panel = go.AddComponent<UnlimitedPanel>();
+		panel.m_UserInfoParent = NGUITools.AddChild(go);
+		panel.m_StartLabelParent = NGUITools.AddChild(go);
+		panel.m_RoundParent = NGUITools.AddChild(go);
+		panel.m_LabelRound = NGUITools.AddChild(go).AddComponent<UILabel>();
+		panel.m_GameCountLabel = NGUITools.AddChild(go).AddComponent<UILabel>();
+		panel.m_DestTimeLabel = NGUITools.AddChild(go).AddComponent<UILabel>();
+		panel.m_RoundAnimation = go.AddComponent<Animation>();
+		go.SetActive(true);
 	}
 
 	[Fact]

@@ -117,16 +117,15 @@ public class PlatformTests
 	public void ChatMessageComesBackFromTheChatServerButIsNotSentBeforeSignIn()
 	{
 		Title.Run();
-		ChatClient before = ChatClient.Instance;
+		// After the login the chat window comes up, as the scene holds it; its Start signs GameAPP's ChatClient in.
+		ChatClient chat = ChatClient.Instance;
 		GameObject window = new GameObject("ChattingUI");
 		ChattingUI ui = window.AddComponent<ChattingUI>();
 		ui.m_ChatLabel = window.AddComponent<UILabel>();
-		ChatClient chat = new GameObject("ChatClient").AddComponent<ChatClient>();
 		string global = ui.GetRoomName(ChattingUI.eChatRoom.GLOBAL);
 		try
 		{
 			chat.SendChattingChat(global + "too early");
-			chat.SignIn();
 			Assert.True(StartedProgram.RunUntil(() => chat.IsConnected && chat.IsZoneChatConnected));
 
 			chat.SendChattingChat(global + "hello");
@@ -136,9 +135,8 @@ public class PlatformTests
 		}
 		finally
 		{
-			Object.DestroyImmediate(chat.gameObject);
+			chat.OnClosed();
 			Object.DestroyImmediate(window);
-			ChatClient.Instance = before;
 		}
 	}
 }
