@@ -61,16 +61,22 @@ public class PVPResultUISequence : GameSeqence
 
 	private IEnumerator OnActivateWindow()
 	{
+		this.FinishPvpResult();
 		yield return new WaitForSeconds(1f);
 		yield break;
 	}
 
 	private void InitWinObject()
 	{
+		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
+		this.m_WinObjectInfo.m_WinLabel.text = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
+		this.m_WinObjectInfo.m_MaxWinLabel.text = string.Format("{0}", pKT_FinishPvpResult.MaxWinningStreak);
 	}
 
 	private void InitLoseObject()
 	{
+		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
+		this.m_LoseObjectInfo.m_WinLabel.text = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
 	}
 
 	private void StartRanking()
@@ -147,6 +153,18 @@ public class PVPResultUISequence : GameSeqence
 
 	private void FinishPvpResult()
 	{
+		// The answer to the finish decides which of the two results is shown.
+		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
+		this.m_WinObjectInfo.m_Object.SetActive(pKT_FinishPvpResult.IsWin);
+		this.m_LoseObjectInfo.m_Object.SetActive(!pKT_FinishPvpResult.IsWin);
+		if (pKT_FinishPvpResult.IsWin)
+		{
+			this.InitWinObject();
+		}
+		else
+		{
+			this.InitLoseObject();
+		}
 	}
 
 	private void NeedGemCount()

@@ -345,6 +345,8 @@ public class PvpKillState : GameState
 	
 	public void SendPvpFail()
 	{
+		VictoryState = eVictoryState.Lose;
+		SendFinishMode();
 	}
 	
 	
@@ -558,6 +560,7 @@ public class PvpKillState : GameState
 
 	protected virtual void SendFinishMode()
 	{
+		cLinkManager.Instance.SendFinishPvp(VictoryState == eVictoryState.Win);
 	}
 		
 	

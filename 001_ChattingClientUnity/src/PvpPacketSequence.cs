@@ -29,6 +29,9 @@ public class PvpPacketSequence : GameSeqence
         
 		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishRankBattleSeizerResult, FinishRankBattleSeizerResult); 
 		AddPacketAction((uint)ePacketID.PKT_FinishRankBattleSeizer, (uint)ePacketID.PKT_FinishRankBattleSeizerResult);
+
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_FinishPvpResult, FinishPvpResult);
+		AddPacketAction((uint)ePacketID.PKT_FinishPvp, (uint)ePacketID.PKT_FinishPvpResult);
     }
 
 
@@ -113,6 +116,20 @@ public class PvpPacketSequence : GameSeqence
     {
         IngamePlay.Instance.OnReturnBack(StateType.Game_SeizerMainState);
     }
+
+	private int FinishPvpResult(cPacket packet, string jsonpack)
+	{
+		PKT_FinishPvpResult pkt = (PKT_FinishPvpResult)packet;
+
+		if(pkt.ResultCode != 0)
+		{
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt), GotoIngame);
+			return -1;
+		}
+
+		IngamePlay.Instance.GotoPVPResult();
+		return 0;
+	}
 
 	private int FinishRankBattleSeizerResult(cPacket packet, string jsonpack)
     {

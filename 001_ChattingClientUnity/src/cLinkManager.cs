@@ -1522,6 +1522,21 @@ public class cLinkManager : MonoBehaviour {
 		cPacketManager.Instance.SendProto(pkt);
 	}
 
+	/// <summary>
+	/// list is 0: win flag (bool). The token from the last StartPvpExResult is echoed back to the
+	/// server.
+	/// </summary>
+	public void SendFinishPvp(params object[] list)
+	{
+		PKT_FinishPvp pkt = (PKT_FinishPvp)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_FinishPvp );
+		PKT_StartPvpExResult tokenpkt = (PKT_StartPvpExResult)cPacketManager.Instance.Allocate( (UInt32)ePacketID.PKT_StartPvpExResult );
+
+		pkt.payload.win = (bool)list[0];
+		pkt.payload.token = tokenpkt.Token;
+
+		cPacketManager.Instance.SendProto(pkt);
+	}
+
 	public void SendRewardPetPvp(params object[] list)
 	{
 	}

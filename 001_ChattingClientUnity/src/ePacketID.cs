@@ -73,8 +73,10 @@ public enum ePacketID
     PKT_StartPvpExResult,
     PKT_PvpStartInfoClear,
     PKT_PvpStartInfoClearResult,    
+    PKT_FinishPvp,
+    PKT_FinishPvpResult,
     /// <summary>
-    /// The block at 3200 runs to 3207, so it stays clear of 3220 only while it holds 20 entries or
+    /// The block at 3200 runs to 3209, so it stays clear of 3220 only while it holds 20 entries or
     /// fewer.
     /// </summary>
     PKT_GetPetPvpInfo = 3220,

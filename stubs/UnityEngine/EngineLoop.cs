@@ -374,19 +374,22 @@ namespace UnityEngine
 			}
 		}
 
-		// Calls a message on one script: a method taking the value, or one taking nothing. Returns whether it had one.
+		// Calls a message on one script: a method taking the value, or one taking nothing; one that is a
+		// coroutine runs as one. Returns whether it had one.
 		internal static bool CallMessage(Component c, string method, object value)
 		{
 			MethodInfo m = FindMethod(c.GetType(), method, 1);
-			if (m != null)
+			object[] args = new object[] { value };
+			if (m == null)
 			{
-				Invoke(c, m, new object[] { value });
-				return true;
+				m = FindMethod(c.GetType(), method, 0);
+				args = new object[0];
 			}
-			m = FindMethod(c.GetType(), method, 0);
 			if (m == null)
 				return false;
-			Invoke(c, m, new object[0]);
+			IEnumerator routine = Invoke(c, m, args) as IEnumerator;
+			if (routine != null)
+				((MonoBehaviour)c).StartCoroutine(routine);
 			return true;
 		}
 

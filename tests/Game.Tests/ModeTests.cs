@@ -46,7 +46,11 @@ public class ModeTests : IDisposable
 		foreach (Component part in m_madeParts)
 			UnityEngine.Object.DestroyImmediate(part);
 		foreach (GameObject go in m_made)
+		{
+			// A screen's packets stop running its actions before it goes, as its state has it.
+			if (go) Array.ForEach(go.GetComponents<GameSeqence>(), screen => screen.RemovePacketAction());
 			if (go) UnityEngine.Object.DestroyImmediate(go);
+		}
 	}
 
 	static PKT_GetSeizerInfoResult Seizer { get { return cPacketManager.Instance.GetSeizerInfoResult(); } }
@@ -308,9 +312,8 @@ public class ModeTests : IDisposable
 		Assert.Equal(new long[] { 2, unlimited.AccumPoint, 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
 	}
 
-	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay prefab
-	// a finish request shows.
-	static void RoundPanel()
+	// The loading overlay prefab a finish request shows.
+	static void LoadingOverlay()
 	{
 		if (Resources.Load("UI/LoadingTimerPanel", typeof(GameObject)) == null)
 		{
@@ -319,6 +322,12 @@ public class ModeTests : IDisposable
 			UnityEngine.Object.DontDestroyOnLoad(loading);
 			Resources.AddAsset("UI/LoadingTimerPanel", loading);
 		}
+	}
+
+	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay.
+	static void RoundPanel()
+	{
+		LoadingOverlay();
 		if (UnlimitedPanel.Instance != null)
 			return;
 		GameObject go = new GameObject("UnlimitedPanel");
@@ -348,6 +357,101 @@ public class ModeTests : IDisposable
 		Proto_StartPvpEx start = (Proto_StartPvpEx)Packet<PKT_StartPvpEx>(ePacketID.PKT_StartPvpEx).getPayload();
 		Assert.Equal(5L, start.opponentUserId);
 		Assert.True(start.isUseGem);
+	}
+
+	// What a PvP battle scene holds: the HUD panel its effects play on and the battle's packet screen;
+	// IngamePlay is bound to the game's state machine as the village leaves it.
+	void PvpScene()
+	{
+		GameObject hud = Make("PvpHud");
+		hud.SetActive(false);
+		hud.AddComponent<ConditionUIPanel>().m_Mod = new[] { WorldManager.BattleMod.BattleMod_PVPKillState };
+		hud.SetActive(true);
+		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
+		typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		IngamePlay.Instance.m_MainUI = Make("MainUI");
+		if (NewTutorialPanel.Instance == null)
+			Make("TutorialPanel").AddComponent<NewTutorialPanel>();
+		LoadingOverlay();
+		if (s_pvpAssets != null)
+			return;
+		// The prefabs, under an inactive holder so they never wake: the lose effect, the backdrop, and
+		// the result screen, whose win and lose parts carry the streak labels.
+		s_pvpAssets = new GameObject("PvpAssets");
+		s_pvpAssets.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(s_pvpAssets);
+		if (Resources.Load("UI/Effects/FX_Battle_Lose_01", typeof(GameObject)) == null)
+		{
+			GameObject effect = NGUITools.AddChild(s_pvpAssets);
+			NGUITools.AddChild(effect).AddComponent<Animation>();
+			Resources.AddAsset("UI/Effects/FX_Battle_Lose_01", effect);
+		}
+		if (Resources.Load("UI/TransparentBack", typeof(GameObject)) == null)
+			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(s_pvpAssets).AddComponent<UISprite>().gameObject);
+		GameObject prefab = NGUITools.AddChild(s_pvpAssets);
+		GameObject camera = NGUITools.AddChild(prefab);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject panel = NGUITools.AddChild(camera);
+		panel.AddComponent<UIPanel>();
+		PVPResultUISequence screen = panel.AddComponent<PVPResultUISequence>();
+		screen.m_WinObjectInfo = new PVPResultUISequence.WINOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
+		screen.m_WinObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
+		screen.m_WinObjectInfo.m_MaxWinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
+		screen.m_LoseObjectInfo = new PVPResultUISequence.LOSEOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
+		screen.m_LoseObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_LoseObjectInfo.m_Object).AddComponent<UILabel>();
+		Resources.AddAsset("UI/GameSquence/PVP_ResultUI", prefab);
+	}
+	static GameObject s_pvpAssets;
+
+	[Fact]
+	public void PvpFinishSendsTheOutcomeAndTokenAndItsAnswerShowsTheResult()
+	{
+		Scene();
+		UIModal modal = Modals();
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		PvpScene();
+		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_PVPKillState;
+		WorldManager.Instance.QuestComplete = WorldManager.QuestState.QuestState_None;
+		PvpKillState pvp = InState<PvpKillState>(StateType.Game_PvpKillState);
+		pvp.VictoryState = PvpKillState.eVictoryState.None;	// as its entry leaves it
+		((Proto_StartPvpExResult)Packet<PKT_StartPvpExResult>(ePacketID.PKT_StartPvpExResult).getPayload()).token = 99;
+		PKT_FinishPvp finish = Packet<PKT_FinishPvp>(ePacketID.PKT_FinishPvp);
+		finish.payload.win = true;
+		StartedProgram.RunUntil(() => false, 2);
+
+		try
+		{
+			// The hero falls: the lose effect plays, then the finish goes out with the start's token,
+			// and its answer opens the result screen on the loss.
+			pvp.MsgProc((int)PvpKillState.DeadSignalState.DeadSignalState_HeroDead, null);
+			Assert.True(StartedProgram.RunUntil(() => Main.Instance.Machine.GetCurrentState(StateGroupType.Game) is PVPResultState, 300));
+			Assert.False(finish.payload.win);
+			Assert.Equal(99L, finish.payload.token);
+			PVPResultUISequence screen = (PVPResultUISequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			Assert.False(screen.m_WinObjectInfo.m_Object.activeSelf);
+			Assert.True(screen.m_LoseObjectInfo.m_Object.activeSelf);
+			Assert.Equal("0", screen.m_LoseObjectInfo.m_WinLabel.text);
+
+			// A won answer shows the win with the streak and the best one.
+			Main.Instance.Machine.PopState(below.Statetype);
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPvpResult, PacketTests.Encode(new Proto_FinishPvpResult { win = true, winningStreak = 3, maxWinningStreak = 5 }));
+			screen = (PVPResultUISequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			Assert.True(screen.m_WinObjectInfo.m_Object.activeSelf);
+			Assert.False(screen.m_LoseObjectInfo.m_Object.activeSelf);
+			Assert.Equal(new[] { "3", "5" }, new[] { screen.m_WinObjectInfo.m_WinLabel.text, screen.m_WinObjectInfo.m_MaxWinLabel.text });
+
+			// A refused finish shows its message and opens no result.
+			Main.Instance.Machine.PopState(below.Statetype);
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPvpResult, PacketTests.Encode(new Proto_FinishPvpResult { resultCode = 1 }));
+			Assert.NotNull(Shown(modal, ModalType.ModalType_NewOK));
+			Assert.Same(below, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+		}
 	}
 
 	[Fact]

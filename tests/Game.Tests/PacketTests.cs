@@ -57,7 +57,7 @@ public class PacketTests
 		}
 	}
 
-	static byte[] Encode(object message)
+	internal static byte[] Encode(object message)
 	{
 		MemoryStream body = new MemoryStream();
 		new GameProtocolSerializer().Serialize(body, message);
