@@ -8,6 +8,11 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_Billing_VerifyResult : cProtoPacket<Proto_BillingVerifyResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+	};
+
 	public PKT_Billing_VerifyResult() : base(ePacketID.PKT_Billing_VerifyResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

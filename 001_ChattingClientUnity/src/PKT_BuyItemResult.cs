@@ -8,6 +8,17 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_BuyItemResult : cProtoPacket<Proto_BuyItemResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_INVALID_ITEM_INDEX,
+		FAILURE_NOT_ENOUGH_HEART,
+		FAILURE_NOT_ENOUGH_GOLD,
+		FAILURE_NOT_ENOUGH_GEM,
+		FAILURE_NOT_ENOUGH_INVENTORY,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_BuyItemResult() : base(ePacketID.PKT_BuyItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

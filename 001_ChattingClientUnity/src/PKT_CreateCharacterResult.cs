@@ -8,6 +8,22 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_CreateCharacterResult : cProtoPacket<Proto_CreateCharacterResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		SUCCESS_ITEM_CREATE,
+		FAILURE_INVALID_INDEX,
+		FAILURE_INVALID_SLOT_NO,
+		FAILURE_ALREADY_SLOT_NO,
+		FAILURE_CONFIRM_ERROR,
+		FAILURE_NOT_ENOUGH_GEM,
+		FAILURE_NOT_ENOUGH_GOLD,
+		FAILURE_REQUIRED_CHARACTER,
+		FAILURE_INVALID_CONDITION,
+		FAILURE_USER_DATA_NOT_LOADED,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_CreateCharacterResult() : base(ePacketID.PKT_CreateCharacterResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

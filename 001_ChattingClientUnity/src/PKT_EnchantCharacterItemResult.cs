@@ -8,6 +8,11 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EnchantCharacterItemResult : cProtoPacket<Proto_EnchantCharacterItemResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+	};
+
 	public PKT_EnchantCharacterItemResult() : base(ePacketID.PKT_EnchantCharacterItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,20 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EnchantItemResult : cProtoPacket<Proto_EnchantItemResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_INVALID_UID,
+		FAILURE_INVALID_ITEM_INDEX,
+		FAILURE_INVALID_MATERIAL_ITEM_INDEX,
+		FAILURE_INVALID_ENCHANT_POS,
+		FAILURE_INVALID_EQUIP_POS,
+		FAILURE_INVALID_ENCHANT_INFO,
+		FAILURE_NOT_ENOUGH_GOLD,
+		FAILURE_DUPLICATE_ITEM_UID,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_EnchantItemResult() : base(ePacketID.PKT_EnchantItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

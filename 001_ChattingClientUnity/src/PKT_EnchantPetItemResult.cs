@@ -8,6 +8,11 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EnchantPetItemResult : cProtoPacket<Proto_EnchantPetItemResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+	};
+
 	public PKT_EnchantPetItemResult() : base(ePacketID.PKT_EnchantPetItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

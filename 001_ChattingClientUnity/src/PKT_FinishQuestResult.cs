@@ -8,6 +8,19 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_FinishQuestResult : cProtoPacket<Proto_FinishQuestResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_CAN_NOT_BE_QUEST,
+		FAILURE_CONFIRM_ERROR,
+		FAILURE_UNKNOWN,
+		FAILURE_INVALID_QUEST_INDEX,
+		FAILURE_INVALID_CHARACTER,
+		FAILURE_QUEST_CLEAR,
+		FAILURE_INVALID_QUEST_EXP,
+		FAILURE_INVALID_QUEST_GOLD,
+	};
+
 	public PKT_FinishQuestResult() : base(ePacketID.PKT_FinishQuestResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

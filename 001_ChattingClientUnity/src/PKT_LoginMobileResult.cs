@@ -8,6 +8,19 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_LoginMobileResult : cProtoPacket<Proto_LoginMobileResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_INVALID_VERSION,
+		FAILURE_BANNED_ACCOUNT,
+		FAILURE_ALREADY_USER_ID,
+		FAILURE_DB_ERROR,
+		FAILURE_UNKNOWN,
+		FAILURE_WITHDRAW,
+		FAILURE_SERVERNOTREADY,
+		FAILURE_WITHDRAW_SUCCESS,
+	};
+
 	public PKT_LoginMobileResult() : base(ePacketID.PKT_LoginMobileResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,19 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_LoginResult : cProtoPacket<Proto_LoginResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_INVALID_VERSION,
+		FAILURE_BANNED_ACCOUNT,
+		FAILURE_ALREADY_USER_ID,
+		FAILURE_DB_ERROR,
+		FAILURE_UNKNOWN,
+		FAILURE_WITHDRAW,
+		FAILURE_SERVERNOTREADY,
+		FAILURE_WITHDRAW_SUCCESS,
+	};
+
 	public PKT_LoginResult() : base(ePacketID.PKT_LoginResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

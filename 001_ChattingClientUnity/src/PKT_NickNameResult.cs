@@ -8,6 +8,15 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_NickNameResult : cProtoPacket<Proto_CreateNickNameResult>
 {
+	public enum e_ResultCode
+	{
+		Success = 0,
+		NameMinimumLimit,
+		NameMaximumLimit,
+		AlreadyCreatedNickName,
+		ReservedNickName,
+	};
+
 	public PKT_NickNameResult() : base(ePacketID.PKT_NickNameResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

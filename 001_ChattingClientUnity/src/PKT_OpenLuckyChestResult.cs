@@ -8,6 +8,11 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_OpenLuckyChestResult : cProtoPacket<Proto_OpenLuckyChestResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+	};
+
 	public PKT_OpenLuckyChestResult() : base(ePacketID.PKT_OpenLuckyChestResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,15 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_SelectCharacterResult : cProtoPacket<Proto_SelectCharacterResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_ALREADY_SELECTED,
+		FAILURE_INVALID_TARGET,
+		FAILURE_CONFIRM_ERROR,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_SelectCharacterResult() : base(ePacketID.PKT_SelectCharacterResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,14 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_SellItemResult : cProtoPacket<Proto_DeleteItemResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_HAVE_NOT_ITEM,
+		FAILURE_INVALID_ITEM_INDEX,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_SellItemResult() : base(ePacketID.PKT_SellItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,14 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_SetTutorialResult : cProtoPacket<Proto_SetTutorialResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_ALREADY_COMPLETE_STEP,
+		FAILURE_MAX_STEP,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_SetTutorialResult() : base(ePacketID.PKT_SetTutorialResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,6 +8,16 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_StartPvpExResult : cProtoPacket<Proto_StartPvpExResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_ALREADY_BEFORE_START_INFO,
+		FAILURE_NOT_ENOUGH_CHALLENGE_COUNT,
+		FAILURE_CONFIRM_ERROR,
+		FAILURE_EMPTY_OPPONENT,
+		FAILURE_UNKNOWN,
+	};
+
 	public PKT_StartPvpExResult() : base(ePacketID.PKT_StartPvpExResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -9,6 +9,17 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_StartQuestResult : cProtoPacket<Proto_StartQuestResult>
 {
+	public enum e_ResultCode
+	{
+		SUCCESS = 0,
+		FAILURE_CAN_NOT_BE_QUEST,
+		FAILURE_CONFIRM_ERROR,
+		FAILURE_NOT_EXIST_INDEX,
+		FAILURE_NOT_ENOUGH_ACTIVITY,
+		FAILURE_UNKNOWN,
+		FAILURE_NOT_BUDDY_USER_USE_PET_TIME,
+	};
+
 	// 0 to 6 are Proto_StartQuestResult.ResultCode; the cash and heart codes have no wire value
 	// in that reply and follow it.
 	public enum RESULT

@@ -440,6 +440,9 @@ public class ModeTests : IDisposable
 			Assert.True(screen.m_WinObjectInfo.m_Object.activeSelf);
 			Assert.False(screen.m_LoseObjectInfo.m_Object.activeSelf);
 			Assert.Equal(new[] { "3", "5" }, new[] { screen.m_WinObjectInfo.m_WinLabel.text, screen.m_WinObjectInfo.m_MaxWinLabel.text });
+			// From there another match is asked for; the server's refusal shows the code's message.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_StartPvpExResult, PacketTests.Encode(new Proto_StartPvpExResult { resultCode = 2 }));
+			Assert.Equal("No challenges are left today.", Shown(modal, ModalType.ModalType_NewOK));
 
 			// A refused finish shows its message and opens no result.
 			Main.Instance.Machine.PopState(below.Statetype);
