@@ -8,18 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_CombineMaterialItemResult : cProtoPacket<Proto_CombineMaterialItemResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-		FAILURE_HAVE_NOT_ITEM,
-		FAILURE_INVALID_ITEM_INDEX,
-		FAILURE_INVALID_COMBINE_ITEM,
-		FAILURE_INVALID_COMBINE_COUNT,
-		FAILURE_NOT_ENOUGH_INVENTORY,
-		FAILURE_NOT_ENOUGH_GOLD,
-		FAILURE_UNKNOWN,
-	};
-
 	public PKT_CombineMaterialItemResult() : base(ePacketID.PKT_CombineMaterialItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

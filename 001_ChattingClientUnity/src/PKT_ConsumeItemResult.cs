@@ -8,14 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_ConsumeItemResult : cProtoPacket<Proto_ConsumeItemResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-		FAILURE_NOT_ENOUGH_GEM,
-		FAILURE_NOT_START_PET_PVP,
-		FAILURE_UNKNOWN,
-	};
-
 	public PKT_ConsumeItemResult() : base(ePacketID.PKT_ConsumeItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -8,13 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_DeleteMaterialItemResult : cProtoPacket<Proto_DeleteMaterialItemResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-		FAILURE_HAVE_NOT_ITEM,
-		FAILURE_INVALID_ITEM_INDEX,
-	};
-
 	public PKT_DeleteMaterialItemResult() : base(ePacketID.PKT_DeleteMaterialItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

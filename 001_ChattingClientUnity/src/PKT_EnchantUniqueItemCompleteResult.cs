@@ -8,11 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EnchantUniqueItemCompleteResult : cProtoPacket<Proto_EnchantUniqueItemCompleteResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-	};
-
 	public PKT_EnchantUniqueItemCompleteResult() : base(ePacketID.PKT_EnchantUniqueItemCompleteResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

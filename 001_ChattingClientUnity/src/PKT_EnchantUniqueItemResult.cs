@@ -8,11 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EnchantUniqueItemResult : cProtoPacket<Proto_EnchantUniqueItemResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-	};
-
 	public PKT_EnchantUniqueItemResult() : base(ePacketID.PKT_EnchantUniqueItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

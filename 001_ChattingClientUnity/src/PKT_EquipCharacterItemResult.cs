@@ -8,23 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_EquipCharacterItemResult : cProtoPacket<Proto_EquipCharacterItemResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-		FAILURE_INVALID_EQUIP_SLOT,
-		FAILURE_INVALID_JOB,
-		FAILURE_INVALID_LEVEL,
-		FAILURE_HAVE_NOT_ITEM,
-		FAILURE_CANNOT_FOUND_INFO,
-		FAILURE_USER_DATA_NOT_LOADED,
-		FAILURE_INVALID_UID,
-		FAILURE_NOT_ENOUGH_INVENTORY,
-		FAILURE_INVALID_EQUIP_ITEM,
-		FAILURE_NOT_EMPTY_SLOT,
-		FAILURE_NOT_ENOUGH_GOLD,
-		FAILURE_UNKNOWN,
-	};
-
 	public PKT_EquipCharacterItemResult() : base(ePacketID.PKT_EquipCharacterItemResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

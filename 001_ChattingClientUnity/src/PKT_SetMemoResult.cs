@@ -8,13 +8,6 @@ using UnityEngine;
 [AddComponentMenu("")]
 public class PKT_SetMemoResult : cProtoPacket<Proto_SetMemoResult>
 {
-	public enum e_ResultCode
-	{
-		SUCCESS = 0,
-		FAILURE_CONFIRM_ERROR,
-		FAILURE_UNKNOWN,
-	};
-
 	public PKT_SetMemoResult() : base(ePacketID.PKT_SetMemoResult) { }
 
 	public byte ResultCode { get { return (byte)payload.resultCode; } }

@@ -68,15 +68,10 @@ public class PVPResultUISequence : GameSeqence
 
 	private void InitWinObject()
 	{
-		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
-		this.m_WinObjectInfo.m_WinLabel.text = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
-		this.m_WinObjectInfo.m_MaxWinLabel.text = string.Format("{0}", pKT_FinishPvpResult.MaxWinningStreak);
 	}
 
 	private void InitLoseObject()
 	{
-		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
-		this.m_LoseObjectInfo.m_WinLabel.text = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
 	}
 
 	private void StartRanking()
@@ -157,13 +152,15 @@ public class PVPResultUISequence : GameSeqence
 		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
 		this.m_WinObjectInfo.m_Object.SetActive(pKT_FinishPvpResult.IsWin);
 		this.m_LoseObjectInfo.m_Object.SetActive(!pKT_FinishPvpResult.IsWin);
+		string streak = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
 		if (pKT_FinishPvpResult.IsWin)
 		{
-			this.InitWinObject();
+			this.m_WinObjectInfo.m_WinLabel.text = streak;
+			this.m_WinObjectInfo.m_MaxWinLabel.text = string.Format("{0}", pKT_FinishPvpResult.MaxWinningStreak);
 		}
 		else
 		{
-			this.InitLoseObject();
+			this.m_LoseObjectInfo.m_WinLabel.text = streak;
 		}
 	}
 

@@ -1,23 +1,7 @@
-// Stand-in for the UI widget kit's UIEventListener: a script that turns the click message on its object into a delegate call.
+// Stand-in for the UI widget kit's UIEventListener: the client uses only its delegate type.
 using UnityEngine;
 
 public class UIEventListener : MonoBehaviour
 {
 	public delegate void VoidDelegate(GameObject go);
-
-	public VoidDelegate onClick;
-
-	void OnClick()
-	{
-		if (onClick != null)
-			onClick(gameObject);
-	}
-
-	public static UIEventListener Get(GameObject go)
-	{
-		UIEventListener listener = go.GetComponent<UIEventListener>();
-		if (listener == null)
-			listener = go.AddComponent<UIEventListener>();
-		return listener;
-	}
 }
