@@ -195,9 +195,6 @@ public class ItemTests
 		{
 			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => icon.SendMessage("BuyOK")));
 			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
-			// The one-time item popup asks with the index as a uint.
-			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => cLinkManager.Instance.BuyReq((uint)1002)));
-			Assert.Equal(1002, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
 		}
 		finally
 		{

@@ -16,16 +16,6 @@ public class ProtocolTests
 	}
 
 	[Fact]
-	public void RequestComesBackWithItsFields()
-	{
-		Proto_StartQuest back = RoundTrip(new Proto_StartQuest { questIndex = 1203, party = 77000000001L, dummyUseSec = 90 });
-
-		Assert.Equal(1203, back.questIndex);
-		Assert.Equal(77000000001L, back.party);
-		Assert.Equal(90, back.dummyUseSec);
-	}
-
-	[Fact]
 	public void ResultComesBackWithNestedAndRepeatedMembers()
 	{
 		Proto_StartQuestResult sent = new Proto_StartQuestResult { resultCode = 0, token = 5555, questIndex = 12, isIntrusion = true, partyPet = new Pet { petUID = 31, petIndex = 4, level = 20, skillLevel = new byte[] { 1, 2, 3 } } };

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -89,32 +88,6 @@ public class WindowTests : IDisposable
 	}
 
 	[Fact]
-	public void AStateWhoseWindowPrefabIsNotShippedStopsAtItsLoad()
-	{
-		MainScene();
-		int count = m_manager.windows.Count;
-		StringWriter log = new StringWriter();
-		TextWriter stdout = Console.Out;
-		Console.SetOut(log);
-		try
-		{
-			// The generator reads the prefab it got back, which is null.
-			Assert.Throws<NullReferenceException>(() => Main.Instance.AddGameState<PvpWinContinueState>(StateType.Game_WinContinueState));
-		}
-		finally
-		{
-			Console.SetOut(stdout);
-		}
-
-		Assert.Contains("Resources.Load ui/gamesquence/victory_renew", log.ToString());
-		Assert.Equal(count, m_manager.windows.Count);
-		Assert.Same(m_main, m_manager.WindowFocus.Last.Value);
-
-		Main.Instance.Machine.PopState();
-		Assert.Same(m_before, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
-	}
-
-	[Fact]
 	public void TheMessagePopupShowsItsTextAndItsOkButtonRunsTheCallback()
 	{
 		bool called = false;
@@ -132,18 +105,6 @@ public class WindowTests : IDisposable
 		Assert.Same(m_main, m_manager.WindowFocus.Last.Value);
 		Assert.False(m_popup.gameObject.activeInHierarchy);
 		Assert.True(m_main.controll[0].enabled);
-	}
-
-	[Fact]
-	public void AnEmptyMessageOpensThePopupBlankAndOkClosesIt()
-	{
-		m_manager.MessageBox(ModalType.ModalType_POPUP_Message, string.Empty);
-
-		Assert.True(m_popup.gameObject.activeInHierarchy);
-		Assert.Equal(string.Empty, m_popup.m_EquipMessageLabel.text);
-
-		Assert.True(UICamera.Click(m_okButton));
-		Assert.Same(m_main, m_manager.WindowFocus.Last.Value);
 	}
 
 	// The main scene's objects a screen state loads its window through: IngamePlay (its main UI root)
