@@ -6,9 +6,131 @@ using net.fenreto.dreamc.proto;
 using UnityEngine;
 using Xunit;
 
+// Guilds, friends, mail and alarms. Each test builds the scene's windows as WindowTests does: the
+// main window and the modal window, whose dialogs are the OK box, the OK/NO box and the NPC alarm
+// popup; the guild and friend screens are built as their prefabs hold them.
 [Collection("Program")]
-public class SocialTests
+public class SocialTests : IDisposable
 {
+	readonly List<GameObject> m_made = new List<GameObject>();
+	readonly WindowManager m_oldWindows = WindowManager.m_instance;
+	readonly UIModal m_modal;
+	readonly UILabel m_okText;
+	readonly UILabel m_okNoText;
+	readonly AlramNpcPopup m_alarm;
+	readonly PKT_GetUserInfoResult m_user = cPacketManager.Instance.GetUserInfoResult();
+	readonly uint m_gold;
+
+	public SocialTests()
+	{
+		m_gold = m_user.Gold;
+		GameObject manager = Make("WindowManager");
+		manager.AddComponent<Camera>();
+		WindowManager windows = manager.AddComponent<WindowManager>();
+		Window main = SceneWindow(Make("MainUI"));
+		main.isdefault = true;
+		GameObject modalRoot = Make("ModalUI");
+		m_modal = modalRoot.AddComponent<UIModal>();
+		Window modal = SceneWindow(modalRoot);
+		modal.isModal = true;
+		GameObject dialogs = modal.controll[0].gameObject;
+		m_okText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOK));
+		m_okNoText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOKNO));
+		GameObject alarm = Dialog(dialogs, ModalType.ModalType_NpcAlram);
+		m_alarm = alarm.AddComponent<AlramNpcPopup>();
+		m_alarm.m_WarningSound = "Warning";
+		m_alarm.m_congratulationSound = "Congratulation";
+		m_alarm.m_Anchor = alarm.AddComponent<UIAnchor>();
+		m_alarm.m_NpcImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		m_alarm.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		m_alarm.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		GameObject shop = NGUITools.AddChild(alarm);
+		shop.SetActive(false);
+		m_alarm.m_ShopIcon = shop.AddComponent<UINewShopIcon>();
+		m_alarm.m_ShopIcon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_BuyBtn = NGUITools.AddChild(shop) };
+		m_alarm.m_DescImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_UIReposition = alarm.AddComponent<UIRepositionScript>();
+		m_alarm.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		m_alarm.m_BtnGoto = NGUITools.AddChild(alarm);
+		m_alarm.m_BtnConfirm = NGUITools.AddChild(alarm);
+		m_alarm.m_UniqueObj = NGUITools.AddChild(alarm);
+		m_alarm.m_MissionObj = NGUITools.AddChild(alarm);
+		m_alarm.m_FirstRewardObj = NGUITools.AddChild(alarm);
+		m_alarm.m_ItemRewardObj = NGUITools.AddChild(alarm);
+		windows.windows = new List<Window> { main, modal };
+		windows.MainUICamera = main.controll[0];
+		WindowManager.m_instance = windows;
+		// The loading cover a screen shows while its request is out.
+		Title.LoadingPanel();
+		if (IngamePlay.Instance == null)
+			Make("IngamePlay").AddComponent<IngamePlay>().enabled = false;
+		StartedProgram.RunUntil(() => windows.isActivate, 10);
+	}
+
+	public void Dispose()
+	{
+		m_user.Gold = m_gold;
+		foreach (GameObject go in m_made)
+			UnityEngine.Object.DestroyImmediate(go);
+		WindowManager.m_instance = m_oldWindows;
+	}
+
+	GameObject Make(string name)
+	{
+		GameObject go = new GameObject(name);
+		m_made.Add(go);
+		return go;
+	}
+
+	// A window as a scene holds it: a camera with its panel.
+	static Window SceneWindow(GameObject root)
+	{
+		GameObject cam = NGUITools.AddChild(root);
+		cam.AddComponent<Camera>();
+		UICamera ui = cam.AddComponent<UICamera>();
+		UIPanel panel = NGUITools.AddChild(cam).AddComponent<UIPanel>();
+		return new Window { controll = new List<UICamera> { ui }, panel = new List<UIPanel> { panel }, subwindow = new List<GameObject>() };
+	}
+
+	// A dialog of the modal window, at its type's place in the list.
+	GameObject Dialog(GameObject parent, ModalType type)
+	{
+		while (m_modal.m_ModalList.Count <= (int)type)
+			m_modal.m_ModalList.Add(null);
+		GameObject dialog = NGUITools.AddChild(parent);
+		dialog.SetActive(false);
+		m_modal.m_ModalList[(int)type] = dialog;
+		return dialog;
+	}
+
+	static UILabel TextLabel(GameObject dialog)
+	{
+		GameObject label = NGUITools.AddChild(dialog);
+		label.name = "Label_Text";
+		return label.AddComponent<UILabel>();
+	}
+
+	// The dialog's OK button.
+	void PressOK()
+	{
+		m_modal.gameObject.SendMessage("OnOK");
+	}
+
+	static string InGame(string name, params object[] args)
+	{
+		return string.Format(Table<InGameMessageTable, GameMessage>.GetProperty(name).text, args);
+	}
+
+	static string Result(string name)
+	{
+		return Table<PacketResultMessageTable, PacketResultMessage>.GetProperty(name).text;
+	}
+
+	// Requests sent: cPacketManager runs the reservation as each one goes out.
+	static int s_Sent;
+	static void CountSent() { s_Sent++; }
+
 	// Sends through the code's request method and runs frames until the answer has been handled
 	// (handlers run after the result packet's own handling); returns the result packet.
 	static T Answer<T>(ePacketID result, Action send) where T : cPacket
@@ -33,6 +155,13 @@ public class SocialTests
 		EngineLoop.RunFrame();
 	}
 
+	// The stand-in's empty answers leave a fed refusal code in the result's message: put it back.
+	static void ClearFedCode(ePacketID result)
+	{
+		object payload = cPacketManager.Instance.Allocate((uint)result).getPayload();
+		payload.GetType().GetProperty("resultCode").SetValue(payload, 0);
+	}
+
 	// A notification as the server puts it in a result's notifyList.
 	static NotifyInfo Notification(NotifyType type, object payload)
 	{
@@ -41,93 +170,181 @@ public class SocialTests
 		return new NotifyInfo { notifyType = type, payload = body.ToArray() };
 	}
 
-	// The start scene's WindowManager with its modal window, whose OK dialog shows a message label;
-	// and the in-game IngamePlay object, its script disabled so it does not start the game.
-	static List<GameObject> SceneRoots()
+	[Fact]
+	public void AGuildIsCreatedForTheTablePriceWithANameTheChatFilterPasses()
 	{
-		List<GameObject> made = new List<GameObject>();
-		if (WindowManager.Instance == null)
+		// The screen as GotoGuildCreate opens it: its state picks the first mark.
+		GuildCreateState state = Make("GuildCreateState").AddComponent<GuildCreateState>();
+		int mark = GuildManager.Instance.SelectGuildMarkIndex;
+		state.InitMarkIndex();
+		GameObject window = Make("Guild_Creat");
+		GuildCreateSequence form = window.AddComponent<GuildCreateSequence>();
+		form.MyGameState = state;
+		form.m_GuildCreate = NGUITools.AddChild(window).AddComponent<UILabel>();
+		form.m_GuildPrice = NGUITools.AddChild(window).AddComponent<UILabel>();
+		form.m_PriceParent = NGUITools.AddChild(window).transform;
+		form.m_GuildMark = NGUITools.AddChild(window).AddComponent<UISprite>();
+		form.m_LabelGuildName = NGUITools.AddChild(window).AddComponent<UIInput>();
+		form.m_LabelIntroduction = NGUITools.AddChild(window).AddComponent<UIInput>();
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_CreateGuild, CountSent);
+		s_Sent = 0;
+		try
 		{
-			GameObject root = new GameObject("WindowManager");
-			UIModal modal = new GameObject("Modal").AddComponent<UIModal>();
-			modal.transform.parent = root.transform;
-			GameObject camera = new GameObject("ModalCamera");
-			camera.transform.parent = modal.transform;
-			camera.AddComponent<Camera>();
-			while (modal.m_ModalList.Count <= (int)ModalType.ModalType_NewOK)
-				modal.m_ModalList.Add(null);
-			GameObject ok = new GameObject("NewOK");
-			ok.transform.parent = modal.transform;
-			new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = ok.transform;
-			modal.m_ModalList[(int)ModalType.ModalType_NewOK] = ok;
-			Window window = new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() };
-			WindowManager manager = root.AddComponent<WindowManager>();
-			manager.windows.Add(window);
-			manager.MainUICamera = new GameObject("MainUICamera").AddComponent<UICamera>();
-			manager.MainUICamera.transform.parent = root.transform;
-			made.Add(root);
-		}
-		if (IngamePlay.Instance == null)
-		{
-			GameObject play = new GameObject("IngamePlay");
-			play.AddComponent<IngamePlay>().enabled = false;
-			made.Add(play);
-		}
-		return made;
-	}
+			window.SendMessage("OnActivateWindow");
+			int price = NonePropertyTable<GuildTable>.Instacne.CreateGuild_Price;
+			Assert.Equal(InGame("GUILD_CREATE_UI_NEEDPRICE", price), form.m_GuildCreate.text);
+			Assert.Equal(Table<GuildMarkTable, GuildMarkProperty>.TableList[0].IconName, form.m_GuildMark.spriteName);
 
-	static string ModalText()
-	{
-		return WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_NewOK).GetComponentInChildren<UILabel>().text;
+			// Too little gold: the gold-shop alarm opens with its merchant and nothing is sent.
+			m_user.Gold = (uint)price - 1;
+			form.m_LabelGuildName.value = "Knights";
+			window.SendMessage("OnBtnGuildCreate");
+			AlramNpcProperty shortage = Table<AlramNpcTable, AlramNpcProperty>.TableList.Find(a => a.TabType == 201);
+			Assert.Equal(shortage.Text, m_alarm.m_CommentLabel.text);
+			Assert.Equal(Table<NpcNameTable, NpcNameProperty>.GetProperty(shortage.NpcTableID).SpriteName, m_alarm.m_NpcImage.spriteName);
+			m_alarm.gameObject.SendMessage("OnConfirm");
+
+			// Enough gold: an empty name and a name holding a filtered word are refused.
+			m_user.Gold = (uint)price;
+			form.m_LabelGuildName.value = string.Empty;
+			window.SendMessage("OnBtnGuildCreate");
+			Assert.Equal(InGame("GUILD_NOT_GUILDNAME"), m_okText.text);
+			PressOK();
+			form.m_LabelGuildName.value = "The " + Table<ChatFilterTable, ChatFilterProperty>.DataList[0].m_srcString.ToUpper() + " Knights";
+			window.SendMessage("OnBtnGuildCreate");
+			Assert.Equal(InGame("GUILD_FILTER_ERROR"), m_okText.text);
+			PressOK();
+			Assert.Equal(0, s_Sent);
+
+			// A clean name is asked about with the price, sent on OK, and the answer names the guild.
+			form.m_LabelGuildName.value = "Knights";
+			window.SendMessage("OnBtnGuildCreate");
+			Assert.Equal(InGame("GUILD_CREATE_UI_MODAL_CREATE", "Knights", price), m_okNoText.text);
+			PressOK();
+			Assert.Equal(1, s_Sent);
+			PKT_CreateGuild sent = cPacketManager.Instance.Allocate<PKT_CreateGuild>((uint)ePacketID.PKT_CreateGuild);
+			Assert.Equal("Knights", sent.GuildName);
+			Assert.Equal(Table<GuildMarkTable, GuildMarkProperty>.TableList[0].ID, sent.GuildMark);
+			string created = string.Format(string.Format(Result("CreateGuild.SUCCESS"), (object)null), "Knights");
+			Assert.True(StartedProgram.RunUntil(() => m_okText.text == created), m_okText.text);
+
+			// The server refuses a name it does not take, and the form shows its message.
+			Arrive(ePacketID.PKT_CreateGuildResult, new Proto_CreateGuildResult { resultCode = (int)PKT_CreateGuildResult.e_ResultCode.FAILURE_GUILD_NAME });
+			Assert.Equal(Result("CreateGuild.FAILURE_GUILD_NAME"), m_okText.text);
+		}
+		finally
+		{
+			ClearFedCode(ePacketID.PKT_CreateGuildResult);
+			form.RemovePacketAction();
+			GuildManager.Instance.SelectGuildMarkIndex = mark;
+		}
 	}
 
 	[Fact]
-	public void GuildIsCreatedFoundJoinedListedInvitedKickedOutAndGivenAHeart()
+	public void AGuildMemberIsKickedOutAndTheTableAmountOfHeartsIsDonated()
+	{
+		const long ME = 7100001, OTHER = 7100002;
+		long me = cLinkManager.Instance._UserUID;
+		cLinkManager.Instance._UserUID = ME;
+		PKT_GetGuildInfoForMemberResult guild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
+		int authority = guild.MemberDataSelf.Authority;
+		guild.MemberDataSelf.Authority = (int)GuildAuthorityType.GUILD_MASTER;
+		List<GuildMemberInfo> members = cPacketManager.Instance.Allocate<PKT_GetGuildMemberListResult>((uint)ePacketID.PKT_GetGuildMemberListResult).GuildMemberList;
+		GuildMemberInfo self = new GuildMemberInfo { UserUid = ME, KaoNick = "Me", Authority = (int)GuildAuthorityType.GUILD_MASTER, HeartDonation = 5 };
+		GuildMemberInfo other = new GuildMemberInfo { UserUid = OTHER, KaoNick = "Mira", Authority = (int)GuildAuthorityType.GUILD_MEMBER, LastLoginPassSec = 3 * 3600 };
+		members.Add(self);
+		members.Add(other);
+
+		// The member screen as GotoGuildManagement opens it, its buttons in e_BtnType order.
+		GuildManagementState state = Make("GuildManagementState").AddComponent<GuildManagementState>();
+		state.m_MemberInfo = other;
+		GameObject window = Make("Guild_Management");
+		window.SetActive(false);
+		GuildManagementSequence screen = window.AddComponent<GuildManagementSequence>();
+		screen.MyGameState = state;
+		screen.m_BtnParent = NGUITools.AddChild(window);
+		for (int i = 0; i < (int)GuildManagementSequence.e_BtnType.MAX; i++)
+			NGUITools.AddChild(screen.m_BtnParent);
+		screen.m_UIBtnReposition = screen.m_BtnParent.AddComponent<UIRepositionScript>();
+		screen.m_KakaoPicture = NGUITools.AddChild(window).AddComponent<UITexture>();
+		screen.m_KakaoEmpty = NGUITools.AddChild(window).AddComponent<UISprite>();
+		screen.m_LabelNickName = NGUITools.AddChild(window).AddComponent<UILabel>();
+		screen.m_LabelLastLogin = NGUITools.AddChild(window).AddComponent<UILabel>();
+		window.SetActive(true);
+
+		// The donation popup as GotoGuildHeartDonation opens it.
+		GameObject popup = Make("Guild_HeartDonation");
+		GuildDonationHeartSequence donation = popup.AddComponent<GuildDonationHeartSequence>();
+		donation.m_LabelHeart1 = NGUITools.AddChild(popup).AddComponent<UILabel>();
+		donation.m_LabelHeart2 = NGUITools.AddChild(popup).AddComponent<UILabel>();
+		donation.m_LabelHeart3 = NGUITools.AddChild(popup).AddComponent<UILabel>();
+		GuildTable amounts = NonePropertyTable<GuildTable>.Instacne;
+		try
+		{
+			EngineLoop.RunFrame();
+			window.SendMessage("OnActivateWindow");
+			Assert.Equal("Mira", screen.m_LabelNickName.text);
+			Assert.Equal(InGame("LASTLOGINTIME_HOUR", 3), screen.m_LabelLastLogin.text);
+			Assert.True(screen.m_BtnParent.transform.GetChild((int)GuildManagementSequence.e_BtnType.GUILD_KICK).gameObject.activeSelf);
+
+			// A refused kick shows the server's message and keeps the member.
+			Arrive(ePacketID.PKT_KickOutGuildMemberResult, new Proto_KickOutGuildMemberResult { resultCode = (int)PKT_KickOutGuildMemberResult.e_ResultCode.FAILURE_AUTHORITY });
+			Assert.Equal(Result("KickOutGuildMember.FAILURE_AUTHORITY"), m_okText.text);
+			Assert.Contains(other, members);
+			PressOK();
+			ClearFedCode(ePacketID.PKT_KickOutGuildMemberResult);
+
+			// Kick: asked by name, sent on OK; the answer takes the member off the list and the count.
+			window.SendMessage("OnBtnGuildKick");
+			Assert.Equal(InGame("GUILD_KICK_QUESTION", "Mira"), m_okNoText.text);
+			PressOK();
+			Assert.Equal(OTHER, ((Proto_KickOutGuildMember)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_KickOutGuildMember).getPayload()).userUid);
+			Assert.True(StartedProgram.RunUntil(() => !members.Contains(other)));
+			Assert.Equal(string.Format(Result("KickOutGuildMember.SUCCESS"), "Mira"), m_okText.text);
+			Assert.Equal(members.Count, guild.GuildInfo.MemberCount);
+
+			// The donation buttons offer the table's three amounts; the second is asked about and sent.
+			popup.SendMessage("OnActivateWindow");
+			Assert.Equal(new[] { amounts.GuildHeartDonation_1.ToString(), amounts.GuildHeartDonation_2.ToString(), amounts.GuildHeartDonation_3.ToString() },
+				new[] { donation.m_LabelHeart1.text, donation.m_LabelHeart2.text, donation.m_LabelHeart3.text });
+			popup.SendMessage("GuildDonation2");
+			Assert.Equal(InGame("GUILD_HEART_DONATION_QUESTION", amounts.GuildHeartDonation_2), m_okNoText.text);
+			guild.MemberDataSelf.HeartDonationCoolSceneTime = -1;
+			Answer<PKT_GuildHeartDonationResult>(ePacketID.PKT_GuildHeartDonationResult, PressOK);
+			Assert.Equal(amounts.GuildHeartDonation_2, ((Proto_GuildHeartDonation)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GuildHeartDonation).getPayload()).guildHeartDonation);
+			Assert.NotEqual(-1, guild.MemberDataSelf.HeartDonationCoolSceneTime);
+
+			// The server's answer carries the amount taken: it is added to the player's own row and named.
+			Arrive(ePacketID.PKT_GuildHeartDonationResult, new Proto_GuildHeartDonationResult { guildHeartDonation = amounts.GuildHeartDonation_2 });
+			Assert.Equal(5 + amounts.GuildHeartDonation_2, self.HeartDonation);
+			Assert.Equal(string.Format(Result("GuildHeartDonation.SUCCESS"), amounts.GuildHeartDonation_2), m_okText.text);
+
+			// A donation refused for its cooldown adds nothing.
+			Arrive(ePacketID.PKT_GuildHeartDonationResult, new Proto_GuildHeartDonationResult { resultCode = (int)PKT_GuildHeartDonationResult.e_ResultCode.FAILURE_DONATION_COLLTIME });
+			Assert.Equal(Result("GuildHeartDonation.FAILURE_DONATION_COLLTIME"), m_okText.text);
+			Assert.Equal(5 + amounts.GuildHeartDonation_2, self.HeartDonation);
+		}
+		finally
+		{
+			ClearFedCode(ePacketID.PKT_KickOutGuildMemberResult);
+			ClearFedCode(ePacketID.PKT_GuildHeartDonationResult);
+			screen.RemovePacketAction();
+			donation.RemovePacketAction();
+			members.Remove(self);
+			members.Remove(other);
+			guild.MemberDataSelf.Authority = authority;
+			cLinkManager.Instance._UserUID = me;
+		}
+	}
+
+	[Fact]
+	public void AGuildIsFoundJoinedListedAndAPlayerInvited()
 	{
 		cLinkManager link = cLinkManager.Instance;
-		Assert.Equal(0, Answer<PKT_CreateGuildResult>(ePacketID.PKT_CreateGuildResult, () => link.TryGuildCreate("Knights", 1, "hello")).ResultCode);
 		Assert.Equal(0, Answer<PKT_FindGuildResult>(ePacketID.PKT_FindGuildResult, () => link.TryFindGuild("Knights")).ResultCode);
 		Assert.Equal(0, Answer<PKT_RequestJoinGuildResult>(ePacketID.PKT_RequestJoinGuildResult, () => link.TryGuildRequestJoin(7L, true)).ResultCode);
 		Assert.Empty(Answer<PKT_GetGuildMemberListResult>(ePacketID.PKT_GetGuildMemberListResult, () => link.TryGetGuildMemberList(7L)).GuildMemberList);
 		Assert.Equal(0, Answer<PKT_InviteGuildResult>(ePacketID.PKT_InviteGuildResult, () => link.TryInviteGuild(9L, true)).ResultCode);
-		Assert.Equal(0, Answer<PKT_KickOutGuildMemberResult>(ePacketID.PKT_KickOutGuildMemberResult, () => link.TryGuildKickOutMember(9L)).ResultCode);
-
-		// A donation starts the member's donation cooldown from the time of the answer.
-		PKT_GetGuildInfoForMemberResult guild = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
-		guild.MemberDataSelf.HeartDonationCoolSceneTime = -1;
-		Assert.Equal(0, Answer<PKT_GuildHeartDonationResult>(ePacketID.PKT_GuildHeartDonationResult, () => link.TryGuildHeartDonation(10)).ResultCode);
-		Assert.NotEqual(-1, guild.MemberDataSelf.HeartDonationCoolSceneTime);
-	}
-
-	[Fact]
-	public void GuildNameThatIsEmptyOrTooLongIsRefused()
-	{
-		List<GameObject> made = SceneRoots();
-		GameObject window = new GameObject("Guild_Creat");
-		GuildCreateSequence form = window.AddComponent<GuildCreateSequence>();
-		form.m_LabelGuildName = window.AddComponent<UIInput>();
-		bool sent = false;
-		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_CreateGuild, () => sent = true);
-		try
-		{
-			window.SendMessage("OnBtnGuildCreate");
-			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_NOT_GUILDNAME").text, ModalText());
-			Assert.False(sent);
-
-			// The client sends a name of any length; the server refuses one too long and the form says so.
-			form.m_LabelGuildName.value = new string('K', 40);
-			Arrive(ePacketID.PKT_CreateGuildResult, new Proto_CreateGuildResult { resultCode = (int)PKT_CreateGuildResult.e_ResultCode.FAILURE_GUILD_NAME });
-			Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("CreateGuild.FAILURE_GUILD_NAME").text, ModalText());
-		}
-		finally
-		{
-			// The stand-in's empty answers leave the fed refusal code in the result message.
-			((Proto_CreateGuildResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_CreateGuildResult).getPayload()).resultCode = 0;
-			form.RemovePacketAction();
-			UnityEngine.Object.DestroyImmediate(window);
-			foreach (GameObject go in made)
-				UnityEngine.Object.DestroyImmediate(go);
-		}
 	}
 
 	[Fact]
@@ -166,19 +383,17 @@ public class SocialTests
 	[Fact]
 	public void MissionAlarmIsQueuedWhenItsCompletionNotificationArrives()
 	{
-		List<GameObject> made = SceneRoots();
 		MissionProperty mission = Table<MissionTable, MissionProperty>.GetProperty(1);
 		PKT_GetAchieveResult achieve = cPacketManager.Instance.Allocate<PKT_GetAchieveResult>((uint)ePacketID.PKT_GetAchieveResult);
 		bool loaded = achieve.IsRecevive;
 		achieve.IsRecevive = true;
 		achieve.MissionList.Add(new MissionItemInfo(false, mission, 0));
 		// The player is signed in with a leader character, whom the mission log names.
-		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
 		CharacterDataInfo hero = new CharacterDataInfo();
 		hero.CharacterUID = 7100;
-		user.Characters.Add(hero);
-		long leader = user.LeaderCharacterUID;
-		user.LeaderCharacterUID = hero.CharacterUID;
+		m_user.Characters.Add(hero);
+		long leader = m_user.LeaderCharacterUID;
+		m_user.LeaderCharacterUID = hero.CharacterUID;
 		try
 		{
 			// A donation that completes the mission comes back with an UPDATE_ACHIEVE notification.
@@ -195,10 +410,8 @@ public class SocialTests
 			IngamePlay.Instance.AlramNpcList.RemoveAll(a => a.Type == (int)AlramType.Mission);
 			achieve.MissionList.RemoveAll(m => m.m_MissionID == mission.ID);
 			achieve.IsRecevive = loaded;
-			user.Characters.Remove(hero);
-			user.LeaderCharacterUID = leader;
-			foreach (GameObject go in made)
-				UnityEngine.Object.DestroyImmediate(go);
+			m_user.Characters.Remove(hero);
+			m_user.LeaderCharacterUID = leader;
 		}
 	}
 }
