@@ -338,6 +338,164 @@ public class SocialTests : IDisposable
 	}
 
 	[Fact]
+	public void TheFriendListShowsTheNamedFriendsOfTheAnswerWithTheirLastLogin()
+	{
+		// The friend screen's state, as the game adds it, and its window as the prefab holds it.
+		StateMachine machine = Main.Instance.Machine;
+		FriendListUIState state = machine.GetState2<FriendListUIState>(StateGroupType.Game, StateType.Game_FriendListUIState);
+		bool added = state == null;
+		if (added)
+			state = (FriendListUIState)machine.AddGameState(StateType.Game_FriendListUIState, typeof(FriendListUIState));
+		GameSeqence shown = state.MySequence;
+		FriendListSequence list = FriendListWindow();
+		state.MySequence = list;
+		Dictionary<long, BuddyInfo> friends = new Dictionary<long, BuddyInfo>(FriendManager.Instance.BuddyList);
+		try
+		{
+			// The server's list: two friends, one seen two days ago and one 30 minutes ago, and an
+			// entry without a name, which the client leaves out.
+			Proto_GetGameBuddyListResult answer = new Proto_GetGameBuddyListResult();
+			answer.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100051, nickName = "Mira", lastLoginPassSec = 2 * 86400 + 3600 });
+			answer.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100052, nickName = "Oren", lastLoginPassSec = 30 * 60 });
+			answer.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100053 });
+			Arrive(ePacketID.PKT_GetGameBuddyListResult, answer);
+			Assert.Equal(new long[] { 7100051, 7100052 }, FriendManager.Instance.BuddyList.Keys);
+
+			list.gameObject.SendMessage("OnActivateWindow");
+			Assert.Equal(InGame("GAME_FRIEND_COUNT", 2, (int)FriendManagementTable.GetVariable(FriendManagementTable.e_ValueType.FRIEND_MAXCOUNT)), list.m_Tab1.m_FriendCount.text);
+			FriendListItem[] rows = list.m_Tab1.m_FriendScrollView.m_ScrollViewObject.GetComponentsInChildren<FriendListItem>();
+			Assert.Equal(new[] { "Mira", "Oren" }, Array.ConvertAll(rows, r => r.m_LabelName.text));
+			Assert.Equal(new[] { InGame("LASTLOGINTIME_DAY", 2), InGame("LASTLOGINTIME_MIN", 30) }, Array.ConvertAll(rows, r => r.m_LabelLoginDate.text));
+		}
+		finally
+		{
+			list.RemovePacketAction();
+			state.MySequence = shown;
+			if (added)
+			{
+				machine.RemoveState(state);
+				UnityEngine.Object.DestroyImmediate(state);
+			}
+			FriendManager.Instance.BuddyList = friends;
+		}
+	}
+
+	// The friend screen as its prefab holds it: the screen's script and its tabs, the first holding
+	// the friend scroll view over its row prefab (kept under an inactive holder); the other tabs'
+	// lists are not opened here.
+	FriendListSequence FriendListWindow()
+	{
+		GameObject root = Make("Friend_list");
+		root.SetActive(false);
+		FriendListSequence list = root.AddComponent<FriendListSequence>();
+		list.m_FriendRequestNew = NGUITools.AddChild(root);
+		for (int i = 0; i < 4; i++)
+		{
+			list.m_Tabs.Add(NGUITools.AddChild(root).AddComponent<UIToggle>());
+			list.m_TabUIObject.Add(NGUITools.AddChild(root));
+			list.m_TabUIObject[i].SetActive(false);
+		}
+		GameObject tab1 = list.m_TabUIObject[0];
+		list.m_Tab1 = new FriendListSequence.Tab1UI
+		{
+			m_FriendCheck = NGUITools.AddChild(tab1).AddComponent<UIToggle>(),
+			m_FriendCount = NGUITools.AddChild(tab1).AddComponent<UILabel>(),
+			m_FriendComent = NGUITools.AddChild(tab1).AddComponent<UILabel>(),
+			m_Reposition = tab1.AddComponent<UIRepositionScript>(),
+			m_FriendScrollView = NGUITools.AddChild(tab1).AddComponent<FriendScrollView>(),
+		};
+		GameObject scroll = NGUITools.AddChild(tab1);
+		scroll.AddComponent<UIPanel>();
+		scroll.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = NGUITools.AddChild(scroll).AddComponent<UIRepositionScript>();
+		GameObject assets = Make("Assets");
+		assets.SetActive(false);
+		rows.m_ChildPrefab = FriendRowPrefab(assets);
+		list.m_Tab1.m_FriendScrollView.m_ScrollViewObject = scroll;
+		list.m_Tab2 = new FriendListSequence.Tab2UI { m_SocialGameFriendScrollView = list.m_TabUIObject[1].AddComponent<SocialGameFriendScrollView>() };
+		list.m_Tab3 = new FriendListSequence.Tab3UI
+		{
+			m_LabelRequestCount = NGUITools.AddChild(list.m_TabUIObject[2]).AddComponent<UILabel>(),
+			m_AgreeScrollView = NGUITools.AddChild(list.m_TabUIObject[2]).AddComponent<AgreeScrollView>(),
+			m_RecommendScrollView = NGUITools.AddChild(list.m_TabUIObject[2]).AddComponent<RecommendScrollView>(),
+		};
+		root.SetActive(true);
+		EngineLoop.RunFrame();
+		return list;
+	}
+
+	static GameObject FriendRowPrefab(GameObject holder)
+	{
+		GameObject row = NGUITools.AddChild(holder);
+		row.name = "FriendListItem";
+		FriendListItem item = row.AddComponent<FriendListItem>();
+		item.m_SpriteMark = NGUITools.AddChild(row).AddComponent<UISprite>();
+		item.m_LabelTrophy = NGUITools.AddChild(row).AddComponent<UILabel>();
+		item.m_KakaoEmpty = NGUITools.AddChild(row).AddComponent<UISprite>();
+		item.m_KakaoPicture = NGUITools.AddChild(row).AddComponent<UITexture>();
+		item.m_LabelName = NGUITools.AddChild(row).AddComponent<UILabel>();
+		item.m_LabelLoginDate = NGUITools.AddChild(row).AddComponent<UILabel>();
+		item.m_BtnLabelOff = NGUITools.AddChild(row).AddComponent<UILabel>();
+		item.m_BtnSendOff = NGUITools.AddChild(row);
+		item.m_BtnLabelSend = NGUITools.AddChild(row).AddComponent<UILabel>();
+		item.m_BtnSend = NGUITools.AddChild(row).AddComponent<UIButton>();
+		GameObject check = NGUITools.AddChild(row);
+		check.AddComponent<BoxCollider>();
+		item.m_Check = new FriendListItem.CheckBox { m_Object = check, m_BackSprite = check.AddComponent<UISprite>(), m_EnableSprite = NGUITools.AddChild(check).AddComponent<UISprite>() };
+		return row;
+	}
+
+	[Fact]
+	public void QueuedAlarmsShowOneAfterAnotherWithTheirNpc()
+	{
+		if (NewTutorialManager.Instance == null)
+		{
+			// The tutorial process and its panel, idle: no tutorial is running.
+			GameObject tutorial = Make("NewTutorialProcess");
+			tutorial.SetActive(false);
+			GameObject panel = NGUITools.AddChild(tutorial);
+			panel.AddComponent<Camera>();
+			panel.AddComponent<UICamera>();
+			panel.AddComponent<NewTutorialPanel>();
+			tutorial.AddComponent<NewTutorialManager>();
+			tutorial.SetActive(true);
+		}
+		// No tutorial step is showing: its panel is hidden.
+		GameObject tutorialPanel = NewTutorialPanel.Instance.MyObject;
+		bool tutorialShown = tutorialPanel.activeSelf;
+		tutorialPanel.SetActive(false);
+		AlramNpcProperty review = Table<AlramNpcTable, AlramNpcProperty>.GetProperty("EVENT_REVIEW_REWARD");
+		AlramNpcProperty gems = Table<AlramNpcTable, AlramNpcProperty>.GetProperty("GEM_SHORTAGE");
+		List<AlramNpcInfo> queue = IngamePlay.Instance.AlramNpcList;
+		AlramNpcInfo first = new AlramNpcInfo { Property = review, Type = review.Type, TabType = review.TabType };
+		AlramNpcInfo second = new AlramNpcInfo { Property = gems, Type = gems.Type, TabType = gems.TabType };
+		IngamePlay.Instance.AddAlramNcpInfo(second);
+		IngamePlay.Instance.AddAlramNcpInfo(first);
+		try
+		{
+			// The lower type shows first, with the NPC its row names.
+			IngamePlay.Instance.CheckAlramNpc();
+			Assert.Equal(review.Text, m_alarm.m_CommentLabel.text);
+			Assert.Equal(Table<NpcNameTable, NpcNameProperty>.GetProperty(review.NpcTableID).SpriteName, m_alarm.m_NpcImage.spriteName);
+			Assert.DoesNotContain(first, queue);
+
+			// Confirming it shows the next one, with its own NPC.
+			m_alarm.gameObject.SendMessage("OnConfirm");
+			Assert.Equal(gems.Text, m_alarm.m_CommentLabel.text);
+			Assert.Equal(Table<NpcNameTable, NpcNameProperty>.GetProperty(gems.NpcTableID).SpriteName, m_alarm.m_NpcImage.spriteName);
+			Assert.NotEqual(review.NpcTableID, gems.NpcTableID);
+			Assert.DoesNotContain(second, queue);
+		}
+		finally
+		{
+			queue.Remove(first);
+			queue.Remove(second);
+			tutorialPanel.SetActive(tutorialShown);
+		}
+	}
+
+	[Fact]
 	public void AGuildIsFoundJoinedListedAndAPlayerInvited()
 	{
 		cLinkManager link = cLinkManager.Instance;
