@@ -1,3 +1,4 @@
+using net.fenreto.dreamc.proto;
 using UnityEngine;
 using Xunit;
 
@@ -110,13 +111,69 @@ public class CharacterTests
 		Assert.True(StartedProgram.RunUntil(() => Application.loadedLevelName == DCSceneLoader.TITLE_SCENE_NAME));
 	}
 
+	// Queues an answer for cPacketManager as its transport does when the server's reply comes in,
+	// and runs the frame that hands it on.
+	static void Arrive(ePacketID result, object message)
+	{
+		System.IO.MemoryStream body = new System.IO.MemoryStream();
+		new GameProtocolSerializer().Serialize(body, message);
+		System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<uint, byte[]>> answers = (System.Collections.Generic.Queue<System.Collections.Generic.KeyValuePair<uint, byte[]>>)typeof(cPacketManager)
+			.GetField("m_Answers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cPacketManager.Instance);
+		lock (answers)
+			answers.Enqueue(new System.Collections.Generic.KeyValuePair<uint, byte[]>((uint)result, body.ToArray()));
+		EngineLoop.RunFrame();
+	}
+
+	// The scene's windows: the main window and the modal one, whose OK box shows a message label;
+	// made the scene's WindowManager until the returned objects are destroyed.
+	static WindowManager SceneWindows(System.Collections.Generic.List<GameObject> made, out UILabel okText)
+	{
+		GameObject root = new GameObject("WindowManager");
+		made.Add(root);
+		root.AddComponent<Camera>();
+		WindowManager manager = root.AddComponent<WindowManager>();
+		Window main = CameraWindow(root, made);
+		main.isdefault = true;
+		Window modal = CameraWindow(root, made);
+		modal.isModal = true;
+		UIModal dialogs = modal.controll[0].transform.parent.gameObject.AddComponent<UIModal>();
+		while (dialogs.m_ModalList.Count <= (int)ModalType.ModalType_NewOK)
+			dialogs.m_ModalList.Add(null);
+		GameObject ok = NGUITools.AddChild(modal.controll[0].gameObject);
+		ok.SetActive(false);
+		GameObject label = NGUITools.AddChild(ok);
+		label.name = "Label_Text";
+		okText = label.AddComponent<UILabel>();
+		dialogs.m_ModalList[(int)ModalType.ModalType_NewOK] = ok;
+		manager.windows = new System.Collections.Generic.List<Window> { main, modal };
+		manager.MainUICamera = main.controll[0];
+		WindowManager.m_instance = manager;
+		StartedProgram.RunUntil(() => manager.isActivate, 10);
+		return manager;
+	}
+
+	static Window CameraWindow(GameObject manager, System.Collections.Generic.List<GameObject> made)
+	{
+		GameObject root = new GameObject("Window");
+		made.Add(root);
+		GameObject cam = NGUITools.AddChild(root);
+		cam.AddComponent<Camera>();
+		UICamera ui = cam.AddComponent<UICamera>();
+		UIPanel panel = NGUITools.AddChild(cam).AddComponent<UIPanel>();
+		return new Window { controll = new System.Collections.Generic.List<UICamera> { ui }, panel = new System.Collections.Generic.List<UIPanel> { panel }, subwindow = new System.Collections.Generic.List<GameObject>() };
+	}
+
 	[Fact]
-	public void ANewPlayerCreatesACharacterThatBecomesTheSelectedOne()
+	public void ANewPlayerPicksOneOfTheClassesAndARefusedCreationShowsItsMessage()
 	{
 		State below = EnterSelection();
-		// The making scene's screen: its camera, star rows, class buttons and labels.
-		GameObject windows = SceneWindowManager();
+		System.Collections.Generic.List<GameObject> made = new System.Collections.Generic.List<GameObject>();
+		WindowManager oldWindows = WindowManager.m_instance;
+		UILabel okText;
+		SceneWindows(made, out okText);
+		// The making scene's screen: its camera, star rows, one button per class and labels.
 		GameObject screen = new GameObject("NewCharacterSelect");
+		made.Add(screen);
 		NewCharacterSelectUIState make = screen.AddComponent<NewCharacterSelectUIState>();
 		make.MyUICamera = NGUITools.AddChild(screen).AddComponent<UICamera>();
 		make.StateObject = new Transform[3];
@@ -129,15 +186,20 @@ public class CharacterTests
 				NGUITools.AddChild(make.StateObject[row].gameObject).name = "BG_Star" + star + "_Down";
 			}
 		}
-		GameObject button = NGUITools.AddChild(screen);
-		NGUITools.AddChild(button).name = "BTN_BG_Over";
-		foreach (string label in new[] { "Label_Character_Job", "Label_Character_Name" })
+		CharacterSelectProperty[] classes = NonePropertyTable<CharacterSelectTable>.Instacne.DataList;
+		make.SelectObject = new Transform[classes.Length];
+		for (int i = 0; i < classes.Length; i++)
 		{
-			GameObject child = NGUITools.AddChild(button);
-			child.name = label;
-			child.AddComponent<UILabel>();
+			GameObject button = NGUITools.AddChild(screen);
+			NGUITools.AddChild(button).name = "BTN_BG_Over";
+			foreach (string label in new[] { "Label_Character_Job", "Label_Character_Name" })
+			{
+				GameObject child = NGUITools.AddChild(button);
+				child.name = label;
+				child.AddComponent<UILabel>();
+			}
+			make.SelectObject[i] = button.transform;
 		}
-		make.SelectObject = new[] { button.transform };
 		make.SkillObject = new UIInvenSkill[0];
 		make.ClassNameLabel = NGUITools.AddChild(screen).AddComponent<UILabel>();
 		make.NameLabel = NGUITools.AddChild(screen).AddComponent<UILabel>();
@@ -151,19 +213,31 @@ public class CharacterTests
 		try
 		{
 			EngineLoop.RunFrame();
-			screen.SendMessage("OnClickSelect1");
-			screen.SendMessage("OnClickStart");
-			Assert.Equal(101, cLinkManager.Instance.GetComponent<PKT_CreateCharacter>().CharacterIndex);
+			Assert.True(classes.Length >= 2);
+			screen.SendMessage("OnClickSelect2");
+			Assert.Equal(classes[1].CLASS_NAME, make.ClassNameLabel.text);
 
+			// A creation the server refuses shows the table's message and gives the screen back.
+			Arrive(ePacketID.PKT_CreateCharacterResult, new Proto_CreateCharacterResult { resultCode = (int)PKT_CreateCharacterResult.e_ResultCode.FAILURE_NOT_ENOUGH_GOLD });
+			Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("CreateCharacter.FAILURE_NOT_ENOUGH_GOLD").text, okText.text);
+			Assert.True(make.MyUICamera.enabled);
+			Assert.Equal(-1, user.LeaderCharacterUID);
+			// The stand-in's empty answers leave the fed refusal code in the result message.
+			((Proto_CreateCharacterResult)cPacketManager.Instance.CreateCharacterResult().getPayload()).resultCode = 0;
+			WindowManager.Instance.FallBack();
+
+			// Start sends the picked class; the accepted answer makes the new character the leader.
+			screen.SendMessage("OnClickStart");
+			Assert.Equal(classes[1].CLASS, cLinkManager.Instance.GetComponent<PKT_CreateCharacter>().CharacterIndex);
 			Assert.True(StartedProgram.RunUntil(() => user.LeaderCharacterUID != -1));
 			Assert.Equal(cPacketManager.Instance.CreateCharacterResult().CharacterUID, user.LeaderCharacterUID);
 			Assert.Empty(user.Characters);
 		}
 		finally
 		{
-			WindowManager.Instance.windows.Remove(window);
-			Object.Destroy(screen);
-			if (windows != null) Object.Destroy(windows);
+			foreach (GameObject go in made)
+				Object.Destroy(go);
+			WindowManager.m_instance = oldWindows;
 			LeaveSelection(below);
 		}
 	}
