@@ -17,5 +17,16 @@ namespace UnityEngine
 		{
 			get { return m_bytes; }
 		}
+
+		// The engine gives the file's text both ways.
+		public string text
+		{
+			get { return Encoding.UTF8.GetString(m_bytes); }
+		}
+
+		public override string ToString()
+		{
+			return text;
+		}
 	}
 }
