@@ -384,6 +384,104 @@ public class ProgressTests : IDisposable
 		Assert.Equal((byte)PKT_GetRewardOfDaysResult.e_ResultCode.SUCCESS, result.ResultCode);
 	}
 
+	// The calendar's prefabs, kept under an inactive holder: the screen (camera / panel with its script),
+	// a day's cell, the stamp with its clip, and the effect that names the new day's reward.
+	void CalendarPrefabs()
+	{
+		GameObject holder = Make("CalendarAssets");
+		holder.SetActive(false);
+		GameObject screen = Make("DayRewardUI", holder);
+		GameObject cam = Make("Camera", screen);
+		cam.AddComponent<Camera>();
+		cam.AddComponent<UICamera>();
+		GameObject panel = Make("Panel", cam);
+		panel.AddComponent<UIPanel>();
+		DayRewardUISequence calendar = panel.AddComponent<DayRewardUISequence>();
+		calendar.m_ItemParent = Make("Items", panel);
+		calendar.m_LabelTitle = Child<UILabel>(panel, "Title");
+		calendar.m_RemainLabel = Child<UILabel>(panel, "Remain");
+		calendar.m_RewardObject = Make("RemainBox", panel);
+		Prefab("Resources/UI/GameSquence/DayRewardUI", screen);
+
+		GameObject cell = Make("DayRewardItem", holder);
+		DayRewardItem item = cell.AddComponent<DayRewardItem>();
+		item.m_BackBG = Child<UISprite>(cell, "Back");
+		item.m_LabelDay = Child<UILabel>(cell, "Day");
+		item.ItemIcon = Child<UISprite>(cell, "Icon");
+		item.m_LabelItemCount = Child<UILabel>(cell, "Count");
+		item.ItemStamp = Make("Stamp", cell);
+		Prefab("Resources/UI/GameSquence/DayRewardItem", cell);
+
+		GameObject stamp = Make("Day_Stamp_Effect", holder);
+		Animation animation = stamp.AddComponent<Animation>();
+		animation.clip = new AnimationClip { name = "Stamp", length = 0.5f };
+		animation.AddClip(animation.clip, "Stamp", 0, 15);
+		Prefab("Resources/Effects/Day_Stamp_Effect", stamp);
+
+		GameObject effect = Make("FX_Pop_Skill_Level_Up_02", holder);
+		DayRewardEffect named = effect.AddComponent<DayRewardEffect>();
+		named.IconSprite = Child<UISprite>(effect, "Icon");
+		named.Label1 = Child<UILabel>(effect, "Day");
+		named.Label2 = Child<UILabel>(effect, "Item");
+		Prefab("Resources/UI/Effects/FX_Pop_Skill_Level_Up_02", effect);
+	}
+
+	// The calendar as the reward's answer opens it (InGameState reserves it and lets it in).
+	DayRewardUISequence OpenCalendar()
+	{
+		Main.Instance.Machine.AddGameReserveState<DayRewardUIState>(StateType.Game_DayRewardUIState);
+		Main.Instance.Machine.EnableGameReserveState();
+		return IngamePlay.Instance.m_MainUI.GetComponentInChildren<DayRewardUISequence>();
+	}
+
+	static int Stamps(DayRewardItem day)
+	{
+		return day.GetComponentsInChildren<Animation>().Length;
+	}
+
+	[Fact]
+	public void TheCalendarStampsTheRewardedDaysAndNeverMoreThanItsDays()
+	{
+		IngamePlay play = GameScene();
+		// What IngamePlay.Initialize leaves: the play object bound to the game's state machine.
+		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
+		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
+		CalendarPrefabs();
+		PKT_GetRewardOfDaysResult result = cPacketManager.Instance.Allocate<PKT_GetRewardOfDaysResult>((uint)ePacketID.PKT_GetRewardOfDaysResult);
+		byte code = result.ResultCode, count = result.RewardCount;
+
+		// Today's answer gave the second day: the first day's stamp stands, the second is stamped after a second.
+		result.ResultCode = (byte)PKT_GetRewardOfDaysResult.e_ResultCode.SUCCESS;
+		result.RewardCount = 2;
+		DayRewardUISequence calendar = OpenCalendar();
+		DayRewardItem[] days = calendar.m_ItemParent.GetComponentsInChildren<DayRewardItem>();
+		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, Array.ConvertAll(days, d => d.m_LabelDay.text));
+		Assert.Equal("x5", days[6].m_LabelItemCount.text);
+		Assert.Equal("5", calendar.m_RemainLabel.text);
+		Assert.Equal(new[] { 1, 0 }, new[] { Stamps(days[0]), Stamps(days[1]) });
+		DayRewardEffect named = calendar.GetComponentInChildren<DayRewardEffect>();
+		Assert.Equal("Day 2 reward", named.Label1.text);
+		Assert.Equal("Pet cast", named.Label2.text);
+		Assert.True(StartedProgram.RunUntil(() => days[1].ItemStamp.GetComponent<Animation>() != null));
+		Assert.True(days[1].ItemStamp.GetComponent<Animation>().IsPlaying("Stamp"));
+		Assert.Equal(0, Stamps(days[2]));
+		Main.Instance.Machine.PopState();
+
+		// Already given today, with a count past the calendar's seven days: seven stamps stand, none is new.
+		result.ResultCode = (byte)PKT_GetRewardOfDaysResult.e_ResultCode.FAILURE_ALREADY_GIVEN;
+		result.RewardCount = 9;
+		calendar = OpenCalendar();
+		days = calendar.m_ItemParent.GetComponentsInChildren<DayRewardItem>();
+		Assert.Equal(7, days.Length);
+		Assert.All(days, d => Assert.Equal(1, Stamps(d)));
+		Assert.False(calendar.m_RewardObject.activeSelf);
+		Assert.Null(calendar.GetComponentInChildren<DayRewardEffect>());
+		Main.Instance.Machine.PopState();
+
+		result.ResultCode = code;
+		result.RewardCount = count;
+	}
+
 	[Fact]
 	public void AnEventRewardIsTakenAndItsNoticeIsQueued()
 	{
