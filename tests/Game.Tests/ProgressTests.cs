@@ -367,6 +367,70 @@ public class ProgressTests : IDisposable
 		RunFrames(1);
 	}
 
+	// The pointer prefab the tutorial panel puts up for a target step: its text box, line and point.
+	void TargetPointerPrefab()
+	{
+		GameObject pointer = Make("TargetTutoPrefab");
+		pointer.AddComponent<UIPanel>();
+		TutoTargetInfo info = pointer.AddComponent<TutoTargetInfo>();
+		info.m_ArrowObj = Make("Arrow", pointer);
+		info.m_TextBox = Make("TextBox", pointer);
+		info.m_Text = Child<UILabel>(info.m_TextBox, "Text");
+		info.m_PointObj = Make("Point", pointer);
+		info.m_MainObj = Make("Main", pointer);
+		info.m_NewLine = Child<UISprite>(pointer, "Line");
+		Prefab("Resources/UI/TargetTutoPrefab", pointer);
+	}
+
+	[Fact]
+	public void ATargetStepPointsAtItsTargetsAndMovesThePointWhereItsTableSays()
+	{
+		GameScene();
+		TargetPointerPrefab();
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		long bits = user.UserInfo2Etc.TutorialBit;
+		user.UserInfo2Etc.TutorialBit = 0;
+		CharacterDataInfo hero = new CharacterDataInfo();
+		hero.CharLevel = 1;
+		user.Characters.Add(hero);
+		RunFrames(1);
+		TutorialModeState state = Main.Instance.OnlyAddGameState<TutorialModeState>(StateType.Game_TutorialModeState);
+		state.MySequence = Make("TutorialModeUI").AddComponent<GameSeqence>();
+		string level = Application.loadedLevelName;
+		LoadingScreen();
+		DCSceneLoader.Instance.LoadStage = DCSceneLoader.MAIN_SCENE_NAME;
+
+		// Step 3 of the pet tutorial points at two buttons; the table moves the point for the pet button only.
+		GameObject screen = Make("Screen");
+		Tutorial[] steps = new Tutorial[2];
+		string[] buttons = { "Button_Pet", "Button_Shop" };
+		for (int i = 0; i < 2; i++)
+		{
+			TargetTutorial target = Child<TargetTutorial>(screen, buttons[i]);
+			target.transform.position = new Vector3(100 * i, 0, 0);
+			target.m_TutoType = TutorialType.Target;
+			target.m_SequnceGroup = 2;
+			target.Step = 3;
+			target.m_TextName = "TUTO_PET_1";
+			steps[i] = target;
+		}
+		NewTutorialManager.Instance.InGameTutoStart(state, steps);
+		Assert.True(StartedProgram.RunUntil(() => NewTutorialPanel.Instance.gameObject.activeSelf));
+
+		TutoTargetInfo[] pointers = NewTutorialPanel.Instance.m_Root.GetComponentsInChildren<TutoTargetInfo>();
+		Assert.Equal(new[] { "Pets fight beside you.", "Pets fight beside you." }, Array.ConvertAll(pointers, p => p.m_Text.text));
+		Assert.Same(steps[0], pointers[0].m_Info);
+		Vector3 pet = pointers[0].m_PointObj.transform.localPosition, shop = pointers[1].m_PointObj.transform.localPosition;
+		Assert.Equal(new Vector3(0, 40, 0), pet);
+		Assert.Equal(new Vector3(100, 0, 0), shop);
+
+		user.Characters.Remove(hero);
+		user.UserInfo2Etc.TutorialBit = bits;
+		state.MySequence = null;
+		Application.LoadLevel(level);
+		RunFrames(1);
+	}
+
 	[Fact]
 	public void TheDaysLoginRewardIsAskedForOnEnteringTheGameAndGiven()
 	{
@@ -496,6 +560,54 @@ public class ProgressTests : IDisposable
 		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.AlramNpcList.Exists(a => a.Property.SystemEventType == UserInfo2Event.e_EventIndex.EVENT_REVIEW)));
 		Assert.Equal(1u, user.m_UserInfo2Event.m_EventBit & 1);
 		user.m_UserInfo2Event.m_EventBit = bits;
+	}
+
+	// The quest screen's buff row as its prefab holds it: a table of two buff slots.
+	QuestWindowAction BuffRow()
+	{
+		GameObject hud = Make("QuestWindow");
+		hud.SetActive(false);
+		QuestWindowAction quest = hud.AddComponent<QuestWindowAction>();
+		quest.buffListUITable = Child<UITable>(hud, "BuffList");
+		for (int i = 0; i < 2; i++)
+		{
+			GameObject slot = Make("Buff" + i, quest.buffListUITable.gameObject);
+			BuffIconInfo buff = slot.AddComponent<BuffIconInfo>();
+			buff.m_Icon = Child<UISprite>(slot, "Icon");
+			buff.m_CashIcon = Child<UISprite>(slot, "CashIcon");
+			buff.m_Cash = buff.m_CashIcon.gameObject;
+			buff.m_IconTweenAlpha = buff.m_Icon.gameObject.AddComponent<TweenAlpha>();
+			buff.m_CashTweenAlpha = buff.m_CashIcon.gameObject.AddComponent<TweenAlpha>();
+		}
+		hud.SetActive(true);
+		return quest;
+	}
+
+	[Fact]
+	public void TheRunningEventBuffShowsFromItsRowAndLeavesWhenItsTimeIsUp()
+	{
+		GameScene();
+		GameObject mainPanel = IngamePlay.Instance.m_mainuiPanel;
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		List<BuffInfo> buffs = user.UserInfo2Buff.BuffList;
+		float now = Time.realtimeSinceStartup;
+		// The event's buff runs one more second; the guild's buff is not listed on the quest screen.
+		user.UserInfo2Buff.BuffList = new List<BuffInfo> { new BuffInfo(2, 600, now, EventBuffGroupType.Guild), new BuffInfo(1, 1, now, EventBuffGroupType.Event) };
+		QuestWindowAction quest = BuffRow();
+		BuffIconInfo[] slots = quest.buffListUITable.GetComponentsInChildren<BuffIconInfo>(true);
+
+		quest.SetBuffList();
+
+		Assert.True(slots[0].gameObject.activeSelf);
+		Assert.Equal("Buff_Exp", slots[0].m_Icon.spriteName);
+		Assert.Equal(150, slots[0].property.Point);
+		Assert.False(slots[1].gameObject.activeSelf);
+		// When its time is up the slot asks the screen to list the buffs again, and the event's is gone.
+		Assert.True(StartedProgram.RunUntil(() => !slots[0].gameObject.activeSelf, 1000));
+		Assert.False(slots[1].gameObject.activeSelf);
+
+		user.UserInfo2Buff.BuffList = buffs;
+		IngamePlay.Instance.m_mainuiPanel = mainPanel;
 	}
 
 	// A mission's row on the mission screen.
