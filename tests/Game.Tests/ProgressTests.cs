@@ -520,11 +520,11 @@ public class ProgressTests : IDisposable
 		DayRewardUISequence calendar = OpenCalendar();
 		DayRewardItem[] days = calendar.m_ItemParent.GetComponentsInChildren<DayRewardItem>();
 		Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, Array.ConvertAll(days, d => d.m_LabelDay.text));
-		Assert.Equal("x5", days[6].m_LabelItemCount.text);
+		Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("REWARD_ITEM_COUNT").text, 5), days[6].m_LabelItemCount.text);
 		Assert.Equal("5", calendar.m_RemainLabel.text);
 		Assert.Equal(new[] { 1, 0 }, new[] { Stamps(days[0]), Stamps(days[1]) });
 		DayRewardEffect named = calendar.GetComponentInChildren<DayRewardEffect>();
-		Assert.Equal("Day 2 reward", named.Label1.text);
+		Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("DAY_REWARD_EFFECT").text, 2), named.Label1.text);
 		Assert.Equal("Pet cast", named.Label2.text);
 		Assert.True(StartedProgram.RunUntil(() => days[1].ItemStamp.GetComponent<Animation>() != null));
 		Assert.True(days[1].ItemStamp.GetComponent<Animation>().IsPlaying("Stamp"));
