@@ -179,7 +179,9 @@ public class ItemTests
 			Window window = new Window();
 			window.isModal = true;
 			window.controll = new List<UICamera> { camera.AddComponent<UICamera>() };
-			go.AddComponent<WindowManager>().windows.Add(window);
+			WindowManager windows = go.AddComponent<WindowManager>();
+			windows.windows.Add(window);
+			windows.MainUICamera = go.AddComponent<UICamera>();
 			made.Add(go);
 		}
 		return made;
@@ -252,6 +254,89 @@ public class ItemTests
 		Assert.Equal(2, chest.index);
 		Assert.True(chest.isGem);
 		Assert.Equal(0, Packet<PKT_OpenLuckyChestResult>(ePacketID.PKT_OpenLuckyChestResult).ResultCode);
+	}
+
+	// A screen as its scene holds it: filled while inactive, so its Awake finds its parts; the script
+	// is left disabled, so its Start, which lays out the rest of the screen, does not run.
+	static T Screen<T>(List<GameObject> made, Action<T, GameObject> fill) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		T screen = go.AddComponent<T>();
+		fill(screen, go);
+		screen.enabled = false;
+		go.SetActive(true);
+		made.Add(go);
+		return screen;
+	}
+
+	// The answer as the game server sends it, with the new item in its notices.
+	static List<NotifyInfo> NewItem(long uid, int index)
+	{
+		net.fenreto.dreamc.proto.Item item = new net.fenreto.dreamc.proto.Item { itemUid = uid, index = index };
+		return new List<NotifyInfo> { new NotifyInfo { notifyType = NotifyType.MODIFY_ITEM, payload = PacketTests.Encode(new NotifyItem { itemInfo = item }) } };
+	}
+
+	static UIAnimationState Shown { get { return Main.Instance.Machine.m_gameSequenceList.Last.Value as UIAnimationState; } }
+
+	[Fact]
+	public void NewEquipmentFromALuckyChestAndADrawIsTakenInAndShown()
+	{
+		int opened = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_OpenLuckyChest, () => opened++);
+		List<GameObject> made = SceneRoots();
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		GameObject chest = Screen<LuckyChestSequence>(made, (s, go) => s.m_LuckyScrollView = Child(go, "List").AddComponent<LuckyItemScrollView>()).gameObject;
+		chest.transform.GetChild(0).gameObject.SetActive(false);
+		GameObject shop = Screen<ShopUISequence>(made, (s, go) => s.m_ItemObject = Child(go, "Items").AddComponent<UIShopItemList>().gameObject).gameObject;
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		int[] kept = { User.UserInfo2Inven.LuckPoint, User.UserInfo2Inven.ItemInvenSize, User.UserInfo2Inven.PetInvenSize };
+		User.UserInfo2Inven.ItemInvenSize = User.UserInfo2Inven.PetInvenSize = 30;
+		int items = User.ItemInven.Count;
+		try
+		{
+			// The key chest of the chest screen: a player without a key is refused, one with a key opens it.
+			LuckyChestProperty keyChest = LuckyChestTable.GetProperty(LuckyChestTable.LuckyChestType.BUTTON).Find(c => c.Key > 0);
+			User.UserInfo2Inven.LuckPoint = 50;
+			chest.SendMessage("OnChest", keyChest);
+			Assert.Equal(0, opened);
+			User.UserInfo2Inven.LuckPoint = 150;
+			Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => chest.SendMessage("OnChest", keyChest)));
+			Assert.Equal(1, opened);
+			Assert.Equal(keyChest.SlotIndex, ((Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload()).index);
+			Main.Instance.Machine.PopState(below.Statetype);
+
+			// The chest brings a sword: it joins the inventory as new, and the screen shows it.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_OpenLuckyChestResult, PacketTests.Encode(new Proto_OpenLuckyChestResult { itemIndex = 21101, itemCount = 1, notifyList = NewItem(501, 21101) }));
+			Assert.Equal(UIAnimationState.Type.CASTITEM, Shown.type);
+			Assert.Equal(21101u, ((ItemInfo)Shown.ResultInfo).Index);
+			Main.Instance.Machine.PopState(below.Statetype);
+
+			// A draw in the shop brings an armor, shown the same way.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_LotteryResult, PacketTests.Encode(new Proto_LotteryResult { itemIndex = 22101, itemCount = 1, notifyList = NewItem(502, 22101) }));
+			Assert.Equal(UIAnimationState.Type.CASTITEM, Shown.type);
+			Assert.Equal(22101u, ((ItemInfo)Shown.ResultInfo).Index);
+			Assert.Equal(new uint[] { 21101, 22101 }, User.ItemInven.GetRange(items, 2).ConvertAll(i => i.Index));
+			Assert.True(User.ItemInven.GetRange(items, 2).TrueForAll(i => i.eNew == e_New.New));
+
+			// The same item again (enchanted) is updated in place, not added twice.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_EnchantItemResult, PacketTests.Encode(new Proto_EnchantItemResult { notifyList = NewItem(502, 22102) }));
+			Assert.Equal(items + 2, User.ItemInven.Count);
+			Assert.Equal(22102u, User.ItemInven.Find(i => i.ItemUid == 502).Index);
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+			User.ItemInven.RemoveAll(i => i.ItemUid == 501 || i.ItemUid == 502);
+			User.UserInfo2Inven.LuckPoint = kept[0];
+			User.UserInfo2Inven.ItemInvenSize = kept[1];
+			User.UserInfo2Inven.PetInvenSize = kept[2];
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
 	}
 
 	[Fact]
