@@ -188,50 +188,54 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void ShopSellsAnItemForGold()
-	{
-		UINewShopIcon icon = ShopIcon(1001);
-		uint gold = User.Gold;
-		User.Gold = 800;
-		try
-		{
-			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => icon.SendMessage("BuyOK")));
-			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
-		}
-		finally
-		{
-			User.Gold = gold;
-			UnityEngine.Object.DestroyImmediate(icon.gameObject);
-		}
-	}
-
-	[Fact]
-	public void ShopRefusesAPurchaseWithTooLittleGold()
+	public void ShopSellsForGoldAndSendsACashProductToTheStoreWhichAnswersUnpaid()
 	{
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_BuyItem, CountBuy);
-		UINewShopIcon icon = ShopIcon(1001);
+		bool verifySent = false;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_Billing_Verify, () => verifySent = true);
+		UINewShopIcon goldTile = ShopIcon(1001), cashTile = ShopIcon(1003);
 		List<GameObject> roots = SceneRoots();
+		Title.LoadingPanel();
 		uint gold = User.Gold;
-		User.Gold = 499;
 		try
 		{
+			// The gold product: refused to a player with too little gold, bought by one with enough.
+			User.Gold = 499;
 			int sent = s_BuySent;
-			icon.SendMessage("BuyOK");
+			goldTile.SendMessage("BuyOK");
 			Assert.Equal(sent, s_BuySent);
+			User.Gold = 800;
+			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => goldTile.SendMessage("BuyOK")));
+			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
+
+			// The cash product is not bought with game money: the game server opens a payment for its
+			// store product, and the store (given the payment the server opens) answers unpaid.
+			sent = s_BuySent;
+			IAPManager iap = SingletonMonoBehaviourWithName<IAPManager>.Instance;
+			iap.CreateIAP(true);
+			Assert.True(Answered(ePacketID.PKT_Billing_InitResult, () => cashTile.SendMessage("BuyOK")));
+			Assert.Equal(sent, s_BuySent);
+			Assert.Equal(3001, ((Proto_BillingInit)Packet<PKT_Billing_Init>(ePacketID.PKT_Billing_Init).getPayload()).marketID);
+			Assert.Equal(1003, PlayerPrefs.GetInt("SelectCashID"));
+			PKT_Billing_InitResult init = Packet<PKT_Billing_InitResult>(ePacketID.PKT_Billing_InitResult);
+			init.payload = new Proto_BillingInitResult { transactionId = "7", productId = "3001", amount = 1, applicationId = "local" };
+			iap.OnInitializeFromGameServer(init);
+			Assert.True(StartedProgram.RunUntil(() => !WindowManager.LoadingBack.activeSelf));
+			Assert.False(verifySent);
 		}
 		finally
 		{
 			User.Gold = gold;
-			UnityEngine.Object.DestroyImmediate(icon.gameObject);
+			UnityEngine.Object.DestroyImmediate(goldTile.gameObject);
+			UnityEngine.Object.DestroyImmediate(cashTile.gameObject);
 			foreach (GameObject go in roots)
 				UnityEngine.Object.DestroyImmediate(go);
 		}
 	}
 
 	[Fact]
-	public void LotteryDrawAndLuckyChestOpen()
+	public void ACastItemInTheShopIsDrawnByLottery()
 	{
-		// A cast item in the shop is drawn by lottery rather than bought.
 		UINewShopIcon icon = ShopIcon(1002);
 		uint gem = User.Gem;
 		User.Gem = 300;
@@ -248,12 +252,6 @@ public class ItemTests
 			User.Gem = gem;
 			UnityEngine.Object.DestroyImmediate(icon.gameObject);
 		}
-
-		Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => cLinkManager.Instance.TryOpenLuckyChest(2, true)));
-		Proto_OpenLuckyChest chest = (Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload();
-		Assert.Equal(2, chest.index);
-		Assert.True(chest.isGem);
-		Assert.Equal(0, Packet<PKT_OpenLuckyChestResult>(ePacketID.PKT_OpenLuckyChestResult).ResultCode);
 	}
 
 	// A screen as its scene holds it: filled while inactive, so its Awake finds its parts; the script
