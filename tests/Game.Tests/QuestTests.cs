@@ -272,6 +272,107 @@ public class QuestTests : IDisposable
 		return go;
 	}
 
+	// The stage screen ("GameSquence/StageSelect") as its state opens it: the difficulty list, the
+	// theme tabs (a scroll view spawning a tab per theme) and the map with its stage markers.
+	StageSelectSequence StageScreen(StageSelectState state)
+	{
+		GameObject root = Make("StageSelect");
+		root.SetActive(false);
+		StageSelectSequence screen = root.AddComponent<StageSelectSequence>();
+		Func<GameObject> part = () => NGUITools.AddChild(root);
+		screen.m_PopupList = part().AddComponent<CustomUIPopupList>();
+		screen.m_PopupList.mLabelColor.Add(Color.white);
+		screen.m_LavelSelectLevel = part().AddComponent<UILabel>();
+		screen.m_StageMapName = part().AddComponent<UILabel>();
+		GameObject tabs = part();
+		tabs.AddComponent<UIPanel>();
+		tabs.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView scroll = tabs.AddComponent<CustomInfiniteScrollView>();
+		scroll.m_UIReposition = NGUITools.AddChild(tabs).AddComponent<UIRepositionScript>();
+		scroll.m_ChildPrefab = NGUITools.AddChild(s_assets);
+		scroll.m_ChildPrefab.AddComponent<ThemeTabItem>().m_LockObject = NGUITools.AddChild(scroll.m_ChildPrefab);
+		screen.m_ThemeTabScrollView = part().AddComponent<ThemeTabScrollView>();
+		screen.m_ThemeTabScrollView.m_ScrollViewObject = tabs;
+		screen.m_StageParent = part();
+		screen.m_MapTexture = part().AddComponent<UITexture>();
+		screen.m_MapRoadTexture = part().AddComponent<UITexture>();
+		screen.m_MapRoadTexture.material = new Material((Shader)null);
+		screen.m_LeftBtn = part().AddComponent<UIButton>();
+		screen.m_RightBtn = part().AddComponent<UIButton>();
+		screen.m_objClearItem = part();
+		screen.m_UIRepositionScript = part().AddComponent<UIRepositionScript>();
+		screen.m_RewardTitle = part().AddComponent<UILabel>();
+		screen.m_UIItemIcon = new UIItemIconStageReward[0];
+		screen.m_EventBuffList = new BuffIconInfo[0];
+		if (Resources.Load("UI/StageItem", typeof(GameObject)) == null)
+		{
+			GameObject marker = NGUITools.AddChild(s_assets);
+			StageItem item = marker.AddComponent<StageItem>();
+			item.m_LabelStageNumber = NGUITools.AddChild(marker).AddComponent<UILabel>();
+			item.m_SpriteDoor = NGUITools.AddChild(marker).AddComponent<UISprite>();
+			item.m_SpriteMob = NGUITools.AddChild(marker).AddComponent<UISprite>();
+			item.m_ClearObject = NGUITools.AddChild(marker);
+			item.m_IconObj = NGUITools.AddChild(marker);
+			item.m_FirstItem = NGUITools.AddChild(marker);
+			item.m_LabelFirstItem = NGUITools.AddChild(marker).AddComponent<UILabel>();
+			Resources.AddAsset("UI/StageItem", marker);
+		}
+		screen.MyGameState = state;
+		state.MySequence = screen;
+		root.SetActive(true);
+		root.SendMessage("OnActivateWindow");
+		return screen;
+	}
+
+	static Transform Stage(StageSelectSequence screen, int number)
+	{
+		return screen.m_StageParent.transform.Find("Stage_" + number);
+	}
+
+	[Fact]
+	public void StageSelectShowsTheThemesWithTheirStagesAndRefusesAStageNotYetOpen()
+	{
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		byte[] cleared = user.UserInfo2Game.QuestClearNo;
+		user.UserInfo2Game.QuestClearNo = new byte[3];	// nothing cleared: only the first stage is open
+		QuestProperty first = Table<QuestTable, QuestProperty>.GetProperty(QUEST);
+		StageSelectState state = IngamePlay.Instance.OnlyAddGameState<StageSelectState>(StateType.Game_StageSelectUIState);
+		state.Quest = first;
+		state.StageTheme = 0;
+		try
+		{
+			StageSelectSequence screen = StageScreen(state);
+
+			// Both themes have stages; the first shows its two, placed by the position table.
+			Assert.Equal(new[] { true, true }, new[] { screen.m_ThemeTabScrollView.ThemeDic[0], screen.m_ThemeTabScrollView.ThemeDic[1] });
+			Assert.Equal(2, screen.m_StageParent.transform.childCount);
+			Assert.Equal(new Vector3(200, 100, 0), Stage(screen, 2).localPosition);
+			Assert.Equal("Forest", screen.m_StageMapName.text);
+			Assert.False(screen.m_LeftBtn.gameObject.activeSelf);
+			Assert.True(screen.m_RightBtn.gameObject.activeSelf);
+
+			// The second stage is locked until the first is cleared: choosing it is refused.
+			QuestManager.Instance.selectedquest = null;
+			Stage(screen, 2).gameObject.SendMessage("OnBtnStage");
+			Assert.Null(QuestManager.Instance.selectedquest);
+			Stage(screen, 1).gameObject.SendMessage("OnBtnStage");
+			Assert.Same(first, QuestManager.Instance.selectedquest);
+
+			// The next theme shows its own stages.
+			screen.gameObject.SendMessage("OnBtnRight");
+			StartedProgram.RunUntil(() => false, 1);	// the old markers go at the frame's end
+			Assert.Equal(1, state.StageTheme);
+			Assert.Equal(new Vector3(100, 0, 0), Stage(screen, 2).localPosition);
+			Assert.Equal("Desert", screen.m_StageMapName.text);
+			Assert.True(screen.m_LeftBtn.gameObject.activeSelf);
+			Assert.False(screen.m_RightBtn.gameObject.activeSelf);
+		}
+		finally
+		{
+			user.UserInfo2Game.QuestClearNo = cleared;
+		}
+	}
+
 	public void Dispose()
 	{
 		StateMachine machine = Main.Instance.Machine;
