@@ -337,6 +337,109 @@ public class ItemTests
 		}
 	}
 
+	// A window of the main UI as the village scene holds it: a camera with its panel, which carries the screen.
+	static Window MainWindow(GameObject go, string name)
+	{
+		GameObject camera = Child(go, "Camera");
+		camera.AddComponent<Camera>();
+		UIPanel panel = Child(go, name).AddComponent<UIPanel>();
+		return new Window { controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel> { panel }, subwindow = new List<GameObject>() };
+	}
+
+	[Fact]
+	public void TreasureBoxIsOpenedWithGemsForTheMissingKeyOrSendsToTheShop()
+	{
+		// The village's main UI: the box window (index 9) and the box opening window (index 10), at the path
+		// the opening screen is found by.
+		WindowManager oldWindows = WindowManager.m_instance;
+		List<GameObject> made = SceneRoots();
+		WindowManager windows = new GameObject("WindowManager").AddComponent<WindowManager>();
+		made.Add(windows.gameObject);
+		windows.MainUICamera = windows.gameObject.AddComponent<UICamera>();
+		WindowManager.m_instance = windows;
+		GameObject mainUI = Child(IngamePlay.Instance.gameObject, "MainUI");
+		mainUI.SetActive(false);
+		for (int i = 0; i < 9; i++)
+			windows.windows.Add(MainWindow(Child(mainUI, "Window" + i), "Panel"));
+		Window boxWindow = MainWindow(Child(mainUI, "BomulBoxUI"), "BomulBoxUIWindow");
+		BomulBoxUISequence box = boxWindow.panel[0].gameObject.AddComponent<BomulBoxUISequence>();
+		box.m_WoodBoxNum = box.m_BronzBoxNum = box.m_SilverBoxNum = box.m_GoldBoxNum = box.m_PlatinumBoxNum = Child(mainUI, "Boxes").AddComponent<UILabel>();
+		box.m_BronzKeyNum = Child(mainUI, "BronzeKeys").AddComponent<UILabel>();
+		box.m_SilverKeyNum = box.m_GoldKeyNum = box.m_PlatinumKeyNum = Child(mainUI, "Keys").AddComponent<UILabel>();
+		box.m_BronzBoxNum = Child(mainUI, "BronzeBoxes").AddComponent<UILabel>();
+		Window openWindow = MainWindow(Child(Child(mainUI, "BomulBoxOpenUI"), "Anchor"), "BomulBoxOpenUIWindow");
+		BomulBoxOpenUISequence open = openWindow.panel[0].gameObject.AddComponent<BomulBoxOpenUISequence>();
+		Func<UILabel> label = () => Child(open.gameObject, "Label").AddComponent<UILabel>();
+		Func<UISprite> sprite = () => Child(open.gameObject, "Sprite").AddComponent<UISprite>();
+		open.m_Sprite_GetItem = sprite(); open.m_Sprite_Gem = sprite(); open.m_SlicedSpr_Gem_Back = sprite();
+		open.m_Sspr_GradeBack = sprite(); open.m_Spr_GradeStar = sprite(); open.m_Spr_PetIcon = sprite();
+		open.m_Label_Get_Item = label(); open.m_Label_Explain_Status = label(); open.m_Label_Need_GemNum = label(); open.m_Label_Title = label();
+		open.m_BtnOpenByGem = Child(open.gameObject, "BtnOpenByGem");
+		Child(open.m_BtnOpenByGem, "Label").AddComponent<UILabel>();
+		open.m_BtnGoGemShop = Child(open.gameObject, "BtnGoGemShop");
+		Child(open.m_BtnGoGemShop, "Label_Close").AddComponent<UILabel>();
+		open.m_BtnBack = open.m_BtnBack2 = open.m_BtnGemLackBack = open.m_ExplainTextBack = open.m_IconBack = open.m_TitleBack = Child(open.gameObject, "Parts");
+		box.enabled = open.enabled = false;	// their Start reads the box art's paths
+		windows.windows.Add(boxWindow);
+		windows.windows.Add(openWindow);
+		mainUI.SetActive(true);
+
+		// The village's hero, whose state the box windows reset as they close.
+		GameObject hero = new GameObject("Hero");
+		hero.SetActive(false);
+		made.Add(hero);
+		Character chr = hero.AddComponent<Character>();
+		chr.Machine = hero.AddComponent<StateMachine>();
+		System.Reflection.FieldInfo heroField = typeof(WorldManager).GetField("m_mainCharacter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		object heroHad = heroField.GetValue(WorldManager.Instance);
+		heroField.SetValue(WorldManager.Instance, chr);
+
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		UserInfo2Inven inven = User.UserInfo2Inven;
+		nTypesID.s_ChestItem boxes = inven.ChestItem, boxesHad = boxes;
+		nTypesID.s_ChestKey keysHad = inven.ChestKey;
+		uint gem = User.Gem;
+		boxes.Bronze = 2;
+		inven.ChestItem = boxes;
+		inven.ChestKey = new nTypesID.s_ChestKey();
+		try
+		{
+			// The box screen shows the player's two bronze boxes and no key.
+			IngamePlay.Instance.GotoBomulBox();
+			Assert.Equal("2", box.m_BronzBoxNum.text);
+			Assert.Equal("0", box.m_BronzKeyNum.text);
+
+			// Without a key, a player with the key's price in gems is offered to open the box with gems.
+			User.Gem = 10;
+			box.gameObject.SendMessage("OnBoxClick", 1);
+			Assert.True(open.m_BtnOpenByGem.activeSelf);
+			Assert.False(open.m_BtnGoGemShop.activeSelf);
+			Assert.Equal("10", open.m_Label_Need_GemNum.text);
+			Assert.Equal("Bronze box: open it with gems?", open.m_Label_Explain_Status.text);
+
+			// One with fewer gems is sent to the shop instead.
+			User.Gem = 9;
+			box.gameObject.SendMessage("OnBoxClick", 1);
+			Assert.False(open.m_BtnOpenByGem.activeSelf);
+			Assert.True(open.m_BtnGoGemShop.activeSelf);
+		}
+		finally
+		{
+			inven.ChestItem = boxesHad;
+			inven.ChestKey = keysHad;
+			User.Gem = gem;
+			Main.Instance.Machine.PopState(below.Statetype);
+			heroField.SetValue(WorldManager.Instance, heroHad);
+			WindowManager.m_instance = oldWindows;
+			UnityEngine.Object.DestroyImmediate(mainUI);
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
 	[Fact]
 	public void InventoryIsExtended()
 	{
