@@ -97,7 +97,7 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void ItemIsEquippedEnchantedCombinedAndDeleted()
+	public void ItemIsEquippedEnchantedAndDeleted()
 	{
 		// The screen that asks leaves its follow-up with the result, which runs it once on success.
 		int followUps = 0;
@@ -126,9 +126,6 @@ public class ItemTests
 		{
 			User.ItemInven.Remove(item);
 		}
-
-		Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => cLinkManager.Instance.ItemComposeReq(21L, 22L)));
-		Assert.Equal(22L, Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem).MaterialItemUid);
 
 		Assert.True(Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
 		Assert.Equal(21L, ((Proto_DeleteItem)Packet<PKT_SellItem>(ePacketID.PKT_SellItem).getPayload()).itemUid);
@@ -159,7 +156,7 @@ public class ItemTests
 		return icon;
 	}
 
-	// The scene's IngamePlay and WindowManager (with its modal window) where the world has none; the
+	// The scene's IngamePlay, WindowManager (with its modal window) and tutorial panel where the world has none; the
 	// IngamePlay script stays disabled so it does not start the game. Returns what it made.
 	static List<GameObject> SceneRoots()
 	{
@@ -178,10 +175,18 @@ public class ItemTests
 			GameObject camera = Child(modal, "ModalCamera");
 			Window window = new Window();
 			window.isModal = true;
+			window.panel = new List<UIPanel>();
+			window.subwindow = new List<GameObject>();
 			window.controll = new List<UICamera> { camera.AddComponent<UICamera>() };
 			WindowManager windows = go.AddComponent<WindowManager>();
 			windows.windows.Add(window);
 			windows.MainUICamera = go.AddComponent<UICamera>();
+			made.Add(go);
+		}
+		if (NewTutorialPanel.Instance == null)
+		{
+			GameObject go = new GameObject("TutorialPanel");
+			go.AddComponent<NewTutorialPanel>();
 			made.Add(go);
 		}
 		return made;
@@ -435,6 +440,117 @@ public class ItemTests
 			heroField.SetValue(WorldManager.Instance, heroHad);
 			WindowManager.m_instance = oldWindows;
 			UnityEngine.Object.DestroyImmediate(mainUI);
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	// An equipment icon as the item screens hold it: sprites, enchant level, and its info part.
+	static T EquipIcon<T>(GameObject go) where T : ItemIconBase
+	{
+		T icon = go.AddComponent<T>();
+		icon.m_ItemBaseUI = new ItemIconBase.ItemBaseUI { m_SpriteStar = Child(go, "Star").AddComponent<UISprite>(), m_EnchantObj = Child(go, "Enchant"),
+			m_LabelEnchant = Child(go, "EnchantLabel").AddComponent<UILabel>(), m_ItemSprite = Child(go, "Icon").AddComponent<UISprite>(), m_InfoObj = Child(go, "Info") };
+		icon.m_SelectLineObj = Child(go, "Select");
+		return icon;
+	}
+
+	static ItemInfo Equipment(long uid, uint index)
+	{
+		ItemInfo item = new ItemInfo();
+		item.ItemUid = uid;
+		item.Index = index;
+		return item;
+	}
+
+	[Fact]
+	public void ItemComposeTakesAFullyEnchantedTwinAndRefusesWithoutOneOrWithoutTheGold()
+	{
+		List<GameObject> made = SceneRoots();
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		GC.KeepAlive(Table<PetTable, PetProperty>.DataList);
+		Title.LoadingPanel();	// read since sign-in; its table holds the star sprites
+		// A fully enchanted sword to compose, its twin, a sword still to enchant and an armor.
+		List<ItemInfo> items = new List<ItemInfo> { Equipment(601, 21103), Equipment(602, 21103), Equipment(603, 21101), Equipment(604, 22103) };
+		User.ItemInven.AddRange(items);
+		int composed = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_ComposeItem, () => composed++);
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		uint gold = User.Gold;
+		GameObject mainUI = IngamePlay.Instance.m_MainUI;
+		IngamePlay.Instance.m_MainUI = new GameObject("MainUI");
+		made.Add(IngamePlay.Instance.m_MainUI);
+
+		// The compose screen's prefab ("GameSquence/ItemCompose"): the two item slots, the result, and
+		// the list of materials (a scroll view spawning an icon per item).
+		GameObject holder = new GameObject("Prefabs");
+		holder.SetActive(false);	// so the prefab never wakes
+		made.Add(holder);
+		GameObject prefab = Child(holder, "ItemCompose");
+		GameObject camera = Child(prefab, "Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject root = Child(camera, "Panel");
+		root.AddComponent<UIPanel>();
+		ItemComposeSequence screen = root.AddComponent<ItemComposeSequence>();
+		screen.m_MainItem = EquipIcon<ItemIconEquipInven>(Child(root, "Main"));
+		screen.m_MaterialItem = EquipIcon<ItemIconEquipInven>(Child(root, "Material"));
+		screen.m_ResultItem = Child(root, "Result").AddComponent<ItemComposeResultIcon>();
+		screen.m_ResultItem.m_ItemBaseUI = new ItemComposeResultIcon.ItemBaseUI { m_SpriteStar = Child(root, "ResultStar").AddComponent<UISprite>(), m_InfoObj = Child(root, "ResultInfo") };
+		screen.m_LabelTitle = screen.m_LabelMainItemTitle = screen.m_LabelMaterialTitle = screen.m_LabelResultTitle = screen.m_LabelComposeTip = Child(root, "Titles").AddComponent<UILabel>();
+		screen.m_LabelComposeBtnPrice = Child(root, "Price").AddComponent<UILabel>();
+		screen.m_BtnMessage = Child(root, "Compose").AddComponent<UIButtonMessage>();
+		screen.m_GradeToggle = Child(root, "Grade").AddComponent<UIToggle>();
+		screen.m_ArrowObj = Child(root, "Arrow");
+		screen.m_GoldReposition = Child(root, "Gold").AddComponent<UIRepositionScript>();
+		GameObject inven = Child(root, "Inven");
+		screen.m_EquipItemMaterialInven = inven.AddComponent<ItemEquipMaterialInven>();
+		screen.m_EquipItemMaterialInven.TargetObj = root;
+		screen.m_EquipItemMaterialInven.m_LabelInvenCount = Child(inven, "Count").AddComponent<UILabel>();
+		GameObject list = Child(inven, "List");
+		list.AddComponent<UIPanel>();
+		list.AddComponent<UIScrollView>().verticalScrollBar = Child(list, "Bar").AddComponent<UIProgressBar>();
+		CustomInfiniteScrollView scroll = list.AddComponent<CustomInfiniteScrollView>();
+		scroll.m_UIReposition = Child(list, "Grid").AddComponent<UIRepositionScript>();
+		scroll.m_ChildPrefab = Child(prefab, "ItemIcon");
+		EquipIcon<ItemIconEquipInven>(scroll.m_ChildPrefab);
+		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView = Child(inven, "ScrollView").AddComponent<ItemEquipInvenScrollView>();
+		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.m_ScrollViewObject = list;
+		Resources.AddAsset("UI/GameSquence/ItemCompose", prefab);
+		try
+		{
+			User.Gold = 999;
+			IngamePlay.Instance.GotoItemCompose(items[0]);
+			screen = (ItemComposeSequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			root = screen.gameObject;
+			// Only the fully enchanted twin of the same slot and star can be the material.
+			Assert.Equal(new long[] { 602 }, screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.ItemInven.ConvertAll(i => i.ItemUid));
+			// The price, shown red to a player who cannot pay it.
+			Assert.Equal("[" + GameUtil.DIFF_RED + "]1,000[-]", screen.m_LabelComposeBtnPrice.text);
+
+			// Without a material, and then without the gold, nothing is sent.
+			root.SendMessage("OnBtnCompose");
+			root.SendMessage("OnClickItem", items[1]);
+			Assert.Equal(2, screen.m_ResultItem.Star);
+			root.SendMessage("OnBtnCompose");
+			Assert.Equal(0, composed);
+
+			// With both, the two swords go to the server, and its answer shows the composed item.
+			User.Gold = 1000;
+			Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => root.SendMessage("OnBtnCompose")));
+			PKT_ComposeItem request = Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem);
+			Assert.Equal(new long[] { 601, 602 }, new[] { request.ItemUid, request.MaterialItemUid });
+			Assert.Equal(UIAnimationState.Type.ITEMCOMBINE, Shown.type);
+		}
+		finally
+		{
+			User.Gold = gold;
+			User.ItemInven.RemoveAll(items.Contains);
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+			IngamePlay.Instance.m_MainUI = mainUI;
 			foreach (GameObject go in made)
 				UnityEngine.Object.DestroyImmediate(go);
 		}
