@@ -368,10 +368,10 @@ public class ItemTests
 			windows.windows.Add(MainWindow(Child(mainUI, "Window" + i), "Panel"));
 		Window boxWindow = MainWindow(Child(mainUI, "BomulBoxUI"), "BomulBoxUIWindow");
 		BomulBoxUISequence box = boxWindow.panel[0].gameObject.AddComponent<BomulBoxUISequence>();
-		box.m_WoodBoxNum = box.m_BronzBoxNum = box.m_SilverBoxNum = box.m_GoldBoxNum = box.m_PlatinumBoxNum = Child(mainUI, "Boxes").AddComponent<UILabel>();
-		box.m_BronzKeyNum = Child(mainUI, "BronzeKeys").AddComponent<UILabel>();
+		box.m_WoodBoxNum = box.m_SilverBoxNum = box.m_GoldBoxNum = box.m_PlatinumBoxNum = Child(mainUI, "Boxes").AddComponent<UILabel>();
 		box.m_SilverKeyNum = box.m_GoldKeyNum = box.m_PlatinumKeyNum = Child(mainUI, "Keys").AddComponent<UILabel>();
 		box.m_BronzBoxNum = Child(mainUI, "BronzeBoxes").AddComponent<UILabel>();
+		box.m_BronzKeyNum = Child(mainUI, "BronzeKeys").AddComponent<UILabel>();
 		Window openWindow = MainWindow(Child(Child(mainUI, "BomulBoxOpenUI"), "Anchor"), "BomulBoxOpenUIWindow");
 		BomulBoxOpenUISequence open = openWindow.panel[0].gameObject.AddComponent<BomulBoxOpenUISequence>();
 		Func<UILabel> label = () => Child(open.gameObject, "Label").AddComponent<UILabel>();
