@@ -97,7 +97,7 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void ItemIsEquippedEnchantedCombinedAndDeleted()
+	public void ItemIsEquippedEnchantedAndDeleted()
 	{
 		// The screen that asks leaves its follow-up with the result, which runs it once on success.
 		int followUps = 0;
@@ -126,9 +126,6 @@ public class ItemTests
 		{
 			User.ItemInven.Remove(item);
 		}
-
-		Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => cLinkManager.Instance.ItemComposeReq(21L, 22L)));
-		Assert.Equal(22L, Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem).MaterialItemUid);
 
 		Assert.True(Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
 		Assert.Equal(21L, ((Proto_DeleteItem)Packet<PKT_SellItem>(ePacketID.PKT_SellItem).getPayload()).itemUid);
@@ -159,7 +156,7 @@ public class ItemTests
 		return icon;
 	}
 
-	// The scene's IngamePlay and WindowManager (with its modal window) where the world has none; the
+	// The scene's IngamePlay, WindowManager (with its modal window) and tutorial panel where the world has none; the
 	// IngamePlay script stays disabled so it does not start the game. Returns what it made.
 	static List<GameObject> SceneRoots()
 	{
@@ -178,58 +175,72 @@ public class ItemTests
 			GameObject camera = Child(modal, "ModalCamera");
 			Window window = new Window();
 			window.isModal = true;
+			window.panel = new List<UIPanel>();
+			window.subwindow = new List<GameObject>();
 			window.controll = new List<UICamera> { camera.AddComponent<UICamera>() };
-			go.AddComponent<WindowManager>().windows.Add(window);
+			WindowManager windows = go.AddComponent<WindowManager>();
+			windows.windows.Add(window);
+			windows.MainUICamera = go.AddComponent<UICamera>();
+			made.Add(go);
+		}
+		if (NewTutorialPanel.Instance == null)
+		{
+			GameObject go = new GameObject("TutorialPanel");
+			go.AddComponent<NewTutorialPanel>();
 			made.Add(go);
 		}
 		return made;
 	}
 
 	[Fact]
-	public void ShopSellsAnItemForGold()
-	{
-		UINewShopIcon icon = ShopIcon(1001);
-		uint gold = User.Gold;
-		User.Gold = 800;
-		try
-		{
-			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => icon.SendMessage("BuyOK")));
-			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
-		}
-		finally
-		{
-			User.Gold = gold;
-			UnityEngine.Object.DestroyImmediate(icon.gameObject);
-		}
-	}
-
-	[Fact]
-	public void ShopRefusesAPurchaseWithTooLittleGold()
+	public void ShopSellsForGoldAndSendsACashProductToTheStoreWhichAnswersUnpaid()
 	{
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_BuyItem, CountBuy);
-		UINewShopIcon icon = ShopIcon(1001);
+		bool verifySent = false;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_Billing_Verify, () => verifySent = true);
+		UINewShopIcon goldTile = ShopIcon(1001), cashTile = ShopIcon(1003);
 		List<GameObject> roots = SceneRoots();
+		Title.LoadingPanel();
 		uint gold = User.Gold;
-		User.Gold = 499;
 		try
 		{
+			// The gold product: refused to a player with too little gold, bought by one with enough.
+			User.Gold = 499;
 			int sent = s_BuySent;
-			icon.SendMessage("BuyOK");
+			goldTile.SendMessage("BuyOK");
 			Assert.Equal(sent, s_BuySent);
+			User.Gold = 800;
+			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => goldTile.SendMessage("BuyOK")));
+			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
+
+			// The cash product is not bought with game money: the game server opens a payment for its
+			// store product, and the store (given the payment the server opens) answers unpaid.
+			sent = s_BuySent;
+			IAPManager iap = SingletonMonoBehaviourWithName<IAPManager>.Instance;
+			iap.CreateIAP(true);
+			Assert.True(Answered(ePacketID.PKT_Billing_InitResult, () => cashTile.SendMessage("BuyOK")));
+			Assert.Equal(sent, s_BuySent);
+			Assert.Equal(3001, ((Proto_BillingInit)Packet<PKT_Billing_Init>(ePacketID.PKT_Billing_Init).getPayload()).marketID);
+			Assert.Equal(1003, PlayerPrefs.GetInt("SelectCashID"));
+			PKT_Billing_InitResult init = Packet<PKT_Billing_InitResult>(ePacketID.PKT_Billing_InitResult);
+			init.payload = new Proto_BillingInitResult { transactionId = "7", productId = "3001", amount = 1, applicationId = "local" };
+			iap.OnInitializeFromGameServer(init);
+			Assert.True(StartedProgram.RunUntil(() => !WindowManager.LoadingBack.activeSelf));
+			Assert.False(verifySent);
 		}
 		finally
 		{
 			User.Gold = gold;
-			UnityEngine.Object.DestroyImmediate(icon.gameObject);
+			UnityEngine.Object.DestroyImmediate(goldTile.gameObject);
+			UnityEngine.Object.DestroyImmediate(cashTile.gameObject);
 			foreach (GameObject go in roots)
 				UnityEngine.Object.DestroyImmediate(go);
 		}
 	}
 
 	[Fact]
-	public void LotteryDrawAndLuckyChestOpen()
+	public void ACastItemInTheShopIsDrawnByLottery()
 	{
-		// A cast item in the shop is drawn by lottery rather than bought.
 		UINewShopIcon icon = ShopIcon(1002);
 		uint gem = User.Gem;
 		User.Gem = 300;
@@ -246,12 +257,303 @@ public class ItemTests
 			User.Gem = gem;
 			UnityEngine.Object.DestroyImmediate(icon.gameObject);
 		}
+	}
 
-		Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => cLinkManager.Instance.TryOpenLuckyChest(2, true)));
-		Proto_OpenLuckyChest chest = (Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload();
-		Assert.Equal(2, chest.index);
-		Assert.True(chest.isGem);
-		Assert.Equal(0, Packet<PKT_OpenLuckyChestResult>(ePacketID.PKT_OpenLuckyChestResult).ResultCode);
+	// A screen as its scene holds it: filled while inactive, so its Awake finds its parts; the script
+	// is left disabled, so its Start, which lays out the rest of the screen, does not run.
+	static T Screen<T>(List<GameObject> made, Action<T, GameObject> fill) where T : MonoBehaviour
+	{
+		GameObject go = new GameObject(typeof(T).Name);
+		go.SetActive(false);
+		T screen = go.AddComponent<T>();
+		fill(screen, go);
+		screen.enabled = false;
+		go.SetActive(true);
+		made.Add(go);
+		return screen;
+	}
+
+	// The answer as the game server sends it, with the new item in its notices.
+	static List<NotifyInfo> NewItem(long uid, int index)
+	{
+		net.fenreto.dreamc.proto.Item item = new net.fenreto.dreamc.proto.Item { itemUid = uid, index = index };
+		return new List<NotifyInfo> { new NotifyInfo { notifyType = NotifyType.MODIFY_ITEM, payload = PacketTests.Encode(new NotifyItem { itemInfo = item }) } };
+	}
+
+	static UIAnimationState Shown { get { return Main.Instance.Machine.m_gameSequenceList.Last.Value as UIAnimationState; } }
+
+	[Fact]
+	public void NewEquipmentFromALuckyChestAndADrawIsTakenInAndShown()
+	{
+		int opened = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_OpenLuckyChest, () => opened++);
+		List<GameObject> made = SceneRoots();
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		GameObject chest = Screen<LuckyChestSequence>(made, (s, go) => s.m_LuckyScrollView = Child(go, "List").AddComponent<LuckyItemScrollView>()).gameObject;
+		chest.transform.GetChild(0).gameObject.SetActive(false);
+		GameObject shop = Screen<ShopUISequence>(made, (s, go) => s.m_ItemObject = Child(go, "Items").AddComponent<UIShopItemList>().gameObject).gameObject;
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		int[] kept = { User.UserInfo2Inven.LuckPoint, User.UserInfo2Inven.ItemInvenSize, User.UserInfo2Inven.PetInvenSize };
+		User.UserInfo2Inven.ItemInvenSize = User.UserInfo2Inven.PetInvenSize = 30;
+		int items = User.ItemInven.Count;
+		try
+		{
+			// The key chest of the chest screen: a player without a key is refused, one with a key opens it.
+			LuckyChestProperty keyChest = LuckyChestTable.GetProperty(LuckyChestTable.LuckyChestType.BUTTON).Find(c => c.Key > 0);
+			User.UserInfo2Inven.LuckPoint = 50;
+			chest.SendMessage("OnChest", keyChest);
+			Assert.Equal(0, opened);
+			User.UserInfo2Inven.LuckPoint = 150;
+			Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => chest.SendMessage("OnChest", keyChest)));
+			Assert.Equal(1, opened);
+			Assert.Equal(keyChest.SlotIndex, ((Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload()).index);
+			Main.Instance.Machine.PopState(below.Statetype);
+
+			// The chest brings a sword: it joins the inventory as new, and the screen shows it.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_OpenLuckyChestResult, PacketTests.Encode(new Proto_OpenLuckyChestResult { itemIndex = 21101, itemCount = 1, notifyList = NewItem(501, 21101) }));
+			Assert.Equal(UIAnimationState.Type.CASTITEM, Shown.type);
+			Assert.Equal(21101u, ((ItemInfo)Shown.ResultInfo).Index);
+			Main.Instance.Machine.PopState(below.Statetype);
+
+			// A draw in the shop brings an armor, shown the same way.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_LotteryResult, PacketTests.Encode(new Proto_LotteryResult { itemIndex = 22101, itemCount = 1, notifyList = NewItem(502, 22101) }));
+			Assert.Equal(UIAnimationState.Type.CASTITEM, Shown.type);
+			Assert.Equal(22101u, ((ItemInfo)Shown.ResultInfo).Index);
+			Assert.Equal(new uint[] { 21101, 22101 }, User.ItemInven.GetRange(items, 2).ConvertAll(i => i.Index));
+			Assert.True(User.ItemInven.GetRange(items, 2).TrueForAll(i => i.eNew == e_New.New));
+
+			// The same item again (enchanted) is updated in place, not added twice.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_EnchantItemResult, PacketTests.Encode(new Proto_EnchantItemResult { notifyList = NewItem(502, 22102) }));
+			Assert.Equal(items + 2, User.ItemInven.Count);
+			Assert.Equal(22102u, User.ItemInven.Find(i => i.ItemUid == 502).Index);
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+			User.ItemInven.RemoveAll(i => i.ItemUid == 501 || i.ItemUid == 502);
+			User.UserInfo2Inven.LuckPoint = kept[0];
+			User.UserInfo2Inven.ItemInvenSize = kept[1];
+			User.UserInfo2Inven.PetInvenSize = kept[2];
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	// A window of the main UI as the village scene holds it: a camera with its panel, which carries the screen.
+	static Window MainWindow(GameObject go, string name)
+	{
+		GameObject camera = Child(go, "Camera");
+		camera.AddComponent<Camera>();
+		UIPanel panel = Child(go, name).AddComponent<UIPanel>();
+		return new Window { controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel> { panel }, subwindow = new List<GameObject>() };
+	}
+
+	[Fact]
+	public void TreasureBoxIsOpenedWithGemsForTheMissingKeyOrSendsToTheShop()
+	{
+		// The village's main UI: the box window (index 9) and the box opening window (index 10), at the path
+		// the opening screen is found by.
+		WindowManager oldWindows = WindowManager.m_instance;
+		List<GameObject> made = SceneRoots();
+		WindowManager windows = new GameObject("WindowManager").AddComponent<WindowManager>();
+		made.Add(windows.gameObject);
+		windows.MainUICamera = windows.gameObject.AddComponent<UICamera>();
+		WindowManager.m_instance = windows;
+		GameObject mainUI = Child(IngamePlay.Instance.gameObject, "MainUI");
+		mainUI.SetActive(false);
+		for (int i = 0; i < 9; i++)
+			windows.windows.Add(MainWindow(Child(mainUI, "Window" + i), "Panel"));
+		Window boxWindow = MainWindow(Child(mainUI, "BomulBoxUI"), "BomulBoxUIWindow");
+		BomulBoxUISequence box = boxWindow.panel[0].gameObject.AddComponent<BomulBoxUISequence>();
+		box.m_WoodBoxNum = box.m_SilverBoxNum = box.m_GoldBoxNum = box.m_PlatinumBoxNum = Child(mainUI, "Boxes").AddComponent<UILabel>();
+		box.m_SilverKeyNum = box.m_GoldKeyNum = box.m_PlatinumKeyNum = Child(mainUI, "Keys").AddComponent<UILabel>();
+		box.m_BronzBoxNum = Child(mainUI, "BronzeBoxes").AddComponent<UILabel>();
+		box.m_BronzKeyNum = Child(mainUI, "BronzeKeys").AddComponent<UILabel>();
+		Window openWindow = MainWindow(Child(Child(mainUI, "BomulBoxOpenUI"), "Anchor"), "BomulBoxOpenUIWindow");
+		BomulBoxOpenUISequence open = openWindow.panel[0].gameObject.AddComponent<BomulBoxOpenUISequence>();
+		Func<UILabel> label = () => Child(open.gameObject, "Label").AddComponent<UILabel>();
+		Func<UISprite> sprite = () => Child(open.gameObject, "Sprite").AddComponent<UISprite>();
+		open.m_Sprite_GetItem = sprite(); open.m_Sprite_Gem = sprite(); open.m_SlicedSpr_Gem_Back = sprite();
+		open.m_Sspr_GradeBack = sprite(); open.m_Spr_GradeStar = sprite(); open.m_Spr_PetIcon = sprite();
+		open.m_Label_Get_Item = label(); open.m_Label_Explain_Status = label(); open.m_Label_Need_GemNum = label(); open.m_Label_Title = label();
+		open.m_BtnOpenByGem = Child(open.gameObject, "BtnOpenByGem");
+		Child(open.m_BtnOpenByGem, "Label").AddComponent<UILabel>();
+		open.m_BtnGoGemShop = Child(open.gameObject, "BtnGoGemShop");
+		Child(open.m_BtnGoGemShop, "Label_Close").AddComponent<UILabel>();
+		open.m_BtnBack = open.m_BtnBack2 = open.m_BtnGemLackBack = open.m_ExplainTextBack = open.m_IconBack = open.m_TitleBack = Child(open.gameObject, "Parts");
+		box.enabled = open.enabled = false;	// their Start reads the box art's paths
+		windows.windows.Add(boxWindow);
+		windows.windows.Add(openWindow);
+		mainUI.SetActive(true);
+
+		// The village's hero, whose state the box windows reset as they close.
+		GameObject hero = new GameObject("Hero");
+		hero.SetActive(false);
+		made.Add(hero);
+		Character chr = hero.AddComponent<Character>();
+		chr.Machine = hero.AddComponent<StateMachine>();
+		System.Reflection.FieldInfo heroField = typeof(WorldManager).GetField("m_mainCharacter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		object heroHad = heroField.GetValue(WorldManager.Instance);
+		heroField.SetValue(WorldManager.Instance, chr);
+
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		UserInfo2Inven inven = User.UserInfo2Inven;
+		nTypesID.s_ChestItem boxes = inven.ChestItem, boxesHad = boxes;
+		nTypesID.s_ChestKey keysHad = inven.ChestKey;
+		uint gem = User.Gem;
+		boxes.Bronze = 2;
+		inven.ChestItem = boxes;
+		inven.ChestKey = new nTypesID.s_ChestKey();
+		try
+		{
+			// The box screen shows the player's two bronze boxes and no key.
+			IngamePlay.Instance.GotoBomulBox();
+			Assert.Equal("2", box.m_BronzBoxNum.text);
+			Assert.Equal("0", box.m_BronzKeyNum.text);
+
+			// Without a key, a player with the key's price in gems is offered to open the box with gems.
+			User.Gem = 10;
+			box.gameObject.SendMessage("OnBoxClick", 1);
+			Assert.True(open.m_BtnOpenByGem.activeSelf);
+			Assert.False(open.m_BtnGoGemShop.activeSelf);
+			Assert.Equal("10", open.m_Label_Need_GemNum.text);
+			Assert.Equal("Bronze box: open it with gems?", open.m_Label_Explain_Status.text);
+
+			// One with fewer gems is sent to the shop instead.
+			User.Gem = 9;
+			box.gameObject.SendMessage("OnBoxClick", 1);
+			Assert.False(open.m_BtnOpenByGem.activeSelf);
+			Assert.True(open.m_BtnGoGemShop.activeSelf);
+		}
+		finally
+		{
+			inven.ChestItem = boxesHad;
+			inven.ChestKey = keysHad;
+			User.Gem = gem;
+			Main.Instance.Machine.PopState(below.Statetype);
+			heroField.SetValue(WorldManager.Instance, heroHad);
+			WindowManager.m_instance = oldWindows;
+			UnityEngine.Object.DestroyImmediate(mainUI);
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	// An equipment icon as the item screens hold it: sprites, enchant level, and its info part.
+	static T EquipIcon<T>(GameObject go) where T : ItemIconBase
+	{
+		T icon = go.AddComponent<T>();
+		icon.m_ItemBaseUI = new ItemIconBase.ItemBaseUI { m_SpriteStar = Child(go, "Star").AddComponent<UISprite>(), m_EnchantObj = Child(go, "Enchant"),
+			m_LabelEnchant = Child(go, "EnchantLabel").AddComponent<UILabel>(), m_ItemSprite = Child(go, "Icon").AddComponent<UISprite>(), m_InfoObj = Child(go, "Info") };
+		icon.m_SelectLineObj = Child(go, "Select");
+		return icon;
+	}
+
+	static ItemInfo Equipment(long uid, uint index)
+	{
+		ItemInfo item = new ItemInfo();
+		item.ItemUid = uid;
+		item.Index = index;
+		return item;
+	}
+
+	[Fact]
+	public void ItemComposeTakesAFullyEnchantedTwinAndRefusesWithoutOneOrWithoutTheGold()
+	{
+		List<GameObject> made = SceneRoots();
+		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+		if (machine.GetValue(IngamePlay.Instance) == null)
+			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		GC.KeepAlive(Table<PetTable, PetProperty>.DataList);
+		Title.LoadingPanel();	// read since sign-in; its table holds the star sprites
+		// A fully enchanted sword to compose, its twin, a sword still to enchant and an armor.
+		List<ItemInfo> items = new List<ItemInfo> { Equipment(601, 21103), Equipment(602, 21103), Equipment(603, 21101), Equipment(604, 22103) };
+		User.ItemInven.AddRange(items);
+		int composed = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_ComposeItem, () => composed++);
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		uint gold = User.Gold;
+		GameObject mainUI = IngamePlay.Instance.m_MainUI;
+		IngamePlay.Instance.m_MainUI = new GameObject("MainUI");
+		made.Add(IngamePlay.Instance.m_MainUI);
+
+		// The compose screen's prefab ("GameSquence/ItemCompose"): the two item slots, the result, and
+		// the list of materials (a scroll view spawning an icon per item).
+		GameObject holder = new GameObject("Prefabs");
+		holder.SetActive(false);	// so the prefab never wakes
+		made.Add(holder);
+		GameObject prefab = Child(holder, "ItemCompose");
+		GameObject camera = Child(prefab, "Camera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject root = Child(camera, "Panel");
+		root.AddComponent<UIPanel>();
+		ItemComposeSequence screen = root.AddComponent<ItemComposeSequence>();
+		screen.m_MainItem = EquipIcon<ItemIconEquipInven>(Child(root, "Main"));
+		screen.m_MaterialItem = EquipIcon<ItemIconEquipInven>(Child(root, "Material"));
+		screen.m_ResultItem = Child(root, "Result").AddComponent<ItemComposeResultIcon>();
+		screen.m_ResultItem.m_ItemBaseUI = new ItemComposeResultIcon.ItemBaseUI { m_SpriteStar = Child(root, "ResultStar").AddComponent<UISprite>(), m_InfoObj = Child(root, "ResultInfo") };
+		screen.m_LabelTitle = screen.m_LabelMainItemTitle = screen.m_LabelMaterialTitle = screen.m_LabelResultTitle = screen.m_LabelComposeTip = Child(root, "Titles").AddComponent<UILabel>();
+		screen.m_LabelComposeBtnPrice = Child(root, "Price").AddComponent<UILabel>();
+		screen.m_BtnMessage = Child(root, "Compose").AddComponent<UIButtonMessage>();
+		screen.m_GradeToggle = Child(root, "Grade").AddComponent<UIToggle>();
+		screen.m_ArrowObj = Child(root, "Arrow");
+		screen.m_GoldReposition = Child(root, "Gold").AddComponent<UIRepositionScript>();
+		GameObject inven = Child(root, "Inven");
+		screen.m_EquipItemMaterialInven = inven.AddComponent<ItemEquipMaterialInven>();
+		screen.m_EquipItemMaterialInven.TargetObj = root;
+		screen.m_EquipItemMaterialInven.m_LabelInvenCount = Child(inven, "Count").AddComponent<UILabel>();
+		GameObject list = Child(inven, "List");
+		list.AddComponent<UIPanel>();
+		list.AddComponent<UIScrollView>().verticalScrollBar = Child(list, "Bar").AddComponent<UIProgressBar>();
+		CustomInfiniteScrollView scroll = list.AddComponent<CustomInfiniteScrollView>();
+		scroll.m_UIReposition = Child(list, "Grid").AddComponent<UIRepositionScript>();
+		scroll.m_ChildPrefab = Child(prefab, "ItemIcon");
+		EquipIcon<ItemIconEquipInven>(scroll.m_ChildPrefab);
+		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView = Child(inven, "ScrollView").AddComponent<ItemEquipInvenScrollView>();
+		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.m_ScrollViewObject = list;
+		Resources.AddAsset("UI/GameSquence/ItemCompose", prefab);
+		try
+		{
+			User.Gold = 999;
+			IngamePlay.Instance.GotoItemCompose(items[0]);
+			screen = (ItemComposeSequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			root = screen.gameObject;
+			// Only the fully enchanted twin of the same slot and star can be the material.
+			Assert.Equal(new long[] { 602 }, screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.ItemInven.ConvertAll(i => i.ItemUid));
+			// The price, shown red to a player who cannot pay it.
+			Assert.Equal("[" + GameUtil.DIFF_RED + "]1,000[-]", screen.m_LabelComposeBtnPrice.text);
+
+			// Without a material, and then without the gold, nothing is sent.
+			root.SendMessage("OnBtnCompose");
+			root.SendMessage("OnClickItem", items[1]);
+			Assert.Equal(2, screen.m_ResultItem.Star);
+			root.SendMessage("OnBtnCompose");
+			Assert.Equal(0, composed);
+
+			// With both, the two swords go to the server, and its answer shows the composed item.
+			User.Gold = 1000;
+			Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => root.SendMessage("OnBtnCompose")));
+			PKT_ComposeItem request = Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem);
+			Assert.Equal(new long[] { 601, 602 }, new[] { request.ItemUid, request.MaterialItemUid });
+			Assert.Equal(UIAnimationState.Type.ITEMCOMBINE, Shown.type);
+		}
+		finally
+		{
+			User.Gold = gold;
+			User.ItemInven.RemoveAll(items.Contains);
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+			IngamePlay.Instance.m_MainUI = mainUI;
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
 	}
 
 	[Fact]
