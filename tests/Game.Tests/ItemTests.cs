@@ -423,7 +423,7 @@ public class ItemTests
 			Assert.True(open.m_BtnOpenByGem.activeSelf);
 			Assert.False(open.m_BtnGoGemShop.activeSelf);
 			Assert.Equal("10", open.m_Label_Need_GemNum.text);
-			Assert.Equal("Bronze box: open it with gems?", open.m_Label_Explain_Status.text);
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("BOMULBOXOPEN_UI_GRADE_BRONZ").text + Table<InGameMessageTable, GameMessage>.GetProperty("BOMULBOXOPEN_UI_OPENGEM").text, open.m_Label_Explain_Status.text);
 
 			// One with fewer gems is sent to the shop instead.
 			User.Gem = 9;

@@ -347,7 +347,7 @@ public class QuestTests : IDisposable
 			Assert.Equal(new[] { true, true }, new[] { screen.m_ThemeTabScrollView.ThemeDic[0], screen.m_ThemeTabScrollView.ThemeDic[1] });
 			Assert.Equal(2, screen.m_StageParent.transform.childCount);
 			Assert.Equal(new Vector3(200, 100, 0), Stage(screen, 2).localPosition);
-			Assert.Equal("Forest", screen.m_StageMapName.text);
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("StageSelect_Theme_Map1").text, screen.m_StageMapName.text);
 			Assert.False(screen.m_LeftBtn.gameObject.activeSelf);
 			Assert.True(screen.m_RightBtn.gameObject.activeSelf);
 
@@ -363,7 +363,7 @@ public class QuestTests : IDisposable
 			StartedProgram.RunUntil(() => false, 1);	// the old markers go at the frame's end
 			Assert.Equal(1, state.StageTheme);
 			Assert.Equal(new Vector3(100, 0, 0), Stage(screen, 2).localPosition);
-			Assert.Equal("Desert", screen.m_StageMapName.text);
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("StageSelect_Theme_Map2").text, screen.m_StageMapName.text);
 			Assert.True(screen.m_LeftBtn.gameObject.activeSelf);
 			Assert.False(screen.m_RightBtn.gameObject.activeSelf);
 		}
