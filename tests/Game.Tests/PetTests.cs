@@ -34,7 +34,6 @@ public class PetTests : IDisposable
 	public void Dispose()
 	{
 		User.PetInventory.RemoveAll(m_pets.Contains);
-		User.PetInventory.RemoveAll(p => p.PetUID >= 900 && p.PetUID < 1000);
 		User.PetMaterialItemInven.RemoveAll(m_materials.Contains);
 		User.Gold = m_gold;
 		User.UserInfo2Inven.PetInvenSize = m_petInvenSize;
@@ -248,6 +247,144 @@ public class PetTests : IDisposable
 			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
 				Main.Instance.Machine.PopState(before.Statetype);
 			ResourceManager.Instance.m_resourceMap.Remove("resources/ui/gamesquence/pet_awakening");
+		}
+	}
+
+	[Fact]
+	public void AnswersHoldingTwoPetsAndTwoTowerPetsAreTakenIn()
+	{
+		// The pet inventory's answer lists both pets; the pet screens sort it by the pets' stars.
+		Proto_GetPetInventoryResult pets = new Proto_GetPetInventoryResult { userUid = 42 };
+		pets.petInventory.Add(new Pet { petUID = 931, petIndex = 301, level = 1 });
+		pets.petInventory.Add(new Pet { petUID = 932, petIndex = 303, level = 1 });
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetPetInventoryResult, PacketTests.Encode(pets));
+		List<PetInfo> inventory = Packet<PKT_GetPetInventoryResult>(ePacketID.PKT_GetPetInventoryResult).PetInventory;
+		PetManager.Sort(PetManager.SORTTYPE.GRADEDOWN, ref inventory, null);
+		Assert.Equal(new[] { 303, 301 }, inventory.ConvertAll(p => p.PetIndex));
+
+		// The seizer answer's tower works with two pets in it: its production counts each pet's
+		// stars (the shipped production row gives them no bonus, so it stays at its maximum).
+		Proto_GetSeizerInfoResult seizer = new Proto_GetSeizerInfoResult();
+		seizer.towerInfoList.Add(new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, productDate = 10 * 60 * 1000 });
+		seizer.seizerTowerPetList.Add(new net.fenreto.dreamc.proto.SeizerTowerPet { towerId = 3, arrayIndex = 0, petUID = 931, petIndex = 301 });
+		seizer.seizerTowerPetList.Add(new net.fenreto.dreamc.proto.SeizerTowerPet { towerId = 3, arrayIndex = 1, petUID = 932, petIndex = 303 });
+		PKT_GetSeizerInfoResult info = cPacketManager.Instance.GetSeizerInfoResult();
+		try
+		{
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerInfoResult, PacketTests.Encode(seizer));
+			Assert.Equal(2, info.GetTowerPetDic(3).Count);
+			Assert.Equal(100, info.TowerInfoList[3].ProgressProduction);
+		}
+		finally
+		{
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerInfoResult, PacketTests.Encode(new Proto_GetSeizerInfoResult()));
+		}
+	}
+
+	[Fact]
+	public void CombineTakesOnlyAFullyGrownMaterialOfTheSameStarsAndItsPrice()
+	{
+		Lobby();
+		PetInfo main = Pet(911, 302, 10, 5);
+
+		// A material of the same stars at maximum level and enchant is taken.
+		Assert.True(PetManager.IsCombinePossibleMaterialPet(main, Pet(912, 301, 10, 5), true));
+		Assert.Null(Shown(ModalType.ModalType_NewOK));
+
+		// One below the maximum level, or of other stars, is refused with the reason.
+		Assert.False(PetManager.IsCombinePossibleMaterialPet(main, Pet(913, 301, 9, 5), true));
+		Assert.Equal(Message("PET_COMBINENO1"), Shown(ModalType.ModalType_NewOK));
+		Assert.False(PetManager.IsCombinePossibleMaterialPet(main, Pet(914, 303, 10, 5), true));
+		Assert.Equal(Message("PET_COMBINENO4"), Shown(ModalType.ModalType_NewOK));
+
+		// The combine button asks for a material first, then the price of the main pet's stars.
+		int price = PetCombinedPriceTable.GetPrice(Table<PetTable, PetProperty>.GetProperty(main.PetIndex).Star);
+		Assert.False(PetManager.IsMaterialPet(null, price));
+		Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
+		User.Gold = (uint)price - 1;
+		Assert.False(PetManager.IsMaterialPet(main, price));
+		User.Gold = (uint)price;
+		Assert.True(PetManager.IsMaterialPet(main, price));
+	}
+
+	// The pet list of the pet screens, with its count label and its scroll view (a panel whose
+	// rows are made from the row prefab under its grid), showing the player's pets.
+	PetIconScrollView PetList()
+	{
+		GameObject go = Make("PetList");
+		go.SetActive(false);
+		GameObject scroll = NGUITools.AddChild(go);
+		scroll.AddComponent<UIPanel>();
+		scroll.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = Part<UIRepositionScript>(scroll);
+		rows.m_ChildPrefab = NGUITools.AddChild(go);
+		PetIconScrollView list = go.AddComponent<PetIconScrollView>();
+		list.m_ScrollViewObject = scroll;
+		list.m_LabelInvenCount = Part<UILabel>(go);
+		go.SetActive(true);
+		list.PetInven = new List<PetInfo>(User.PetInventory);
+		StartedProgram.RunUntil(() => false, 1);
+		return list;
+	}
+
+	// The extension dialog of the modal window, with its sizes, price and texts.
+	UIPopupPetInvenExtend ExtendDialog()
+	{
+		GameObject dialog = m_modal.GetModal(ModalType.ModalType_InvenExpantion);
+		UIPopupPetInvenExtend extend = dialog.AddComponent<UIPopupPetInvenExtend>();
+		extend.m_LabelCurrentInven = Part<UILabel>(dialog);
+		extend.m_LabelExtendInven = Part<UILabel>(dialog);
+		extend.m_LabelInvenDescription = Part<UILabel>(dialog);
+		extend.m_LabelPrice = Part<UILabel>(dialog);
+		extend.m_SubjectLabel = Part<UILabel>(dialog);
+		extend.m_ContentsLabel = Part<UILabel>(dialog);
+		extend.m_PriceIcon = Part<UISprite>(dialog);
+		extend.m_GoldReposition = Part<UIRepositionScript>(dialog);
+		return extend;
+	}
+
+	[Fact]
+	public void PetInventoryIsExtendedRowByRowUpToItsLargestSize()
+	{
+		Lobby();
+		UIPopupPetInvenExtend extend = ExtendDialog();
+		PetIconScrollView list = PetList();
+		int sent = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetInvenExtension, () => sent++);
+		uint gem = User.Gem;
+		User.Gold = 500;
+		User.Gem = 0;
+		try
+		{
+			// At 30 slots the first row offers 10 more for gold, which the player has.
+			User.UserInfo2Inven.PetInvenSize = 30;
+			list.SendMessage("OnBtnInvenExtend");
+			Assert.True(extend.gameObject.activeSelf);
+			Assert.Equal(new[] { "30", "40", Message("PET_INVENTORY_EXTENDSION") }, new[] { extend.m_LabelCurrentInven.text, extend.m_LabelExtendInven.text, extend.m_SubjectLabel.text });
+			Assert.Equal("Icon_Gold", extend.m_PriceIcon.spriteName);
+			bool answered = false;
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetInvenExtensionResult, (p, j) => { answered = true; return 0; });
+			extend.SendMessage("OnBtnBuy");
+			Assert.True(StartedProgram.RunUntil(() => answered));
+			Assert.Equal(1, sent);
+
+			// The answer's new size offers the next row, priced in gems the player lacks.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetInvenExtensionResult, PacketTests.Encode(new Proto_PetInvenExtensionResult { petInvenSize = 40 }));
+			Assert.Equal(40, User.UserInfo2Inven.PetInvenSize);
+			Assert.Equal("40", extend.m_LabelCurrentInven.text);
+			Assert.Equal("Icon_Gem", extend.m_PriceIcon.spriteName);
+			extend.SendMessage("OnBtnBuy");
+			Assert.Equal(1, sent);
+
+			// Past the last row the inventory is at its largest.
+			User.UserInfo2Inven.PetInvenSize = 50;
+			list.SendMessage("OnBtnInvenExtend");
+			Assert.Equal(Message("MAXPetInvenExtension"), Shown(ModalType.ModalType_NewOK));
+		}
+		finally
+		{
+			User.Gem = gem;
 		}
 	}
 }
