@@ -48,6 +48,7 @@ public class PetTests : IDisposable
 	GameObject Make(string name)
 	{
 		GameObject go = new GameObject(name);
+		UnityEngine.Object.DontDestroyOnLoad(go);	// a level load another test started may end while frames run
 		m_made.Add(go);
 		return go;
 	}
@@ -194,6 +195,7 @@ public class PetTests : IDisposable
 	PetAwakenSequence OpenAwaken(PetInfo pet)
 	{
 		IngamePlay.Instance.GotoPetAwaken(pet);
+		StartedProgram.RunUntil(() => false, 1);	// the screen starts on its first frame
 		GameState state = (GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
 		Assert.IsType<PetAwakenState>(state);
 		m_made.Add(((PetAwakenSequence)state.MySequence).gameObject);
