@@ -389,4 +389,30 @@ public class PetTests : IDisposable
 			User.Gem = gem;
 		}
 	}
+
+	[Fact]
+	public void UpgradeStopsAtTheMaximumEnchantAndSkillAndChecksItsMaterials()
+	{
+		Lobby();
+		PetManagementTable limits = NonePropertyTable<PetManagementTable>.Instacne;
+		PetInfo main = Pet(941, 301, 10, limits.PET_MAXENCHANT - 1);
+		Assert.Equal(PetUpgradeState.Upgrade_Type.ENCHANT_SKILL, PetManager.IsEnchantPossiblePet(main));
+
+		// For an enchant, a material of more stars is asked about first.
+		Assert.False(PetManager.IsEnchantPossibleMaterialPet(main, Pet(942, 303), true, null, PetUpgradeState.Upgrade_Type.ENCHANT));
+		Assert.Equal(Message("PET_ENCHANT_MATERIALO1"), Shown(ModalType.ModalType_NewOKNO));
+
+		// At the maximum enchant only the skill rises, and only from the same kind of pet (311 is
+		// 301 awakened).
+		main.EnchantLevel = limits.PET_MAXENCHANT;
+		Assert.Equal(PetUpgradeState.Upgrade_Type.SKILL, PetManager.IsEnchantPossiblePet(main));
+		Assert.True(PetManager.IsEnchantPossibleMaterialPet(main, Pet(943, 311), true, null, PetUpgradeState.Upgrade_Type.SKILL));
+		Assert.False(PetManager.IsEnchantPossibleMaterialPet(main, Pet(944, 302), true, null, PetUpgradeState.Upgrade_Type.SKILL));
+		Assert.Equal(Message("PET_ENCHANT_MATERIALO2"), Shown(ModalType.ModalType_NewOK));
+
+		// With the skill at its maximum too, the upgrade is refused.
+		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 1) };
+		Assert.Equal(PetUpgradeState.Upgrade_Type.NONE, PetManager.IsEnchantPossiblePet(main));
+		Assert.Equal(Message("PET_UPGRADNO1"), Shown(ModalType.ModalType_NewOK));
+	}
 }
