@@ -208,6 +208,7 @@ public class PetTests : IDisposable
 		Lobby();
 		AwakenPrefab();
 		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		bool had = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_PetAwakenUIState) != null;
 		int sent = 0;
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetAwaken, () => sent++);
 		PetInfo pet = Pet(901, 301, 10, 5);
@@ -249,6 +250,12 @@ public class PetTests : IDisposable
 			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
 				Main.Instance.Machine.PopState(before.Statetype);
 			ResourceManager.Instance.m_resourceMap.Remove("resources/ui/gamesquence/pet_awakening");
+			State added = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_PetAwakenUIState);
+			if (!had && added != null)
+			{
+				Main.Instance.Machine.RemoveState(added);
+				UnityEngine.Object.DestroyImmediate(added);
+			}
 		}
 	}
 
