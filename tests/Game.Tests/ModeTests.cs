@@ -18,6 +18,7 @@ public class ModeTests : IDisposable
 	readonly WorldManager.BattleMod m_battleField = WorldManager.Instance.BattleField;
 	readonly long m_leader = User.UserInfo2Game.LeaderCharacterUID;
 	readonly bool m_stopFight = WorldManager.Instance.StopFight;
+	readonly WorldManager.QuestState m_questState = WorldManager.Instance.QuestComplete;
 	readonly object m_hero = s_mainCharacter.GetValue(WorldManager.Instance);
 	static readonly System.Reflection.FieldInfo s_mainCharacter = typeof(WorldManager).GetField("m_mainCharacter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 	readonly List<long> m_questPets = User.UserInfo2Game.QuestPetUID;
@@ -38,6 +39,7 @@ public class ModeTests : IDisposable
 		User.UserInfo2Game.QuestPetUID = m_questPets;
 		WorldManager.Instance.BattleField = m_battleField;
 		WorldManager.Instance.StopFight = m_stopFight;
+		WorldManager.Instance.QuestComplete = m_questState;
 		foreach (State state in m_states)
 		{
 			Main.Instance.Machine.RemoveState(state);
@@ -249,6 +251,8 @@ public class ModeTests : IDisposable
 	{
 		Scene();
 		UIModal modal = Modals();
+		WindowManager.Instance.MainUIWindow = Make("MainUI");	// the win effect plays over it
+		Effect("UI/Effects/FX_Battle_Win_01");
 		PvpModeState pvpMode = InState<PvpModeState>(StateType.Game_PvpModeState);
 		pvpMode.IsSendUnlimitedInfo = true;
 		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.Unlimited;
@@ -293,23 +297,44 @@ public class ModeTests : IDisposable
 		GameObject hero = Make("Hero");
 		hero.SetActive(false);
 		s_mainCharacter.SetValue(WorldManager.Instance, hero.AddComponent<Character>());
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+		Assert.Equal(5, unlimited.AccumGold);
+		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
+
+		// Round 3's target is set from its own row, so one kill falls short of it and the round goes
+		// on; the next kill clears it.
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 3 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+		Assert.Equal(unlimited.AccumPoint + UnlimitedBattleRewardTable.GetRewardProperty(3).TargetAddPoint, unlimited.AccumTargetPoint);
+		Kill(quest);
+		StartedProgram.RunUntil(() => false, 5);
+		Assert.Equal(3, unlimited.CurrentRound);
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 4 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+
+		// Round 4 is the last (UNLIMITED_MAX_ROUND): its clear wins the mode instead of starting a
+		// round, and the win's effect ends by sending the finish with the round reached, the points
+		// and gold, and the start's token; the battle's quest manager takes the answer (and goes on
+		// to the result screen, which needs the lobby).
+		IngamePlay.Instance.IsReviewQuest = 0;
+		Kill(quest);
+		Assert.True(unlimited.IsRoundClear);
+		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.IsReviewQuest == 1, 1000));
+		Assert.Equal(4, unlimited.CurrentRound);
+		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
+		Assert.Equal(new long[] { 4, unlimited.AccumPoint, 5 * 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
+	}
+
+	// A spawned monster of the round dies before the hero, and the quest checks its points.
+	void Kill(QuestManager quest)
+	{
 		GameObject mob = Make("Mob");
 		mob.SetActive(false);
 		DeadState dead = mob.AddComponent<DeadState>();
 		dead.Owner = mob.AddComponent<Character>();
 		WorldManager.Instance.Mobpos.Monsters.Add(new Monster { ownercharacter = dead.Owner, bot = Make("Bot"), Spawn_Type = SPAWN_GROUP_TYPE.NORMAL });
 		quest.TestQuestCondition(dead);
-		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart, 200));
-		Assert.Equal(5, unlimited.AccumGold);
-		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
-
-		// The finish sends the round reached, the points and gold, and the start's token; the battle's
-		// quest manager takes the answer (and goes on to the result screen, which needs the lobby).
-		IngamePlay.Instance.IsReviewQuest = 0;
-		cLinkManager.Instance.FinishUnlimited(unlimited.AccumPoint, unlimited.AccumGold);
-		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.IsReviewQuest == 1));
-		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
-		Assert.Equal(new long[] { 2, unlimited.AccumPoint, 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
 	}
 
 	// The loading overlay prefab a finish request shows.
@@ -322,6 +347,19 @@ public class ModeTests : IDisposable
 			UnityEngine.Object.DontDestroyOnLoad(loading);
 			Resources.AddAsset("UI/LoadingTimerPanel", loading);
 		}
+	}
+
+	// An effect prefab with its one animation, under an inactive holder so it never wakes.
+	static void Effect(string path)
+	{
+		if (Resources.Load(path, typeof(GameObject)) != null)
+			return;
+		GameObject holder = new GameObject("EffectAsset");
+		holder.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(holder);
+		GameObject effect = NGUITools.AddChild(holder);
+		NGUITools.AddChild(effect).AddComponent<Animation>();
+		Resources.AddAsset(path, effect);
 	}
 
 	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay.
@@ -380,12 +418,7 @@ public class ModeTests : IDisposable
 		s_pvpAssets = new GameObject("PvpAssets");
 		s_pvpAssets.SetActive(false);
 		UnityEngine.Object.DontDestroyOnLoad(s_pvpAssets);
-		if (Resources.Load("UI/Effects/FX_Battle_Lose_01", typeof(GameObject)) == null)
-		{
-			GameObject effect = NGUITools.AddChild(s_pvpAssets);
-			NGUITools.AddChild(effect).AddComponent<Animation>();
-			Resources.AddAsset("UI/Effects/FX_Battle_Lose_01", effect);
-		}
+		Effect("UI/Effects/FX_Battle_Lose_01");
 		if (Resources.Load("UI/TransparentBack", typeof(GameObject)) == null)
 			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(s_pvpAssets).AddComponent<UISprite>().gameObject);
 		GameObject prefab = NGUITools.AddChild(s_pvpAssets);
