@@ -397,6 +397,38 @@ public class ModeTests : IDisposable
 		Assert.True(start.isUseGem);
 	}
 
+	[Fact]
+	public void PvpStartNeedsItsEnergy()
+	{
+		Scene();
+		UIModal modal = Modals();
+		PvpBattleModeSequence screen = Make("PvpBattleMode").AddComponent<PvpBattleModeSequence>();
+		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.PVP;
+		int energy = PlatformHelper.Instance.secPvpEnergy.GetValue();
+		bool listed = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetPvpBattleListResult, (p, j) => { listed = true; return 0; });
+		try
+		{
+			// Without energy the start button offers gems, and no battle list is asked for.
+			PlatformHelper.Instance.secPvpEnergy.SetValue(0);
+			screen.SendMessage("OnClickStart");
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("CheckPvpPlayGem").text, Shown(modal, ModalType.ModalType_NewOKNO));
+			StartedProgram.RunUntil(() => false, 5);
+			Assert.False(listed);
+
+			// With the start's energy the battle list is asked for.
+			modal.GetModal(ModalType.ModalType_NewOKNO).SetActive(false);
+			PlatformHelper.Instance.secPvpEnergy.SetValue((int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.PVP_1vs1_START_ENERGY));
+			screen.SendMessage("OnClickStart");
+			Assert.True(StartedProgram.RunUntil(() => listed));
+			Assert.Null(Shown(modal, ModalType.ModalType_NewOKNO));
+		}
+		finally
+		{
+			PlatformHelper.Instance.secPvpEnergy.SetValue(energy);
+		}
+	}
+
 	// What a PvP battle scene holds: the HUD panel its effects play on and the battle's packet screen;
 	// IngamePlay is bound to the game's state machine as the village leaves it.
 	void PvpScene()
