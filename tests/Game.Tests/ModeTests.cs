@@ -349,15 +349,12 @@ public class ModeTests : IDisposable
 		}
 	}
 
-	// An effect prefab with its one animation, under an inactive holder so it never wakes.
+	// An effect prefab with its one animation.
 	static void Effect(string path)
 	{
 		if (Resources.Load(path, typeof(GameObject)) != null)
 			return;
-		GameObject holder = new GameObject("EffectAsset");
-		holder.SetActive(false);
-		UnityEngine.Object.DontDestroyOnLoad(holder);
-		GameObject effect = NGUITools.AddChild(holder);
+		GameObject effect = NGUITools.AddChild(Holder());
 		NGUITools.AddChild(effect).AddComponent<Animation>();
 		Resources.AddAsset(path, effect);
 	}
@@ -443,31 +440,42 @@ public class ModeTests : IDisposable
 		if (NewTutorialPanel.Instance == null)
 			Make("TutorialPanel").AddComponent<NewTutorialPanel>();
 		LoadingOverlay();
-		if (s_pvpAssets != null)
-			return;
-		// The prefabs, under an inactive holder so they never wake: the lose effect, the backdrop, and
-		// the result screen, whose win and lose parts carry the streak labels.
-		s_pvpAssets = new GameObject("PvpAssets");
-		s_pvpAssets.SetActive(false);
-		UnityEngine.Object.DontDestroyOnLoad(s_pvpAssets);
 		Effect("UI/Effects/FX_Battle_Lose_01");
 		if (Resources.Load("UI/TransparentBack", typeof(GameObject)) == null)
-			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(s_pvpAssets).AddComponent<UISprite>().gameObject);
-		GameObject prefab = NGUITools.AddChild(s_pvpAssets);
-		GameObject camera = NGUITools.AddChild(prefab);
-		camera.AddComponent<Camera>();
-		camera.AddComponent<UICamera>();
-		GameObject panel = NGUITools.AddChild(camera);
-		panel.AddComponent<UIPanel>();
-		PVPResultUISequence screen = panel.AddComponent<PVPResultUISequence>();
+			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(Holder()).AddComponent<UISprite>().gameObject);
+		if (Resources.Load("UI/GameSquence/PVP_ResultUI", typeof(GameObject)) != null)
+			return;
+		// The result screen, whose win and lose parts carry the streak labels.
+		PVPResultUISequence screen = ScreenPrefab<PVPResultUISequence>("UI/GameSquence/PVP_ResultUI");
+		GameObject panel = screen.gameObject;
 		screen.m_WinObjectInfo = new PVPResultUISequence.WINOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
 		screen.m_WinObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
 		screen.m_WinObjectInfo.m_MaxWinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
 		screen.m_LoseObjectInfo = new PVPResultUISequence.LOSEOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
 		screen.m_LoseObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_LoseObjectInfo.m_Object).AddComponent<UILabel>();
-		Resources.AddAsset("UI/GameSquence/PVP_ResultUI", prefab);
 	}
-	static GameObject s_pvpAssets;
+
+	// An inactive holder for prefabs, so they never wake.
+	static GameObject Holder()
+	{
+		GameObject holder = new GameObject("Assets");
+		holder.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(holder);
+		return holder;
+	}
+
+	// A screen's prefab as its state loads it: the camera, its panel and the screen on the panel.
+	static T ScreenPrefab<T>(string path) where T : GameSeqence
+	{
+		GameObject prefab = NGUITools.AddChild(Holder());
+		GameObject camera = NGUITools.AddChild(prefab);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject panel = NGUITools.AddChild(camera);
+		panel.AddComponent<UIPanel>();
+		Resources.AddAsset(path, prefab);
+		return panel.AddComponent<T>();
+	}
 
 	[Fact]
 	public void PvpFinishSendsTheOutcomeAndTokenAndItsAnswerShowsTheResult()
@@ -523,24 +531,89 @@ public class ModeTests : IDisposable
 	}
 
 	[Fact]
-	public void PetBattleStartsAndFinishesWithItsRank()
+	public void PetBattleStartsAndAWonFinishShowsItsResult()
 	{
 		Scene();
+		UIModal modal = Modals();
 		PetBattleModeState petMode = InState<PetBattleModeState>(StateType.Game_PetBattleModeState);
 		petMode.IsSendRankingInfo = true;
 		PartyManager.Instance.StartPetPvp();
 		Assert.True(StartedProgram.RunUntil(() => !petMode.IsSendRankingInfo));
 
-		// The battle's packet screen takes the finish: the last game's outcome is now the answer's.
-		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
-		InState<PetBattlePlayState>(StateType.Game_PetBattlePlayState);
+		// The battle's packet screen takes the finish; with no outcome yet (the stand-in's answer is
+		// not a win) the last game's outcome is the answer's and no result opens.
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		PetBattleScene();
+		PetBattlePlayState play = InState<PetBattlePlayState>(StateType.Game_PetBattlePlayState);
+		play.VictoryState = PvpKillState.eVictoryState.None;
 		cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin = true;
 		((Proto_StartPetPvpResult)Packet<PKT_StartPetPvpResult>(ePacketID.PKT_StartPetPvpResult).getPayload()).token = 44;
 		Assert.True(Answered(ePacketID.PKT_FinishPetPvpResult, () => cLinkManager.Instance.SendFinishPetPvp(true, 10)));
 		Proto_FinishPetPvp finish = (Proto_FinishPetPvp)Packet<PKT_FinishPetPvp>(ePacketID.PKT_FinishPetPvp).getPayload();
 		Assert.Equal(new long[] { 1, 10, 44 }, new long[] { finish.isWin ? 1 : 0, finish.point, finish.token });
 		Assert.False(cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin);
-		Assert.Equal(0, Packet<PKT_FinishPetPvpResult>(ePacketID.PKT_FinishPetPvpResult).TotalRanking);
+		Assert.Same(below, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+
+		PKT_GetPetPvpInfoResult info = cPacketManager.Instance.GetPetPvpInfoResult();
+		int rank = info.Rank;
+		try
+		{
+			// The battle won, a won answer opens the result screen on the win, with the new rank and
+			// the places gained since the mode's info.
+			play.VictoryState = PvpKillState.eVictoryState.Win;
+			info.Rank = 7;
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPetPvpResult, PacketTests.Encode(new Proto_FinishPetPvpResult { win = true, totalPoint = 30, totalRanking = 4 }));
+			PetBattleResultInfoSequence screen = (PetBattleResultInfoSequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			Assert.True(screen.m_winObject.activeSelf);
+			Assert.False(screen.m_loseObject.activeSelf);
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_RESULT_UI_RANK").text, 4), screen.m_CurrentRanking.text);
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_RESULT_UI_RANK_UP").text, 3), screen.m_RankingUpDown.text);
+
+			// A win that reaches PETBATTLE_MAX_WIN first tells so; its OK opens the result.
+			Main.Instance.Machine.PopState(below.Statetype);
+			int maxWin = (int)PetBattleVariableTable.GetGrobalVariable(PetBattleVariableTable.ValueType.PETBATTLE_MAX_WIN);
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPetPvpResult, PacketTests.Encode(new Proto_FinishPetPvpResult { win = true, totalPoint = maxWin, totalRanking = 4 }));
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_WINAMX").text, maxWin), Shown(modal, ModalType.ModalType_NewOK));
+			Assert.Same(below, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+			modal.SendMessage("OnOK");
+			Assert.IsType<PetBattleResultInfoState>(Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+		}
+		finally
+		{
+			info.Rank = rank;
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+		}
+	}
+
+	// What a pet battle scene holds: its packet screen, the top bar the result hides, and the result
+	// screen's prefab with its win and lose parts and labels.
+	void PetBattleScene()
+	{
+		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
+		typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		IngamePlay.Instance.m_MainUI = Make("MainUI");
+		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_PetBattle;
+		if (TopinfoPanel.Instance == null)
+		{
+			GameObject top = Make("TopinfoPanel");
+			top.SetActive(false);
+			top.AddComponent<TopinfoPanel>().enabled = false;
+			top.SetActive(true);
+		}
+		if (Resources.Load("UI/GameSquence/PetBattleResultUI", typeof(GameObject)) != null)
+			return;
+		PetBattleResultInfoSequence screen = ScreenPrefab<PetBattleResultInfoSequence>("UI/GameSquence/PetBattleResultUI");
+		screen.m_winObject = NGUITools.AddChild(screen.gameObject);
+		screen.m_loseObject = NGUITools.AddChild(screen.gameObject);
+		screen.m_TitleSprite = NGUITools.AddChild(screen.gameObject).AddComponent<UISprite>();
+		screen.m_CurrentRanking = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_RankingUpDown = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_CurrentPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_GetPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_HeartPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_Point = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_Point_String = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
 	}
 
 	[Fact]
