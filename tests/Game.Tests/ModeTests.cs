@@ -31,6 +31,10 @@ public class ModeTests : IDisposable
 
 	public void Dispose()
 	{
+		// As the seizer map's state leaves it on exit.
+		SingletonMonoBehaviour<SeizerManager>.Instance.StopCheckProduction();
+		SingletonMonoBehaviour<SeizerManager>.Instance.InSeizerMode = false;
+		SingletonMonoBehaviour<SeizerManager>.Instance.IsCreateIcon = false;
 		Seizer.TowerInfoList.Clear();
 		Seizer.SelectTowerID = 0;
 		User.Characters.RemoveAll(m_characters.Contains);
@@ -158,17 +162,132 @@ public class ModeTests : IDisposable
 		Seizer.SelectCharacterUID = uid;
 	}
 
-	[Fact]
-	public void SeizerMapLoadsThePlayersTowers()
+	// A label or sprite with the material its font or atlas gives it.
+	static T Widget<T>(GameObject parent) where T : UIWidget
 	{
-		Seizer.TowerInfoList[9] = new SeizerTower();
-		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
-		Assert.Equal(0, Seizer.ResultCode);
-		Assert.Empty(Seizer.TowerInfoList);	// the towers are now the ones the server listed
+		T widget = NGUITools.AddChild(parent).AddComponent<T>();
+		widget.material = new Material((Shader)null);
+		return widget;
+	}
+
+	static UILabel Label(GameObject parent)
+	{
+		return Widget<UILabel>(parent);
+	}
+
+	static UISprite Sprite(GameObject parent)
+	{
+		return Widget<UISprite>(parent);
+	}
+
+	// The seizer map as its prefab holds it (the map and road textures, the tower layer, the four
+	// tower-state buttons and the labels its start writes), with the tower icon prefab it places
+	// and the effects the icons play; the map state's entry leaves the manager in seizer mode.
+	SeizerMainSequence SeizerMap()
+	{
+		Scene();
+		TowerIcon();
+		LoadingOverlay();
+		Effect("Effects/FX_Occupy_Produce_01");
+		Effect("Effects/FX_Occupy_Develop_01");
+		SingletonMonoBehaviour<SeizerManager>.Instance.InSeizerMode = true;
+		SeizerMainState state = InState<SeizerMainState>(StateType.Game_SeizerMainState);
+		GameObject go = Make("Seiger_WordMode");
+		go.SetActive(false);
+		SeizerMainSequence map = go.AddComponent<SeizerMainSequence>();
+		map.m_usericonList = new SeizerUserIcon[0];
+		map.m_mapTrans = NGUITools.AddChild(go).AddComponent<UITexture>().transform;
+		map.m_roadObject = NGUITools.AddChild(go);
+		map.m_roadObject.AddComponent<UITexture>().material = new Material((Shader)null);
+		map.m_TowerMapTrans = NGUITools.AddChild(go).transform;
+		map.m_seizerMapNameLabel = Label(go);
+		map.m_towerstateInfos = new SeizerMainSequence.TowerStateInfo[4];
+		for (int i = 0; i < 4; i++)
+			map.m_towerstateInfos[i] = new SeizerMainSequence.TowerStateInfo { TowerObject = NGUITools.AddChild(go), Label = Label(go) };
+		map.m_GuildSupportedParent = NGUITools.AddChild(go);
+		map.m_GuildSupportedLabel = Label(go);
+		map.m_ObjGuardTower = NGUITools.AddChild(go);
+		map.m_GuardTowerCount = Label(go);
+		map.m_seizerPointLabel = Label(go);
+		map.m_seizerMedal = Sprite(go);
+		map.m_developLimitLabel = Label(go);
+		map.m_seizerLimitLabel = Label(go);
+		go.SetActive(true);
+		StartedProgram.RunUntil(() => false, 2);
+		state.MySequence = map;
+		return map;
+	}
+
+	// The tower icon prefab: its sprites, labels, gauge and markers.
+	static void TowerIcon()
+	{
+		if (Resources.Load("UI/GameSquence/TowerObject", typeof(GameObject)) != null)
+			return;
+		GameObject go = NGUITools.AddChild(Holder());
+		SeizerTowerIcon icon = go.AddComponent<SeizerTowerIcon>();
+		icon.m_BackSprite = Sprite(go);
+		icon.m_ResourceObject = NGUITools.AddChild(go);
+		icon.m_IconSprite = Sprite(go);
+		icon.m_TowerName = Label(go);
+		icon.m_Gauge = NGUITools.AddChild(go).AddComponent<Gauge>();
+		icon.m_Gauge.barTex = icon.m_Gauge.gameObject.AddComponent<UISlider>();
+		icon.m_GaugeKindSprite = Sprite(go);
+		icon.m_TowerResourceBackSprite = Sprite(go);
+		icon.m_productfullObject = NGUITools.AddChild(go);
+		icon.m_productfullObject.AddComponent<Animation>();
+		icon.m_attacktowerObject = NGUITools.AddChild(go);
+		icon.m_attacktowerObject.AddComponent<Animation>();
+		icon.m_Star = Sprite(go);
+		icon.m_SelectObject = NGUITools.AddChild(go);
+		icon.m_EquipPetCount = Label(go);
+		icon.m_TowerNameBackSprite = Sprite(go);
+		icon.m_PetIconItembase = NGUITools.AddChild(go).AddComponent<PetIconItemBase>();
+		icon.m_ObjPromote = NGUITools.AddChild(go);
+		icon.m_sptPromoteStar = Sprite(go);
+		icon.m_lbPromoteTitle = Label(go);
+		icon.m_lbPromoteLevel = Label(go);
+		Resources.AddAsset("UI/GameSquence/TowerObject", go);
+	}
+
+	// The seizer info answer listing the player's towers, as the server sends it.
+	static void SeizerInfo(params net.fenreto.dreamc.proto.SeizerTower[] towers)
+	{
+		Proto_GetSeizerInfoResult answer = new Proto_GetSeizerInfoResult();
+		answer.towerInfoList.AddRange(towers);
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerInfoResult, PacketTests.Encode(answer));
+	}
+
+	static SeizerTowerIcon Icon(SeizerMainSequence map, int tower)
+	{
+		Transform placed = map.m_TowerMapTrans.Find("TOWER_" + tower);
+		return placed == null ? null : placed.GetComponentInChildren<SeizerTowerIcon>();
 	}
 
 	[Fact]
-	public void TowerPetIsSetProductCollectedAndTowerUpgraded()
+	public void SeizerMapHoldsThePlayersTowers()
+	{
+		// The map's info is asked for; the stand-in's answer lists no towers, and the list is the
+		// server's.
+		Seizer.TowerInfoList[9] = new SeizerTower();
+		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
+		Assert.Empty(Seizer.TowerInfoList);
+
+		// An answer listing the castle at level 2 and the gold mine at level 5; each produces by its
+		// level's row.
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 2, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 5, state = 100 });
+		Assert.Equal(new[] { 1, 3 }, new List<int>(Seizer.TowerInfoList.Keys).ToArray());
+		Assert.Equal(new[] { 20, 200, 50, 500 }, new[] { Seizer.TowerInfoList[1].ProductionPoint, Seizer.TowerInfoList[1].ProductionMax, Seizer.TowerInfoList[3].ProductionPoint, Seizer.TowerInfoList[3].ProductionMax });
+
+		// The map places the first map's towers, each held one with its name and level; the tower
+		// placed on the next map is left off.
+		SeizerMainSequence map = SeizerMap();
+		Assert.Equal(new[] { "Castle", "Mithril Mine", "Gold Mine" }, new[] { Icon(map, 1).m_TowerName.text, Icon(map, 2).m_TowerName.text, Icon(map, 3).m_TowerName.text });
+		Assert.Equal(new[] { "Star_02", "", "Star_05" }, new[] { Icon(map, 1).m_Star.spriteName, Icon(map, 2).m_Star.spriteName, Icon(map, 3).m_Star.spriteName });
+		Assert.Null(Icon(map, 4));
+	}
+
+	[Fact]
+	public void TowerPetIsSetAndProductCollected()
 	{
 		// Ten minutes of production at 10 a minute, up to the level's maximum of 100.
 		SeizerTower tower = SelectTower(3, 1, 10 * 60 * 1000);
@@ -185,11 +304,47 @@ public class ModeTests : IDisposable
 		Assert.Equal(new[] { 3 }, product.towerId);
 		Assert.Equal(new[] { 100 }, product.towerResource);
 		Assert.Equal(20, SeizerManager.Instance.OldProcutSavePoint[3]);
+	}
 
-		// The upgrade's answer keeps the level the tower had, for the upgrade log.
-		Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
-		Assert.Equal(3, Packet<PKT_UpgradeSeizerTower>(ePacketID.PKT_UpgradeSeizerTower).TowerId);
-		Assert.Equal(1, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
+	// A notification as the server puts it in a result's notifyList.
+	static NotifyInfo Notification(NotifyType type, object payload)
+	{
+		return new NotifyInfo { notifyType = type, payload = PacketTests.Encode(payload) };
+	}
+
+	[Fact]
+	public void TowerIsUpgradedUpToItsMaxLevelAndNoFurther()
+	{
+		UIModal modal = Modals();
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 1, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = 100 });
+		SeizerMainSequence map = SeizerMap();
+		SeizerManager manager = SingletonMonoBehaviour<SeizerManager>.Instance;
+		SeizerTower tower = Seizer.TowerInfoList[3];
+		Seizer.SelectTowerID = 3;
+		int max = SeizerTowerInfoTable.GetTowerInfoProerty(3).MaxLevel;
+		for (int level = 1; level < max; level++)
+		{
+			// The tower's menu offers the upgrade, and the upgrade screen sends it; the answer keeps
+			// the level the tower had, for the upgrade log.
+			manager.InitCheck((TOWER_STATE)tower.State, 3, tower.Level);
+			Assert.True(manager.CheckButtonTower(SEIZER_MENU.Upgrade));
+			Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+			Assert.Equal(level, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
+
+			// The server's answer carries the tower upgrading with no time left, and the map
+			// finishes it: a level up, producing by the next level's row.
+			Proto_UpgradeSeizerTowerResult answer = new Proto_UpgradeSeizerTowerResult();
+			answer.notifyList.Add(Notification(NotifyType.ADD_SEIZER_TOWER, new NotifyAddSeizerTowerInfo { towerInfo = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = level, state = (int)TOWER_STATE.UPGRADE } }));
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_UpgradeSeizerTowerResult, PacketTests.Encode(answer));
+			Assert.Equal(level + 1, tower.Level);
+			Assert.Equal(SeizerProductionTable.GetSeizerProductionProperty(SEIZER_RESOURCE_TYPE.GOLD, SEIZER_TOWER_TYPE.MY_SEIZE, level + 1).ProductMax, tower.ProductionMax);
+		}
+
+		// At its last level the menu offers no upgrade, and the upgrade button is refused.
+		manager.InitCheck((TOWER_STATE)tower.State, 3, tower.Level);
+		Assert.False(manager.CheckButtonTower(SEIZER_MENU.Upgrade));
+		map.OnClickMenu(SEIZER_MENU.Upgrade);
+		Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("SEIZERTOWERINFO_UPGRADE_ERROR").text, Shown(modal, ModalType.ModalType_NewOK));
 	}
 
 	[Fact]
