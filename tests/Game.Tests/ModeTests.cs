@@ -18,6 +18,7 @@ public class ModeTests : IDisposable
 	readonly WorldManager.BattleMod m_battleField = WorldManager.Instance.BattleField;
 	readonly long m_leader = User.UserInfo2Game.LeaderCharacterUID;
 	readonly bool m_stopFight = WorldManager.Instance.StopFight;
+	readonly WorldManager.QuestState m_questState = WorldManager.Instance.QuestComplete;
 	readonly object m_hero = s_mainCharacter.GetValue(WorldManager.Instance);
 	static readonly System.Reflection.FieldInfo s_mainCharacter = typeof(WorldManager).GetField("m_mainCharacter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 	readonly List<long> m_questPets = User.UserInfo2Game.QuestPetUID;
@@ -30,6 +31,10 @@ public class ModeTests : IDisposable
 
 	public void Dispose()
 	{
+		// As the seizer map's state leaves it on exit.
+		SingletonMonoBehaviour<SeizerManager>.Instance.StopCheckProduction();
+		SingletonMonoBehaviour<SeizerManager>.Instance.InSeizerMode = false;
+		SingletonMonoBehaviour<SeizerManager>.Instance.IsCreateIcon = false;
 		Seizer.TowerInfoList.Clear();
 		Seizer.SelectTowerID = 0;
 		User.Characters.RemoveAll(m_characters.Contains);
@@ -38,6 +43,7 @@ public class ModeTests : IDisposable
 		User.UserInfo2Game.QuestPetUID = m_questPets;
 		WorldManager.Instance.BattleField = m_battleField;
 		WorldManager.Instance.StopFight = m_stopFight;
+		WorldManager.Instance.QuestComplete = m_questState;
 		foreach (State state in m_states)
 		{
 			Main.Instance.Machine.RemoveState(state);
@@ -156,17 +162,132 @@ public class ModeTests : IDisposable
 		Seizer.SelectCharacterUID = uid;
 	}
 
-	[Fact]
-	public void SeizerMapLoadsThePlayersTowers()
+	// A label or sprite with the material its font or atlas gives it.
+	static T Widget<T>(GameObject parent) where T : UIWidget
 	{
-		Seizer.TowerInfoList[9] = new SeizerTower();
-		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
-		Assert.Equal(0, Seizer.ResultCode);
-		Assert.Empty(Seizer.TowerInfoList);	// the towers are now the ones the server listed
+		T widget = NGUITools.AddChild(parent).AddComponent<T>();
+		widget.material = new Material((Shader)null);
+		return widget;
+	}
+
+	static UILabel Label(GameObject parent)
+	{
+		return Widget<UILabel>(parent);
+	}
+
+	static UISprite Sprite(GameObject parent)
+	{
+		return Widget<UISprite>(parent);
+	}
+
+	// The seizer map as its prefab holds it (the map and road textures, the tower layer, the four
+	// tower-state buttons and the labels its start writes), with the tower icon prefab it places
+	// and the effects the icons play; the map state's entry leaves the manager in seizer mode.
+	SeizerMainSequence SeizerMap()
+	{
+		Scene();
+		TowerIcon();
+		LoadingOverlay();
+		Effect("Effects/FX_Occupy_Produce_01");
+		Effect("Effects/FX_Occupy_Develop_01");
+		SingletonMonoBehaviour<SeizerManager>.Instance.InSeizerMode = true;
+		SeizerMainState state = InState<SeizerMainState>(StateType.Game_SeizerMainState);
+		GameObject go = Make("Seiger_WordMode");
+		go.SetActive(false);
+		SeizerMainSequence map = go.AddComponent<SeizerMainSequence>();
+		map.m_usericonList = new SeizerUserIcon[0];
+		map.m_mapTrans = NGUITools.AddChild(go).AddComponent<UITexture>().transform;
+		map.m_roadObject = NGUITools.AddChild(go);
+		map.m_roadObject.AddComponent<UITexture>().material = new Material((Shader)null);
+		map.m_TowerMapTrans = NGUITools.AddChild(go).transform;
+		map.m_seizerMapNameLabel = Label(go);
+		map.m_towerstateInfos = new SeizerMainSequence.TowerStateInfo[4];
+		for (int i = 0; i < 4; i++)
+			map.m_towerstateInfos[i] = new SeizerMainSequence.TowerStateInfo { TowerObject = NGUITools.AddChild(go), Label = Label(go) };
+		map.m_GuildSupportedParent = NGUITools.AddChild(go);
+		map.m_GuildSupportedLabel = Label(go);
+		map.m_ObjGuardTower = NGUITools.AddChild(go);
+		map.m_GuardTowerCount = Label(go);
+		map.m_seizerPointLabel = Label(go);
+		map.m_seizerMedal = Sprite(go);
+		map.m_developLimitLabel = Label(go);
+		map.m_seizerLimitLabel = Label(go);
+		go.SetActive(true);
+		StartedProgram.RunUntil(() => false, 2);
+		state.MySequence = map;
+		return map;
+	}
+
+	// The tower icon prefab: its sprites, labels, gauge and markers.
+	static void TowerIcon()
+	{
+		if (Resources.Load("UI/GameSquence/TowerObject", typeof(GameObject)) != null)
+			return;
+		GameObject go = NGUITools.AddChild(Holder());
+		SeizerTowerIcon icon = go.AddComponent<SeizerTowerIcon>();
+		icon.m_BackSprite = Sprite(go);
+		icon.m_ResourceObject = NGUITools.AddChild(go);
+		icon.m_IconSprite = Sprite(go);
+		icon.m_TowerName = Label(go);
+		icon.m_Gauge = NGUITools.AddChild(go).AddComponent<Gauge>();
+		icon.m_Gauge.barTex = icon.m_Gauge.gameObject.AddComponent<UISlider>();
+		icon.m_GaugeKindSprite = Sprite(go);
+		icon.m_TowerResourceBackSprite = Sprite(go);
+		icon.m_productfullObject = NGUITools.AddChild(go);
+		icon.m_productfullObject.AddComponent<Animation>();
+		icon.m_attacktowerObject = NGUITools.AddChild(go);
+		icon.m_attacktowerObject.AddComponent<Animation>();
+		icon.m_Star = Sprite(go);
+		icon.m_SelectObject = NGUITools.AddChild(go);
+		icon.m_EquipPetCount = Label(go);
+		icon.m_TowerNameBackSprite = Sprite(go);
+		icon.m_PetIconItembase = NGUITools.AddChild(go).AddComponent<PetIconItemBase>();
+		icon.m_ObjPromote = NGUITools.AddChild(go);
+		icon.m_sptPromoteStar = Sprite(go);
+		icon.m_lbPromoteTitle = Label(go);
+		icon.m_lbPromoteLevel = Label(go);
+		Resources.AddAsset("UI/GameSquence/TowerObject", go);
+	}
+
+	// The seizer info answer listing the player's towers, as the server sends it.
+	static void SeizerInfo(params net.fenreto.dreamc.proto.SeizerTower[] towers)
+	{
+		Proto_GetSeizerInfoResult answer = new Proto_GetSeizerInfoResult();
+		answer.towerInfoList.AddRange(towers);
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerInfoResult, PacketTests.Encode(answer));
+	}
+
+	static SeizerTowerIcon Icon(SeizerMainSequence map, int tower)
+	{
+		Transform placed = map.m_TowerMapTrans.Find("TOWER_" + tower);
+		return placed == null ? null : placed.GetComponentInChildren<SeizerTowerIcon>();
 	}
 
 	[Fact]
-	public void TowerPetIsSetProductCollectedAndTowerUpgraded()
+	public void SeizerMapHoldsThePlayersTowers()
+	{
+		// The map's info is asked for; the stand-in's answer lists no towers, and the list is the
+		// server's.
+		Seizer.TowerInfoList[9] = new SeizerTower();
+		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
+		Assert.Empty(Seizer.TowerInfoList);
+
+		// An answer listing the castle at level 2 and the gold mine at level 5; each produces by its
+		// level's row.
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 2, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 5, state = 100 });
+		Assert.Equal(new[] { 1, 3 }, new List<int>(Seizer.TowerInfoList.Keys).ToArray());
+		Assert.Equal(new[] { 20, 200, 50, 500 }, new[] { Seizer.TowerInfoList[1].ProductionPoint, Seizer.TowerInfoList[1].ProductionMax, Seizer.TowerInfoList[3].ProductionPoint, Seizer.TowerInfoList[3].ProductionMax });
+
+		// The map places the first map's towers, each held one with its name and level; the tower
+		// placed on the next map is left off.
+		SeizerMainSequence map = SeizerMap();
+		Assert.Equal(new[] { "Castle", "Mithril Mine", "Gold Mine" }, new[] { Icon(map, 1).m_TowerName.text, Icon(map, 2).m_TowerName.text, Icon(map, 3).m_TowerName.text });
+		Assert.Equal(new[] { "Star_02", "", "Star_05" }, new[] { Icon(map, 1).m_Star.spriteName, Icon(map, 2).m_Star.spriteName, Icon(map, 3).m_Star.spriteName });
+		Assert.Null(Icon(map, 4));
+	}
+
+	[Fact]
+	public void TowerPetIsSetAndProductCollected()
 	{
 		// Ten minutes of production at 10 a minute, up to the level's maximum of 100.
 		SeizerTower tower = SelectTower(3, 1, 10 * 60 * 1000);
@@ -183,11 +304,47 @@ public class ModeTests : IDisposable
 		Assert.Equal(new[] { 3 }, product.towerId);
 		Assert.Equal(new[] { 100 }, product.towerResource);
 		Assert.Equal(20, SeizerManager.Instance.OldProcutSavePoint[3]);
+	}
 
-		// The upgrade's answer keeps the level the tower had, for the upgrade log.
-		Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
-		Assert.Equal(3, Packet<PKT_UpgradeSeizerTower>(ePacketID.PKT_UpgradeSeizerTower).TowerId);
-		Assert.Equal(1, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
+	// A notification as the server puts it in a result's notifyList.
+	static NotifyInfo Notification(NotifyType type, object payload)
+	{
+		return new NotifyInfo { notifyType = type, payload = PacketTests.Encode(payload) };
+	}
+
+	[Fact]
+	public void TowerIsUpgradedUpToItsMaxLevelAndNoFurther()
+	{
+		UIModal modal = Modals();
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 1, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = 100 });
+		SeizerMainSequence map = SeizerMap();
+		SeizerManager manager = SingletonMonoBehaviour<SeizerManager>.Instance;
+		SeizerTower tower = Seizer.TowerInfoList[3];
+		Seizer.SelectTowerID = 3;
+		int max = SeizerTowerInfoTable.GetTowerInfoProerty(3).MaxLevel;
+		for (int level = 1; level < max; level++)
+		{
+			// The tower's menu offers the upgrade, and the upgrade screen sends it; the answer keeps
+			// the level the tower had, for the upgrade log.
+			manager.InitCheck((TOWER_STATE)tower.State, 3, tower.Level);
+			Assert.True(manager.CheckButtonTower(SEIZER_MENU.Upgrade));
+			Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+			Assert.Equal(level, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
+
+			// The server's answer carries the tower upgrading with no time left, and the map
+			// finishes it: a level up, producing by the next level's row.
+			Proto_UpgradeSeizerTowerResult answer = new Proto_UpgradeSeizerTowerResult();
+			answer.notifyList.Add(Notification(NotifyType.ADD_SEIZER_TOWER, new NotifyAddSeizerTowerInfo { towerInfo = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = level, state = (int)TOWER_STATE.UPGRADE } }));
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_UpgradeSeizerTowerResult, PacketTests.Encode(answer));
+			Assert.Equal(level + 1, tower.Level);
+			Assert.Equal(SeizerProductionTable.GetSeizerProductionProperty(SEIZER_RESOURCE_TYPE.GOLD, SEIZER_TOWER_TYPE.MY_SEIZE, level + 1).ProductMax, tower.ProductionMax);
+		}
+
+		// At its last level the menu offers no upgrade, and the upgrade button is refused.
+		manager.InitCheck((TOWER_STATE)tower.State, 3, tower.Level);
+		Assert.False(manager.CheckButtonTower(SEIZER_MENU.Upgrade));
+		map.OnClickMenu(SEIZER_MENU.Upgrade);
+		Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("SEIZERTOWERINFO_UPGRADE_ERROR").text, Shown(modal, ModalType.ModalType_NewOK));
 	}
 
 	[Fact]
@@ -249,6 +406,8 @@ public class ModeTests : IDisposable
 	{
 		Scene();
 		UIModal modal = Modals();
+		WindowManager.Instance.MainUIWindow = Make("MainUI");	// the win effect plays over it
+		Effect("UI/Effects/FX_Battle_Win_01");
 		PvpModeState pvpMode = InState<PvpModeState>(StateType.Game_PvpModeState);
 		pvpMode.IsSendUnlimitedInfo = true;
 		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.Unlimited;
@@ -293,23 +452,44 @@ public class ModeTests : IDisposable
 		GameObject hero = Make("Hero");
 		hero.SetActive(false);
 		s_mainCharacter.SetValue(WorldManager.Instance, hero.AddComponent<Character>());
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+		Assert.Equal(5, unlimited.AccumGold);
+		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
+
+		// Round 3's target is set from its own row, so one kill falls short of it and the round goes
+		// on; the next kill clears it.
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 3 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+		Assert.Equal(unlimited.AccumPoint + UnlimitedBattleRewardTable.GetRewardProperty(3).TargetAddPoint, unlimited.AccumTargetPoint);
+		Kill(quest);
+		StartedProgram.RunUntil(() => false, 5);
+		Assert.Equal(3, unlimited.CurrentRound);
+		Kill(quest);
+		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 4 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
+
+		// Round 4 is the last (UNLIMITED_MAX_ROUND): its clear wins the mode instead of starting a
+		// round, and the win's effect ends by sending the finish with the round reached, the points
+		// and gold, and the start's token; the battle's quest manager takes the answer (and goes on
+		// to the result screen, which needs the lobby).
+		IngamePlay.Instance.IsReviewQuest = 0;
+		Kill(quest);
+		Assert.True(unlimited.IsRoundClear);
+		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.IsReviewQuest == 1, 1000));
+		Assert.Equal(4, unlimited.CurrentRound);
+		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
+		Assert.Equal(new long[] { 4, unlimited.AccumPoint, 5 * 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
+	}
+
+	// A spawned monster of the round dies before the hero, and the quest checks its points.
+	void Kill(QuestManager quest)
+	{
 		GameObject mob = Make("Mob");
 		mob.SetActive(false);
 		DeadState dead = mob.AddComponent<DeadState>();
 		dead.Owner = mob.AddComponent<Character>();
 		WorldManager.Instance.Mobpos.Monsters.Add(new Monster { ownercharacter = dead.Owner, bot = Make("Bot"), Spawn_Type = SPAWN_GROUP_TYPE.NORMAL });
 		quest.TestQuestCondition(dead);
-		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart, 200));
-		Assert.Equal(5, unlimited.AccumGold);
-		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
-
-		// The finish sends the round reached, the points and gold, and the start's token; the battle's
-		// quest manager takes the answer (and goes on to the result screen, which needs the lobby).
-		IngamePlay.Instance.IsReviewQuest = 0;
-		cLinkManager.Instance.FinishUnlimited(unlimited.AccumPoint, unlimited.AccumGold);
-		Assert.True(StartedProgram.RunUntil(() => IngamePlay.Instance.IsReviewQuest == 1));
-		Proto_FinishUnlimited finish = (Proto_FinishUnlimited)Packet<PKT_FinishUnlimited>(ePacketID.PKT_FinishUnlimited).getPayload();
-		Assert.Equal(new long[] { 2, unlimited.AccumPoint, 5, 55 }, new long[] { finish.finishRound, finish.point, finish.mobKillGold, finish.token });
 	}
 
 	// The loading overlay prefab a finish request shows.
@@ -322,6 +502,16 @@ public class ModeTests : IDisposable
 			UnityEngine.Object.DontDestroyOnLoad(loading);
 			Resources.AddAsset("UI/LoadingTimerPanel", loading);
 		}
+	}
+
+	// An effect prefab with its one animation.
+	static void Effect(string path)
+	{
+		if (Resources.Load(path, typeof(GameObject)) != null)
+			return;
+		GameObject effect = NGUITools.AddChild(Holder());
+		NGUITools.AddChild(effect).AddComponent<Animation>();
+		Resources.AddAsset(path, effect);
 	}
 
 	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay.
@@ -359,6 +549,38 @@ public class ModeTests : IDisposable
 		Assert.True(start.isUseGem);
 	}
 
+	[Fact]
+	public void PvpStartNeedsItsEnergy()
+	{
+		Scene();
+		UIModal modal = Modals();
+		PvpBattleModeSequence screen = Make("PvpBattleMode").AddComponent<PvpBattleModeSequence>();
+		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.PVP;
+		int energy = PlatformHelper.Instance.secPvpEnergy.GetValue();
+		bool listed = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetPvpBattleListResult, (p, j) => { listed = true; return 0; });
+		try
+		{
+			// Without energy the start button offers gems, and no battle list is asked for.
+			PlatformHelper.Instance.secPvpEnergy.SetValue(0);
+			screen.SendMessage("OnClickStart");
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("CheckPvpPlayGem").text, Shown(modal, ModalType.ModalType_NewOKNO));
+			StartedProgram.RunUntil(() => false, 5);
+			Assert.False(listed);
+
+			// With the start's energy the battle list is asked for.
+			modal.GetModal(ModalType.ModalType_NewOKNO).SetActive(false);
+			PlatformHelper.Instance.secPvpEnergy.SetValue((int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.PVP_1vs1_START_ENERGY));
+			screen.SendMessage("OnClickStart");
+			Assert.True(StartedProgram.RunUntil(() => listed));
+			Assert.Null(Shown(modal, ModalType.ModalType_NewOKNO));
+		}
+		finally
+		{
+			PlatformHelper.Instance.secPvpEnergy.SetValue(energy);
+		}
+	}
+
 	// What a PvP battle scene holds: the HUD panel its effects play on and the battle's packet screen;
 	// IngamePlay is bound to the game's state machine as the village leaves it.
 	void PvpScene()
@@ -373,36 +595,42 @@ public class ModeTests : IDisposable
 		if (NewTutorialPanel.Instance == null)
 			Make("TutorialPanel").AddComponent<NewTutorialPanel>();
 		LoadingOverlay();
-		if (s_pvpAssets != null)
-			return;
-		// The prefabs, under an inactive holder so they never wake: the lose effect, the backdrop, and
-		// the result screen, whose win and lose parts carry the streak labels.
-		s_pvpAssets = new GameObject("PvpAssets");
-		s_pvpAssets.SetActive(false);
-		UnityEngine.Object.DontDestroyOnLoad(s_pvpAssets);
-		if (Resources.Load("UI/Effects/FX_Battle_Lose_01", typeof(GameObject)) == null)
-		{
-			GameObject effect = NGUITools.AddChild(s_pvpAssets);
-			NGUITools.AddChild(effect).AddComponent<Animation>();
-			Resources.AddAsset("UI/Effects/FX_Battle_Lose_01", effect);
-		}
+		Effect("UI/Effects/FX_Battle_Lose_01");
 		if (Resources.Load("UI/TransparentBack", typeof(GameObject)) == null)
-			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(s_pvpAssets).AddComponent<UISprite>().gameObject);
-		GameObject prefab = NGUITools.AddChild(s_pvpAssets);
-		GameObject camera = NGUITools.AddChild(prefab);
-		camera.AddComponent<Camera>();
-		camera.AddComponent<UICamera>();
-		GameObject panel = NGUITools.AddChild(camera);
-		panel.AddComponent<UIPanel>();
-		PVPResultUISequence screen = panel.AddComponent<PVPResultUISequence>();
+			Resources.AddAsset("UI/TransparentBack", NGUITools.AddChild(Holder()).AddComponent<UISprite>().gameObject);
+		if (Resources.Load("UI/GameSquence/PVP_ResultUI", typeof(GameObject)) != null)
+			return;
+		// The result screen, whose win and lose parts carry the streak labels.
+		PVPResultUISequence screen = ScreenPrefab<PVPResultUISequence>("UI/GameSquence/PVP_ResultUI");
+		GameObject panel = screen.gameObject;
 		screen.m_WinObjectInfo = new PVPResultUISequence.WINOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
 		screen.m_WinObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
 		screen.m_WinObjectInfo.m_MaxWinLabel = NGUITools.AddChild(screen.m_WinObjectInfo.m_Object).AddComponent<UILabel>();
 		screen.m_LoseObjectInfo = new PVPResultUISequence.LOSEOBJECTINFO { m_Object = NGUITools.AddChild(panel) };
 		screen.m_LoseObjectInfo.m_WinLabel = NGUITools.AddChild(screen.m_LoseObjectInfo.m_Object).AddComponent<UILabel>();
-		Resources.AddAsset("UI/GameSquence/PVP_ResultUI", prefab);
 	}
-	static GameObject s_pvpAssets;
+
+	// An inactive holder for prefabs, so they never wake.
+	static GameObject Holder()
+	{
+		GameObject holder = new GameObject("Assets");
+		holder.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(holder);
+		return holder;
+	}
+
+	// A screen's prefab as its state loads it: the camera, its panel and the screen on the panel.
+	static T ScreenPrefab<T>(string path) where T : GameSeqence
+	{
+		GameObject prefab = NGUITools.AddChild(Holder());
+		GameObject camera = NGUITools.AddChild(prefab);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject panel = NGUITools.AddChild(camera);
+		panel.AddComponent<UIPanel>();
+		Resources.AddAsset(path, prefab);
+		return panel.AddComponent<T>();
+	}
 
 	[Fact]
 	public void PvpFinishSendsTheOutcomeAndTokenAndItsAnswerShowsTheResult()
@@ -458,24 +686,89 @@ public class ModeTests : IDisposable
 	}
 
 	[Fact]
-	public void PetBattleStartsAndFinishesWithItsRank()
+	public void PetBattleStartsAndAWonFinishShowsItsResult()
 	{
 		Scene();
+		UIModal modal = Modals();
 		PetBattleModeState petMode = InState<PetBattleModeState>(StateType.Game_PetBattleModeState);
 		petMode.IsSendRankingInfo = true;
 		PartyManager.Instance.StartPetPvp();
 		Assert.True(StartedProgram.RunUntil(() => !petMode.IsSendRankingInfo));
 
-		// The battle's packet screen takes the finish: the last game's outcome is now the answer's.
-		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
-		InState<PetBattlePlayState>(StateType.Game_PetBattlePlayState);
+		// The battle's packet screen takes the finish; with no outcome yet (the stand-in's answer is
+		// not a win) the last game's outcome is the answer's and no result opens.
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		PetBattleScene();
+		PetBattlePlayState play = InState<PetBattlePlayState>(StateType.Game_PetBattlePlayState);
+		play.VictoryState = PvpKillState.eVictoryState.None;
 		cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin = true;
 		((Proto_StartPetPvpResult)Packet<PKT_StartPetPvpResult>(ePacketID.PKT_StartPetPvpResult).getPayload()).token = 44;
 		Assert.True(Answered(ePacketID.PKT_FinishPetPvpResult, () => cLinkManager.Instance.SendFinishPetPvp(true, 10)));
 		Proto_FinishPetPvp finish = (Proto_FinishPetPvp)Packet<PKT_FinishPetPvp>(ePacketID.PKT_FinishPetPvp).getPayload();
 		Assert.Equal(new long[] { 1, 10, 44 }, new long[] { finish.isWin ? 1 : 0, finish.point, finish.token });
 		Assert.False(cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin);
-		Assert.Equal(0, Packet<PKT_FinishPetPvpResult>(ePacketID.PKT_FinishPetPvpResult).TotalRanking);
+		Assert.Same(below, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+
+		PKT_GetPetPvpInfoResult info = cPacketManager.Instance.GetPetPvpInfoResult();
+		int rank = info.Rank;
+		try
+		{
+			// The battle won, a won answer opens the result screen on the win, with the new rank and
+			// the places gained since the mode's info.
+			play.VictoryState = PvpKillState.eVictoryState.Win;
+			info.Rank = 7;
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPetPvpResult, PacketTests.Encode(new Proto_FinishPetPvpResult { win = true, totalPoint = 30, totalRanking = 4 }));
+			PetBattleResultInfoSequence screen = (PetBattleResultInfoSequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			Assert.True(screen.m_winObject.activeSelf);
+			Assert.False(screen.m_loseObject.activeSelf);
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_RESULT_UI_RANK").text, 4), screen.m_CurrentRanking.text);
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_RESULT_UI_RANK_UP").text, 3), screen.m_RankingUpDown.text);
+
+			// A win that reaches PETBATTLE_MAX_WIN first tells so; its OK opens the result.
+			Main.Instance.Machine.PopState(below.Statetype);
+			int maxWin = (int)PetBattleVariableTable.GetGrobalVariable(PetBattleVariableTable.ValueType.PETBATTLE_MAX_WIN);
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_FinishPetPvpResult, PacketTests.Encode(new Proto_FinishPetPvpResult { win = true, totalPoint = maxWin, totalRanking = 4 }));
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_WINAMX").text, maxWin), Shown(modal, ModalType.ModalType_NewOK));
+			Assert.Same(below, Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+			modal.SendMessage("OnOK");
+			Assert.IsType<PetBattleResultInfoState>(Main.Instance.Machine.GetCurrentState(StateGroupType.Game));
+		}
+		finally
+		{
+			info.Rank = rank;
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+		}
+	}
+
+	// What a pet battle scene holds: its packet screen, the top bar the result hides, and the result
+	// screen's prefab with its win and lose parts and labels.
+	void PetBattleScene()
+	{
+		Make("PVP_Packet").AddComponent<PvpPacketSequence>();
+		typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(IngamePlay.Instance, Main.Instance.Machine);
+		IngamePlay.Instance.m_MainUI = Make("MainUI");
+		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_PetBattle;
+		if (TopinfoPanel.Instance == null)
+		{
+			GameObject top = Make("TopinfoPanel");
+			top.SetActive(false);
+			top.AddComponent<TopinfoPanel>().enabled = false;
+			top.SetActive(true);
+		}
+		if (Resources.Load("UI/GameSquence/PetBattleResultUI", typeof(GameObject)) != null)
+			return;
+		PetBattleResultInfoSequence screen = ScreenPrefab<PetBattleResultInfoSequence>("UI/GameSquence/PetBattleResultUI");
+		screen.m_winObject = NGUITools.AddChild(screen.gameObject);
+		screen.m_loseObject = NGUITools.AddChild(screen.gameObject);
+		screen.m_TitleSprite = NGUITools.AddChild(screen.gameObject).AddComponent<UISprite>();
+		screen.m_CurrentRanking = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_RankingUpDown = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_CurrentPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_GetPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_HeartPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_Point = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+		screen.m_Point_String = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
 	}
 
 	[Fact]
