@@ -34,15 +34,15 @@ public class PacketResultMessageTable : Table<PacketResultMessageTable, PacketRe
     }
 
     /// <summary>
-    /// Turns a packet's ResultCode byte into a table message, formatted with param1 as {0}.
+    /// Turns a packet's ResultCode (a byte or an int) into a table message, formatted with param1 as {0}.
     /// </summary>
     public static String Msg(object obj, object param1 = null)
     {
         System.Type type = obj.GetType();
         string typename = type.Name;
 
-        PropertyInfo pinfo = type.GetProperty("ResultCode", typeof(byte));
-        byte value = (byte)pinfo.GetGetMethod().Invoke(obj, null);
+        PropertyInfo pinfo = type.GetProperty("ResultCode");
+        byte value = Convert.ToByte(pinfo.GetGetMethod().Invoke(obj, null));
 
         Assembly assembly = type.Assembly;
         // Result codes are looked up first as a nested e_ResultCode type, then under the Proto_

@@ -671,6 +671,9 @@ public class ModeTests : IDisposable
 			// From there another match is asked for; the server's refusal shows the code's message.
 			cPacketManager.Instance.Receive((uint)ePacketID.PKT_StartPvpExResult, PacketTests.Encode(new Proto_StartPvpExResult { resultCode = 2 }));
 			Assert.Equal("No challenges are left today.", Shown(modal, ModalType.ModalType_NewOK));
+			// A refused clear of the last start (its result code is an int) shows its message too.
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_PvpStartInfoClearResult, PacketTests.Encode(new Proto_PvpStartInfoClearResult { resultCode = 3 }));
+			Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("PvpStartInfoClear.FAILURE_NOT_ENOUGH_GAM").text, Shown(modal, ModalType.ModalType_OK));
 
 			// A refused finish shows its message and opens no result.
 			Main.Instance.Machine.PopState(below.Statetype);
