@@ -97,7 +97,7 @@ public class ItemTests
 	}
 
 	[Fact]
-	public void ItemIsEquippedEnchantedAndDeleted()
+	public void ItemIsEquippedAndDeleted()
 	{
 		// The screen that asks leaves its follow-up with the result, which runs it once on success.
 		int followUps = 0;
@@ -106,26 +106,6 @@ public class ItemTests
 		Assert.Equal(21L, Packet<PKT_EquipCharacterItem>(ePacketID.PKT_EquipCharacterItem).ItemUid);
 		Assert.Equal(1, followUps);
 		Assert.Null(PKT_EquipCharacterItemResult.ResultFunc);
-
-		// The enchant result keeps the item as it was when the answer came.
-		ItemInfo item = new ItemInfo();
-		item.ItemUid = 21;
-		item.Index = 3001;
-		item.EnchantPoint = 40;
-		User.ItemInven.Add(item);
-		try
-		{
-			Assert.True(Answered(ePacketID.PKT_EnchantItemResult, () => cLinkManager.Instance.ItemEnchantReq(21L, new List<long> { 22L, 23L })));
-			Assert.Equal(new long[] { 22, 23 }, Packet<PKT_EnchantItem>(ePacketID.PKT_EnchantItem).MaterialItemUid);
-			PKT_EnchantItemResult enchanted = Packet<PKT_EnchantItemResult>(ePacketID.PKT_EnchantItemResult);
-			Assert.Same(item, enchanted.EnchantItem);
-			Assert.Equal(3001u, enchanted.OldItemInfo.Index);
-			Assert.Equal(40, enchanted.OldItemInfo.EnchantPoint);
-		}
-		finally
-		{
-			User.ItemInven.Remove(item);
-		}
 
 		Assert.True(Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
 		Assert.Equal(21L, ((Proto_DeleteItem)Packet<PKT_SellItem>(ePacketID.PKT_SellItem).getPayload()).itemUid);
@@ -463,38 +443,76 @@ public class ItemTests
 		return item;
 	}
 
-	[Fact]
-	public void ItemComposeTakesAFullyEnchantedTwinAndRefusesWithoutOneOrWithoutTheGold()
+	// The village as the item screens open in it: the scene roots, the play object on the game's state
+	// machine, and a main UI of the test's own. Returns the main UI it stands in for.
+	static GameObject ItemScene(List<GameObject> made)
 	{
-		List<GameObject> made = SceneRoots();
+		made.AddRange(SceneRoots());
 		System.Reflection.FieldInfo machine = typeof(IngamePlay).GetField("m_stmachine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 		if (machine.GetValue(IngamePlay.Instance) == null)
 			machine.SetValue(IngamePlay.Instance, Main.Instance.Machine);
 		GC.KeepAlive(Table<PetTable, PetProperty>.DataList);
 		Title.LoadingPanel();	// read since sign-in; its table holds the star sprites
-		// A fully enchanted sword to compose, its twin, a sword still to enchant and an armor.
-		List<ItemInfo> items = new List<ItemInfo> { Equipment(601, 21103), Equipment(602, 21103), Equipment(603, 21101), Equipment(604, 22103) };
-		User.ItemInven.AddRange(items);
-		int composed = 0;
-		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_ComposeItem, () => composed++);
-		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		uint gold = User.Gold;
 		GameObject mainUI = IngamePlay.Instance.m_MainUI;
 		IngamePlay.Instance.m_MainUI = new GameObject("MainUI");
 		made.Add(IngamePlay.Instance.m_MainUI);
+		return mainUI;
+	}
 
-		// The compose screen's prefab ("GameSquence/ItemCompose"): the two item slots, the result, and
-		// the list of materials (a scroll view spawning an icon per item).
+	// An item screen's prefab ("GameSquence/<name>"), kept under an inactive holder so it never wakes: a
+	// camera over the panel that carries the screen, with the list of materials (a scroll view spawning an
+	// icon per item). Returns the panel.
+	static GameObject ItemScreen(List<GameObject> made, string name, out ItemEquipMaterialInven materials)
+	{
 		GameObject holder = new GameObject("Prefabs");
-		holder.SetActive(false);	// so the prefab never wakes
+		holder.SetActive(false);
 		made.Add(holder);
-		GameObject prefab = Child(holder, "ItemCompose");
+		GameObject prefab = Child(holder, name);
 		GameObject camera = Child(prefab, "Camera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<UICamera>();
 		GameObject root = Child(camera, "Panel");
 		root.AddComponent<UIPanel>();
+		GameObject inven = Child(root, "Inven");
+		materials = inven.AddComponent<ItemEquipMaterialInven>();
+		materials.TargetObj = root;
+		materials.m_LabelInvenCount = Child(inven, "Count").AddComponent<UILabel>();
+		GameObject list = Child(inven, "List");
+		list.AddComponent<UIPanel>();
+		list.AddComponent<UIScrollView>().verticalScrollBar = Child(list, "Bar").AddComponent<UIProgressBar>();
+		CustomInfiniteScrollView scroll = list.AddComponent<CustomInfiniteScrollView>();
+		scroll.m_UIReposition = Child(list, "Grid").AddComponent<UIRepositionScript>();
+		scroll.m_ChildPrefab = Child(prefab, "ItemIcon");
+		EquipIcon<ItemIconEquipInven>(scroll.m_ChildPrefab);
+		materials.m_EquipInvenScrollView = Child(inven, "ScrollView").AddComponent<ItemEquipInvenScrollView>();
+		materials.m_EquipInvenScrollView.m_ScrollViewObject = list;
+		Resources.AddAsset("UI/GameSquence/" + name, prefab);
+		return root;
+	}
+
+	static T Opened<T>() where T : GameSeqence
+	{
+		return (T)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+	}
+
+	[Fact]
+	public void ItemComposeTakesAFullyEnchantedTwinAndRefusesWithoutOneOrWithoutTheGold()
+	{
+		List<GameObject> made = new List<GameObject>();
+		GameObject mainUI = ItemScene(made);
+		// A fully enchanted sword to compose, its twin, a sword still to enchant and an armor.
+		List<ItemInfo> items = new List<ItemInfo> { Equipment(601, 21111), Equipment(602, 21111), Equipment(603, 21101), Equipment(604, 22111) };
+		User.ItemInven.AddRange(items);
+		int composed = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_ComposeItem, () => composed++);
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		uint gold = User.Gold;
+
+		// The compose screen: the two item slots, the result and the materials.
+		ItemEquipMaterialInven materials;
+		GameObject root = ItemScreen(made, "ItemCompose", out materials);
 		ItemComposeSequence screen = root.AddComponent<ItemComposeSequence>();
+		screen.m_EquipItemMaterialInven = materials;
 		screen.m_MainItem = EquipIcon<ItemIconEquipInven>(Child(root, "Main"));
 		screen.m_MaterialItem = EquipIcon<ItemIconEquipInven>(Child(root, "Material"));
 		screen.m_ResultItem = Child(root, "Result").AddComponent<ItemComposeResultIcon>();
@@ -505,25 +523,11 @@ public class ItemTests
 		screen.m_GradeToggle = Child(root, "Grade").AddComponent<UIToggle>();
 		screen.m_ArrowObj = Child(root, "Arrow");
 		screen.m_GoldReposition = Child(root, "Gold").AddComponent<UIRepositionScript>();
-		GameObject inven = Child(root, "Inven");
-		screen.m_EquipItemMaterialInven = inven.AddComponent<ItemEquipMaterialInven>();
-		screen.m_EquipItemMaterialInven.TargetObj = root;
-		screen.m_EquipItemMaterialInven.m_LabelInvenCount = Child(inven, "Count").AddComponent<UILabel>();
-		GameObject list = Child(inven, "List");
-		list.AddComponent<UIPanel>();
-		list.AddComponent<UIScrollView>().verticalScrollBar = Child(list, "Bar").AddComponent<UIProgressBar>();
-		CustomInfiniteScrollView scroll = list.AddComponent<CustomInfiniteScrollView>();
-		scroll.m_UIReposition = Child(list, "Grid").AddComponent<UIRepositionScript>();
-		scroll.m_ChildPrefab = Child(prefab, "ItemIcon");
-		EquipIcon<ItemIconEquipInven>(scroll.m_ChildPrefab);
-		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView = Child(inven, "ScrollView").AddComponent<ItemEquipInvenScrollView>();
-		screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.m_ScrollViewObject = list;
-		Resources.AddAsset("UI/GameSquence/ItemCompose", prefab);
 		try
 		{
 			User.Gold = 999;
 			IngamePlay.Instance.GotoItemCompose(items[0]);
-			screen = (ItemComposeSequence)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+			screen = Opened<ItemComposeSequence>();
 			root = screen.gameObject;
 			// Only the fully enchanted twin of the same slot and star can be the material.
 			Assert.Equal(new long[] { 602 }, screen.m_EquipItemMaterialInven.m_EquipInvenScrollView.ItemInven.ConvertAll(i => i.ItemUid));
@@ -551,6 +555,134 @@ public class ItemTests
 			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
 				Main.Instance.Machine.PopState(below.Statetype);
 			IngamePlay.Instance.m_MainUI = mainUI;
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	// The modal window with a dialog of each type, as the scene holds it, in a window manager of the
+	// test's own; returns the window manager it stands in for.
+	static WindowManager Dialogs(List<GameObject> made, out UIModal modal)
+	{
+		WindowManager old = WindowManager.m_instance;
+		WindowManager windows = new GameObject("WindowManager").AddComponent<WindowManager>();
+		made.Add(windows.gameObject);
+		windows.MainUICamera = windows.gameObject.AddComponent<UICamera>();
+		modal = Child(windows.gameObject, "Modal").AddComponent<UIModal>();
+		GameObject camera = Child(modal.gameObject, "ModalCamera");
+		camera.AddComponent<Camera>();
+		windows.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
+		foreach (ModalType type in Enum.GetValues(typeof(ModalType)))
+		{
+			GameObject dialog = Child(modal.gameObject, type.ToString());
+			Child(dialog, "Label_Text").AddComponent<UILabel>();
+			dialog.SetActive(false);
+			modal.m_ModalList.Add(dialog);
+		}
+		WindowManager.m_instance = windows;
+		return old;
+	}
+
+	static string Said(UIModal modal)
+	{
+		GameObject dialog = modal.GetModal(ModalType.ModalType_NewOK);
+		return dialog.activeSelf ? dialog.GetComponentInChildren<UILabel>().text : null;
+	}
+
+	static string Message(string name)
+	{
+		return Table<InGameMessageTable, GameMessage>.GetProperty(name).text;
+	}
+
+	[Fact]
+	public void ItemEnchantTakesMaterialsUpToTheMaxEnchantAndRefusesWithoutOneOrWithoutTheGold()
+	{
+		List<GameObject> made = new List<GameObject>();
+		GameObject mainUI = ItemScene(made);
+		UIModal modal;
+		WindowManager windows = Dialogs(made, out modal);
+		// A sword at +9 with 30 points, and three swords of its star to feed it.
+		List<ItemInfo> items = new List<ItemInfo> { Equipment(611, 21110), Equipment(612, 21101), Equipment(613, 21102), Equipment(614, 21101) };
+		items[0].EnchantPoint = 30;
+		User.ItemInven.AddRange(items);
+		int enchants = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_EnchantItem, () => enchants++);
+		State below = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		uint gold = User.Gold;
+
+		// The enchant screen: the item and material slots, the levels, the gauge, the price and the preview.
+		ItemEquipMaterialInven materials;
+		GameObject root = ItemScreen(made, "ItemEnchant", out materials);
+		ItemEnchantSequence screen = root.AddComponent<ItemEnchantSequence>();
+		screen.m_EquipItemMaterialInven = materials;
+		screen.m_MainItem = EquipIcon<ItemIconEquipInven>(Child(root, "Main"));
+		screen.m_MaterialItem = EquipIcon<ItemIconEquipInven>(Child(root, "Material"));
+		screen.m_EnchantLevel = new[] { Child(root, "Level").AddComponent<UILabel>(), Child(root, "NextLevel").AddComponent<UILabel>() };
+		screen.m_LabelTitle = screen.m_LabelMainTitle = screen.m_LabelMaterialTitle = screen.m_EnchantLevelLabel = screen.m_PreTypeLabel = screen.m_PreCurrentValue = Child(root, "Titles").AddComponent<UILabel>();
+		screen.m_LabelEnchantBtnPrice = Child(root, "Price").AddComponent<UILabel>();
+		screen.m_LabelMaterialCount = Child(root, "Count").AddComponent<UILabel>();
+		screen.m_PreNextValue = Child(root, "NextValue").AddComponent<UILabel>();
+		screen.m_BtnMessage = Child(root, "Enchant").AddComponent<UIButtonMessage>();
+		screen.m_GradeToggle = Child(root, "Grade").AddComponent<UIToggle>();
+		screen.m_ArrowObj = screen.m_OtherBackSprite = screen.m_PreObject = Child(root, "Parts");
+		screen.m_GoldReposition = Child(root, "Gold").AddComponent<UIRepositionScript>();
+		screen.m_EventTimer = Child(root, "EventTimer").AddComponent<AlphaTimerUI>();
+		GameObject gauge = Child(root, "Gauge");
+		screen.m_GaugeBar = gauge.AddComponent<AddGaugeBar>();
+		screen.m_GaugeBar.m_GaugeLabel = Child(gauge, "Label").AddComponent<UILabel>();
+		screen.m_GaugeBar.m_Gauge = new[] { Child(gauge, "Current").AddComponent<UISlider>(), Child(gauge, "Next").AddComponent<UISlider>() };
+		try
+		{
+			User.Gold = 3999;
+			IngamePlay.Instance.GotoItemEnchant(items[0], PKT_EnchantItem.eEnchantPOS.INVENTORY, 0);
+			screen = Opened<ItemEnchantSequence>();
+			root = screen.gameObject;
+			Assert.Equal("+9", screen.m_EnchantLevel[0].text);
+
+			// Without a material nothing is sent, and the screen says why.
+			root.SendMessage("OnBtnEnchant");
+			Assert.Equal(Message("ITEMENCHANT_UI_NOT_MATITEM"), Said(modal));
+
+			// Two swords of its star bring the points of two levels' worth less 30: the sword reaches
+			// ITEM_MAX_ENCHANT, the preview shows that level's stat, and a third material is refused.
+			root.SendMessage("OnClickItem", items[1]);
+			root.SendMessage("OnClickItem", items[2]);
+			Assert.Equal("+10", screen.m_EnchantLevel[1].text);
+			Assert.Equal(Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(21111).FixTypeStat.ToString(), screen.m_PreNextValue.text);
+			Assert.True(StartedProgram.RunUntil(() => screen.m_GaugeBar.m_GaugeLabel.text == "MAX"));
+			root.SendMessage("OnClickItem", items[3]);
+			Assert.Equal(Message("RUNE_ENCHANT_NOTADD"), Said(modal));
+			Assert.Equal("(2/" + GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.ITEM_ENCHANT_MAT_MAX) + ")", screen.m_LabelMaterialCount.text);
+
+			// The price is the next level's once per material, red to a player who cannot pay it; such a
+			// player sends nothing.
+			int price = ItemEnchantProbTable.GetProperty(1, 10).Price1 * 2;
+			User.Gold = (uint)price - 1;
+			root.SendMessage("OnBtnEnchant");
+			Assert.Equal(GameUtil.GetColorLabel(price, 3999), screen.m_LabelEnchantBtnPrice.text);
+			Assert.Equal(0, enchants);
+
+			// One who can sends the sword and its two materials; the answer shows the sword as it was and
+			// as it is, and the materials.
+			User.Gold = (uint)price;
+			Assert.True(Answered(ePacketID.PKT_EnchantItemResult, () => root.SendMessage("OnBtnEnchant")));
+			PKT_EnchantItem request = Packet<PKT_EnchantItem>(ePacketID.PKT_EnchantItem);
+			Assert.Equal(new long[] { 611, 612, 613 }, new[] { request.ItemUid, request.MaterialItemUid[0], request.MaterialItemUid[1] });
+			Assert.Equal(UIAnimationState.Type.ITEMENCHANT, Shown.type);
+			List<ItemInfo> shown = (List<ItemInfo>)Shown.ResultInfo;
+			Assert.Equal(new long[] { 611, 611, 612, 613 }, shown.ConvertAll(i => i.ItemUid));
+			Assert.NotSame(items[0], shown[0]);
+			Assert.Equal(new[] { 21110, 30 }, new[] { (int)shown[0].Index, shown[0].EnchantPoint });
+			Assert.Same(items[0], shown[1]);
+		}
+		finally
+		{
+			User.Gold = gold;
+			User.ItemInven.RemoveAll(items.Contains);
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != below)
+				Main.Instance.Machine.PopState(below.Statetype);
+			IngamePlay.Instance.m_MainUI = mainUI;
+			WindowManager.m_instance = windows;
 			foreach (GameObject go in made)
 				UnityEngine.Object.DestroyImmediate(go);
 		}
