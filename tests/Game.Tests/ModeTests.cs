@@ -774,6 +774,118 @@ public class ModeTests : IDisposable
 		screen.m_Point_String = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
 	}
 
+	static string Message(string name)
+	{
+		return Table<InGameMessageTable, GameMessage>.GetProperty(name).text;
+	}
+
+	// A reward row: the row's script with a label or sprite for each of its parts.
+	static T RewardRow<T>(GameObject parent) where T : InfiniteObjectInfo
+	{
+		GameObject row = NGUITools.AddChild(parent);
+		T info = row.AddComponent<T>();
+		foreach (System.Reflection.FieldInfo part in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+			part.SetValue(info, NGUITools.AddChild(row).AddComponent(part.FieldType));
+		return info;
+	}
+
+	// A tab of the modal window's reward popup: its toggle, and its page with the list, a panel
+	// whose rows are made from the row prefab as they come into view.
+	static T RewardTab<T, TRow>(UIPopupRankReward popup) where T : CustomInfiniteScrollViewMono<TRow> where TRow : InfiniteObjectInfo
+	{
+		NGUITools.AddChild(popup.m_TabParent).AddComponent<UIToggle>();
+		GameObject page = NGUITools.AddChild(popup.m_TabUIParent);
+		GameObject view = NGUITools.AddChild(page);
+		view.AddComponent<UIPanel>();
+		view.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = view.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = NGUITools.AddChild(view).AddComponent<UIRepositionScript>();
+		rows.m_ChildPrefab = RewardRow<TRow>(Holder()).gameObject;
+		T list = page.AddComponent<T>();
+		list.m_ScrollViewObject = view;
+		return list;
+	}
+
+	static TRow[] Rows<TRow>(CustomInfiniteScrollView list) where TRow : InfiniteObjectInfo
+	{
+		Assert.Equal(2, list.ChildList.Count);
+		return new[] { list.ChildList[0].GetComponent<TRow>(), list.ChildList[1].GetComponent<TRow>() };
+	}
+
+	[Fact]
+	public void PetBattleRewardPopupListsItsRankAndJoinRewards()
+	{
+		UIModal modal = Modals();
+		GameObject dialog = modal.GetModal(ModalType.ModalType_BattleReward);
+		UIPopupRankReward popup = dialog.AddComponent<UIPopupRankReward>();
+		popup.m_TabParent = NGUITools.AddChild(dialog);
+		popup.m_TabUIParent = NGUITools.AddChild(dialog);
+		popup.m_RankRewardScrollView = RewardTab<PetBattleRankRewardScrollView, PetBattleRewardInfo>(popup);
+		popup.m_JoinRewardScrollView = RewardTab<PetBattleJoinRewardScrollView, RewardInfo>(popup);
+		PetBattleRewardProperty[] ranks = Table<PetBattleRewardTable, PetBattleRewardProperty>.DataList;
+		PetJointRewardProperty[] joins = Table<PetBattleJoinRewardTable, PetJointRewardProperty>.DataList;
+
+		// The pet battle screen's reward button opens the popup on its rank tab, one row a reward:
+		// a single grade, then a range of top percents.
+		WindowManager.Instance.DoModal(ModalType.ModalType_BattleReward);
+		popup.InitSet(UIPopupRankReward.TYPE.PETBATTLE);
+		PetBattleRewardInfo[] rank = Rows<PetBattleRewardInfo>(popup.m_RankRewardScrollView.ScrollView);
+		Assert.Equal(new[] { ranks[0].MinValue + Message("PETBATTLE_GRADE"), ranks[0].MEDAL_NAME, ranks[0].Amount1.ToString() }, new[] { rank[0].m_RankLabel.text, rank[0].m_MedalLabel.text, rank[0].m_ItemCount.text });
+		Assert.Equal(new[] { ranks[1].MinValue + "~" + ranks[1].MaxValue + Message("PETBATTLE_PET"), ranks[1].MEDAL_NAME, ranks[1].Amount1.ToString() }, new[] { rank[1].m_RankLabel.text, rank[1].m_MedalLabel.text, rank[1].m_ItemCount.text });
+
+		// The join tab shows the join rewards: from a count on, then for a range of counts.
+		popup.SendMessage("OnBtnTab2");
+		Assert.Equal(new[] { false, true }, new[] { popup.m_TabUIParent.transform.GetChild(0).gameObject.activeSelf, popup.m_TabUIParent.transform.GetChild(1).gameObject.activeSelf });
+		RewardInfo[] join = Rows<RewardInfo>(popup.m_JoinRewardScrollView.ScrollView);
+		Assert.Equal(Message("REWARD_JOIN_TITLE"), join[0].m_JoinTitleLabel.text);
+		Assert.Equal(new[] { joins[0].Min.ToString(), joins[0].Text, joins[0].Amount1.ToString() }, new[] { join[0].m_JoinCountLabel.text, join[0].m_RewardLabel.text, join[0].m_ItemCount.text });
+		Assert.Equal(new[] { joins[1].Min + "~" + joins[1].Max, joins[1].Text, joins[1].Amount1.ToString() }, new[] { join[1].m_JoinCountLabel.text, join[1].m_RewardLabel.text, join[1].m_ItemCount.text });
+	}
+
+	// A list of the PvP and unlimited screens: a panel over a grid of three ready-made rows.
+	T GridList<T, TRow>() where T : InfiniteScrollViewMono<TRow> where TRow : InfiniteObjectInfo
+	{
+		GameObject go = Make(typeof(T).Name);
+		go.SetActive(false);
+		GameObject view = NGUITools.AddChild(go);
+		InfiniteScrollView scroll = view.AddComponent<InfiniteScrollView>();
+		scroll.m_Grid = NGUITools.AddChild(view);
+		for (int i = 0; i < 3; i++)
+			RewardRow<TRow>(scroll.m_Grid);
+		T list = go.AddComponent<T>();
+		list.m_ScrollViewObject = view;
+		go.SetActive(true);
+		list.Initialize();
+		return list;
+	}
+
+	static TRow[] GridRows<TRow>(InfiniteScrollViewMono<TRow> list) where TRow : InfiniteObjectInfo
+	{
+		return list.ScrollView.m_Grid.GetComponentsInChildren<TRow>(true);
+	}
+
+	[Fact]
+	public void PvpAndUnlimitedRewardListsShowTwoRewardsAndSwitchOffTheRest()
+	{
+		// The PvP join rewards and the unlimited join and rank rewards: the table's two rewards fill
+		// the first two rows, from a count or grade on and then for a range; the third row is
+		// switched off unfilled.
+		RewardInfo[] pvp = GridRows(GridList<RewardScrollView, RewardInfo>());
+		PvPJointRewardProperty[] pvpRows = Table<PvPJointRewardTable, PvPJointRewardProperty>.DataList;
+		Assert.Equal(new[] { pvpRows[0].Min.ToString(), pvpRows[0].Text, pvpRows[1].Min + "~" + pvpRows[1].Max, pvpRows[1].Text }, new[] { pvp[0].m_JoinCountLabel.text, pvp[0].m_RewardLabel.text, pvp[1].m_JoinCountLabel.text, pvp[1].m_RewardLabel.text });
+
+		RewardInfo[] join = GridRows(GridList<UnlimitedJoinRewardScrollView, RewardInfo>());
+		UnlimitedJointRewardProperty[] joinRows = Table<UnlimitedJoinRewardTable, UnlimitedJointRewardProperty>.DataList;
+		Assert.Equal(new[] { joinRows[0].Min.ToString(), joinRows[0].Text, joinRows[1].Min + "~" + joinRows[1].Max, joinRows[1].Text }, new[] { join[0].m_JoinCountLabel.text, join[0].m_RewardLabel.text, join[1].m_JoinCountLabel.text, join[1].m_RewardLabel.text });
+
+		PetBattleRewardInfo[] rank = GridRows(GridList<UnlimitedRankRewardScrollView, PetBattleRewardInfo>());
+		UnlimitedRewardProperty[] rankRows = Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList;
+		Assert.Equal(new[] { rankRows[0].MinValue + Message("PETBATTLE_GRADE"), rankRows[0].REWARD_NAME, rankRows[1].MinValue + "~" + rankRows[1].MaxValue + Message("PETBATTLE_PET"), rankRows[1].REWARD_NAME }, new[] { rank[0].m_RankLabel.text, rank[0].m_RewardText.text, rank[1].m_RankLabel.text, rank[1].m_RewardText.text });
+
+		Assert.Equal(new[] { false, false, false }, new[] { pvp[2].gameObject.activeSelf, join[2].gameObject.activeSelf, rank[2].gameObject.activeSelf });
+		Assert.True(string.IsNullOrEmpty(pvp[2].m_JoinCountLabel.text) && string.IsNullOrEmpty(join[2].m_JoinCountLabel.text) && string.IsNullOrEmpty(rank[2].m_RankLabel.text));
+	}
+
 	[Fact]
 	public void ModesAreRefusedWithoutPetsEnergyOrAnOpponent()
 	{
