@@ -429,6 +429,7 @@ public class ModeTests : IDisposable
 		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_Quest | WorldManager.BattleMod.BattleMod_Unlimited;
 		WorldManager.Instance.StopFight = false;
 		RoundPanel();
+		LoadingScreen();
 		UnlimitedManager unlimited = UnlimitedManager.Instance;
 		m_made.Add(unlimited.gameObject);
 		unlimited.Init();
@@ -446,16 +447,32 @@ public class ModeTests : IDisposable
 		Assert.Equal(1, unlimited.CurrentRound);
 		Assert.Equal(100, unlimited.AccumTargetPoint);
 
-		// A spawned monster dies before the hero: its points reach the target, the round is cleared
-		// and the next begins.
 		// (The hero the mode's state creates stands on the field; only its score bonus is read.)
 		GameObject hero = Make("Hero");
 		hero.SetActive(false);
 		s_mainCharacter.SetValue(WorldManager.Instance, hero.AddComponent<Character>());
+
+		// The round spawns its spawn row's monsters on the field at the map's group spawn, one each
+		// spawn time up to the row's count, each carrying the balance row of its type, round and group.
+		SpawnGroupProperty row = SpawnGroupTable.GetUnlimitedRandomMonster(1);
+		Predicate<Monster> spawned = mob => mob.DistanceNotInfluence;
+		Assert.True(StartedProgram.RunUntil(() => WorldManager.Instance.Mobpos.Monsters.FindAll(spawned).Count == row.Count1, 200));
+		StartedProgram.RunUntil(() => false, 60);	// another spawn time: no more
+		List<Monster> mobs = WorldManager.Instance.Mobpos.Monsters.FindAll(spawned);
+		Assert.Equal(row.Count1, mobs.Count);
+		UnlimitedBalanceProperty balance = UnlimitedBalanceTable.GetBalanceProperty(row.TYPE1, 1, row.GROUP_ID);
+		Assert.NotNull(balance);
+		Assert.All(mobs, mob => Assert.Same(balance, mob.UnlimitedBalaceInfo));
+		Assert.All(mobs, mob => Assert.NotNull(mob.bot));
+		m_made.AddRange(mobs.ConvertAll(mob => mob.bot));
+
+		// A spawned monster dies before the hero: its points, the time left and the clear reach the
+		// target, the round is cleared and the next begins.
+		int remain = UnlimitedPanel.Instance.RemainTime;
 		Kill(quest);
 		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
 		Assert.Equal(5, unlimited.AccumGold);
-		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
+		Assert.Equal(100 + 200 + remain, unlimited.AccumPoint);
 
 		// Round 3's target is set from its own row, so one kill falls short of it and the round goes
 		// on; the next kill clears it.
@@ -512,6 +529,15 @@ public class ModeTests : IDisposable
 		GameObject effect = NGUITools.AddChild(Holder());
 		NGUITools.AddChild(effect).AddComponent<Animation>();
 		Resources.AddAsset(path, effect);
+	}
+
+	// The loading screen kept across scenes, its map load finished.
+	void LoadingScreen()
+	{
+		GameObject loading = Make("loadingUI");
+		loading.AddComponent<UIPanel>();
+		loading.AddComponent<DCSceneLoader>();
+		typeof(DCSceneLoader).GetField("m_sceneloadComplete", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(DCSceneLoader.Instance, true);
 	}
 
 	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay.
