@@ -429,6 +429,7 @@ public class ModeTests : IDisposable
 		WorldManager.Instance.BattleField = WorldManager.BattleMod.BattleMod_Quest | WorldManager.BattleMod.BattleMod_Unlimited;
 		WorldManager.Instance.StopFight = false;
 		RoundPanel();
+		LoadingScreen();
 		UnlimitedManager unlimited = UnlimitedManager.Instance;
 		m_made.Add(unlimited.gameObject);
 		unlimited.Init();
@@ -446,16 +447,32 @@ public class ModeTests : IDisposable
 		Assert.Equal(1, unlimited.CurrentRound);
 		Assert.Equal(100, unlimited.AccumTargetPoint);
 
-		// A spawned monster dies before the hero: its points reach the target, the round is cleared
-		// and the next begins.
 		// (The hero the mode's state creates stands on the field; only its score bonus is read.)
 		GameObject hero = Make("Hero");
 		hero.SetActive(false);
 		s_mainCharacter.SetValue(WorldManager.Instance, hero.AddComponent<Character>());
+
+		// The round spawns its spawn row's monsters on the field at the map's group spawn, one each
+		// spawn time up to the row's count, each carrying the balance row of its type, round and group.
+		SpawnGroupProperty row = SpawnGroupTable.GetUnlimitedRandomMonster(1);
+		Predicate<Monster> spawned = mob => mob.DistanceNotInfluence;
+		Assert.True(StartedProgram.RunUntil(() => WorldManager.Instance.Mobpos.Monsters.FindAll(spawned).Count == row.Count1, 200));
+		StartedProgram.RunUntil(() => false, 60);	// another spawn time: no more
+		List<Monster> mobs = WorldManager.Instance.Mobpos.Monsters.FindAll(spawned);
+		Assert.Equal(row.Count1, mobs.Count);
+		UnlimitedBalanceProperty balance = UnlimitedBalanceTable.GetBalanceProperty(row.TYPE1, 1, row.GROUP_ID);
+		Assert.NotNull(balance);
+		Assert.All(mobs, mob => Assert.Same(balance, mob.UnlimitedBalaceInfo));
+		Assert.All(mobs, mob => Assert.NotNull(mob.bot));
+		m_made.AddRange(mobs.ConvertAll(mob => mob.bot));
+
+		// A spawned monster dies before the hero: its points, the time left and the clear reach the
+		// target, the round is cleared and the next begins.
+		int remain = UnlimitedPanel.Instance.RemainTime;
 		Kill(quest);
 		Assert.True(StartedProgram.RunUntil(() => unlimited.CurrentRound == 2 && unlimited.IsStart && !WorldManager.Instance.StopFight, 200));
 		Assert.Equal(5, unlimited.AccumGold);
-		Assert.Equal(100 + 200 + UnlimitedPanel.Instance.RemainTime, unlimited.AccumPoint);
+		Assert.Equal(100 + 200 + remain, unlimited.AccumPoint);
 
 		// Round 3's target is set from its own row, so one kill falls short of it and the round goes
 		// on; the next kill clears it.
@@ -512,6 +529,15 @@ public class ModeTests : IDisposable
 		GameObject effect = NGUITools.AddChild(Holder());
 		NGUITools.AddChild(effect).AddComponent<Animation>();
 		Resources.AddAsset(path, effect);
+	}
+
+	// The loading screen kept across scenes, its map load finished.
+	void LoadingScreen()
+	{
+		GameObject loading = Make("loadingUI");
+		loading.AddComponent<UIPanel>();
+		loading.AddComponent<DCSceneLoader>();
+		typeof(DCSceneLoader).GetField("m_sceneloadComplete", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(DCSceneLoader.Instance, true);
 	}
 
 	// The battle HUD's round panel, as the unlimited scene holds it, and the loading overlay.
@@ -772,6 +798,118 @@ public class ModeTests : IDisposable
 		screen.m_HeartPointLabel = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
 		screen.m_Point = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
 		screen.m_Point_String = NGUITools.AddChild(screen.gameObject).AddComponent<UILabel>();
+	}
+
+	static string Message(string name)
+	{
+		return Table<InGameMessageTable, GameMessage>.GetProperty(name).text;
+	}
+
+	// A reward row: the row's script with a label or sprite for each of its parts.
+	static T RewardRow<T>(GameObject parent) where T : InfiniteObjectInfo
+	{
+		GameObject row = NGUITools.AddChild(parent);
+		T info = row.AddComponent<T>();
+		foreach (System.Reflection.FieldInfo part in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.DeclaredOnly))
+			part.SetValue(info, NGUITools.AddChild(row).AddComponent(part.FieldType));
+		return info;
+	}
+
+	// A tab of the modal window's reward popup: its toggle, and its page with the list, a panel
+	// whose rows are made from the row prefab as they come into view.
+	static T RewardTab<T, TRow>(UIPopupRankReward popup) where T : CustomInfiniteScrollViewMono<TRow> where TRow : InfiniteObjectInfo
+	{
+		NGUITools.AddChild(popup.m_TabParent).AddComponent<UIToggle>();
+		GameObject page = NGUITools.AddChild(popup.m_TabUIParent);
+		GameObject view = NGUITools.AddChild(page);
+		view.AddComponent<UIPanel>();
+		view.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = view.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = NGUITools.AddChild(view).AddComponent<UIRepositionScript>();
+		rows.m_ChildPrefab = RewardRow<TRow>(Holder()).gameObject;
+		T list = page.AddComponent<T>();
+		list.m_ScrollViewObject = view;
+		return list;
+	}
+
+	static TRow[] Rows<TRow>(CustomInfiniteScrollView list) where TRow : InfiniteObjectInfo
+	{
+		Assert.Equal(2, list.ChildList.Count);
+		return new[] { list.ChildList[0].GetComponent<TRow>(), list.ChildList[1].GetComponent<TRow>() };
+	}
+
+	[Fact]
+	public void PetBattleRewardPopupListsItsRankAndJoinRewards()
+	{
+		UIModal modal = Modals();
+		GameObject dialog = modal.GetModal(ModalType.ModalType_BattleReward);
+		UIPopupRankReward popup = dialog.AddComponent<UIPopupRankReward>();
+		popup.m_TabParent = NGUITools.AddChild(dialog);
+		popup.m_TabUIParent = NGUITools.AddChild(dialog);
+		popup.m_RankRewardScrollView = RewardTab<PetBattleRankRewardScrollView, PetBattleRewardInfo>(popup);
+		popup.m_JoinRewardScrollView = RewardTab<PetBattleJoinRewardScrollView, RewardInfo>(popup);
+		PetBattleRewardProperty[] ranks = Table<PetBattleRewardTable, PetBattleRewardProperty>.DataList;
+		PetJointRewardProperty[] joins = Table<PetBattleJoinRewardTable, PetJointRewardProperty>.DataList;
+
+		// The pet battle screen's reward button opens the popup on its rank tab, one row a reward:
+		// a single grade, then a range of top percents.
+		WindowManager.Instance.DoModal(ModalType.ModalType_BattleReward);
+		popup.InitSet(UIPopupRankReward.TYPE.PETBATTLE);
+		PetBattleRewardInfo[] rank = Rows<PetBattleRewardInfo>(popup.m_RankRewardScrollView.ScrollView);
+		Assert.Equal(new[] { ranks[0].MinValue + Message("PETBATTLE_GRADE"), ranks[0].MEDAL_NAME, ranks[0].Amount1.ToString() }, new[] { rank[0].m_RankLabel.text, rank[0].m_MedalLabel.text, rank[0].m_ItemCount.text });
+		Assert.Equal(new[] { ranks[1].MinValue + "~" + ranks[1].MaxValue + Message("PETBATTLE_PET"), ranks[1].MEDAL_NAME, ranks[1].Amount1.ToString() }, new[] { rank[1].m_RankLabel.text, rank[1].m_MedalLabel.text, rank[1].m_ItemCount.text });
+
+		// The join tab shows the join rewards: from a count on, then for a range of counts.
+		popup.SendMessage("OnBtnTab2");
+		Assert.Equal(new[] { false, true }, new[] { popup.m_TabUIParent.transform.GetChild(0).gameObject.activeSelf, popup.m_TabUIParent.transform.GetChild(1).gameObject.activeSelf });
+		RewardInfo[] join = Rows<RewardInfo>(popup.m_JoinRewardScrollView.ScrollView);
+		Assert.Equal(Message("REWARD_JOIN_TITLE"), join[0].m_JoinTitleLabel.text);
+		Assert.Equal(new[] { joins[0].Min.ToString(), joins[0].Text, joins[0].Amount1.ToString() }, new[] { join[0].m_JoinCountLabel.text, join[0].m_RewardLabel.text, join[0].m_ItemCount.text });
+		Assert.Equal(new[] { joins[1].Min + "~" + joins[1].Max, joins[1].Text, joins[1].Amount1.ToString() }, new[] { join[1].m_JoinCountLabel.text, join[1].m_RewardLabel.text, join[1].m_ItemCount.text });
+	}
+
+	// A list of the PvP and unlimited screens: a panel over a grid of three ready-made rows.
+	T GridList<T, TRow>() where T : InfiniteScrollViewMono<TRow> where TRow : InfiniteObjectInfo
+	{
+		GameObject go = Make(typeof(T).Name);
+		go.SetActive(false);
+		GameObject view = NGUITools.AddChild(go);
+		InfiniteScrollView scroll = view.AddComponent<InfiniteScrollView>();
+		scroll.m_Grid = NGUITools.AddChild(view);
+		for (int i = 0; i < 3; i++)
+			RewardRow<TRow>(scroll.m_Grid);
+		T list = go.AddComponent<T>();
+		list.m_ScrollViewObject = view;
+		go.SetActive(true);
+		list.Initialize();
+		return list;
+	}
+
+	static TRow[] GridRows<TRow>(InfiniteScrollViewMono<TRow> list) where TRow : InfiniteObjectInfo
+	{
+		return list.ScrollView.m_Grid.GetComponentsInChildren<TRow>(true);
+	}
+
+	[Fact]
+	public void PvpAndUnlimitedRewardListsShowTwoRewardsAndSwitchOffTheRest()
+	{
+		// The PvP join rewards and the unlimited join and rank rewards: the table's two rewards fill
+		// the first two rows, from a count or grade on and then for a range; the third row is
+		// switched off unfilled.
+		RewardInfo[] pvp = GridRows(GridList<RewardScrollView, RewardInfo>());
+		PvPJointRewardProperty[] pvpRows = Table<PvPJointRewardTable, PvPJointRewardProperty>.DataList;
+		Assert.Equal(new[] { pvpRows[0].Min.ToString(), pvpRows[0].Text, pvpRows[1].Min + "~" + pvpRows[1].Max, pvpRows[1].Text }, new[] { pvp[0].m_JoinCountLabel.text, pvp[0].m_RewardLabel.text, pvp[1].m_JoinCountLabel.text, pvp[1].m_RewardLabel.text });
+
+		RewardInfo[] join = GridRows(GridList<UnlimitedJoinRewardScrollView, RewardInfo>());
+		UnlimitedJointRewardProperty[] joinRows = Table<UnlimitedJoinRewardTable, UnlimitedJointRewardProperty>.DataList;
+		Assert.Equal(new[] { joinRows[0].Min.ToString(), joinRows[0].Text, joinRows[1].Min + "~" + joinRows[1].Max, joinRows[1].Text }, new[] { join[0].m_JoinCountLabel.text, join[0].m_RewardLabel.text, join[1].m_JoinCountLabel.text, join[1].m_RewardLabel.text });
+
+		PetBattleRewardInfo[] rank = GridRows(GridList<UnlimitedRankRewardScrollView, PetBattleRewardInfo>());
+		UnlimitedRewardProperty[] rankRows = Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList;
+		Assert.Equal(new[] { rankRows[0].MinValue + Message("PETBATTLE_GRADE"), rankRows[0].REWARD_NAME, rankRows[1].MinValue + "~" + rankRows[1].MaxValue + Message("PETBATTLE_PET"), rankRows[1].REWARD_NAME }, new[] { rank[0].m_RankLabel.text, rank[0].m_RewardText.text, rank[1].m_RankLabel.text, rank[1].m_RewardText.text });
+
+		Assert.Equal(new[] { false, false, false }, new[] { pvp[2].gameObject.activeSelf, join[2].gameObject.activeSelf, rank[2].gameObject.activeSelf });
+		Assert.True(string.IsNullOrEmpty(pvp[2].m_JoinCountLabel.text) && string.IsNullOrEmpty(join[2].m_JoinCountLabel.text) && string.IsNullOrEmpty(rank[2].m_RankLabel.text));
 	}
 
 	[Fact]
