@@ -24,6 +24,7 @@ public class SeizerDeployProperty
     [XmlAttribute("DefenceTowerTriggerID")]
     public string DefenceTowerTriggerID;
 
+    [XmlIgnore]
     public List<int> MonsterTriggerList
     {
         get
@@ -44,6 +45,7 @@ public class SeizerDeployProperty
         }
     }
 
+    [XmlIgnore]
     public List<int> GuardianTriggerList
     {
         get
@@ -62,6 +64,7 @@ public class SeizerDeployProperty
         }
     }
 
+    [XmlIgnore]
     public List<int> DefenceTowerTriggerList
     {
         get
