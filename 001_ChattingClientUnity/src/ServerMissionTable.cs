@@ -223,6 +223,7 @@ public class MissionMonsterProperty
     /// This list is also cached on first access. It holds the six rates in order
     /// SELECT_RATE..SELECT_RATE6.
     /// </summary>
+    [XmlIgnore]
     public List<int> SelectRateList
     {
         get
