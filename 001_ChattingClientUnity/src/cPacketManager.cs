@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Reflection;
+using System.Text;
 using UnityEngine;
 
 public delegate int HTTPPacketExecute(cPacket packet, string jsonpacket);
@@ -12,8 +14,10 @@ public delegate int HTTPPacketExecute(cPacket packet, string jsonpacket);
 /// GameAPP object beside cLinkManager; every cPacket class is added there as a component in Awake.
 /// A request is an HTTP POST of the protobuf payload to server + PacketUrl with the headers
 /// PacketID and ResultPacketID; the answer body is the result payload, and its ResultPacketID
-/// header (or the request's) names the result packet. Answers arrive on a worker thread and are
-/// dispatched from Update, on the frame loop.
+/// header (or the request's) names the result packet. A packet without a protobuf payload travels
+/// as JSON instead (HTTPMarshall / HTTPUnmarshall), and its handlers get the JSON text; the
+/// request's content type and Accept header tell the server which form it sends and reads.
+/// Answers arrive on a worker thread and are dispatched from Update, on the frame loop.
 /// </summary>
 [AddComponentMenu("")]
 public class cPacketManager : MonoBehaviour
@@ -23,6 +27,8 @@ public class cPacketManager : MonoBehaviour
 	public static cPacketManager Instance;
 
 	static readonly HttpClient s_Http = new HttpClient();
+	const string PROTOBUF = "application/x-protobuf";
+	const string JSON = "application/json";
 
 	// GAME_SERVER_URL, when set, wins over the address given by SetServerIPAndPort.
 	string m_ServerIP = "127.0.0.1";
@@ -95,9 +101,18 @@ public class cPacketManager : MonoBehaviour
 				body = ms.ToArray();
 			}
 		}
+		else
+		{
+			JSONObject json = new JSONObject();
+			packet.HTTPMarshall(ref json);
+			body = Encoding.UTF8.GetBytes(json.ToString());
+		}
 
 		HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ServerUrl + (packet.PacketUrl ?? packet.GetType().Name));
 		request.Content = new ByteArrayContent(body);
+		request.Content.Headers.ContentType = new MediaTypeHeaderValue(payload != null ? PROTOBUF : JSON);
+		cPacket result = Allocate(packet.ResultPacketID);
+		request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(result != null && result.getPayload() == null ? JSON : PROTOBUF));
 		request.Headers.Add("PacketID", packet.PacketID.ToString());
 		request.Headers.Add("ResultPacketID", packet.ResultPacketID.ToString());
 		m_LastSent = packet;
@@ -139,7 +154,7 @@ public class cPacketManager : MonoBehaviour
 		}
 	}
 
-	// Hands one answer (result packet id, encoded result message) to its packet, handlers and panels.
+	// Hands one answer (result packet id, encoded result message or JSON text) to its packet, handlers and panels.
 	public void Receive(uint id, byte[] body)
 	{
 		cPacket packet = Allocate(id);
@@ -152,8 +167,14 @@ public class cPacketManager : MonoBehaviour
 
 		packet.PROTOClear();
 		object payload = packet.getPayload();
-		// An empty body is an empty message: merging it changes nothing.
-		if (payload != null && body.Length > 0)
+		string json = string.Empty;
+		// An empty body is an empty message: merging it changes nothing; as JSON it is an empty object.
+		if (payload == null)
+		{
+			json = body.Length > 0 ? Encoding.UTF8.GetString(body) : "{}";
+			packet.HTTPUnmarshall(new JSONObject(json));
+		}
+		else if (body.Length > 0)
 		{
 			using (MemoryStream ms = new MemoryStream(body))
 				m_Serializer.Deserialize(ms, payload, payload.GetType());
@@ -170,7 +191,7 @@ public class cPacketManager : MonoBehaviour
 
 		HTTPPacketExecute handle = StaticHandle(packet.GetType());
 		if (handle != null)
-			handle(packet, string.Empty);
+			handle(packet, json);
 		else
 		{
 			string func = "On" + packet.GetType().Name.Substring(4);
@@ -185,7 +206,7 @@ public class cPacketManager : MonoBehaviour
 			{
 				UnityEngine.Object target = h.Target as UnityEngine.Object;
 				if (h.Target is UnityEngine.Object && target == null) continue;
-				h(packet, string.Empty);
+				h(packet, json);
 			}
 		}
 

@@ -64,8 +64,9 @@ public class PacketTests
 		return body.ToArray();
 	}
 
-	// The scene's WindowManager with its modal window and a one-button dialog holding a message label.
-	static List<GameObject> Windows()
+	// The scene's WindowManager with its modal window and its dialogs (a one-button one unless others are
+	// named), each holding a message label.
+	internal static List<GameObject> Windows(params ModalType[] dialogs)
 	{
 		List<GameObject> made = new List<GameObject>();
 		GameObject root = new GameObject("WindowManager");
@@ -74,12 +75,15 @@ public class PacketTests
 		GameObject camera = new GameObject("ModalCamera");
 		camera.transform.parent = modal.transform;
 		camera.AddComponent<Camera>();
-		while (modal.m_ModalList.Count <= (int)ModalType.ModalType_TemplateOneButton)
-			modal.m_ModalList.Add(null);
-		GameObject dialog = new GameObject("TemplateOneButton");
-		dialog.transform.parent = modal.transform;
-		new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = dialog.transform;
-		modal.m_ModalList[(int)ModalType.ModalType_TemplateOneButton] = dialog;
+		foreach (ModalType type in dialogs.Length > 0 ? dialogs : new[] { ModalType.ModalType_TemplateOneButton })
+		{
+			while (modal.m_ModalList.Count <= (int)type)
+				modal.m_ModalList.Add(null);
+			GameObject dialog = new GameObject(type.ToString());
+			dialog.transform.parent = modal.transform;
+			new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = dialog.transform;
+			modal.m_ModalList[(int)type] = dialog;
+		}
 		WindowManager manager = root.AddComponent<WindowManager>();
 		manager.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
 		manager.MainUICamera = new GameObject("MainUICamera").AddComponent<UICamera>();

@@ -59,7 +59,8 @@ static class Title
 		ResourceManager.Instance.m_resourceMap["resources/ui/loadingtimerpanel"] = panel;
 	}
 
-	static T SceneObject<T>(string name) where T : Component
+	// A scene object with its script, whose object and component fields point at children of their names.
+	internal static T SceneObject<T>(string name) where T : Component
 	{
 		GameObject go = new GameObject(name);
 		go.SetActive(false);
