@@ -7,14 +7,17 @@ using UnityEngine;
 public static class GameHost
 {
 	// The start scene's roots: "GameAPP" with the components Main, cLinkManager and cPacketManager take from it
-	// and the ChatClient the login and pause use,
-	// "ResourceManager", which the tables load through, and "PlatformHelper", whose Awake the platform calls need.
+	// and the ChatClient the login and pause use, and "ResourceManager", which the tables load through.
+	// "PlatformHelper", whose Awake the platform calls need, is GameAPP's child, found by its name: it keeps
+	// the player's values over level loads, as GameAPP alone is kept (Main's DontDestroyOnLoad).
 	// cPacketManager comes first (its Awake adds the packets), StateMachine before Main (Main.Awake takes it).
 	public static GameObject BuildStartScene()
 	{
 		new GameObject("ResourceManager").AddComponent<ResourceManager>();
-		new GameObject("PlatformHelper").AddComponent<PlatformHelper>();
 		GameObject app = new GameObject("GameAPP");
+		GameObject platform = new GameObject("PlatformHelper");
+		platform.transform.parent = app.transform;
+		platform.AddComponent<PlatformHelper>();
 		app.AddComponent<cPacketManager>();
 		app.AddComponent<StateMachine>();
 		app.AddComponent<cLinkManager>();

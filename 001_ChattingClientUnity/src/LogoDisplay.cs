@@ -538,6 +538,8 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
         // The market flag passed to the purchase manager is true unless realMarket is 1.
         SingletonMonoBehaviourWithName<IAPManager>.Instance.CreateIAP(LoadCDNConfigJSON.Instance.GetData().realMarket != 1);
         cLinkManager.Instance._UserUID = userID_;
+        cPacketManager.Instance.GetUserInfoResult().UID = userID_;
+        cPacketManager.Instance.GetUserInfoResult().KaoNickName = strNickName_;
         cLinkManager.Instance.OnConnectionGameServer();
         ShowSequenceNoticeBar(true, Table<InGameMessageTable, GameMessage>.GetProperty("LOGODISPLAY_RECEIVING_FRIENDINFOS").text);
         Main.Instance.SetNickName(strNickName_);

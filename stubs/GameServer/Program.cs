@@ -8,10 +8,14 @@ using System.Text;
 // and a request whose result packet reads JSON says so in its Accept header. The answer carries the
 // same ResultPacketID header and an empty message: an empty body, which the client decodes as a result
 // message with default fields (result code 0), or the empty JSON object {} when the client reads JSON.
-// No data is made up.
+// No data is made up. Like a licence server, it refuses the app's secure-code checks (the APK and IPA
+// checks, whose result is the secure-code auth result).
 // Usage: GameServer [port]   (default 7100, on 127.0.0.1)
 static class Program
 {
+	const string SECURE_CODE_AUTH_RESULT = "3920";	// ePacketID.PKT_GetMarbleSecureCodeAuthResult
+	// Proto_GetMarbleSecureCodeAuthResult { resultCode = 2 }: field 1, zigzag varint 4 (FAILURE_SECURE_AUTH_FAIL).
+	static readonly byte[] s_Refused = { 0x08, 0x04 };
 	static readonly byte[] s_EmptyJson = Encoding.UTF8.GetBytes("{}");
 
 	static void Main(string[] args)
@@ -34,11 +38,13 @@ static class Program
 			else
 			{
 				response.AddHeader("ResultPacketID", resultId);
-				if (Array.Exists(request.AcceptTypes ?? new string[0], t => t.StartsWith("application/json")))
+				if (resultId == SECURE_CODE_AUTH_RESULT)
+					body = s_Refused;
+				else if (Array.Exists(request.AcceptTypes ?? new string[0], t => t.StartsWith("application/json")))
 					body = s_EmptyJson;
 				response.ContentType = body == s_EmptyJson ? "application/json" : "application/x-protobuf";
 			}
-			Console.WriteLine(request.HttpMethod + " " + request.Url.AbsolutePath + " PacketID=" + request.Headers["PacketID"] + " (" + request.ContentType + ") -> " + (resultId ?? "400"));
+			Console.WriteLine(request.HttpMethod + " " + request.Url.AbsolutePath + " PacketID=" + request.Headers["PacketID"] + " (" + request.ContentType + ") -> " + (resultId ?? "400") + (body == s_Refused ? " refused" : string.Empty));
 			response.ContentLength64 = body.Length;
 			response.OutputStream.Write(body, 0, body.Length);
 			response.Close();

@@ -20,7 +20,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void TitleLoginIsFollowedByTheUserConfirmAndTheUserInfo()
+	public void TitleLoginGoesOnToCharacterSelectAndTheGameStartsWithTheLoginNicknameAndTheUsersGold()
 	{
 		Title.Run();
 
@@ -32,6 +32,12 @@ public class PacketTests
 		Assert.Equal("CharacterSelectState", Title.StateAfterLogin);
 		// The stand-in's user has no character yet, so character select sends it on to making one.
 		Assert.Equal(DCSceneLoader.SELECT_SCENE_NAME, Title.LevelAfterLogin);
+		// With a character it starts the game: the login's nickname, also in chat, and the user's gold and gem last.
+		Assert.Equal(DCSceneLoader.MAIN_SCENE_NAME, Title.LevelInGame);
+		Assert.Equal(Title.NICKNAME, Title.NickNameInGame);
+		Assert.Equal(Title.NICKNAME, Title.ChatNameInGame);
+		Assert.Equal(123456u, Title.GoldInGame);
+		Assert.Equal(789u, Title.GemInGame);
 	}
 
 	[Fact]

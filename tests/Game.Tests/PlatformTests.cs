@@ -7,15 +7,22 @@ using Xunit;
 // The title scene, run once for the tests that need it, with its objects as the scene holds them:
 // "LogoDisplay" and "DownLoaderManager" (their object fields pointing at children), the PlatformHelper,
 // GameAPP's ChatClient and the loading panel prefab. It goes from the logo through the settings files
-// and the guest sign-in to the start button, which logs in to the game server; what came back is kept.
+// and the guest sign-in to the start button, which logs in to the game server. The stand-in refuses the
+// app check; behind it, the login answer with the user's nickname and the check passed are the test's
+// own. Character select then gets the user's data with a character, gold and gem, and starts the game;
+// what came back is kept.
 static class Title
 {
+	public const string NICKNAME = "Tester";
 	public static LogoDisplay Logo;
 	public static string GuestID;
 	public static string LoginKey;
 	public static readonly Dictionary<ePacketID, cPacket> Answers = new Dictionary<ePacketID, cPacket>();
+	public static bool AppCheckRefused;
 	public static string StateAfterLogin;
 	public static string LevelAfterLogin;
+	public static string LevelInGame, NickNameInGame, ChatNameInGame;
+	public static uint GoldInGame, GemInGame;
 
 	public static LogoDisplay Run()
 	{
@@ -27,7 +34,7 @@ static class Title
 		Logo = SceneObject<LogoDisplay>("LogoDisplay");
 		// Kept over level loads: its OnDestroy destroys every object, GameAPP too.
 		Object.DontDestroyOnLoad(Logo.gameObject);
-		foreach (ePacketID id in new[] { ePacketID.PKT_LoginMobileResult, ePacketID.PKT_UserConfirmResult, ePacketID.PKT_GetGameBuddyListResult, ePacketID.PKT_GetUserInfoResult })
+		foreach (ePacketID id in new[] { ePacketID.PKT_LoginMobileResult, ePacketID.PKT_GetMarbleSecureCodeAuthResult, ePacketID.PKT_UserConfirmResult, ePacketID.PKT_GetGameBuddyListResult, ePacketID.PKT_GetUserInfoResult })
 		{
 			ePacketID key = id;
 			cPacketManager.Instance.AddHandler((uint)id, (packet, json) => { Answers[key] = packet; return 0; });
@@ -36,14 +43,52 @@ static class Title
 		StartedProgram.RunUntil(() => Logo.btnGameStart.activeSelf, 2000);
 		GuestID = PlatformHelper.Instance.GetPlayerID();
 		Logo.gameObject.SendMessage("OnGameStart");
-		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_UserConfirmResult) && Answers.ContainsKey(ePacketID.PKT_GetUserInfoResult));
+		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_GetMarbleSecureCodeAuthResult), 2000);
 		LoginKey = cPacketManager.Instance.Allocate<PKT_LoginMobile>((uint)ePacketID.PKT_LoginMobile).payload.playerKey;
+		AppCheckRefused = ((PKT_GetMarbleSecureCodeAuthResult)Answers[ePacketID.PKT_GetMarbleSecureCodeAuthResult]).ResultCode != 0 && !Answers.ContainsKey(ePacketID.PKT_UserConfirmResult);
+
+		// Behind the check: the user's login answer (checked, and refused, again), then the check passed.
+		Answers.Remove(ePacketID.PKT_GetMarbleSecureCodeAuthResult);
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_LoginMobileResult, PacketTests.Encode(new Proto_LoginMobileResult { userUID = 1001, nickName = NICKNAME }));
+		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_GetMarbleSecureCodeAuthResult), 2000);
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetMarbleSecureCodeAuthResult, PacketTests.Encode(new Proto_GetMarbleSecureCodeAuthResult()));
+		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_UserConfirmResult) && Answers.ContainsKey(ePacketID.PKT_GetUserInfoResult), 2000);
 		StateAfterLogin = Main.Instance.Machine.GetCurrentState(StateGroupType.Game).GetType().Name;
 		LevelAfterLogin = Application.loadedLevelName;
 
-		// Back to the title, where the program starts, for the other tests.
+		// The select scene's windows and the loading screen (kept over loads, as its prefab is); the user's
+		// data with a character: character select starts the game.
+		List<GameObject> windows = PacketTests.Windows();
+		GameObject loading = new GameObject("loadingUI");
+		DCSceneLoader loader = loading.AddComponent<DCSceneLoader>();
+		loading.AddComponent<UIPanel>();
+		loader.m_Tip = NGUITools.AddChild(loading).AddComponent<UILabel>();
+		loader.m_DefaultObject = NGUITools.AddChild(loading);
+		loader.m_PetloadingObject = NGUITools.AddChild(loading);
+		loader.m_FullImageObject = NGUITools.AddChild(loading);
+		Object.DontDestroyOnLoad(loading);
+		windows.Add(loading);
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetUserInfoResult, PacketTests.Encode(new Proto_GetUserInfoResult { characters = { new CharacterInfo { characterUID = 11, index = 101 } }, userInfo2Inven = new UserInfoInven { gold = 123456, gem = 789, lotteryGrade = new byte[0] } }));
+		StartedProgram.RunUntil(() => Application.loadedLevelName == DCSceneLoader.MAIN_SCENE_NAME, 2000);
+		LevelInGame = Application.loadedLevelName;
+		NickNameInGame = Main.Instance.GetRealOrSubNickName();
+		ChatNameInGame = ChatClient.Instance.MyName;
+		GoldInGame = user.Gold;
+		GemInGame = user.Gem;
+
+		// Back to the title, where the program starts, and the user's data as the stand-in gave it, for the other tests.
 		Main.Instance.GotoLogo();
 		StartedProgram.RunUntil(() => Application.loadedLevelName == DCSceneLoader.TITLE_SCENE_NAME);
+		foreach (GameObject go in windows)
+			if (go) Object.DestroyImmediate(go);
+		// The game start took character select off the selection answer; it is kept for the next selection.
+		cPacket.AddEventPanel((uint)ePacketID.PKT_SelectCharacterResult, Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_characterselect).gameObject);
+		((Proto_GetUserInfoResult)user.getPayload()).userInfo2Inven = null;
+		user.PROTOClear();
+		user.PROTOUnmarshall();
+		user.Gold = user.Gem = 0;
+		user.LeaderCharacterUID = 0;
 		return Logo;
 	}
 
@@ -82,13 +127,14 @@ static class Title
 public class PlatformTests
 {
 	[Fact]
-	public void TitleSignsInAsAGuestAndGoesOnToTheGameLogin()
+	public void TitleSignsInAsAGuestAndTheGameLoginStopsAtTheRefusedAppCheck()
 	{
 		Title.Run();
 
 		Assert.StartsWith("guest", Title.GuestID);
 		Assert.Equal(Title.GuestID, Title.LoginKey);
 		Assert.True(Title.Answers.ContainsKey(ePacketID.PKT_LoginMobileResult));
+		Assert.True(Title.AppCheckRefused);
 	}
 
 	[Fact]
