@@ -47,8 +47,9 @@ static class Title
 		LoginKey = cPacketManager.Instance.Allocate<PKT_LoginMobile>((uint)ePacketID.PKT_LoginMobile).payload.playerKey;
 		AppCheckRefused = ((PKT_GetMarbleSecureCodeAuthResult)Answers[ePacketID.PKT_GetMarbleSecureCodeAuthResult]).ResultCode != 0 && !Answers.ContainsKey(ePacketID.PKT_UserConfirmResult);
 
-		// Behind the check: the user's login answer (checked, and refused, again), then the check passed.
-		Answers.Remove(ePacketID.PKT_GetMarbleSecureCodeAuthResult);
+		// Behind the check: the user's login answer (checked, and refused, again), then the check passed;
+		// only the answers from here on count (one another test asked for may have come in meanwhile).
+		Answers.Clear();
 		cPacketManager.Instance.Receive((uint)ePacketID.PKT_LoginMobileResult, PacketTests.Encode(new Proto_LoginMobileResult { userUID = 1001, nickName = NICKNAME }));
 		StartedProgram.RunUntil(() => Answers.ContainsKey(ePacketID.PKT_GetMarbleSecureCodeAuthResult), 2000);
 		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetMarbleSecureCodeAuthResult, PacketTests.Encode(new Proto_GetMarbleSecureCodeAuthResult()));
