@@ -140,16 +140,16 @@ public class cPacketManager : MonoBehaviour
 		SendProto(packet != null && packet.ResultPacketID != 0 ? packet : m_LastSent);
 	}
 
+	// Hands on the answers that were in when the frame began; one that comes in meanwhile (to a request
+	// a handler sent) waits for the next frame, so the scripts that request added have started by then.
 	void Update()
 	{
-		while (true)
+		int count;
+		lock (m_Answers) count = m_Answers.Count;
+		for (; count > 0; count--)
 		{
 			KeyValuePair<uint, byte[]> answer;
-			lock (m_Answers)
-			{
-				if (m_Answers.Count == 0) return;
-				answer = m_Answers.Dequeue();
-			}
+			lock (m_Answers) answer = m_Answers.Dequeue();
 			Receive(answer.Key, answer.Value);
 		}
 	}
