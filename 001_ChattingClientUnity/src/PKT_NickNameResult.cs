@@ -24,4 +24,11 @@ public class PKT_NickNameResult : cProtoPacket<Proto_CreateNickNameResult>
 	public override int getResultCode() { return payload.resultCode; }
 
 	public override List<NotifyInfo> GetNotifyList() { return payload.notifyList; }
+
+	// The options screen reads the answer in OnNickNameResultHandler.
+	public static int HTTPHandle(cPacket packet, string jsonpacket)
+	{
+		cPacket.ActionEventPanel(packet.PacketID, "OnNickNameResultHandler");
+		return 0;
+	}
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using net.fenreto.dreamc.proto;
 using UnityEngine;
 using Xunit;
@@ -59,7 +61,87 @@ public class PacketTests
 		{
 			((Proto_UserWithdrawResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UserWithdrawResult).getPayload()).resultCode = 0;
 			foreach (GameObject go in made)
-				Object.DestroyImmediate(go);
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void TheOptionsScreenRefusesAShortNicknameAndTakesAnAcceptedOneWhenItsAnswerComes()
+	{
+		// After the login: the options screen on its social tab, the top bar and the nickname dialogs.
+		Title.Run();
+		List<GameObject> made = Windows(ModalType.ModalType_NickName, ModalType.ModalType_NewOK, ModalType.ModalType_NewOKNO);
+		UIModalNickName input = WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_NickName).AddComponent<UIModalNickName>();
+		input.inputNickNameLabel = input.GetComponentInChildren<UILabel>();
+		UIButtonMessage ok = NGUITools.AddChild(input.gameObject).AddComponent<UIButtonMessage>();
+		ok.functionName = "OnBtnNickNameOkClick";
+		GameObject bar = new GameObject("TopinfoPanel");
+		bar.SetActive(false);
+		bar.AddComponent<TopinfoPanel>().enabled = false;
+		Fill(bar.GetComponent<TopinfoPanel>(), bar);
+		bar.SetActive(true);
+		GameObject screen = new GameObject("GameOptionUI");
+		screen.SetActive(false);
+		GameOptionUISequence options = screen.AddComponent<GameOptionUISequence>();
+		Fill(options, screen);
+		options.CurrentTab = GameOptionUIState.TABTYPE.SOCIAL;
+		screen.SetActive(true);
+		made.Add(bar);
+		made.Add(screen);
+		try
+		{
+			StartedProgram.RunUntil(() => false, 1);
+			screen.SendMessage("OnBtnChangeNickName");
+			input.inputNickNameLabel.text = "a";
+			ok.SendMessage("OnClick");
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("BAD_NICK_NAME").text, Label(ModalType.ModalType_NewOK));
+
+			screen.SendMessage("OnBtnChangeNickName");
+			input.inputNickNameLabel.text = "Hero";
+			ok.SendMessage("OnClick");
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("QUESTION_NICK_NAME").text, "Hero"), Label(ModalType.ModalType_NewOKNO));
+			WindowManager.Instance.Modalbase.SendMessage("OnOK");
+			// The answer reaches the screen, which takes the nickname.
+			Assert.True(StartedProgram.RunUntil(() => Main.Instance.GetRealNickName() == "Hero"));
+			Assert.Equal("Hero", options.m_Tab3UI.nickLabel.text);
+			Assert.Equal("Hero", ChatClient.Instance.MyName);
+		}
+		finally
+		{
+			Main.Instance.SetNickName(Title.NICKNAME);
+			ChatClient.Instance.UpdateNickName();
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	static string Label(ModalType dialog)
+	{
+		return WindowManager.Instance.Modalbase.GetModal(dialog).GetComponentInChildren<UILabel>().text;
+	}
+
+	// A prefab's script with its object fields, lists of four and inner parts pointing at children.
+	static void Fill(object script, GameObject root)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		{
+			Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			if (type.IsNested && type.IsSerializable && type.IsClass)
+			{
+				object part = Activator.CreateInstance(type);
+				Fill(part, root);
+				f.SetValue(script, part);
+				continue;
+			}
+			if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+				continue;
+			Array parts = Array.CreateInstance(type, 4);
+			for (int i = 0; i < parts.Length; i++)
+			{
+				GameObject child = NGUITools.AddChild(root);
+				parts.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
+			}
+			f.SetValue(script, f.FieldType.IsArray ? parts : parts.GetValue(0));
 		}
 	}
 
