@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using net.fenreto.dreamc.proto;
 using UnityEngine;
 using Xunit;
@@ -20,7 +22,7 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void TitleLoginIsFollowedByTheUserConfirmAndTheUserInfo()
+	public void TitleLoginGoesOnToCharacterSelectAndTheGameStartsWithTheLoginNicknameAndTheUsersGold()
 	{
 		Title.Run();
 
@@ -32,6 +34,12 @@ public class PacketTests
 		Assert.Equal("CharacterSelectState", Title.StateAfterLogin);
 		// The stand-in's user has no character yet, so character select sends it on to making one.
 		Assert.Equal(DCSceneLoader.SELECT_SCENE_NAME, Title.LevelAfterLogin);
+		// With a character it starts the game: the login's nickname, also in chat, and the user's gold and gem last.
+		Assert.Equal(DCSceneLoader.MAIN_SCENE_NAME, Title.LevelInGame);
+		Assert.Equal(Title.NICKNAME, Title.NickNameInGame);
+		Assert.Equal(Title.NICKNAME, Title.ChatNameInGame);
+		Assert.Equal(123456u, Title.GoldInGame);
+		Assert.Equal(789u, Title.GemInGame);
 	}
 
 	[Fact]
@@ -53,7 +61,87 @@ public class PacketTests
 		{
 			((Proto_UserWithdrawResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UserWithdrawResult).getPayload()).resultCode = 0;
 			foreach (GameObject go in made)
-				Object.DestroyImmediate(go);
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
+	public void TheOptionsScreenRefusesAShortNicknameAndTakesAnAcceptedOneWhenItsAnswerComes()
+	{
+		// After the login: the options screen on its social tab, the top bar and the nickname dialogs.
+		Title.Run();
+		List<GameObject> made = Windows(ModalType.ModalType_NickName, ModalType.ModalType_NewOK, ModalType.ModalType_NewOKNO);
+		UIModalNickName input = WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_NickName).AddComponent<UIModalNickName>();
+		input.inputNickNameLabel = input.GetComponentInChildren<UILabel>();
+		UIButtonMessage ok = NGUITools.AddChild(input.gameObject).AddComponent<UIButtonMessage>();
+		ok.functionName = "OnBtnNickNameOkClick";
+		GameObject bar = new GameObject("TopinfoPanel");
+		bar.SetActive(false);
+		bar.AddComponent<TopinfoPanel>().enabled = false;
+		Fill(bar.GetComponent<TopinfoPanel>(), bar);
+		bar.SetActive(true);
+		GameObject screen = new GameObject("GameOptionUI");
+		screen.SetActive(false);
+		GameOptionUISequence options = screen.AddComponent<GameOptionUISequence>();
+		Fill(options, screen);
+		options.CurrentTab = GameOptionUIState.TABTYPE.SOCIAL;
+		screen.SetActive(true);
+		made.Add(bar);
+		made.Add(screen);
+		try
+		{
+			StartedProgram.RunUntil(() => false, 1);
+			screen.SendMessage("OnBtnChangeNickName");
+			input.inputNickNameLabel.text = "a";
+			ok.SendMessage("OnClick");
+			Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("BAD_NICK_NAME").text, Label(ModalType.ModalType_NewOK));
+
+			screen.SendMessage("OnBtnChangeNickName");
+			input.inputNickNameLabel.text = "Hero";
+			ok.SendMessage("OnClick");
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("QUESTION_NICK_NAME").text, "Hero"), Label(ModalType.ModalType_NewOKNO));
+			WindowManager.Instance.Modalbase.SendMessage("OnOK");
+			// The answer reaches the screen, which takes the nickname.
+			Assert.True(StartedProgram.RunUntil(() => Main.Instance.GetRealNickName() == "Hero"));
+			Assert.Equal("Hero", options.m_Tab3UI.nickLabel.text);
+			Assert.Equal("Hero", ChatClient.Instance.MyName);
+		}
+		finally
+		{
+			Main.Instance.SetNickName(Title.NICKNAME);
+			ChatClient.Instance.UpdateNickName();
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	static string Label(ModalType dialog)
+	{
+		return WindowManager.Instance.Modalbase.GetModal(dialog).GetComponentInChildren<UILabel>().text;
+	}
+
+	// A prefab's script with its object fields, lists of four and inner parts pointing at children.
+	static void Fill(object script, GameObject root)
+	{
+		foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		{
+			Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			if (type.IsNested && type.IsSerializable && type.IsClass)
+			{
+				object part = Activator.CreateInstance(type);
+				Fill(part, root);
+				f.SetValue(script, part);
+				continue;
+			}
+			if (type != typeof(GameObject) && !typeof(Component).IsAssignableFrom(type))
+				continue;
+			Array parts = Array.CreateInstance(type, 4);
+			for (int i = 0; i < parts.Length; i++)
+			{
+				GameObject child = NGUITools.AddChild(root);
+				parts.SetValue(type == typeof(GameObject) ? (object)child : child.AddComponent(type), i);
+			}
+			f.SetValue(script, f.FieldType.IsArray ? parts : parts.GetValue(0));
 		}
 	}
 
@@ -64,8 +152,9 @@ public class PacketTests
 		return body.ToArray();
 	}
 
-	// The scene's WindowManager with its modal window and a one-button dialog holding a message label.
-	static List<GameObject> Windows()
+	// The scene's WindowManager with its modal window and its dialogs (a one-button one unless others are
+	// named), each holding a message label.
+	internal static List<GameObject> Windows(params ModalType[] dialogs)
 	{
 		List<GameObject> made = new List<GameObject>();
 		GameObject root = new GameObject("WindowManager");
@@ -74,12 +163,15 @@ public class PacketTests
 		GameObject camera = new GameObject("ModalCamera");
 		camera.transform.parent = modal.transform;
 		camera.AddComponent<Camera>();
-		while (modal.m_ModalList.Count <= (int)ModalType.ModalType_TemplateOneButton)
-			modal.m_ModalList.Add(null);
-		GameObject dialog = new GameObject("TemplateOneButton");
-		dialog.transform.parent = modal.transform;
-		new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = dialog.transform;
-		modal.m_ModalList[(int)ModalType.ModalType_TemplateOneButton] = dialog;
+		foreach (ModalType type in dialogs.Length > 0 ? dialogs : new[] { ModalType.ModalType_TemplateOneButton })
+		{
+			while (modal.m_ModalList.Count <= (int)type)
+				modal.m_ModalList.Add(null);
+			GameObject dialog = new GameObject(type.ToString());
+			dialog.transform.parent = modal.transform;
+			new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = dialog.transform;
+			modal.m_ModalList[(int)type] = dialog;
+		}
 		WindowManager manager = root.AddComponent<WindowManager>();
 		manager.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
 		manager.MainUICamera = new GameObject("MainUICamera").AddComponent<UICamera>();
