@@ -72,26 +72,7 @@ public class QuestTests : IDisposable
 		GameObject dialogs = modalWindow.controll[0].gameObject;
 		m_emptyPet = Dialog(modal, dialogs, ModalType.ModalType_EmptyPet).AddComponent<UIModalEmptyPet>();
 		GameObject alarm = Dialog(modal, dialogs, ModalType.ModalType_NpcAlram);
-		m_alarm = alarm.AddComponent<AlramNpcPopup>();
-		m_alarm.m_WarningSound = "Warning";
-		m_alarm.m_Anchor = alarm.AddComponent<UIAnchor>();
-		m_alarm.m_NpcImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		m_alarm.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		m_alarm.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		GameObject shop = NGUITools.AddChild(alarm);
-		shop.SetActive(false);
-		m_alarm.m_ShopIcon = shop.AddComponent<UINewShopIcon>();
-		m_alarm.m_ShopIcon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_BuyBtn = NGUITools.AddChild(shop) };
-		m_alarm.m_DescImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_UIReposition = alarm.AddComponent<UIRepositionScript>();
-		m_alarm.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_BtnGoto = NGUITools.AddChild(alarm);
-		m_alarm.m_BtnConfirm = NGUITools.AddChild(alarm);
-		m_alarm.m_UniqueObj = NGUITools.AddChild(alarm);
-		m_alarm.m_MissionObj = NGUITools.AddChild(alarm);
-		m_alarm.m_FirstRewardObj = NGUITools.AddChild(alarm);
-		m_alarm.m_ItemRewardObj = NGUITools.AddChild(alarm);
+		m_alarm = SocialTests.AlarmPopup(alarm);
 		m_windows.windows = new List<Window> { main, modalWindow };
 		WindowManager.m_instance = m_windows;
 		if (IngamePlay.Instance == null)

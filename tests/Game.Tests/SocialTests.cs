@@ -37,27 +37,7 @@ public class SocialTests : IDisposable
 		m_okText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOK));
 		m_okNoText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOKNO));
 		GameObject alarm = Dialog(dialogs, ModalType.ModalType_NpcAlram);
-		m_alarm = alarm.AddComponent<AlramNpcPopup>();
-		m_alarm.m_WarningSound = "Warning";
-		m_alarm.m_congratulationSound = "Congratulation";
-		m_alarm.m_Anchor = alarm.AddComponent<UIAnchor>();
-		m_alarm.m_NpcImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		m_alarm.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		m_alarm.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
-		GameObject shop = NGUITools.AddChild(alarm);
-		shop.SetActive(false);
-		m_alarm.m_ShopIcon = shop.AddComponent<UINewShopIcon>();
-		m_alarm.m_ShopIcon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_BuyBtn = NGUITools.AddChild(shop) };
-		m_alarm.m_DescImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_UIReposition = alarm.AddComponent<UIRepositionScript>();
-		m_alarm.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
-		m_alarm.m_BtnGoto = NGUITools.AddChild(alarm);
-		m_alarm.m_BtnConfirm = NGUITools.AddChild(alarm);
-		m_alarm.m_UniqueObj = NGUITools.AddChild(alarm);
-		m_alarm.m_MissionObj = NGUITools.AddChild(alarm);
-		m_alarm.m_FirstRewardObj = NGUITools.AddChild(alarm);
-		m_alarm.m_ItemRewardObj = NGUITools.AddChild(alarm);
+		m_alarm = AlarmPopup(alarm);
 		windows.windows = new List<Window> { main, modal };
 		windows.MainUICamera = main.controll[0];
 		WindowManager.m_instance = windows;
@@ -115,6 +95,33 @@ public class SocialTests : IDisposable
 	void PressOK()
 	{
 		m_modal.gameObject.SendMessage("OnOK");
+	}
+
+	// The NPC alarm popup as the modal window's dialog holds it: its labels, images, buttons and parts.
+	public static AlramNpcPopup AlarmPopup(GameObject alarm)
+	{
+		AlramNpcPopup popup = alarm.AddComponent<AlramNpcPopup>();
+		popup.m_WarningSound = "Warning";
+		popup.m_congratulationSound = "Congratulation";
+		popup.m_Anchor = alarm.AddComponent<UIAnchor>();
+		popup.m_NpcImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		popup.m_CommentLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		popup.m_BtnTextLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		popup.m_ConfirmLabel = NGUITools.AddChild(alarm).AddComponent<UILabel>();
+		GameObject shop = NGUITools.AddChild(alarm);
+		shop.SetActive(false);
+		popup.m_ShopIcon = shop.AddComponent<UINewShopIcon>();
+		popup.m_ShopIcon.m_BaseInfo = new UINewShopIcon.BaseInfoObj { m_BuyBtn = NGUITools.AddChild(shop) };
+		popup.m_DescImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		popup.m_UIReposition = alarm.AddComponent<UIRepositionScript>();
+		popup.m_BigImage = NGUITools.AddChild(alarm).AddComponent<UISprite>();
+		popup.m_BtnGoto = NGUITools.AddChild(alarm);
+		popup.m_BtnConfirm = NGUITools.AddChild(alarm);
+		popup.m_UniqueObj = NGUITools.AddChild(alarm);
+		popup.m_MissionObj = NGUITools.AddChild(alarm);
+		popup.m_FirstRewardObj = NGUITools.AddChild(alarm);
+		popup.m_ItemRewardObj = NGUITools.AddChild(alarm);
+		return popup;
 	}
 
 	static string InGame(string name, params object[] args)
