@@ -11,7 +11,7 @@ public class MessageTests
 	{
 		List<GameObject> made = new List<GameObject>();
 		if (WindowManager.Instance == null)
-			made.Add(Windows());
+			made.AddRange(PacketTests.Windows(ModalType.ModalType_NewOK));
 		GameObject window = new GameObject("Guild_Creat");
 		GuildCreateSequence form = window.AddComponent<GuildCreateSequence>();
 		form.m_LabelGuildName = window.AddComponent<UIInput>();
@@ -47,8 +47,7 @@ public class MessageTests
 	public void AnEquippedPetPickedForCombiningOpensTheUnequipDialog()
 	{
 		WindowManager before = WindowManager.m_instance;
-		GameObject root = Windows();
-		WindowManager.m_instance = root.GetComponent<WindowManager>();
+		List<GameObject> made = PacketTests.Windows();
 		// The unequip dialog as its prefab holds it: the pet's use, the message and the button.
 		UIModal modal = WindowManager.m_instance.Modalbase;
 		while (modal.m_ModalList.Count <= (int)ModalType.ModalType_PetUnEquip)
@@ -85,34 +84,13 @@ public class MessageTests
 			user.PetInventory.Remove(free);
 			user.PetInventory.Remove(equipped);
 			WindowManager.m_instance = before;
-			Object.DestroyImmediate(root);
+			foreach (GameObject go in made)
+				Object.DestroyImmediate(go);
 		}
 	}
 
 	static string ModalText()
 	{
 		return WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_NewOK).GetComponentInChildren<UILabel>().text;
-	}
-
-	// The scene's WindowManager with its modal window and an OK dialog holding a message label.
-	static GameObject Windows()
-	{
-		GameObject root = new GameObject("WindowManager");
-		UIModal modal = new GameObject("Modal").AddComponent<UIModal>();
-		modal.transform.parent = root.transform;
-		GameObject camera = new GameObject("ModalCamera");
-		camera.transform.parent = modal.transform;
-		camera.AddComponent<Camera>();
-		while (modal.m_ModalList.Count <= (int)ModalType.ModalType_NewOK)
-			modal.m_ModalList.Add(null);
-		GameObject ok = new GameObject("NewOK");
-		ok.transform.parent = modal.transform;
-		new GameObject("Label_Text").AddComponent<UILabel>().transform.parent = ok.transform;
-		modal.m_ModalList[(int)ModalType.ModalType_NewOK] = ok;
-		WindowManager manager = root.AddComponent<WindowManager>();
-		manager.windows.Add(new Window { isModal = true, controll = new List<UICamera> { camera.AddComponent<UICamera>() }, panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
-		manager.MainUICamera = new GameObject("MainUICamera").AddComponent<UICamera>();
-		manager.MainUICamera.transform.parent = root.transform;
-		return root;
 	}
 }
