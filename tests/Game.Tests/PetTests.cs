@@ -14,6 +14,7 @@ public class PetTests : IDisposable
 	readonly List<GameObject> m_made = new List<GameObject>();
 	readonly List<PetInfo> m_pets = new List<PetInfo>();
 	readonly List<PetMaterialItemInfo> m_materials = new List<PetMaterialItemInfo>();
+	readonly List<string> m_cached = new List<string>();
 	readonly uint m_gold = User.Gold;
 	readonly int m_petInvenSize = User.UserInfo2Inven.PetInvenSize;
 	readonly WindowManager m_windows = WindowManager.m_instance;
@@ -43,6 +44,7 @@ public class PetTests : IDisposable
 			if (go) UnityEngine.Object.DestroyImmediate(go);
 		}
 		WindowManager.m_instance = m_windows;
+		m_cached.ForEach(key => ResourceManager.Instance.m_resourceMap.Remove(key));
 	}
 
 	GameObject Make(string name)
@@ -104,6 +106,11 @@ public class PetTests : IDisposable
 			m_modal.m_ModalList.Add(dialog);
 		}
 		WindowManager.m_instance = windows;
+
+		// The loading overlay shown while an answer is awaited.
+		m_cached.Add("resources/ui/loadingtimerpanel");
+		ResourceManager.Instance.m_resourceMap[m_cached[m_cached.Count - 1]] = NGUITools.AddChild(Make("Loading"));
+		m_made[m_made.Count - 1].SetActive(false);
 	}
 
 	// The message the dialog of this type shows, or null while it is closed.
@@ -290,32 +297,6 @@ public class PetTests : IDisposable
 		}
 	}
 
-	[Fact]
-	public void CombineTakesOnlyAFullyGrownMaterialOfTheSameStarsAndItsPrice()
-	{
-		Lobby();
-		PetInfo main = Pet(911, 302, 10, 5);
-
-		// A material of the same stars at maximum level and enchant is taken.
-		Assert.True(PetManager.IsCombinePossibleMaterialPet(main, Pet(912, 301, 10, 5), true));
-		Assert.Null(Shown(ModalType.ModalType_NewOK));
-
-		// One below the maximum level, or of other stars, is refused with the reason.
-		Assert.False(PetManager.IsCombinePossibleMaterialPet(main, Pet(913, 301, 9, 5), true));
-		Assert.Equal(Message("PET_COMBINENO1"), Shown(ModalType.ModalType_NewOK));
-		Assert.False(PetManager.IsCombinePossibleMaterialPet(main, Pet(914, 303, 10, 5), true));
-		Assert.Equal(Message("PET_COMBINENO4"), Shown(ModalType.ModalType_NewOK));
-
-		// The combine button asks for a material first, then the price of the main pet's stars.
-		int price = PetCombinedPriceTable.GetPrice(Table<PetTable, PetProperty>.GetProperty(main.PetIndex).Star);
-		Assert.False(PetManager.IsMaterialPet(null, price));
-		Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
-		User.Gold = (uint)price - 1;
-		Assert.False(PetManager.IsMaterialPet(main, price));
-		User.Gold = (uint)price;
-		Assert.True(PetManager.IsMaterialPet(main, price));
-	}
-
 	// The pet list of the pet screens, with its count label and its scroll view (a panel whose
 	// rows are made from the row prefab under its grid), showing the player's pets.
 	PetIconScrollView PetList()
@@ -397,29 +378,342 @@ public class PetTests : IDisposable
 		}
 	}
 
+	// A pet screen's prefab ("GameSquence/<name>") as the game loads it: root / camera / panel with
+	// the screen, its pet list, the two model places and the cameras that see the models, under an
+	// inactive holder so that as an asset it runs nothing.
+	T PetScreenPrefab<T>(string name, out GameObject places, out Camera nameCamera, out Camera viewCamera) where T : GameSeqence
+	{
+		GameObject holder = Make("Assets");
+		holder.SetActive(false);
+		GameObject root = NGUITools.AddChild(holder);
+		GameObject camera = NGUITools.AddChild(root);
+		camera.AddComponent<Camera>();
+		camera.AddComponent<UICamera>();
+		GameObject panel = NGUITools.AddChild(camera);
+		panel.AddComponent<UIPanel>();
+		T screen = panel.AddComponent<T>();
+		places = NGUITools.AddChild(root);
+		NGUITools.AddChild(places);
+		NGUITools.AddChild(places);
+		nameCamera = Part<Camera>(root);
+		viewCamera = Part<Camera>(root);
+		m_cached.Add("resources/ui/gamesquence/" + name.ToLower());
+		ResourceManager.Instance.m_resourceMap[m_cached[m_cached.Count - 1]] = root;
+		return screen;
+	}
+
+	// The pet list of a pet screen: its count label and its scroll view (a panel whose rows are
+	// made from the row prefab under its grid).
+	static PetIconScrollView PetListPart(GameObject parent)
+	{
+		GameObject go = NGUITools.AddChild(parent);
+		GameObject scroll = NGUITools.AddChild(go);
+		scroll.AddComponent<UIPanel>();
+		scroll.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = Part<UIRepositionScript>(scroll);
+		rows.m_ChildPrefab = NGUITools.AddChild(go);
+		PetIconScrollView list = go.AddComponent<PetIconScrollView>();
+		list.m_ScrollViewObject = scroll;
+		list.m_LabelInvenCount = Part<UILabel>(go);
+		return list;
+	}
+
+	// The slot a pet screen puts over each model place: the card with the pet's level and name, the
+	// area, type and lead marks, the arrow, the empty-slot effect and the unequip button.
+	static GameObject PetSlotPrefab(GameObject parent)
+	{
+		GameObject go = NGUITools.AddChild(parent);
+		PetEquipSlot slot = go.AddComponent<PetEquipSlot>();
+		slot.m_Arrow = NGUITools.AddChild(go);
+		slot.m_UnEquipBtn = NGUITools.AddChild(go);
+		slot.m_SlotEffect = NGUITools.AddChild(go);
+		slot.m_TypeReposition = Part<UIRepositionScript>(go);
+		slot.m_PetAreaType = Part<UISprite>(go);
+		slot.m_PetType = Part<UISprite>(go);
+		slot.m_PetHeader = Part<UISprite>(go);
+		PetCardBack card = slot.m_CardBG = Part<PetCardBack>(go);
+		card.m_NamePos = NGUITools.AddChild(card.gameObject);
+		card.m_CardBG = Part<UISprite>(card.gameObject);
+		card.m_OtherBackCard = Part<UISprite>(card.gameObject);
+		card.m_LevelName = Part<PetLevelNameExp>(card.gameObject);
+		card.m_LevelName.m_LabelLavel = Part<UILabel>(card.m_LevelName.gameObject);
+		card.m_LevelName.m_LabelName = Part<UILabel>(card.m_LevelName.gameObject);
+		card.m_LevelName.m_SpriteStar = Part<UISprite>(card.m_LevelName.gameObject);
+		return go;
+	}
+
+	// The pets' models as their bundle leaves them in the resource cache (the character table's
+	// prefab of each pet): the character with its state machine, agent and body.
+	void PetModels()
+	{
+		GameObject holder = Make("PetModels");
+		holder.SetActive(false);
+		foreach (int index in new[] { 301, 302, 303, 311 })
+		{
+			GameObject go = NGUITools.AddChild(holder);
+			go.AddComponent<NavMeshAgent>();
+			go.AddComponent<Rigidbody>();
+			go.AddComponent<CapsuleCollider>();
+			go.AddComponent<Character>().Machine = go.AddComponent<StateMachine>();
+			m_cached.Add(("Resources/" + Table<CharacterTable, CharacterProperty>.GetProperty(index).prefab).ToLower());
+			ResourceManager.Instance.m_resourceMap[m_cached[m_cached.Count - 1]] = go;
+		}
+	}
+
+	// The upgrade screen's prefab ("GameSquence/Pet_Enchant"): the current and next enchant and
+	// stats, the price, the enchant gauge, the material count, title, skill note and event timer.
+	void UpgradePrefab()
+	{
+		GameObject places;
+		Camera nameCamera, viewCamera;
+		PetUpgradeSequence screen = PetScreenPrefab<PetUpgradeSequence>("Pet_Enchant", out places, out nameCamera, out viewCamera);
+		GameObject panel = screen.gameObject;
+		screen.m_PetModelParent = places;
+		screen.m_CharacterNameCamera = nameCamera;
+		screen.m_CharacterViewCamera = viewCamera;
+		screen.m_PetSlotItem = PetSlotPrefab(places.transform.parent.gameObject);
+		screen.m_PetIconScrollView = PetListPart(panel);
+		for (int i = 0; i < 2; i++)
+		{
+			screen.m_EnchantLevel[i] = Part<UILabel>(panel);
+			screen.m_PetHP[i] = Part<UILabel>(panel);
+			screen.m_PetAttack[i] = Part<UILabel>(panel);
+			screen.m_PetDefence[i] = Part<UILabel>(panel);
+		}
+		screen.m_PriceGold = Part<UILabel>(panel);
+		screen.m_NextEnchant = NGUITools.AddChild(panel);
+		screen.m_GaugeBar = Part<AddGaugeBar>(panel);
+		screen.m_GaugeBar.m_GaugeLabel = Part<UILabel>(panel);
+		screen.m_GaugeBar.m_Gauge = new[] { Part<UISlider>(panel), Part<UISlider>(panel) };
+		screen.m_LabelInvenNopet = Part<UILabel>(panel);
+		screen.m_LabelMaterialPet = Part<UILabel>(panel);
+		screen.m_SKILLLabel = Part<UILabel>(panel);
+		screen.m_Stat_None = NGUITools.AddChild(panel);
+		screen.m_GoldReposition = Part<UIRepositionScript>(panel);
+		screen.m_Title = Part<UILabel>(panel);
+		screen.m_EventTimer = Part<AlphaTimerUI>(panel);
+	}
+
+	// Opens a pet screen from the lobby the way its button does, and takes its state off the
+	// state machine once it has started.
+	T Open<T>(Action open) where T : GameSeqence
+	{
+		open();
+		StartedProgram.RunUntil(() => false, 1);	// the screen starts on its first frame
+		T screen = (T)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
+		m_made.Add(screen.gameObject);
+		return screen;
+	}
+
+	// The game server's notices of a changed and a removed pet.
+	static NotifyInfo Modified(long uid, int index, int level, int enchant)
+	{
+		return new NotifyInfo { notifyType = NotifyType.MODIFY_PET, payload = PacketTests.Encode(new NotifyModifyPet { pet = new Pet { petUID = uid, petIndex = index, level = level, enchantLevel = enchant } }) };
+	}
+
+	static NotifyInfo Removed(long uid)
+	{
+		return new NotifyInfo { notifyType = NotifyType.REMOVE_PET, payload = PacketTests.Encode(new NotifyRemovePet { petUID = uid }) };
+	}
+
+	// What the program prints while the action runs (the platform's game logs among it).
+	static string Printed(Action action)
+	{
+		System.IO.TextWriter console = Console.Out;
+		System.IO.StringWriter printed = new System.IO.StringWriter();
+		Console.SetOut(printed);
+		try { action(); }
+		finally { Console.SetOut(console); }
+		return printed.ToString();
+	}
+
 	[Fact]
-	public void UpgradeStopsAtTheMaximumEnchantAndSkillAndChecksItsMaterials()
+	public void UpgradeFromItsScreenTakesTwoMaterialsUpToTheMaximumEnchantAndSendsThem()
 	{
 		Lobby();
+		PetModels();
+		UpgradePrefab();
 		PetManagementTable limits = NonePropertyTable<PetManagementTable>.Instacne;
 		PetInfo main = Pet(941, 301, 10, limits.PET_MAXENCHANT - 1);
-		Assert.Equal(PetUpgradeState.Upgrade_Type.ENCHANT_SKILL, PetManager.IsEnchantPossiblePet(main));
+		PetInfo[] materials = { Pet(942, 301), Pet(943, 302), Pet(944, 303), Pet(945, 302) };
+		int sent = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetEnchant, () => sent++);
+		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		try
+		{
+			PetUpgradeSequence screen = Open<PetUpgradeSequence>(() => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
+			Assert.Equal(new[] { "+4", Message("PET_ENCHANT_TITLE_01") }, new[] { screen.m_EnchantLevel[0].text, screen.m_Title.text });
 
-		// For an enchant, a material of more stars is asked about first.
-		Assert.False(PetManager.IsEnchantPossibleMaterialPet(main, Pet(942, 303), true, null, PetUpgradeState.Upgrade_Type.ENCHANT));
-		Assert.Equal(Message("PET_ENCHANT_MATERIALO1"), Shown(ModalType.ModalType_NewOKNO));
+			// Enchanting without a material is refused.
+			screen.SendMessage("OnBtnEnchant");
+			Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
 
-		// At the maximum enchant only the skill rises, and only from the same kind of pet (311 is
-		// 301 awakened).
-		main.EnchantLevel = limits.PET_MAXENCHANT;
-		Assert.Equal(PetUpgradeState.Upgrade_Type.SKILL, PetManager.IsEnchantPossiblePet(main));
-		Assert.True(PetManager.IsEnchantPossibleMaterialPet(main, Pet(943, 311), true, null, PetUpgradeState.Upgrade_Type.SKILL));
-		Assert.False(PetManager.IsEnchantPossibleMaterialPet(main, Pet(944, 302), true, null, PetUpgradeState.Upgrade_Type.SKILL));
-		Assert.Equal(Message("PET_ENCHANT_MATERIALO2"), Shown(ModalType.ModalType_NewOK));
+			// Two pets of the main pet's stars fill the enchant to its maximum, priced per material; a
+			// pet of more stars is asked about first, and a third material is refused.
+			screen.SendMessage("OnBtnPetSelect", materials[0]);
+			screen.SendMessage("OnBtnPetSelect", materials[2]);
+			Assert.Equal(Message("PET_ENCHANT_MATERIALO1"), Shown(ModalType.ModalType_NewOKNO));
+			screen.SendMessage("OnBtnPetSelect", materials[1]);
+			int price = PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_MAXENCHANT - 1).NeedGold * 2;
+			Assert.Equal(string.Format(Message("PET_MATERIALPET"), 2, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
+			Assert.Equal(new[] { "+" + limits.PET_MAXENCHANT, Message("PET_ENCHANT_TITLE_02") }, new[] { screen.m_EnchantLevel[1].text, screen.m_Title.text });
+			screen.SendMessage("OnBtnPetSelect", materials[3]);
+			Assert.Equal(Message("PET_ENCHANT_MAX_NOEQUIP"), Shown(ModalType.ModalType_NewOK));
 
-		// With the skill at its maximum too, the upgrade is refused.
+			// Without the price nothing is sent; with it the main pet and both materials go out.
+			User.Gold = (uint)price - 1;
+			screen.SendMessage("OnBtnEnchant");
+			Assert.Equal(0, sent);
+			User.Gold = (uint)price;
+			bool answered = false;
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetEnchantResult, (p, j) => { answered = true; return 0; });
+			screen.SendMessage("OnBtnEnchant");
+			IngamePlay.Instance.GameReturnBack();
+			Assert.True(StartedProgram.RunUntil(() => answered));
+			Assert.Equal(1, sent);
+			Proto_PetEnchant request = (Proto_PetEnchant)Packet<PKT_PetEnchant>(ePacketID.PKT_PetEnchant).getPayload();
+			Assert.Equal(941L, request.mainPetUID);
+			Assert.Equal(new long[] { 942, 943 }, request.materialPetUID);
+
+			// The server's answer raises the pet to its maximum and takes the materials; the enchant
+			// goes to the game log.
+			Proto_PetEnchantResult answer = new Proto_PetEnchantResult { isSuccess = true };
+			answer.notifyList.AddRange(new[] { Modified(941, 301, 10, limits.PET_MAXENCHANT), Removed(942), Removed(943) });
+			string log = Printed(() => cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetEnchantResult, PacketTests.Encode(answer)));
+			Assert.Equal(limits.PET_MAXENCHANT, main.EnchantLevel);
+			Assert.DoesNotContain(materials[0], User.PetInventory);
+			MarbleLogProperty row = NonePropertyTable<MarbleLogTable>.Instacne.GetLogProperty(e_MarbleLog.PetEnchant);
+			Assert.Contains("NMLog " + row.LogID + "/" + row.LogDetailID, log);
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
+				Main.Instance.Machine.PopState(before.Statetype);
+		}
+	}
+
+	[Fact]
+	public void UpgradeAtTheMaximumEnchantRaisesTheSkillFromTheSameKindOfPetUpToItsMaximum()
+	{
+		Lobby();
+		PetModels();
+		UpgradePrefab();
+		PetManagementTable limits = NonePropertyTable<PetManagementTable>.Instacne;
+		PetInfo main = Pet(951, 301, 10, limits.PET_MAXENCHANT);
+		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 2) };	// one below the maximum skill
+		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		try
+		{
+			PetUpgradeSequence screen = Open<PetUpgradeSequence>(() => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
+			Assert.Equal("MAX", screen.m_EnchantLevel[0].text);
+			Assert.True(screen.m_SKILLLabel.gameObject.activeSelf);
+
+			// Another kind of pet is refused; the same kind (311 is 301 awakened) is taken, at the
+			// price of the last enchant; a second one would pass the maximum skill.
+			screen.SendMessage("OnBtnPetSelect", Pet(952, 302));
+			Assert.Equal(Message("PET_ENCHANT_SAME_PET"), Shown(ModalType.ModalType_NewOK));
+			screen.SendMessage("OnBtnPetSelect", Pet(953, 311));
+			Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
+			Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_ENCHANTMATMAX - 1).NeedGold.ToString(), screen.m_PriceGold.text);
+			screen.SendMessage("OnBtnPetSelect", Pet(954, 301));
+			Assert.Equal(Message("PET_ENCHANT_SKILL_MAX_MAT"), Shown(ModalType.ModalType_NewOK));
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
+				Main.Instance.Machine.PopState(before.Statetype);
+		}
+
+		// With the skill at its maximum too, the pet's upgrade button refuses.
 		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 1) };
 		Assert.Equal(PetUpgradeState.Upgrade_Type.NONE, PetManager.IsEnchantPossiblePet(main));
 		Assert.Equal(Message("PET_UPGRADNO1"), Shown(ModalType.ModalType_NewOK));
+	}
+
+	// The combine screen's prefab ("GameSquence/Pet_Combine"): the price, the result pet's card and
+	// stats.
+	void CombinePrefab()
+	{
+		GameObject places;
+		Camera nameCamera, viewCamera;
+		PetCombineSequence screen = PetScreenPrefab<PetCombineSequence>("Pet_Combine", out places, out nameCamera, out viewCamera);
+		GameObject panel = screen.gameObject;
+		screen.m_PetModelParent = places;
+		screen.m_CharacterNameCamera = nameCamera;
+		screen.m_CharacterViewCamera = viewCamera;
+		screen.m_PetSlotItem = PetSlotPrefab(places.transform.parent.gameObject);
+		screen.m_PetIconScrollView = PetListPart(panel);
+		screen.m_LabelInvenNopet = Part<UILabel>(panel);
+		screen.m_GoldUIReposition = Part<UIRepositionScript>(panel);
+		screen.m_PriceGold = Part<UILabel>(panel);
+		screen.m_CombineProb = Part<UILabel>(panel);
+		screen.m_Stat = NGUITools.AddChild(panel);
+		screen.m_ResultPet = PetCard(panel);
+		screen.m_ResultPetAttack = Part<UILabel>(panel);
+		screen.m_ResultPetDefence = Part<UILabel>(panel);
+		screen.m_ResultPetHP = Part<UILabel>(panel);
+		screen.m_ResultPetUIPosition = Part<UIRepositionScript>(panel);
+	}
+
+	[Fact]
+	public void CombineFromItsScreenTakesAFullyGrownMaterialOfTheSameStarsForItsPrice()
+	{
+		Lobby();
+		PetModels();
+		CombinePrefab();
+		PetInfo main = Pet(911, 302, 10, 5);
+		PetInfo grown = Pet(912, 301, 10, 5), young = Pet(913, 301, 9, 5), other = Pet(914, 303, 10, 5);
+		int sent = 0;
+		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetCombine, () => sent++);
+		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		try
+		{
+			// The fixed combine of pet 302 gives 303; only the fully grown pet of its stars is listed.
+			PetCombineSequence screen = Open<PetCombineSequence>(() => IngamePlay.Instance.GotoPetCombine(main, PetCombineState.Combine_Type.FixedCombine));
+			Assert.Equal(Table<PetTable, PetProperty>.GetProperty(303).Attack.ToString(), screen.m_ResultPetAttack.text);
+			Assert.Equal(new List<PetInfo> { grown }, screen.m_PetIconScrollView.PetInven);
+
+			// Without a material, with one not grown or of other stars, the combine is refused.
+			screen.SendMessage("OnBtnCombine");
+			Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
+			screen.SendMessage("OnBtnPetSelect", young);
+			Assert.Equal(Message("PET_COMBINENO1"), Shown(ModalType.ModalType_NewOK));
+			screen.SendMessage("OnBtnPetSelect", other);
+			Assert.Equal(Message("PET_COMBINENO4"), Shown(ModalType.ModalType_NewOK));
+
+			// The grown pet is taken at the price of the main pet's stars, which the player must pay.
+			screen.SendMessage("OnBtnPetSelect", grown);
+			int price = PetCombinedPriceTable.GetPrice(3);
+			Assert.Contains(price.ToString(), screen.m_PriceGold.text);
+			User.Gold = (uint)price - 1;
+			screen.SendMessage("OnBtnCombine");
+			Assert.Null(Shown(ModalType.ModalType_NewOKNO));
+
+			// With the gold the combine is asked about and goes out on OK.
+			User.Gold = (uint)price;
+			screen.SendMessage("OnBtnCombine");
+			Assert.Equal(Message("PET_FIXED_COMBINE_EXPLANTION"), Shown(ModalType.ModalType_NewOKNO));
+			bool answered = false;
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetCombineResult, (p, j) => { answered = true; return 0; });
+			m_modal.SendMessage("OnOK");
+			IngamePlay.Instance.GameReturnBack();
+			Assert.True(StartedProgram.RunUntil(() => answered));
+			Assert.Equal(1, sent);
+			Proto_PetCombine request = (Proto_PetCombine)Packet<PKT_PetCombine>(ePacketID.PKT_PetCombine).getPayload();
+			Assert.Equal(new object[] { 911L, 912L, true }, new object[] { request.petUID, request.petMaterialUID, request.isFixedEvolution });
+
+			// The server's answer turns the main pet into 303 and takes the material.
+			Proto_PetCombineResult answer = new Proto_PetCombineResult();
+			answer.notifyList.AddRange(new[] { Modified(911, 303, 1, 0), Removed(912) });
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetCombineResult, PacketTests.Encode(answer));
+			Assert.Equal(303, main.PetIndex);
+			Assert.DoesNotContain(grown, User.PetInventory);
+		}
+		finally
+		{
+			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
+				Main.Instance.Machine.PopState(before.Statetype);
+		}
 	}
 }
