@@ -107,6 +107,7 @@ public class DamageConditionProperty : BaseProperty
     /// Built once and cached; changing the strAction fields or rates afterwards has no effect on
     /// the returned list.
     /// </summary>
+    [XmlIgnore]
     public List<DamageActionInfo> ActionInfoList
     {
         get{
