@@ -7,7 +7,8 @@ using Xunit;
 
 // The pet screens and answers, with the shipped pet tables: pets 301 and 302 (3 stars), 303
 // (4 stars) and 311 (301 awakened). Each screen is built as its scene holds it, in the lobby's
-// IngamePlay and window manager; the player's pets, materials and gold are put back afterwards.
+// IngamePlay and window manager; its screens are closed and the player's pets, materials and gold
+// are put back afterwards.
 [Collection("Program")]
 public class PetTests : IDisposable
 {
@@ -15,6 +16,8 @@ public class PetTests : IDisposable
 	readonly List<PetInfo> m_pets = new List<PetInfo>();
 	readonly List<PetMaterialItemInfo> m_materials = new List<PetMaterialItemInfo>();
 	readonly List<string> m_cached = new List<string>();
+	readonly List<StateType> m_added = new List<StateType>();
+	State m_before;
 	readonly uint m_gold = User.Gold;
 	readonly int m_petInvenSize = User.UserInfo2Inven.PetInvenSize;
 	readonly WindowManager m_windows = WindowManager.m_instance;
@@ -34,6 +37,15 @@ public class PetTests : IDisposable
 
 	public void Dispose()
 	{
+		// The screens a test opened are left and the states they added taken off the state machine.
+		if (m_before != null && Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != m_before)
+			Main.Instance.Machine.PopState(m_before.Statetype);
+		foreach (StateType type in m_added)
+		{
+			State added = Main.Instance.Machine.GetState(StateGroupType.Game, type);
+			Main.Instance.Machine.RemoveState(added);
+			UnityEngine.Object.DestroyImmediate(added);
+		}
 		User.PetInventory.RemoveAll(m_pets.Contains);
 		User.PetMaterialItemInven.RemoveAll(m_materials.Contains);
 		User.Gold = m_gold;
@@ -82,6 +94,7 @@ public class PetTests : IDisposable
 	// window holds one dialog per modal type, each with a message label.
 	void Lobby()
 	{
+		m_before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
 		if (IngamePlay.Instance == null)
 			Make("IngamePlay").AddComponent<IngamePlay>().enabled = false;
 		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(IngamePlay.Instance, Main.Instance.Machine);
@@ -165,10 +178,9 @@ public class PetTests : IDisposable
 		return skill;
 	}
 
-	// The awakening screen's prefab ("GameSquence/Pet_Awakening") as the game loads it: root /
-	// camera / panel with the screen, its two pet cards, skills, stats and four material slots,
-	// under an inactive holder so that as an asset it runs nothing.
-	void AwakenPrefab()
+	// A screen's prefab ("GameSquence/<name>") as the game loads it: root / camera / panel with the
+	// screen, under an inactive holder so that as an asset it runs nothing.
+	T ScreenPrefab<T>(string name) where T : GameSeqence
 	{
 		GameObject holder = Make("Assets");
 		holder.SetActive(false);
@@ -177,7 +189,30 @@ public class PetTests : IDisposable
 		camera.AddComponent<UICamera>();
 		GameObject panel = NGUITools.AddChild(camera);
 		panel.AddComponent<UIPanel>();
-		PetAwakenSequence screen = panel.AddComponent<PetAwakenSequence>();
+		m_cached.Add("resources/ui/gamesquence/" + name.ToLower());
+		ResourceManager.Instance.m_resourceMap[m_cached[m_cached.Count - 1]] = holder.transform.GetChild(0).gameObject;
+		return panel.AddComponent<T>();
+	}
+
+	// Opens a screen from the lobby the way its button does, and takes the screen off its state
+	// once it has started.
+	T Open<T>(StateType type, Action open) where T : GameSeqence
+	{
+		if (Main.Instance.Machine.GetState(StateGroupType.Game, type) == null)
+			m_added.Add(type);
+		open();
+		StartedProgram.RunUntil(() => false, 1);	// the screen starts on its first frame
+		GameState state = (GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
+		Assert.Equal(type, state.Statetype);
+		m_made.Add(state.MySequence.gameObject);
+		return (T)state.MySequence;
+	}
+
+	// The awakening screen's prefab: its two pet cards, skills, stats and four material slots.
+	void AwakenPrefab()
+	{
+		PetAwakenSequence screen = ScreenPrefab<PetAwakenSequence>("Pet_Awakening");
+		GameObject panel = screen.gameObject;
 		screen.m_MainPet = PetCard(panel);
 		screen.m_ResultPet = PetCard(panel);
 		screen.m_BaseSkill = SkillIcon(panel);
@@ -196,17 +231,6 @@ public class PetTests : IDisposable
 			slot.m_MaterialCount = Part<UILabel>(slot.gameObject);
 			screen.m_MaterialItem[i] = slot;
 		}
-		ResourceManager.Instance.m_resourceMap["resources/ui/gamesquence/pet_awakening"] = holder.transform.GetChild(0).gameObject;
-	}
-
-	PetAwakenSequence OpenAwaken(PetInfo pet)
-	{
-		IngamePlay.Instance.GotoPetAwaken(pet);
-		StartedProgram.RunUntil(() => false, 1);	// the screen starts on its first frame
-		GameState state = (GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		Assert.IsType<PetAwakenState>(state);
-		m_made.Add(((PetAwakenSequence)state.MySequence).gameObject);
-		return (PetAwakenSequence)state.MySequence;
 	}
 
 	[Fact]
@@ -214,56 +238,39 @@ public class PetTests : IDisposable
 	{
 		Lobby();
 		AwakenPrefab();
-		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		bool had = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_PetAwakenUIState) != null;
 		int sent = 0;
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetAwaken, () => sent++);
 		PetInfo pet = Pet(901, 301, 10, 5);
 		Material(1101, 3);
 		User.Gold = 1000;
-		try
-		{
-			// The recipe asks 3 of the first material and 2 of the second; the player has none of
-			// the second, so awakening is refused.
-			PetAwakenSequence screen = OpenAwaken(pet);
-			Assert.EndsWith("/3", screen.m_MaterialItem[0].m_MaterialCount.text);
-			Assert.EndsWith("/2", screen.m_MaterialItem[1].m_MaterialCount.text);
-			Assert.False(screen.m_MaterialItem[2].gameObject.activeSelf);
-			Assert.Equal(311, screen.m_ResultPet.Info.PetIndex);
-			screen.SendMessage("OnBtnAwaken");
-			Assert.Equal(Message("PET_AWAKENO4"), Shown(ModalType.ModalType_NewOK));
-			IngamePlay.Instance.GameReturnBack();
 
-			// With both materials the request goes out for the pet.
-			Material(1102, 2);
-			screen = OpenAwaken(pet);
-			bool answered = false;
-			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetAwakenResult, (p, j) => { answered = true; return 0; });
-			screen.SendMessage("OnBtnAwaken");
-			IngamePlay.Instance.GameReturnBack();
-			Assert.True(StartedProgram.RunUntil(() => answered));
-			Assert.Equal(1, sent);
-			Assert.Equal(901L, Packet<PKT_PetAwaken>(ePacketID.PKT_PetAwaken).MainPet.PetUID);
+		// The recipe asks 3 of the first material and 2 of the second; the player has none of
+		// the second, so awakening is refused.
+		PetAwakenSequence screen = Open<PetAwakenSequence>(StateType.Game_PetAwakenUIState, () => IngamePlay.Instance.GotoPetAwaken(pet));
+		Assert.EndsWith("/3", screen.m_MaterialItem[0].m_MaterialCount.text);
+		Assert.EndsWith("/2", screen.m_MaterialItem[1].m_MaterialCount.text);
+		Assert.False(screen.m_MaterialItem[2].gameObject.activeSelf);
+		Assert.Equal(311, screen.m_ResultPet.Info.PetIndex);
+		screen.SendMessage("OnBtnAwaken");
+		Assert.Equal(Message("PET_AWAKENO4"), Shown(ModalType.ModalType_NewOK));
+		IngamePlay.Instance.GameReturnBack();
 
-			// The server's answer holds the awakened pet, which takes the pet's place.
-			NotifyInfo awakened = new NotifyInfo { notifyType = NotifyType.MODIFY_PET, payload = PacketTests.Encode(new NotifyModifyPet { pet = new Pet { petUID = 901, petIndex = 311, level = 1 } }) };
-			Proto_PetAwakenResult answer = new Proto_PetAwakenResult();
-			answer.notifyList.Add(awakened);
-			cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetAwakenResult, PacketTests.Encode(answer));
-			Assert.Equal(311, pet.PetIndex);
-		}
-		finally
-		{
-			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
-				Main.Instance.Machine.PopState(before.Statetype);
-			ResourceManager.Instance.m_resourceMap.Remove("resources/ui/gamesquence/pet_awakening");
-			State added = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_PetAwakenUIState);
-			if (!had && added != null)
-			{
-				Main.Instance.Machine.RemoveState(added);
-				UnityEngine.Object.DestroyImmediate(added);
-			}
-		}
+		// With both materials the request goes out for the pet.
+		Material(1102, 2);
+		screen = Open<PetAwakenSequence>(StateType.Game_PetAwakenUIState, () => IngamePlay.Instance.GotoPetAwaken(pet));
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetAwakenResult, (p, j) => { answered = true; return 0; });
+		screen.SendMessage("OnBtnAwaken");
+		IngamePlay.Instance.GameReturnBack();
+		Assert.True(StartedProgram.RunUntil(() => answered));
+		Assert.Equal(1, sent);
+		Assert.Equal(901L, Packet<PKT_PetAwaken>(ePacketID.PKT_PetAwaken).MainPet.PetUID);
+
+		// The server's answer holds the awakened pet, which takes the pet's place.
+		Proto_PetAwakenResult answer = new Proto_PetAwakenResult();
+		answer.notifyList.Add(Modified(901, 311, 1, 0));
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetAwakenResult, PacketTests.Encode(answer));
+		Assert.Equal(311, pet.PetIndex);
 	}
 
 	[Fact]
@@ -303,15 +310,7 @@ public class PetTests : IDisposable
 	{
 		GameObject go = Make("PetList");
 		go.SetActive(false);
-		GameObject scroll = NGUITools.AddChild(go);
-		scroll.AddComponent<UIPanel>();
-		scroll.AddComponent<UIScrollView>();
-		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
-		rows.m_UIReposition = Part<UIRepositionScript>(scroll);
-		rows.m_ChildPrefab = NGUITools.AddChild(go);
-		PetIconScrollView list = go.AddComponent<PetIconScrollView>();
-		list.m_ScrollViewObject = scroll;
-		list.m_LabelInvenCount = Part<UILabel>(go);
+		PetIconScrollView list = PetListPart(go);
 		go.SetActive(true);
 		list.PetInven = new List<PetInfo>(User.PetInventory);
 		StartedProgram.RunUntil(() => false, 1);
@@ -378,27 +377,17 @@ public class PetTests : IDisposable
 		}
 	}
 
-	// A pet screen's prefab ("GameSquence/<name>") as the game loads it: root / camera / panel with
-	// the screen, its pet list, the two model places and the cameras that see the models, under an
-	// inactive holder so that as an asset it runs nothing.
+	// A pet screen's prefab: besides the screen, the two model places (a slot of the screen's is
+	// put over each) and the cameras that see the models.
 	T PetScreenPrefab<T>(string name, out GameObject places, out Camera nameCamera, out Camera viewCamera) where T : GameSeqence
 	{
-		GameObject holder = Make("Assets");
-		holder.SetActive(false);
-		GameObject root = NGUITools.AddChild(holder);
-		GameObject camera = NGUITools.AddChild(root);
-		camera.AddComponent<Camera>();
-		camera.AddComponent<UICamera>();
-		GameObject panel = NGUITools.AddChild(camera);
-		panel.AddComponent<UIPanel>();
-		T screen = panel.AddComponent<T>();
+		T screen = ScreenPrefab<T>(name);
+		GameObject root = screen.transform.parent.parent.gameObject;
 		places = NGUITools.AddChild(root);
 		NGUITools.AddChild(places);
 		NGUITools.AddChild(places);
 		nameCamera = Part<Camera>(root);
 		viewCamera = Part<Camera>(root);
-		m_cached.Add("resources/ui/gamesquence/" + name.ToLower());
-		ResourceManager.Instance.m_resourceMap[m_cached[m_cached.Count - 1]] = root;
 		return screen;
 	}
 
@@ -495,17 +484,6 @@ public class PetTests : IDisposable
 		screen.m_EventTimer = Part<AlphaTimerUI>(panel);
 	}
 
-	// Opens a pet screen from the lobby the way its button does, and takes its state off the
-	// state machine once it has started.
-	T Open<T>(Action open) where T : GameSeqence
-	{
-		open();
-		StartedProgram.RunUntil(() => false, 1);	// the screen starts on its first frame
-		T screen = (T)((GameState)Main.Instance.Machine.GetCurrentState(StateGroupType.Game)).MySequence;
-		m_made.Add(screen.gameObject);
-		return screen;
-	}
-
 	// The game server's notices of a changed and a removed pet.
 	static NotifyInfo Modified(long uid, int index, int level, int enchant)
 	{
@@ -539,58 +517,51 @@ public class PetTests : IDisposable
 		PetInfo[] materials = { Pet(942, 301), Pet(943, 302), Pet(944, 303), Pet(945, 302) };
 		int sent = 0;
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetEnchant, () => sent++);
-		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		try
-		{
-			PetUpgradeSequence screen = Open<PetUpgradeSequence>(() => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
-			Assert.Equal(new[] { "+4", Message("PET_ENCHANT_TITLE_01") }, new[] { screen.m_EnchantLevel[0].text, screen.m_Title.text });
 
-			// Enchanting without a material is refused.
-			screen.SendMessage("OnBtnEnchant");
-			Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
+		// A pet one enchant below the maximum opens the enchant side of the screen.
+		PetUpgradeSequence screen = Open<PetUpgradeSequence>(StateType.Game_PetUpgradeUIState, () => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
+		Assert.Equal(new[] { "+4", Message("PET_ENCHANT_TITLE_01") }, new[] { screen.m_EnchantLevel[0].text, screen.m_Title.text });
 
-			// Two pets of the main pet's stars fill the enchant to its maximum, priced per material; a
-			// pet of more stars is asked about first, and a third material is refused.
-			screen.SendMessage("OnBtnPetSelect", materials[0]);
-			screen.SendMessage("OnBtnPetSelect", materials[2]);
-			Assert.Equal(Message("PET_ENCHANT_MATERIALO1"), Shown(ModalType.ModalType_NewOKNO));
-			screen.SendMessage("OnBtnPetSelect", materials[1]);
-			int price = PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_MAXENCHANT - 1).NeedGold * 2;
-			Assert.Equal(string.Format(Message("PET_MATERIALPET"), 2, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
-			Assert.Equal(new[] { "+" + limits.PET_MAXENCHANT, Message("PET_ENCHANT_TITLE_02") }, new[] { screen.m_EnchantLevel[1].text, screen.m_Title.text });
-			screen.SendMessage("OnBtnPetSelect", materials[3]);
-			Assert.Equal(Message("PET_ENCHANT_MAX_NOEQUIP"), Shown(ModalType.ModalType_NewOK));
+		// Enchanting without a material is refused.
+		screen.SendMessage("OnBtnEnchant");
+		Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
 
-			// Without the price nothing is sent; with it the main pet and both materials go out.
-			User.Gold = (uint)price - 1;
-			screen.SendMessage("OnBtnEnchant");
-			Assert.Equal(0, sent);
-			User.Gold = (uint)price;
-			bool answered = false;
-			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetEnchantResult, (p, j) => { answered = true; return 0; });
-			screen.SendMessage("OnBtnEnchant");
-			IngamePlay.Instance.GameReturnBack();
-			Assert.True(StartedProgram.RunUntil(() => answered));
-			Assert.Equal(1, sent);
-			Proto_PetEnchant request = (Proto_PetEnchant)Packet<PKT_PetEnchant>(ePacketID.PKT_PetEnchant).getPayload();
-			Assert.Equal(941L, request.mainPetUID);
-			Assert.Equal(new long[] { 942, 943 }, request.materialPetUID);
+		// Two pets of the main pet's stars fill the enchant to its maximum, priced per material; a
+		// pet of more stars is asked about first, and a third material is refused.
+		screen.SendMessage("OnBtnPetSelect", materials[0]);
+		screen.SendMessage("OnBtnPetSelect", materials[2]);
+		Assert.Equal(Message("PET_ENCHANT_MATERIALO1"), Shown(ModalType.ModalType_NewOKNO));
+		screen.SendMessage("OnBtnPetSelect", materials[1]);
+		int price = PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_MAXENCHANT - 1).NeedGold * 2;
+		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 2, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
+		Assert.Equal(new[] { "+" + limits.PET_MAXENCHANT, Message("PET_ENCHANT_TITLE_02") }, new[] { screen.m_EnchantLevel[1].text, screen.m_Title.text });
+		screen.SendMessage("OnBtnPetSelect", materials[3]);
+		Assert.Equal(Message("PET_ENCHANT_MAX_NOEQUIP"), Shown(ModalType.ModalType_NewOK));
 
-			// The server's answer raises the pet to its maximum and takes the materials; the enchant
-			// goes to the game log.
-			Proto_PetEnchantResult answer = new Proto_PetEnchantResult { isSuccess = true };
-			answer.notifyList.AddRange(new[] { Modified(941, 301, 10, limits.PET_MAXENCHANT), Removed(942), Removed(943) });
-			string log = Printed(() => cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetEnchantResult, PacketTests.Encode(answer)));
-			Assert.Equal(limits.PET_MAXENCHANT, main.EnchantLevel);
-			Assert.DoesNotContain(materials[0], User.PetInventory);
-			MarbleLogProperty row = NonePropertyTable<MarbleLogTable>.Instacne.GetLogProperty(e_MarbleLog.PetEnchant);
-			Assert.Contains("NMLog " + row.LogID + "/" + row.LogDetailID, log);
-		}
-		finally
-		{
-			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
-				Main.Instance.Machine.PopState(before.Statetype);
-		}
+		// Without the price nothing is sent; with it the main pet and both materials go out.
+		User.Gold = (uint)price - 1;
+		screen.SendMessage("OnBtnEnchant");
+		Assert.Equal(0, sent);
+		User.Gold = (uint)price;
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetEnchantResult, (p, j) => { answered = true; return 0; });
+		screen.SendMessage("OnBtnEnchant");
+		IngamePlay.Instance.GameReturnBack();
+		Assert.True(StartedProgram.RunUntil(() => answered));
+		Assert.Equal(1, sent);
+		Proto_PetEnchant request = (Proto_PetEnchant)Packet<PKT_PetEnchant>(ePacketID.PKT_PetEnchant).getPayload();
+		Assert.Equal(941L, request.mainPetUID);
+		Assert.Equal(new long[] { 942, 943 }, request.materialPetUID);
+
+		// The server's answer raises the pet to its maximum and takes the materials; the enchant
+		// goes to the game log.
+		Proto_PetEnchantResult answer = new Proto_PetEnchantResult { isSuccess = true };
+		answer.notifyList.AddRange(new[] { Modified(941, 301, 10, limits.PET_MAXENCHANT), Removed(942), Removed(943) });
+		string log = Printed(() => cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetEnchantResult, PacketTests.Encode(answer)));
+		Assert.Equal(limits.PET_MAXENCHANT, main.EnchantLevel);
+		Assert.DoesNotContain(materials[0], User.PetInventory);
+		MarbleLogProperty row = NonePropertyTable<MarbleLogTable>.Instacne.GetLogProperty(e_MarbleLog.PetEnchant);
+		Assert.Contains("NMLog " + row.LogID + "/" + row.LogDetailID, log);
 	}
 
 	[Fact]
@@ -602,28 +573,21 @@ public class PetTests : IDisposable
 		PetManagementTable limits = NonePropertyTable<PetManagementTable>.Instacne;
 		PetInfo main = Pet(951, 301, 10, limits.PET_MAXENCHANT);
 		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 2) };	// one below the maximum skill
-		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		try
-		{
-			PetUpgradeSequence screen = Open<PetUpgradeSequence>(() => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
-			Assert.Equal("MAX", screen.m_EnchantLevel[0].text);
-			Assert.True(screen.m_SKILLLabel.gameObject.activeSelf);
 
-			// Another kind of pet is refused; the same kind (311 is 301 awakened) is taken, at the
-			// price of the last enchant; a second one would pass the maximum skill.
-			screen.SendMessage("OnBtnPetSelect", Pet(952, 302));
-			Assert.Equal(Message("PET_ENCHANT_SAME_PET"), Shown(ModalType.ModalType_NewOK));
-			screen.SendMessage("OnBtnPetSelect", Pet(953, 311));
-			Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
-			Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_ENCHANTMATMAX - 1).NeedGold.ToString(), screen.m_PriceGold.text);
-			screen.SendMessage("OnBtnPetSelect", Pet(954, 301));
-			Assert.Equal(Message("PET_ENCHANT_SKILL_MAX_MAT"), Shown(ModalType.ModalType_NewOK));
-		}
-		finally
-		{
-			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
-				Main.Instance.Machine.PopState(before.Statetype);
-		}
+		// A pet at the maximum enchant opens the skill side of the screen.
+		PetUpgradeSequence screen = Open<PetUpgradeSequence>(StateType.Game_PetUpgradeUIState, () => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
+		Assert.Equal("MAX", screen.m_EnchantLevel[0].text);
+		Assert.True(screen.m_SKILLLabel.gameObject.activeSelf);
+
+		// Another kind of pet is refused; the same kind (311 is 301 awakened) is taken, at the
+		// price of the last enchant; a second one would pass the maximum skill.
+		screen.SendMessage("OnBtnPetSelect", Pet(952, 302));
+		Assert.Equal(Message("PET_ENCHANT_SAME_PET"), Shown(ModalType.ModalType_NewOK));
+		screen.SendMessage("OnBtnPetSelect", Pet(953, 311));
+		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
+		Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_ENCHANTMATMAX - 1).NeedGold.ToString(), screen.m_PriceGold.text);
+		screen.SendMessage("OnBtnPetSelect", Pet(954, 301));
+		Assert.Equal(Message("PET_ENCHANT_SKILL_MAX_MAT"), Shown(ModalType.ModalType_NewOK));
 
 		// With the skill at its maximum too, the pet's upgrade button refuses.
 		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 1) };
@@ -666,54 +630,98 @@ public class PetTests : IDisposable
 		PetInfo grown = Pet(912, 301, 10, 5), young = Pet(913, 301, 9, 5), other = Pet(914, 303, 10, 5);
 		int sent = 0;
 		cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_PetCombine, () => sent++);
-		State before = Main.Instance.Machine.GetCurrentState(StateGroupType.Game);
-		try
+
+		// The fixed combine of pet 302 gives 303; only the fully grown pet of its stars is listed.
+		PetCombineSequence screen = Open<PetCombineSequence>(StateType.Game_PetCombineUIState, () => IngamePlay.Instance.GotoPetCombine(main, PetCombineState.Combine_Type.FixedCombine));
+		Assert.Equal(Table<PetTable, PetProperty>.GetProperty(303).Attack.ToString(), screen.m_ResultPetAttack.text);
+		Assert.Equal(new List<PetInfo> { grown }, screen.m_PetIconScrollView.PetInven);
+
+		// Without a material, with one not grown or of other stars, the combine is refused.
+		screen.SendMessage("OnBtnCombine");
+		Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
+		screen.SendMessage("OnBtnPetSelect", young);
+		Assert.Equal(Message("PET_COMBINENO1"), Shown(ModalType.ModalType_NewOK));
+		screen.SendMessage("OnBtnPetSelect", other);
+		Assert.Equal(Message("PET_COMBINENO4"), Shown(ModalType.ModalType_NewOK));
+
+		// The grown pet is taken at the price of the main pet's stars, which the player must pay.
+		screen.SendMessage("OnBtnPetSelect", grown);
+		int price = PetCombinedPriceTable.GetPrice(3);
+		Assert.Contains(price.ToString(), screen.m_PriceGold.text);
+		User.Gold = (uint)price - 1;
+		screen.SendMessage("OnBtnCombine");
+		Assert.Null(Shown(ModalType.ModalType_NewOKNO));
+
+		// With the gold the combine is asked about and goes out on OK.
+		User.Gold = (uint)price;
+		screen.SendMessage("OnBtnCombine");
+		Assert.Equal(Message("PET_FIXED_COMBINE_EXPLANTION"), Shown(ModalType.ModalType_NewOKNO));
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetCombineResult, (p, j) => { answered = true; return 0; });
+		m_modal.SendMessage("OnOK");
+		IngamePlay.Instance.GameReturnBack();
+		Assert.True(StartedProgram.RunUntil(() => answered));
+		Assert.Equal(1, sent);
+		Proto_PetCombine request = (Proto_PetCombine)Packet<PKT_PetCombine>(ePacketID.PKT_PetCombine).getPayload();
+		Assert.Equal(new object[] { 911L, 912L, true }, new object[] { request.petUID, request.petMaterialUID, request.isFixedEvolution });
+
+		// The server's answer turns the main pet into 303 and takes the material.
+		Proto_PetCombineResult answer = new Proto_PetCombineResult();
+		answer.notifyList.AddRange(new[] { Modified(911, 303, 1, 0), Removed(912) });
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetCombineResult, PacketTests.Encode(answer));
+		Assert.Equal(303, main.PetIndex);
+		Assert.DoesNotContain(grown, User.PetInventory);
+	}
+
+	// The leader effect dialog of the modal window: its effect list (a scroll view whose rows are
+	// made from the row prefab: effect name, buff icon and name, selection marks and five pet area
+	// marks) and its empty note.
+	UIPopupHeaderPetEffect LeaderEffectDialog()
+	{
+		GameObject dialog = m_modal.GetModal(ModalType.ModalType_HeaderPetEffect);
+		UIPopupHeaderPetEffect popup = dialog.AddComponent<UIPopupHeaderPetEffect>();
+		GameObject go = NGUITools.AddChild(dialog);
+		GameObject scroll = NGUITools.AddChild(go);
+		scroll.AddComponent<UIPanel>();
+		scroll.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = Part<UIRepositionScript>(scroll);
+		rows.m_ChildPrefab = NGUITools.AddChild(go);
+		HeaderPetEffectItem row = rows.m_ChildPrefab.AddComponent<HeaderPetEffectItem>();
+		row.m_EffectName = Part<UILabel>(row.gameObject);
+		row.m_DCName = Part<UILabel>(row.gameObject);
+		row.m_DCSprite = Part<UISprite>(row.gameObject);
+		row.m_SelectBack = NGUITools.AddChild(row.gameObject);
+		row.m_SelectObj = NGUITools.AddChild(row.gameObject);
+		for (int i = 0; i < row.m_PetAreaType.Length; i++)
 		{
-			// The fixed combine of pet 302 gives 303; only the fully grown pet of its stars is listed.
-			PetCombineSequence screen = Open<PetCombineSequence>(() => IngamePlay.Instance.GotoPetCombine(main, PetCombineState.Combine_Type.FixedCombine));
-			Assert.Equal(Table<PetTable, PetProperty>.GetProperty(303).Attack.ToString(), screen.m_ResultPetAttack.text);
-			Assert.Equal(new List<PetInfo> { grown }, screen.m_PetIconScrollView.PetInven);
-
-			// Without a material, with one not grown or of other stars, the combine is refused.
-			screen.SendMessage("OnBtnCombine");
-			Assert.Equal(Message("PET_NOT_MATERIAL"), Shown(ModalType.ModalType_NewOK));
-			screen.SendMessage("OnBtnPetSelect", young);
-			Assert.Equal(Message("PET_COMBINENO1"), Shown(ModalType.ModalType_NewOK));
-			screen.SendMessage("OnBtnPetSelect", other);
-			Assert.Equal(Message("PET_COMBINENO4"), Shown(ModalType.ModalType_NewOK));
-
-			// The grown pet is taken at the price of the main pet's stars, which the player must pay.
-			screen.SendMessage("OnBtnPetSelect", grown);
-			int price = PetCombinedPriceTable.GetPrice(3);
-			Assert.Contains(price.ToString(), screen.m_PriceGold.text);
-			User.Gold = (uint)price - 1;
-			screen.SendMessage("OnBtnCombine");
-			Assert.Null(Shown(ModalType.ModalType_NewOKNO));
-
-			// With the gold the combine is asked about and goes out on OK.
-			User.Gold = (uint)price;
-			screen.SendMessage("OnBtnCombine");
-			Assert.Equal(Message("PET_FIXED_COMBINE_EXPLANTION"), Shown(ModalType.ModalType_NewOKNO));
-			bool answered = false;
-			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PetCombineResult, (p, j) => { answered = true; return 0; });
-			m_modal.SendMessage("OnOK");
-			IngamePlay.Instance.GameReturnBack();
-			Assert.True(StartedProgram.RunUntil(() => answered));
-			Assert.Equal(1, sent);
-			Proto_PetCombine request = (Proto_PetCombine)Packet<PKT_PetCombine>(ePacketID.PKT_PetCombine).getPayload();
-			Assert.Equal(new object[] { 911L, 912L, true }, new object[] { request.petUID, request.petMaterialUID, request.isFixedEvolution });
-
-			// The server's answer turns the main pet into 303 and takes the material.
-			Proto_PetCombineResult answer = new Proto_PetCombineResult();
-			answer.notifyList.AddRange(new[] { Modified(911, 303, 1, 0), Removed(912) });
-			cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetCombineResult, PacketTests.Encode(answer));
-			Assert.Equal(303, main.PetIndex);
-			Assert.DoesNotContain(grown, User.PetInventory);
+			GameObject mark = NGUITools.AddChild(row.gameObject);
+			row.m_PetAreaType[i] = new PetAreaType { m_Object = mark, m_SpriteType = Part<UISprite>(mark), m_SpriteDisable = Part<UISprite>(mark) };
 		}
-		finally
-		{
-			if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game) != before)
-				Main.Instance.Machine.PopState(before.Statetype);
-		}
+		popup.m_LeaderEffectScrollview = go.AddComponent<HeaderPetEffectScrollView>();
+		popup.m_LeaderEffectScrollview.m_ScrollViewObject = scroll;
+		popup.m_LeaderEffectScrollview.m_EmptyEffect = Part<UILabel>(go);
+		return popup;
+	}
+
+	[Fact]
+	public void ALeadPetsEffectShowsItsConditionsAndTheBuffOfItsDamageCondition()
+	{
+		Lobby();
+		UIPopupHeaderPetEffect popup = LeaderEffectDialog();
+
+		// Pet A's effect asks for a pet of each of two areas and shows the icon of its buff's action.
+		PetManager.ShowHeaderPetEffect(301);
+		HeaderPetEffectProperty effect = HeaderPetEffectTable.GetHeaderPetEffect(301)[0];
+		DamageActionInfo buff = Table<DamageConditionTable, DamageConditionProperty>.GetProperty(effect.DamageConditionID).ActionInfoList[0];
+		HeaderPetEffectItem row = popup.m_LeaderEffectScrollview.ScrollView.m_UIReposition.GetComponentInChildren<HeaderPetEffectItem>();
+		Assert.Equal(effect.EffectName, row.m_DCName.text);
+		Assert.Equal(BuffIconTable.GetBuffIconProperty(buff.Action).BuffIconName, row.m_DCSprite.spriteName);
+		Assert.Equal(new[] { true, true, false }, Array.ConvertAll(row.m_PetAreaType, a => a.m_Object.activeSelf)[0..3]);
+		Assert.False(popup.m_LeaderEffectScrollview.m_EmptyEffect.gameObject.activeSelf);
+
+		// Pet B leads nothing: the list is empty and says so.
+		PetManager.ShowHeaderPetEffect(302);
+		Assert.True(popup.m_LeaderEffectScrollview.m_EmptyEffect.gameObject.activeSelf);
 	}
 }
