@@ -47,6 +47,7 @@ public class PetTests : IDisposable
 			UnityEngine.Object.DestroyImmediate(added);
 		}
 		User.PetInventory.RemoveAll(m_pets.Contains);
+		User.UserInfo2Game.QuestPetUID.RemoveAll(uid => m_pets.Exists(pet => pet.PetUID == uid));
 		User.PetMaterialItemInven.RemoveAll(m_materials.Contains);
 		User.Gold = m_gold;
 		User.UserInfo2Inven.PetInvenSize = m_petInvenSize;
@@ -579,10 +580,16 @@ public class PetTests : IDisposable
 		Assert.Equal("MAX", screen.m_EnchantLevel[0].text);
 		Assert.True(screen.m_SKILLLabel.gameObject.activeSelf);
 
-		// Another kind of pet is refused; the same kind (311 is 301 awakened) is taken, at the
-		// price of the last enchant; a second one would pass the maximum skill.
+		// Another kind of pet is refused, and one of the quest team is offered to be taken out first;
+		// the same kind (311 is 301 awakened) is taken, at the price of the last enchant; a second
+		// one would pass the maximum skill.
 		screen.SendMessage("OnBtnPetSelect", Pet(952, 302));
 		Assert.Equal(Message("PET_ENCHANT_SAME_PET"), Shown(ModalType.ModalType_NewOK));
+		UIPopupPetUnEquip unequip = UnEquipDialog();
+		PetInfo inTeam = Pet(955, 311);
+		User.UserInfo2Game.QuestPetUID.Add(inTeam.PetUID);
+		screen.SendMessage("OnBtnPetSelect", inTeam);
+		Assert.Equal(Message("UIPOPUP_UNEQUIP_MESSAGE_PET_ENCHANT"), unequip.m_LabelMessage.text);
 		screen.SendMessage("OnBtnPetSelect", Pet(953, 311));
 		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
 		Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_ENCHANTMATMAX - 1).NeedGold.ToString(), screen.m_PriceGold.text);
@@ -671,6 +678,17 @@ public class PetTests : IDisposable
 		cPacketManager.Instance.Receive((uint)ePacketID.PKT_PetCombineResult, PacketTests.Encode(answer));
 		Assert.Equal(303, main.PetIndex);
 		Assert.DoesNotContain(grown, User.PetInventory);
+	}
+
+	// The unequip dialog of the modal window: where the pet is used, the message and the button.
+	UIPopupPetUnEquip UnEquipDialog()
+	{
+		GameObject dialog = m_modal.GetModal(ModalType.ModalType_PetUnEquip);
+		UIPopupPetUnEquip popup = dialog.AddComponent<UIPopupPetUnEquip>();
+		popup.m_LabelPetMode = Part<UILabel>(dialog);
+		popup.m_LabelMessage = Part<UILabel>(dialog);
+		popup.m_LabelBtn = Part<UILabel>(dialog);
+		return popup;
 	}
 
 	// The leader effect dialog of the modal window: its effect list (a scroll view whose rows are
