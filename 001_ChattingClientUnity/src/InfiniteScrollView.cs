@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// A list that shows DataNum items with the few ready-made rows under m_Grid: row i shows item
 /// First + i, and as the panel scrolls the rows are handed the next items through SetCall.
-/// Rows past the last item are switched off before SetCall sees them.
+/// Rows past the last item are switched off; SetCall sees only rows that show an item.
 /// </summary>
 public class InfiniteScrollView : MonoBehaviour
 {
@@ -55,7 +55,7 @@ public class InfiniteScrollView : MonoBehaviour
 			row.transform.localPosition = horizontal ? new Vector3(m_CellSize.x * datapos, 0f, 0f) : new Vector3(0f, -m_CellSize.y * datapos, 0f);
 			row.SetActive(datapos < DataNum);
 
-			if (m_SetCall != null)
+			if (m_SetCall != null && datapos < DataNum)
 				m_SetCall(row, datapos);
 		}
 	}

@@ -124,7 +124,17 @@ public class JsonPacketTests : IDisposable
 			tabs[i] = new SeizerMedalSequence.TabObject { m_OnObject = NGUITools.AddChild(root), m_OffObject = NGUITools.AddChild(root), m_ScrollViewObject = list };
 			if (lists[i] == null)
 				continue;
-			list.AddComponent<InfiniteScrollView>().m_Grid = NGUITools.AddChild(list);
+			GameObject grid = NGUITools.AddChild(list);
+			list.AddComponent<InfiniteScrollView>().m_Grid = grid;
+			// The guild list's three ready-made rows.
+			for (int row = 0; i == 3 && row < 3; row++)
+			{
+				SeizerGuildRanker ranker = NGUITools.AddChild(grid).AddComponent<SeizerGuildRanker>();
+				ranker.name = "Row" + row;
+				ranker.m_RankLabel = ranker.m_UserCountLabel = ranker.m_ScoreLabel = NGUITools.AddChild(ranker.gameObject).AddComponent<UILabel>();
+				ranker.m_NameLabel = NGUITools.AddChild(ranker.gameObject).AddComponent<UILabel>();
+				ranker.m_MarkSprite = ranker.m_TrophySprite = NGUITools.AddChild(ranker.gameObject).AddComponent<UISprite>();
+			}
 			Component view = list.AddComponent(lists[i]);
 			lists[i].GetField("m_ScrollViewObject").SetValue(view, list);
 		}
@@ -145,8 +155,12 @@ public class JsonPacketTests : IDisposable
 			Assert.True(tabs[3].m_ScrollViewObject.activeSelf);
 			Assert.Equal(0, guild.ScrollView.DataNum);
 
-			cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult, PacketTests.Encode(new Proto_GetSeizerGuildTotalRankingResult { rankerList = { new SeizerMarkGuildRankerInfo { rank = 1, guildName = "Alpha" }, new SeizerMarkGuildRankerInfo { rank = 2, guildName = "Beta" } } }));
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult, PacketTests.Encode(new Proto_GetSeizerGuildTotalRankingResult { rankerList = { new SeizerMarkGuildRankerInfo { rank = 1, guildName = "Alpha", guildMark = 1 }, new SeizerMarkGuildRankerInfo { rank = 2, guildName = "Beta", guildMark = 2 } } }));
 			Assert.Equal(2, guild.ScrollView.DataNum);
+			// Two rows show the two guilds; the third is switched off.
+			SeizerGuildRanker[] rows = guild.ScrollView.m_Grid.GetComponentsInChildren<SeizerGuildRanker>(true);
+			Assert.Equal(new[] { true, true, false }, rows.Select(r => r.gameObject.activeSelf));
+			Assert.Equal(new[] { "Alpha", "Beta" }, rows.Take(2).Select(r => r.m_NameLabel.text));
 			// The tab again shows the rankers kept from the answer, without asking again.
 			root.SendMessage("OnClickTab4");
 			Assert.Equal(1, sent);
