@@ -66,11 +66,11 @@ public class PacketTests
 	}
 
 	[Fact]
-	public void TheOptionsScreenRefusesAShortNicknameAndTakesAnAcceptedOneWhenItsAnswerComes()
+	public void TheOptionsScreenChangesTheNicknameAndAsksTwiceBeforeAWithdrawal()
 	{
 		// After the login: the options screen on its social tab, the top bar and the nickname dialogs.
 		Title.Run();
-		List<GameObject> made = Windows(ModalType.ModalType_NickName, ModalType.ModalType_NewOK, ModalType.ModalType_NewOKNO);
+		List<GameObject> made = Windows(ModalType.ModalType_NickName, ModalType.ModalType_NewOK, ModalType.ModalType_NewOKNO, ModalType.ModalType_Template);
 		UIModalNickName input = WindowManager.Instance.Modalbase.GetModal(ModalType.ModalType_NickName).AddComponent<UIModalNickName>();
 		input.inputNickNameLabel = input.GetComponentInChildren<UILabel>();
 		UIButtonMessage ok = NGUITools.AddChild(input.gameObject).AddComponent<UIButtonMessage>();
@@ -105,6 +105,16 @@ public class PacketTests
 			Assert.True(StartedProgram.RunUntil(() => Main.Instance.GetRealNickName() == "Hero"));
 			Assert.Equal("Hero", options.m_Tab3UI.nickLabel.text);
 			Assert.Equal("Hero", ChatClient.Instance.MyName);
+
+			// A withdrawal is asked twice, with the week it waits; No at the second leaves it unsent.
+			int withdrawals = 0;
+			cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_UserWithdraw, () => withdrawals++);
+			screen.SendMessage("OnBtnGameWithdrawal");
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAME_WITHDRAWAL_FIRST_STEP").text, GameUtil.GetTimeStr2(604800)), Label(ModalType.ModalType_Template));
+			WindowManager.Instance.Modalbase.SendMessage("OnOK");
+			Assert.Equal(string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAME_WITHDRAWAL_SECOND_STEP").text, GameUtil.GetTimeStr2(604800)), Label(ModalType.ModalType_Template));
+			WindowManager.Instance.Modalbase.SendMessage("OnCancel");
+			Assert.Equal(0, withdrawals);
 		}
 		finally
 		{
