@@ -18,15 +18,10 @@ namespace UnityEngine
 			get { return m_bytes; }
 		}
 
-		// The engine gives the file's text both ways.
-		public string text
-		{
-			get { return Encoding.UTF8.GetString(m_bytes); }
-		}
-
+		// The engine gives the file's text.
 		public override string ToString()
 		{
-			return text;
+			return Encoding.UTF8.GetString(m_bytes);
 		}
 	}
 }
