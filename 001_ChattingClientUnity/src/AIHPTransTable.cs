@@ -159,13 +159,13 @@ public class AIHPTransProperty : BaseProperty
 
         string[] split = str.Split(',');
         data.condition = (AITransCondition)Enum.Parse(typeof(AITransCondition), split[0]);
-        data.param = float.Parse(split[1]);
+        data.param = float.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture);
         data.method = (TargettingMethod)Enum.Parse(typeof(TargettingMethod), split[2]);
         data.State = split[3];
         // Without a fifth field the chance defaults to 1.0.
         if (split.Length > 4)
         {
-            data.per = float.Parse(split[4]);
+            data.per = float.Parse(split[4], System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {

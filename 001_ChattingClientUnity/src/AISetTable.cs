@@ -73,7 +73,7 @@ public class AISetProperty : BaseProperty
 
         string[] split = src.Split(',');
         data.name = split[0];
-        data.probablity = float.Parse(split[1]);
+        data.probablity = float.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture);
     }
 
 	/// <summary>

@@ -22,9 +22,9 @@ public class CameraEffectProperty : BaseProperty
             if (bsourceVec == false)
             {
                 string[] vecline = m_strSourceVec.Split(',');
-                m_sourceVec.x = float.Parse(vecline[0]);
-                m_sourceVec.y = float.Parse(vecline[1]);
-                m_sourceVec.z = float.Parse(vecline[2]);
+                m_sourceVec.x = float.Parse(vecline[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_sourceVec.y = float.Parse(vecline[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_sourceVec.z = float.Parse(vecline[2], System.Globalization.CultureInfo.InvariantCulture);
 
                 bsourceVec = true;
             }
@@ -48,9 +48,9 @@ public class CameraEffectProperty : BaseProperty
             if (bdestVec == false)
             {
                 string[] vecline = m_Destnation_Vec.Split(',');
-                m_destVec.x = float.Parse(vecline[0]);
-                m_destVec.y = float.Parse(vecline[1]);
-                m_destVec.z = float.Parse(vecline[2]);
+                m_destVec.x = float.Parse(vecline[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_destVec.y = float.Parse(vecline[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_destVec.z = float.Parse(vecline[2], System.Globalization.CultureInfo.InvariantCulture);
 
             }
 

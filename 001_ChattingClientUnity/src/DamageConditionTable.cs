@@ -79,9 +79,9 @@ public class DamageConditionProperty : BaseProperty
         data.m_str = str;
         // Enum names are matched case-insensitively.
         data.Action = (DamageAction)System.Enum.Parse(typeof(DamageAction), param[(int)ActionInfo.Action], true);
-        data.m_Value = float.Parse(param[(int)ActionInfo.Value]);
-        data.m_Time = float.Parse(param[(int)ActionInfo.Time]);
-        data.m_TotalTime = float.Parse(param[(int)ActionInfo.TotalTime]);
+        data.m_Value = float.Parse(param[(int)ActionInfo.Value], System.Globalization.CultureInfo.InvariantCulture);
+        data.m_Time = float.Parse(param[(int)ActionInfo.Time], System.Globalization.CultureInfo.InvariantCulture);
+        data.m_TotalTime = float.Parse(param[(int)ActionInfo.TotalTime], System.Globalization.CultureInfo.InvariantCulture);
         // Missing or empty trailing fields fall back to SELF, BUFF and 0; for example
         // "HEAL,10,1,5" targets SELF.
         if (CheckActionInfo(param, ActionInfo.Target))

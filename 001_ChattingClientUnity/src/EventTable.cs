@@ -37,13 +37,12 @@ public class EventProperty : BaseProperty
             if (m_subColor == Color.black)
             {
                 // The expected format is "r,g,b,a" with each part from 0 to 255. Fewer than four
-                // parts throw IndexOutOfRangeException, and float.Parse follows the current
-                // culture's decimal separator.
+                // parts throw IndexOutOfRangeException.
                 string[] lstr = m_subcolorStr.Split(new char[] { ',' });
-                m_subColor.r = float.Parse(lstr[0]) / 255.0f;
-                m_subColor.g = float.Parse(lstr[1]) / 255.0f;
-                m_subColor.b = float.Parse(lstr[2]) / 255.0f;
-                m_subColor.a = float.Parse(lstr[3]) / 255.0f;
+                m_subColor.r = float.Parse(lstr[0], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_subColor.g = float.Parse(lstr[1], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_subColor.b = float.Parse(lstr[2], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_subColor.a = float.Parse(lstr[3], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
             }
             return m_subColor;
         }
@@ -59,9 +58,9 @@ public class EventProperty : BaseProperty
             if (m_subScale == Vector3.zero)
             {
                 string[] lstr = m_subscaleStr.Split(new char[] { ',' });
-                m_subScale.x = float.Parse(lstr[0]);
-                m_subScale.y = float.Parse(lstr[1]);
-                m_subScale.z = float.Parse(lstr[2]);
+                m_subScale.x = float.Parse(lstr[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_subScale.y = float.Parse(lstr[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_subScale.z = float.Parse(lstr[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             return m_subScale;
         }
@@ -76,10 +75,10 @@ public class EventProperty : BaseProperty
             if (m_conColor == Color.black)
             {
                 string[] lstr = m_concolorStr.Split(new char[] { ',' });
-                m_conColor.r = float.Parse(lstr[0]) / 255.0f;
-                m_conColor.g = float.Parse(lstr[1]) / 255.0f;
-                m_conColor.b = float.Parse(lstr[2]) / 255.0f;
-                m_conColor.a = float.Parse(lstr[3]) / 255.0f;
+                m_conColor.r = float.Parse(lstr[0], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_conColor.g = float.Parse(lstr[1], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_conColor.b = float.Parse(lstr[2], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
+                m_conColor.a = float.Parse(lstr[3], System.Globalization.CultureInfo.InvariantCulture) / 255.0f;
             }
             return m_conColor;
         }
@@ -94,9 +93,9 @@ public class EventProperty : BaseProperty
             if (m_conScale == Vector3.zero)
             {
                 string[] lstr = m_conscaleStr.Split(new char[] { ',' });
-                m_conScale.x = float.Parse(lstr[0]);
-                m_conScale.y = float.Parse(lstr[1]);
-                m_conScale.z = float.Parse(lstr[2]);
+                m_conScale.x = float.Parse(lstr[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_conScale.y = float.Parse(lstr[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_conScale.z = float.Parse(lstr[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             return m_conScale;
         }

@@ -35,7 +35,7 @@ public class ItemPosition
 				return Vector3.zero;
 
 			string[] ss = Position.Split(',');
-			return new Vector3(float.Parse(ss[0]), float.Parse(ss[1]), float.Parse(ss[2]));
+			return new Vector3(float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture));
 		}
 		set { Position = string.Format("{0},{1},{2}", value.x, value.y, value.z); }
 	}

@@ -24,7 +24,7 @@ public class ModeLimitedProperty : BaseProperty
 			if (fields.Length >= 2)
 			{
 				action.m_LoadingCheckType = (CheckLoadingAction.LoadingCheckType)Enum.Parse(typeof(CheckLoadingAction.LoadingCheckType), fields[0], true);
-				action.m_Value = float.Parse(fields[1]);
+				action.m_Value = float.Parse(fields[1], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return action;
 		}

@@ -40,9 +40,9 @@ public class Monster : CharacterProperty
             if (m_position == Vector3.zero)
             {
                 string[] split = Position.Split(',');
-                m_position.x = float.Parse(split[0]);
-                m_position.y = float.Parse(split[1]);
-                m_position.z = float.Parse(split[2]);
+                m_position.x = float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_position.y = float.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_position.z = float.Parse(split[2], System.Globalization.CultureInfo.InvariantCulture);
             }
 
 
@@ -218,9 +218,9 @@ public class GroupSpawn
             if (m_position == Vector3.zero)
             {
                 string[] split = Position.Split(',');
-                m_position.x = float.Parse(split[0]);
-                m_position.y = float.Parse(split[1]);
-                m_position.z = float.Parse(split[2]);
+                m_position.x = float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture);
+                m_position.y = float.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture);
+                m_position.z = float.Parse(split[2], System.Globalization.CultureInfo.InvariantCulture);
             }
             return m_position;
         }

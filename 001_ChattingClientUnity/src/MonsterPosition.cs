@@ -71,14 +71,14 @@ public class SpawnTrigger
 		get
 		{
 			// Vector3.zero doubles as "not parsed yet", so a point stored at exactly 0,0,0 is
-			// parsed again on every read. The text needs at least three comma-separated parts in
-			// the current culture's number format, or parsing throws.
+			// parsed again on every read. The text needs at least three comma-separated parts, or
+			// parsing throws.
 			if (m_position == Vector3.zero)
 			{
 				string[] ss = Position.Split(',');
-				m_position.x = float.Parse(ss[0]);
-				m_position.y = float.Parse(ss[1]);
-				m_position.z = float.Parse(ss[2]);
+				m_position.x = float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			return m_position;
@@ -107,9 +107,9 @@ public class SpawnTrigger
 			if (m_spwantargetPosition == Vector3.zero)
 			{
 				string[] ss = TargetPosition.Split(',');
-				m_spwantargetPosition.x = float.Parse(ss[0]);
-				m_spwantargetPosition.y = float.Parse(ss[1]);
-				m_spwantargetPosition.z = float.Parse(ss[2]);
+				m_spwantargetPosition.x = float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_spwantargetPosition.y = float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
+				m_spwantargetPosition.z = float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			return m_spwantargetPosition;
@@ -142,9 +142,9 @@ public class DataPortal
 			if (m_position == Vector3.zero)
 			{
 				string[] ss = Position.Split(',');
-				m_position.x = float.Parse(ss[0]);
-				m_position.y = float.Parse(ss[1]);
-				m_position.z = float.Parse(ss[2]);
+				m_position.x = float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture);
 			}
 
 			return m_position;
@@ -181,9 +181,9 @@ public class MonsterPosition
 		set
 		{
 			string[] ss = value.Split(',');
-			cameraposition.x = float.Parse(ss[0]);
-			cameraposition.y = float.Parse(ss[1]);
-			cameraposition.z = float.Parse(ss[2]);
+			cameraposition.x = float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture);
+			cameraposition.y = float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
+			cameraposition.z = float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 

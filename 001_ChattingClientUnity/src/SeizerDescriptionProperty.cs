@@ -63,8 +63,8 @@ public class SeizerDescriptionProperty : BaseProperty
 		get 
 		{
 			string[] strPosition = IconPosition.Split( ',' );
-			m_IconPos.x = float.Parse( strPosition[0] );
-			m_IconPos.y = float.Parse( strPosition[1] );
+			m_IconPos.x = float.Parse( strPosition[0] , System.Globalization.CultureInfo.InvariantCulture);
+			m_IconPos.y = float.Parse( strPosition[1] , System.Globalization.CultureInfo.InvariantCulture);
 
 			return m_IconPos;
 		}

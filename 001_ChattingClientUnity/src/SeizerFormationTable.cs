@@ -20,9 +20,9 @@ public class SeizerFormationProperty
 			// POS is split and parsed again on every read and must hold at least three
 			// comma-separated numbers, or parsing throws.
 			string[] arraypos = POS.Split(',');
-            m_position.x = float.Parse(arraypos[0]);
-			m_position.y = float.Parse(arraypos[1]);
-			m_position.z = float.Parse(arraypos[2]);
+            m_position.x = float.Parse(arraypos[0], System.Globalization.CultureInfo.InvariantCulture);
+			m_position.y = float.Parse(arraypos[1], System.Globalization.CultureInfo.InvariantCulture);
+			m_position.z = float.Parse(arraypos[2], System.Globalization.CultureInfo.InvariantCulture);
             return m_position;
 		}
 	}

@@ -31,9 +31,9 @@ public class SeizerSpawn
 			if (m_position == Vector3.zero && !string.IsNullOrEmpty(Position))
 			{
 				string[] ss = Position.Split(',');
-				m_position.x = float.Parse(ss[0]);
-				m_position.y = float.Parse(ss[1]);
-				m_position.z = float.Parse(ss[2]);
+				m_position.x = float.Parse(ss[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse(ss[2], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return m_position;
 		}

@@ -18,12 +18,11 @@ public class SeizerObjectPositionProperty
 			// read.
 			if(m_position == Vector3.zero)
 			{
-				// POS must hold at least three comma-separated floats; parsing follows the current
-				// culture.
+				// POS must hold at least three comma-separated floats, with a dot for decimals.
 				string[] points = POS.Split(',');
-				m_position.x = float.Parse(points[0]);
-				m_position.y = float.Parse(points[1]);
-				m_position.z = float.Parse(points[2]);
+				m_position.x = float.Parse(points[0], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse(points[1], System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse(points[2], System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return m_position;
 		}

@@ -346,7 +346,7 @@ public class SkillTable : Table<SkillTable, SkillProperty>
             case SKILL_USE_CONDITION.HP:
                 // HP condition holds when the owner's HP rate is at or below the value; the value
                 // text must parse as a float.
-                float val = float.Parse(strvalue);
+                float val = float.Parse(strvalue, System.Globalization.CultureInfo.InvariantCulture);
                 if (owner.HPRate <= val)
                     return true;
                 return false;

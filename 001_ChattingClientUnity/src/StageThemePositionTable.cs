@@ -26,9 +26,9 @@ public class StageThemePositionProperty
 				if (string.IsNullOrEmpty(m_posStr) == false)
 				{
 					string[] temp = m_posStr.Split(',');
-					m_position.x = float.Parse(temp[0]);
-					m_position.y = float.Parse(temp[1]);
-					m_position.z = float.Parse(temp[2]);
+					m_position.x = float.Parse(temp[0], System.Globalization.CultureInfo.InvariantCulture);
+					m_position.y = float.Parse(temp[1], System.Globalization.CultureInfo.InvariantCulture);
+					m_position.z = float.Parse(temp[2], System.Globalization.CultureInfo.InvariantCulture);
 				}
 				return m_position;
 			}
