@@ -43,7 +43,8 @@ public class BuffBoxIdleState : ItemIdleState
 		this.m_LifeTime -= Time.deltaTime;
 		if (this.m_LifeTime < 0f)
 		{
-			// Adds a new fader on every frame after expiry, because the state stays enabled.
+			// Adds a single fader once the lifetime expires; the countdown then stops.
+			this.m_IsInit = false;
 			ObjectFader objectFader = base.gameObject.AddComponent<ObjectFader>();
 			objectFader.FadeOut();
 			return;
