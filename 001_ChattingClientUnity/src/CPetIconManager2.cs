@@ -276,6 +276,8 @@ public class PetIconItemBaseManagement : PetIconItemBase
 	{
 
 		base.SetUI(info);
+		if( m_Info == null )
+			return;
 		
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
 		// 리더
