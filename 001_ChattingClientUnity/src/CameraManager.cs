@@ -416,6 +416,8 @@ public class CameraManager : SingletonMonoBehaviour<CameraManager>
         if (null == ControlProperty)
             return;
 
+        StopCoroutine("ZoomOut");
+
         if (ControlProperty.SKILL_START_VIEW != 0.0f)
             StartCoroutine("ZoomOut", false);
     }
