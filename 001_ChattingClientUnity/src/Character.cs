@@ -1107,15 +1107,19 @@ public class Character : MonoBehaviour
 	public statMiniBoard HPGauge
 	{
 		get { return m_hpGauge; }
-		// Null destroys the current gauge object without touching the callbacks. Unity's == null
-		// then reports the destroyed gauge as null. A new gauge moves the TotalHP callbacks from
-		// the old gauge to itself.
+		// Null removes the current gauge's TotalHP callbacks and destroys its object. Unity's
+		// == null then reports the destroyed gauge as null. A new gauge moves the TotalHP
+		// callbacks from the old gauge to itself.
 		set
 		{
 			if (null == value)
 			{
 				if (m_hpGauge != null)
+				{
+					TotalMaxHPDelegate.RemoveCallback(new ValueCallback<int>(m_hpGauge.SetMaxValue));
+					TotalHPDelegate.RemoveCallback(new ValueCallback<int>(m_hpGauge.SetValue));
 					Destroy(m_hpGauge.gameObject);
+				}
 				return;
 			}
 
@@ -2228,7 +2232,7 @@ public class Character : MonoBehaviour
 	public Character TriggerTarget
 	{
 		get { return m_triggertarget; }
-		set { m_triggertarget = null; }
+		set { m_triggertarget = value; }
 	}
 	
 	public Character LAST_TARGET { get; set; }
