@@ -568,6 +568,8 @@ public class CharacterAdmin : CharacterAdminTab
                 return false;
         });
 
+        m_CharPropertyList.Clear();
+
         for (int i = 0; i < list.Count; i++)
         {
             CharacterProperty property = Table<CharacterTable, CharacterProperty>.GetProperty(list[i].ID);
