@@ -211,6 +211,14 @@ public class CharacterInfoSequence : GameSeqence
 	/// </summary>
 	public void SetModalType()
 	{
+		if(m_IsPet == false)
+		{
+			SetName();
+			SetAblility();
+			SetSkill();
+			return;
+		}
+		
 		SetName();
 		SetStats();		
 		SetSkill();   
@@ -264,6 +272,7 @@ public class CharacterInfoSequence : GameSeqence
 		// grade also starts at 0.
 		m_Pet.EnchantLevel = 0;
 		m_PetProperty = Table<PetTable, PetProperty>.GetProperty(m_Pet.PetIndex);
+		m_property = Table<CharacterTable, CharacterProperty>.GetProperty(m_Pet.PetIndex);
 		
 		SetModalType();			
 	}
@@ -284,6 +293,7 @@ public class CharacterInfoSequence : GameSeqence
 		m_Pet = m_PetGropupDic[leftindex];
 		m_Pet.EnchantLevel = 0;
 		m_PetProperty = Table<PetTable, PetProperty>.GetProperty(m_Pet.PetIndex);
+		m_property = Table<CharacterTable, CharacterProperty>.GetProperty(m_Pet.PetIndex);
 		
 		SetModalType();	
 	}
@@ -460,7 +470,7 @@ public class CharacterInfoSequence : GameSeqence
 	
 	private void SetStats()
 	{	
-        // Stats come from the pet table for m_Pet, so this path needs m_Pet set even for a hero.
+        // Stats come from the pet table for m_Pet; heroes show SetAblility instead.
         for (STAT_TYPE i = STAT_TYPE.HP; i < STAT_TYPE.MAX; ++i)
         {
             switch (i)
