@@ -326,13 +326,13 @@ public class CharacterSelectInTownUIState : GameSeqence
         if (page > 0)
             m_LeftArrow.SetActive(true);
 
-        // The right arrow shows only when page < count/4 and count is not a multiple of 4.
+        // The right arrow shows only when a later page exists.
         // Example: 9 classes gives pages 0..2, so the arrow shows on pages 0 and 1. With exactly 8
-        // classes, count % 4 is 0 and the arrow never shows, even on page 0; OnClickRight and the
+        // classes it shows on page 0 only; OnClickRight and the
         // drag handler apply the same rule.
         if (page < (m_infopropertyList.Count / MAX_VIEW_COUNT))
         {
-            if(m_infopropertyList.Count % MAX_VIEW_COUNT != 0)
+            if(m_infopropertyList.Count % MAX_VIEW_COUNT != 0 || page < m_infopropertyList.Count / MAX_VIEW_COUNT - 1)
                 m_RightArrow.SetActive(true);
         }
     }
@@ -485,7 +485,7 @@ public class CharacterSelectInTownUIState : GameSeqence
                 uipressed = false;
                 m_cameraCharacter = null;
             }
-            else if (delta > m_DragDistance && m_currentPage < m_infopropertyList.Count / MAX_VIEW_COUNT && m_infopropertyList.Count % MAX_VIEW_COUNT != 0)
+            else if (delta > m_DragDistance && m_currentPage < (m_infopropertyList.Count - 1) / MAX_VIEW_COUNT)
             {
                 OnClickRight();
                 uipressed = false;
@@ -1005,7 +1005,7 @@ public class CharacterSelectInTownUIState : GameSeqence
     {
         // Same bounds rule as SetArrowObject and the swipe handler; all three must change
         // together.
-        if (m_currentPage >= m_infopropertyList.Count / MAX_VIEW_COUNT && m_infopropertyList.Count % MAX_VIEW_COUNT == 0)
+        if (m_currentPage >= (m_infopropertyList.Count - 1) / MAX_VIEW_COUNT)
             return;
 
         foreach (GameObject obj in m_gameobjectList)
