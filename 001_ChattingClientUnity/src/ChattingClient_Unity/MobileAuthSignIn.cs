@@ -22,7 +22,17 @@ namespace ChattingClient_Unity
                 return false;
             }
 
-            gameToken = result.Substring(result.IndexOf("\"gameToken\": \"") + 14, 810);
+            int keyIndex = result.IndexOf("\"gameToken\"");
+            int colonIndex = keyIndex == -1 ? -1 : result.IndexOf(':', keyIndex + 11);
+            int startQuote = colonIndex == -1 ? -1 : result.IndexOf('"', colonIndex + 1);
+            int endQuote = startQuote == -1 ? -1 : result.IndexOf('"', startQuote + 1);
+            if (endQuote == -1)
+            {
+                gameToken = null;
+                return false;
+            }
+
+            gameToken = result.Substring(startQuote + 1, endQuote - startQuote - 1);
             return true;
         }
 
