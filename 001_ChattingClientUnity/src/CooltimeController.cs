@@ -125,6 +125,7 @@ public class CoolTimeController : MonoBehaviour {
         m_totalcoolTime -= Time.deltaTime;
 
         if (m_cooltimeScale <= 0 || m_cooltimeScale >= 1) {
+            Velocity = -1;
             ClearCoolTime();
             if (m_ClearCallback != null) {
                 m_ClearCallback();
