@@ -518,13 +518,12 @@ public class DamageConditonState : MonoBehaviour {
 		if(checklist.Count <= 0)
 			return;
 
-		// With an HP condition the list is sorted by ascending HP: defaults take the lowest-HP
-		// entry and applied ones the highest. Any other condition picks at random. The ishigh flag
-		// is not used here.
+		// With an HP condition the list is sorted by ascending HP: LOWEST takes the lowest-HP
+		// entry and HIGHEST the highest. Any other condition picks at random.
 		if(info.UseCondition == SKILL_USE_CONDITION.HP)
 		{
 			checklist.Sort((x,y) => x.HP.CompareTo(y.HP));
-			if(isdefault)
+			if(!ishigh)
 			{
 				target = checklist[0];
 			}
