@@ -48,6 +48,15 @@ public class DayRewardUISequence : GameSeqence
         // so m_Items can end up shorter than m_RewardTotalCount.
         GameObject ItemPrefab_ = ResourceManager.Instance.RetrieveObject<GameObject>("Resources/UI/GameSquence/DayRewardItem");
 
+        foreach (DayRewardItem oldItem in m_Items)
+        {
+            if (oldItem != null)
+            {
+                Destroy(oldItem.gameObject);
+            }
+        }
+        m_Items.Clear();
+
         for (int i = 0; i < m_RewardTotalCount; ++i)
         {
             DayRewardItemProperty property = Table<DayRewardItemTable, DayRewardItemProperty>.GetProperty(i);

@@ -547,6 +547,37 @@ public class ProgressTests : IDisposable
 	}
 
 	[Fact]
+	public void TheCalendarKeepsItsSevenDaysWhenItGetsTheFocusBack()
+	{
+		IngamePlay play = GameScene();
+		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
+		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
+		CalendarPrefabs();
+		PKT_GetRewardOfDaysResult result = cPacketManager.Instance.Allocate<PKT_GetRewardOfDaysResult>((uint)ePacketID.PKT_GetRewardOfDaysResult);
+		byte code = result.ResultCode, count = result.RewardCount;
+		result.ResultCode = (byte)PKT_GetRewardOfDaysResult.e_ResultCode.FAILURE_ALREADY_GIVEN;
+		result.RewardCount = 3;
+		try
+		{
+			DayRewardUISequence calendar = OpenCalendar();
+
+			// The window manager activates the calendar again when the focus comes back to it.
+			calendar.SendMessage("OnActivateWindow");
+			RunFrames(1);
+
+			DayRewardItem[] days = calendar.m_ItemParent.GetComponentsInChildren<DayRewardItem>();
+			Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7" }, Array.ConvertAll(days, d => d.m_LabelDay.text));
+			Assert.Equal(new[] { 1, 1, 1, 0 }, new[] { Stamps(days[0]), Stamps(days[1]), Stamps(days[2]), Stamps(days[3]) });
+			Main.Instance.Machine.PopState();
+		}
+		finally
+		{
+			result.ResultCode = code;
+			result.RewardCount = count;
+		}
+	}
+
+	[Fact]
 	public void AnEventRewardIsTakenAndItsNoticeIsQueued()
 	{
 		IngamePlay play = GameScene();
