@@ -63,6 +63,7 @@ public class DownLoaderManager : MonoBehaviour
 		BundleDownLoad(false);
 		m_IsStart = false;
 		m_IsFinish = false;
+		m_CurrentDownLoadCount = 0;
 		m_DownLoadBundle.Clear();
 	}
 
@@ -247,7 +248,9 @@ public class DownLoaderManager : MonoBehaviour
 			CDNConfig.BundleLanguageInfo info = bundlelanguage[Count];
 			if(null == info)
 			{
+				m_BundleLoaderUI[(Count + m_BundleLoaderUI.Count - 1) % m_BundleLoaderUI.Count].m_GameObj.SetActive(false);
 				Count++;
+				yield return null;
 				continue;
 			}
 
