@@ -52,6 +52,8 @@ public class DropItem : MonoBehaviour
 
     IEnumerator WaitDestroy()
     {
+        // Wait one frame so a WaitTime assigned right after instantiation is in place.
+        yield return null;
         yield return StartCoroutine("GetItemAnimation");
 
         if (m_GetCallBack != null)
