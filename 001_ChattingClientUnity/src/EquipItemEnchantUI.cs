@@ -299,9 +299,13 @@ public class EquipItemEnchantUI : UIAnimationResultUI
 			return;
 		}
 
-		// Only the list entry is removed; the icon object itself stays until Action2 destroys
-		// everything.
+		// The last icon is destroyed and its list entry removed.
 		int LastItemIndex = m_MatItemIconEquipInvenList.Count - 1;
+		ItemIconEquipInven LastItem = m_MatItemIconEquipInvenList[LastItemIndex];
+		if (LastItem != null)
+		{
+			Object.Destroy(LastItem.gameObject);
+		}
 		m_MatItemIconEquipInvenList.RemoveAt(LastItemIndex);
 
 		GameObject anvil = GameObjGenerator.Instance.GenerateEffect(m_MainItemRoot, "FX_anvil_Shot_01", Vector3.zero, LayerMask.NameToLayer("GameUI"));
