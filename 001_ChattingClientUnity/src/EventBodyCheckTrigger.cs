@@ -13,6 +13,9 @@ public class EventBodyCheckTrigger : EventDamageBase
     {
         TriggerShape trgger = parameters[0] as TriggerShape;
 
+        if (trgger.Owner == null)
+            return;
+
         DashAttackState dash = trgger.Owner.Machine.GetState(StateGroupType.Character, StateType.dashattack) as DashAttackState;
         
         // 몬스터 대시공격을 인터럽트 시킨다.
