@@ -29,7 +29,7 @@ public class EventRewardState : GameState
 
     public override void Exit()
     {
-        ((TopinfoPanel.Instance.TopInfoUICamera)).enabled = false;
+        ((TopinfoPanel.Instance.TopInfoUICamera)).enabled = true;
         WindowManager.Instance.FallBack();
 
         RemoveUIPrefabs();
