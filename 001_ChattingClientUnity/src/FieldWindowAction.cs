@@ -98,6 +98,7 @@ public class FieldWindowAction : ConditionUIActionPanel
 				m_SkillList [i].gameObject.SetActive (false);
 			}
 		} else {
+			m_LockSkills.Clear ();
 			InitSkill (WorldManager.Instance.MainCharacter);
 			SetSkillIcon (WorldManager.Instance.MainCharacter);
 		}
@@ -105,6 +106,8 @@ public class FieldWindowAction : ConditionUIActionPanel
 
 	protected override void ReloadWindow ()
 	{
+		m_LockSkills.Clear ();
+
 		SetSkillIcon (WorldManager.Instance.MainCharacter);
 	}
 
