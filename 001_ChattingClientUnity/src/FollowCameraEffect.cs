@@ -242,6 +242,12 @@ public class FollowCameraEffect : MonoBehaviour
     {
         yield return null;
 
+        m_oldFov = Camera.main.fieldOfView;
+        if (chr.SkinMeshRenderer == null)
+        {
+            yield break;
+        }
+
         Vector3 lowdir = GetDir(chr, chr.SkinMeshRenderer.bounds.min.y, m_destPos);
         lowdir.Normalize();
         Vector3 cendir = GetDir(chr, chr.SkinMeshRenderer.bounds.center.y, m_destPos);
