@@ -690,13 +690,13 @@ public class FriendListSequence : GameSeqence
 		}
 		m_Tab1.m_CheckList.Clear();
 
-		if(resultCount.Count == 1)
+		int successIndex = recv.ResultCodeList.FindIndex((rx) => { return rx == 0; });
+		if(resultCount.Count == 1 && SingletonMonoBehaviour<FriendManager>.Instance.BuddyList.ContainsKey(recv.UserIDList[successIndex]))
 		{
-			// The single-success message names UserIDList[0], which may differ from the recipient
-			// that actually succeeded.
-			string buddyName = SingletonMonoBehaviour<FriendManager>.Instance.BuddyList[recv.UserIDList[0]].Name;
+			// The single-success message names the recipient that succeeded.
+			string buddyName = SingletonMonoBehaviour<FriendManager>.Instance.BuddyList[recv.UserIDList[successIndex]].Name;
 			
-			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAMESENDENERGY_ONE").text, GameUtil.GetNameLimited(buddyName, recv.UserIDList[0]), recv.RewardHeart));
+			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAMESENDENERGY_ONE").text, GameUtil.GetNameLimited(buddyName, recv.UserIDList[successIndex]), recv.RewardHeart));
 		}
 		else
 		{

@@ -387,6 +387,49 @@ public class SocialTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void EnergySentToTwoFriendsOfWhomOnlyTheSecondTakesItNamesTheSecond()
+	{
+		StateMachine machine = Main.Instance.Machine;
+		FriendListUIState state = machine.GetState2<FriendListUIState>(StateGroupType.Game, StateType.Game_FriendListUIState);
+		bool added = state == null;
+		if (added)
+			state = (FriendListUIState)machine.AddGameState(StateType.Game_FriendListUIState, typeof(FriendListUIState));
+		GameSeqence shown = state.MySequence;
+		FriendListSequence list = FriendListWindow();
+		state.MySequence = list;
+		Dictionary<long, BuddyInfo> friends = new Dictionary<long, BuddyInfo>(FriendManager.Instance.BuddyList);
+		try
+		{
+			Proto_GetGameBuddyListResult buddies = new Proto_GetGameBuddyListResult();
+			buddies.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100061, nickName = "Mira" });
+			buddies.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100062, nickName = "Oren" });
+			Arrive(ePacketID.PKT_GetGameBuddyListResult, buddies);
+			list.gameObject.SendMessage("OnActivateWindow");
+
+			// Mira already had one today; only Oren takes the energy, and the message names him.
+			Proto_SendEnergyMailResult sent = new Proto_SendEnergyMailResult();
+			sent.resultCodeList.Add((int)PKT_SendEnergyMailResult.e_ResultCode.FAILURE_ALREADY_SEND);
+			sent.resultCodeList.Add(0);
+			sent.userIdList.Add(7100061);
+			sent.userIdList.Add(7100062);
+			Arrive(ePacketID.PKT_SendEnergyMailResult, sent);
+			uint hearts = cPacketManager.Instance.Allocate<PKT_SendEnergyMailResult>((uint)ePacketID.PKT_SendEnergyMailResult).RewardHeart;
+			Assert.Equal(InGame("GAMESENDENERGY_ONE", "Oren", hearts), m_okText.text);
+		}
+		finally
+		{
+			list.RemovePacketAction();
+			state.MySequence = shown;
+			if (added)
+			{
+				machine.RemoveState(state);
+				UnityEngine.Object.DestroyImmediate(state);
+			}
+			FriendManager.Instance.BuddyList = friends;
+		}
+	}
+
 	// The friend screen as its prefab holds it: the screen's script and its tabs, the first holding
 	// the friend scroll view over its row prefab (kept under an inactive holder); the other tabs'
 	// lists are not opened here.
