@@ -58,7 +58,12 @@ public class FriendPetInfoSequence : GameSeqence
 		PKT_GetPetInventoryResult pk = cPacketManager.Instance.Allocate(5027u)
 			as PKT_GetPetInventoryResult;
 		
-		// Takes the first pet as the selection, so an empty inventory would throw here.
+		// Takes the first pet as the selection; an empty inventory only refreshes the list.
+		if (pk.PetInventory.Count == 0)
+		{
+			ScrollInit(false);
+			return;
+		}
 		m_SelectPet = pk.PetInventory[0];
 		
 		ScrollInit(false);
