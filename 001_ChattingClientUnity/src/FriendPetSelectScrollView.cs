@@ -34,13 +34,11 @@ public class FriendPetSelectScrollView : CustomInfiniteScrollViewMono<FriendPetS
 			{
 				// Friends on cooldown sort after available ones; available ones order by star,
 				// then enchant, then level, all descending.
-				if (GameUtil.GetLeftTime(xBuddy.QuestReuseLeftTime, xBuddy.UseLeftSceneTime) > 0.0)
+				bool xCooldown = GameUtil.GetLeftTime(xBuddy.QuestReuseLeftTime, xBuddy.UseLeftSceneTime) > 0.0;
+				bool yCooldown = GameUtil.GetLeftTime(yBuddy.QuestReuseLeftTime, yBuddy.UseLeftSceneTime) > 0.0;
+				if (xCooldown != yCooldown)
 				{
-					return 1;
-				}
-				if (GameUtil.GetLeftTime(yBuddy.QuestReuseLeftTime, yBuddy.UseLeftSceneTime) > 0.0)
-				{
-					return -1;
+					return xCooldown ? 1 : -1;
 				}
 				PetProperty property = Table<PetTable, PetProperty>.GetProperty(xBuddy.PetIndex);
 				PetProperty property2 = Table<PetTable, PetProperty>.GetProperty(yBuddy.PetIndex);
