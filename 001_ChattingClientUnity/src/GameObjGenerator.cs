@@ -604,6 +604,10 @@ public class GameObjGenerator
 		// over the table.
 		GameUtil.DeepCopy(temp, owner.Property);
 
+		CharacterProperty tableprop = monsterprop;
+		monsterprop = new CharacterProperty();
+		GameUtil.DeepCopy(tableprop, monsterprop);
+
 		if (chrinfo != null)
 		{
 			//캐릭터 몬스터가 익스컬전 참가자라면 반드시 자신의 캐릭터 레벨에 똑같이 동기화 한다. (밸런스 고려)

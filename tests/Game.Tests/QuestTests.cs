@@ -407,6 +407,21 @@ public class QuestTests : IDisposable
 	}
 
 	[Fact]
+	public void TheQuestHeroTakesItsCharacterLevelWithoutWritingItIntoItsClassRow()
+	{
+		CharacterProperty row = Table<CharacterTable, CharacterProperty>.GetProperty(m_hero.Index);
+		int rowLevel = row.Level;
+
+		Character hero = EnterQuest();
+
+		// The hero has its own copy of the class row, at the character's level; the row that later
+		// characters of the class are made from keeps its own.
+		Assert.Equal(m_hero.CharLevel, hero.Property.Level);
+		Assert.Equal(rowLevel, row.Level);
+		Assert.NotSame(row, hero.Property);
+	}
+
+	[Fact]
 	public void AStageThePlayerLacksTheActivityForIsRefusedWithTheStaminaShopAlarm()
 	{
 		StartPacket.payload.questIndex = 0;
