@@ -184,7 +184,7 @@ public class Gauge : MonoBehaviour
 												break;
 										default:
 												// Integer percent, truncated: 1 of 3 shows "33%".
-												m_Label.text = string.Format ("{0}%", m_currentValue * 100 / m_maxValue);
+												m_Label.text = string.Format ("{0}%", m_maxValue == 0 ? m_currentValue : m_currentValue * 100 / m_maxValue);
 												break;
 										}
 								}
