@@ -222,7 +222,7 @@ public class GrobalVariableTable : Table<GrobalVariableTable, GrobalVariableProp
 
     /// <summary>
     /// Returns -1 for a missing key. A value that is present but not numeric makes float.Parse
-    /// throw, and parsing follows the current culture's number format.
+    /// throw, and parsing uses the invariant culture's number format.
     /// </summary>
     public static float GetGrobalVariable( ValueType type )
     {
@@ -233,7 +233,7 @@ public class GrobalVariableTable : Table<GrobalVariableTable, GrobalVariableProp
         if (m_ValueList.TryGetValue(type, out var) == false)
             return -1;
 
-        return float.Parse( var );
+        return float.Parse( var, System.Globalization.CultureInfo.InvariantCulture );
     }
 
     /// <summary>
