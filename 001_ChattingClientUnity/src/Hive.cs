@@ -32,6 +32,7 @@ public class Hive : MonoBehaviour {
     private int objcount;
 
     private MobSpawn currentspawn;
+    private bool spawnsEnded;
 
     #endregion MMEBER_VARIABLE
 
@@ -68,20 +69,21 @@ public class Hive : MonoBehaviour {
     private void CreateMobProperty()
     {
 
-        if (instancequeu.Count == 0)
+        if (spawnsEnded)
             return;
+        MobSpawn spawn = currentspawn;
+        spawnsEnded = instancequeu.Count == 0;
+        if (!spawnsEnded)
+            currentspawn = instancequeu.Dequeue();
 
-    
-        currentspawn = instancequeu.Dequeue();
-
-        if (currentspawn.MobID == 0)
+        if (spawn.MobID == 0)
     
             return;
 
 
 
         Monster mob = new Monster();
-        CharacterProperty inital = Table<CharacterTable, CharacterProperty>.GetProperty(currentspawn.MobID);
+        CharacterProperty inital = Table<CharacterTable, CharacterProperty>.GetProperty(spawn.MobID);
 
 
         GameUtil.DeepCopy(inital, mob);
@@ -119,7 +121,7 @@ public class Hive : MonoBehaviour {
 
         NavMeshAgent defaultBot = bot.AddComponent<NavMeshAgent>();
         defaultBot.autoRepath = false;
-        defaultBot.acceleration = speed;
+        defaultBot.speed = speed;
         defaultBot.obstacleAvoidanceType = ObstacleAvoidanceType.NoObstacleAvoidance;
         botlist.Add(defaultBot);
         return bot;
