@@ -123,7 +123,7 @@ public abstract  class InfluenceInfo
     protected float GetRateValue(float oldvalue)
     {
         if (AdjustValue == 0)
-            return 0;
+            return oldvalue;
 
         // AdjustValue is a percent: oldvalue 200 with 25 gives 250, with -50 gives 100.
         return oldvalue + (oldvalue * (AdjustValue / 100));
