@@ -31,7 +31,7 @@ public class InputRotateCamera : InputState
 		{
 			// Keeps the touch delta with the largest absolute x, sign included, so a leftward drag
 			// still rotates left.
-			if(Mathf.Abs(t.deltaPosition.x) > deltaX)
+			if(Mathf.Abs(t.deltaPosition.x) > Mathf.Abs(deltaX))
 				deltaX = t.deltaPosition.x;
 			
 			if(t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled)
