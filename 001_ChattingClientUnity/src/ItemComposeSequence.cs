@@ -124,7 +124,7 @@ public class ItemComposeSequence : GameSeqence
 		// The price depends on the main item's star and equip slot; the material does not change
 		// it.
 		ItemComposeProbProperty prob = ItemComposeProbTable.GetProperty(m_MainItem.ItemProperty.Star, m_MainItem.property.Equip);
-		int price = prob.Price;
+		int price = prob != null ? prob.Price : 0;
 		m_LabelComposeBtnPrice.text = GameUtil.GetColorLabel<int>(price, (int)info.Gold);
 
 		m_GoldReposition.Reposition();
@@ -195,7 +195,7 @@ public class ItemComposeSequence : GameSeqence
 		ItemComposeProbProperty prob = ItemComposeProbTable.GetProperty(m_MainItem.ItemProperty.Star, m_MainItem.property.Equip);
 
 		// Stops here when gold is short; the server request is sent only after the check.
-		if (GameUtil.CheckGameMomney(0, prob.Price) == false)
+		if (GameUtil.CheckGameMomney(0, prob != null ? prob.Price : 0) == false)
 			return;
 
 		cLinkManager.Instance.ItemComposeReq(m_MainItem.EquipInfo.ItemUid, m_MaterialItemInfo.ItemUid);
