@@ -265,6 +265,7 @@ public class ItemEnchantSequence : GameSeqence
 	{
 		EquipItemInfoProperty MatEquip = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(_ItemInfo.Index);
 		ItemEnchantPointProperty prop = ItemEnchantPointTable.GetEnchantPointProperty(m_MainItem.ItemProperty.Star, MatEquip.Star);
+		if (prop == null) return;
 		int tempexp = m_EnchantExp;
 
 		// The event buff may raise the base FailPoint; the same boosted value is subtracted on
