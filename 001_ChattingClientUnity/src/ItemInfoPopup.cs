@@ -519,12 +519,20 @@ public class ItemInfoPopup : MonoBehaviour
 			{
 				m_LabelStat[0].gameObject.SetActive(false);
 			}
+			else
+			{
+				m_LabelStat[0].gameObject.SetActive(true);
+			}
 
 			EquipItemInfoTable.SetLabelStatStr(m_LabelStat[0], (ItemAttribute_Type)setproperty.OptionType1, setproperty.Option1Stat);
 
 			if (setproperty.OptionType2 == 0)
 			{
 				m_LabelStat[1].gameObject.SetActive(false);
+			}
+			else
+			{
+				m_LabelStat[1].gameObject.SetActive(true);
 			}
 
 			EquipItemInfoTable.SetLabelStatStr(m_LabelStat[1], (ItemAttribute_Type)setproperty.OptionType2, setproperty.Option2Stat);
