@@ -114,7 +114,7 @@ public class MainBackground : SingletonMonoBehaviour<MainBackground>
         m_init = true;
 
         // Key 0 is the leader. Companions use keys 1 to 3, matching the ReLoadState bits.
-        Character hero = CreateHero(true);
+        Character hero = CreateHero(false);
         m_characterList.Add(0, hero);
 
         CreatePet();
