@@ -24,7 +24,7 @@ public class MissionRewardInfoState : GameState
 
 	public override void Exit()
 	{
-		TopinfoPanel.Instance.TopInfoUICamera.enabled = false;
+		TopinfoPanel.Instance.TopInfoUICamera.enabled = true;
 		WindowManager.Instance.FallBack();
 
 		RemoveUIPrefabs();

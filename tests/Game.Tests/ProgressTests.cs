@@ -678,6 +678,42 @@ public class ProgressTests : IDisposable
 	}
 
 	[Fact]
+	public void TheTopBarTakesTouchesAgainWhenTheMissionRewardPopupCloses()
+	{
+		IngamePlay play = GameScene();
+		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
+		// The reward popup's prefab: camera / panel with its script, no reward icons.
+		GameObject holder = Make("MissionRewardAssets");
+		holder.SetActive(false);
+		GameObject screen = Make("MissionRewardInfo", holder);
+		GameObject cam = Make("Camera", screen);
+		cam.AddComponent<Camera>();
+		cam.AddComponent<UICamera>();
+		GameObject panel = Make("Panel", cam);
+		panel.AddComponent<UIPanel>();
+		MissionRewardInfoSequence popup = panel.AddComponent<MissionRewardInfoSequence>();
+		popup.arryObjIcon = new UISprite[0];
+		popup.m_RewardDec = Child<UILabel>(panel, "Reward");
+		popup.parentObj = Make("Icons", panel);
+		Prefab("Resources/UI/GameSquence/MissionRewardInfo", screen);
+		bool stopFight = WorldManager.Instance.StopFight;
+		try
+		{
+			// The mission screen's reward answer opens the popup; the top bar stops taking touches.
+			play.GotoMissionRewardUI();
+			Assert.False(TopinfoPanel.Instance.TopInfoUICamera.enabled);
+
+			Main.Instance.Machine.PopState();
+
+			Assert.True(TopinfoPanel.Instance.TopInfoUICamera.enabled);
+		}
+		finally
+		{
+			WorldManager.Instance.StopFight = stopFight;
+		}
+	}
+
+	[Fact]
 	public void ARewardAlreadyTakenIsNotAskedForAgain()
 	{
 		bool eventSent = false, achieveSent = false;
