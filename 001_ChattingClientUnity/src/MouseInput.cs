@@ -721,8 +721,8 @@ public class MouseInput : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the fov is restored here, and it snaps instead of easing. StopAllCoroutines also ends
-	/// WaitLoad if it is still polling.
+	/// The fov and the effect type are restored here; the fov snaps instead of easing. The back
+	/// menu is left to the caller. StopAllCoroutines also ends WaitLoad if it is still polling.
 	/// </summary>
 	public void ResetMouseInput()
 	{
@@ -732,6 +732,7 @@ public class MouseInput : MonoBehaviour
 			StopAllCoroutines();
 			m_targetFov = m_targetviewOldFov;
 			Camera.main.fieldOfView = m_targetFov;
+			m_cameraeffectType = CAMERA_EFFECT_TYPE.Normal;
 		}
 
 	}
