@@ -109,7 +109,8 @@ public class MoveMachine : MonoBehaviour {
 					// skip this line check.
 					if(m_navmesh.corners.Length <= 2 || owner.Property.TowerKind == TOWER_KIND.TOWER_KIND_OFFENCE){
 						CharacterState cState = owner.Machine.GetState(StateGroupType.Character, attackstate.state) as CharacterState;
-						cState.AniName = attackstate.GetAnimationName();
+						if(cState)
+							cState.AniName = attackstate.GetAnimationName();
 						return attackstate.state;
 					}
 				}
