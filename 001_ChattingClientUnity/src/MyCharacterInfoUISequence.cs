@@ -89,7 +89,7 @@ public class MyCharacterInfoUISequence: GameSeqence
 			GameCenterManager.Instance.UpdateQuest("QUEST_ID_4", 1);
 			return;
 		}
-		else if(m_Memo.text.IndexOf("leader") != -1)
+		else if(IsMemoCommand(m_Memo.text, "leader", true))
         {
             //google 리더보드 적립.
             string msg = m_Memo.text;
@@ -108,7 +108,7 @@ public class MyCharacterInfoUISequence: GameSeqence
 
             return;
         }
-        else if (m_Memo.text.IndexOf("achieve") != -1)
+        else if (IsMemoCommand(m_Memo.text, "achieve", false))
         {
             //google 업적 달성.
             string msg = m_Memo.text;
@@ -138,6 +138,15 @@ public class MyCharacterInfoUISequence: GameSeqence
 
 	public void CallbackSubmitScoreLeaderboard(bool bResult_)
 	{ 
+	}
+
+	private static bool IsMemoCommand(string text, string cmd, bool wholeNumber)
+	{
+		string[] parts = text.Split(new char[] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+		long l;
+		double d;
+		return parts.Length == 3 && parts[0] == cmd
+			&& (wholeNumber ? long.TryParse(parts[2], out l) : double.TryParse(parts[2], out d));
 	}
 
 	public static int Handler2(cPacket packet, string jsonstring)

@@ -190,4 +190,18 @@ public class JsonPacketTests : IDisposable
 		info.SendMessage("OnSubmit");
 		Assert.Equal(Table<InGameMessageTable, GameMessage>.GetProperty("SEND_MSG_CHAR_NUM").text, Label(ModalType.ModalType_LoginModalOKCancel).text);
 	}
+
+	[Fact]
+	public void AMemoThatNamesALeaderOrAnAchievementIsSentLikeAnyOther()
+	{
+		MyCharacterInfoUISequence info = Screen<MyCharacterInfoUISequence>("MyCharacterInfoUI");
+		PKT_SetMemo memo = cPacketManager.Instance.Allocate<PKT_SetMemo>((uint)ePacketID.PKT_SetMemo);
+
+		foreach (string text in new[] { "Our guild leader is kind", "leader of all", "achieve it" })
+		{
+			info.m_Memo.text = text;
+			info.SendMessage("OnEditMemo");
+			Assert.Equal(text, memo.payload.memo);
+		}
+	}
 }
