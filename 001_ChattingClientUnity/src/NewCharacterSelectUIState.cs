@@ -234,6 +234,8 @@ public class NewCharacterSelectUIState : GameSeqence
     void OnDeactivateWindow()
     {
         OnDestroy();
+        m_selectID = -1;
+        m_oldIndex = -1;
     }
 
     void OnDestroy()
