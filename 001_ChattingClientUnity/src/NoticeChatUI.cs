@@ -49,10 +49,12 @@ public class NoticeChatUI : MonoBehaviour
         // Resetting the life time gives the current line a fresh span before the fade-out can fire
         // again.
         m_LifeTime = 0f;
-        // A fade-out already under way is cut short by playing the tween forward again.
+        // A fade-out already under way is cut short: its pending hide is cancelled and the panel
+        // fades back in.
         if(IsFading)
         {
-            m_alpha.PlayForward();
+            CancelInvoke("EndFade");
+            SetFadeIn();
             IsFading = false;
         }
     }

@@ -77,5 +77,10 @@ namespace UnityEngine
 		{
 			m_invokes.Add(new EngineLoop.Invocation(methodName, Time.time + time));
 		}
+
+		public void CancelInvoke(string methodName)
+		{
+			m_invokes.RemoveAll(inv => inv.m_method == methodName);
+		}
 	}
 }

@@ -187,4 +187,41 @@ public class PlatformTests
 			Object.DestroyImmediate(window);
 		}
 	}
+
+	[Fact]
+	public void ANoticeThatArrivesWhileTheNoticeBarFadesOutIsShown()
+	{
+		// The notice bar as the scene holds it: its background, which its fade dims, and its line.
+		NoticeChatUI kept = NoticeChatUI.Instance;
+		NoticeChatUI.Instance = null;
+		GameObject bar = new GameObject("NoticeChatUI");
+		UISprite background = bar.AddComponent<UISprite>();
+		bar.AddComponent<TweenAlpha>();
+		NoticeChatUI notice = bar.AddComponent<NoticeChatUI>();
+		notice.m_sptBG = background;
+		notice.m_lbChat = NGUITools.AddChild(bar).AddComponent<UILabel>();
+		TweenAlpha fade = bar.GetComponent<TweenAlpha>();
+		try
+		{
+			// The chat window hands on a notice as it comes in; once its time is up the bar fades out.
+			notice.ChatContainer.Add("first");
+			notice.SetVisibleChatUI();
+			Assert.True(StartedProgram.RunUntil(() => notice.m_lbChat.text == "first"));
+			Assert.True(StartedProgram.RunUntil(() => fade.to == 0f && fade.enabled, 200));
+
+			// A notice that comes in during the fade is shown on the bar, which fades back in.
+			notice.ChatContainer.Add("second");
+			notice.SetVisibleChatUI();
+			float shownAt = Time.time;
+			StartedProgram.RunUntil(() => Time.time > shownAt + 1f);
+			Assert.Equal("second", notice.m_lbChat.text);
+			Assert.True(bar.activeSelf);
+			Assert.Equal(1f, background.alpha);
+		}
+		finally
+		{
+			Object.DestroyImmediate(bar);
+			NoticeChatUI.Instance = kept;
+		}
+	}
 }
