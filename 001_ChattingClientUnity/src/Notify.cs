@@ -263,6 +263,7 @@ public class Notify
 	private net.fenreto.dreamc.proto.NotifySeizerRankTower notifyseizerRankTower;
     private void NotifySeizerRankTower( MemoryStream ms, NotifyType type, GameProtocolSerializer _gameSerializer)
 	{
+		notifyseizerRankTower = null;
 		if( notifyseizerRankTower == null )
 		{
             notifyseizerRankTower = new net.fenreto.dreamc.proto.NotifySeizerRankTower();
