@@ -17,14 +17,14 @@ public class PetMoveInTown : MonoBehaviour
     }
 
     /// <summary>
-    /// Assigning the list also starts a new decision chain, on top of the one Start begins.
+    /// Assigning the list only stores it; the one decision chain is the one Start begins, and it
+    /// reads the list on each move.
     /// </summary>
     public  List<GameObject>    DestinationList 
     {
         set 
         {
             m_destinationList = value;
-            StartCoroutine("RandAction");
         }
     }
 	
@@ -151,9 +151,16 @@ public class PetMoveInTown : MonoBehaviour
 
     IEnumerator Move()
     {
-        // Excludes the last target so the pet never picks the same spot twice in a row; with only
-        // one destination, newlist is empty and indexing it throws.
+        // Excludes the last target so the pet avoids picking the same spot twice in a row; with only
+        // one destination, the whole list is used, and with none the pet stays instead.
         List<GameObject> newlist = m_destinationList.FindAll(x => x != m_oldTarget );
+        if (newlist.Count == 0)
+            newlist = m_destinationList;
+        if (newlist.Count == 0)
+        {
+            StartCoroutine("Stay");
+            yield break;
+        }
         int target = UnityEngine.Random.Range(0, newlist.Count);
 
         GotoTarget(newlist[target].transform.position);
@@ -269,6 +276,13 @@ public class PetMoveInTown : MonoBehaviour
     IEnumerator EscapeMove( )
     {
         List<GameObject> newlist = m_destinationList.FindAll(x => x != m_oldTarget );
+        if (newlist.Count == 0)
+            newlist = m_destinationList;
+        if (newlist.Count == 0)
+        {
+            StartCoroutine("Stay");
+            yield break;
+        }
         
         int target = UnityEngine.Random.Range(0, newlist.Count);
         GotoTarget(newlist[target].transform.position);
