@@ -134,6 +134,11 @@ public class PetUpgradeSequence : GameSeqence
     {
         for (int i = 0; i < m_PetModelParent.transform.childCount; i++)
         {
+            if (m_PetSlotEquip.ContainsKey(i))
+            {
+                continue;
+            }
+
             GameObject go = NGUITools.AddChild(this.gameObject, m_PetSlotItem);
             go.name = string.Format("{0}{1}", go.name, i);
             PetEquipSlot slot = go.GetComponent<PetEquipSlot>();
@@ -274,7 +279,7 @@ public class PetUpgradeSequence : GameSeqence
             if (m_State.Pet != null && m_MaterialPet.Count > 0)
             {
                 // 사용 골드 갱신
-                m_NeedGold = PetEnchantInfoTable.GetEnchantProperty(m_MainPetProperty.Star, NonePropertyTable<PetManagementTable>.Instacne.PET_ENCHANTMATMAX - 1).NeedGold * m_MaterialPet.Count;
+                m_NeedGold = PetEnchantInfoTable.GetEnchantProperty(m_MainPetProperty.Star, NonePropertyTable<PetManagementTable>.Instacne.PET_MAXENCHANT - 1).NeedGold * m_MaterialPet.Count;
 
                 // 펫 인챈트 결과 UI 세팅
                 m_PetSlotEquip[(int)Type.Next].EquipPet(m_MaterialPet[m_MaterialPet.Count - 1]);
@@ -357,6 +362,9 @@ public class PetUpgradeSequence : GameSeqence
         // Selecting an already chosen pet removes it and rolls its points back.
         if (m_MaterialPet.Exists(rx => rx.PetUID == info.PetUID))
         {
+            if (m_EnchantType == e_EnchantType.SKILL)
+                PetSkillLevel--;
+
             SliderAnimation(false, m_MaterialPet.Find(rx => rx.PetUID == info.PetUID));
             m_MaterialPet.RemoveAll(rx => rx.PetUID == info.PetUID);
             SetInven();

@@ -592,7 +592,7 @@ public class PetTests : IDisposable
 		Assert.Equal(Message("UIPOPUP_UNEQUIP_MESSAGE_PET_ENCHANT"), unequip.m_LabelMessage.text);
 		screen.SendMessage("OnBtnPetSelect", Pet(953, 311));
 		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
-		Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_ENCHANTMATMAX - 1).NeedGold.ToString(), screen.m_PriceGold.text);
+		Assert.Contains(PetEnchantInfoTable.GetEnchantProperty(3, limits.PET_MAXENCHANT - 1).NeedGold.ToString(), screen.m_PriceGold.text);
 		screen.SendMessage("OnBtnPetSelect", Pet(954, 301));
 		Assert.Equal(Message("PET_ENCHANT_SKILL_MAX_MAT"), Shown(ModalType.ModalType_NewOK));
 
@@ -600,6 +600,27 @@ public class PetTests : IDisposable
 		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 1) };
 		Assert.Equal(PetUpgradeState.Upgrade_Type.NONE, PetManager.IsEnchantPossiblePet(main));
 		Assert.Equal(Message("PET_UPGRADNO1"), Shown(ModalType.ModalType_NewOK));
+	}
+
+	[Fact]
+	public void ASkillMaterialTakenOffCanBeTakenAgain()
+	{
+		Lobby();
+		PetModels();
+		UpgradePrefab();
+		PetManagementTable limits = NonePropertyTable<PetManagementTable>.Instacne;
+		PetInfo main = Pet(961, 301, 10, limits.PET_MAXENCHANT);
+		main.SkillLevel = new[] { (byte)(limits.PET_MAXSKILLENCHANT - 2) };	// room for one more skill level
+		PetInfo material = Pet(962, 311);
+		PetUpgradeSequence screen = Open<PetUpgradeSequence>(StateType.Game_PetUpgradeUIState, () => IngamePlay.Instance.GotoPetEnchant(main, PetManager.IsEnchantPossiblePet(main)));
+
+		// Taking the one material off and on again leaves it chosen, with no refusal.
+		screen.SendMessage("OnBtnPetSelect", material);
+		screen.SendMessage("OnBtnPetSelect", material);
+		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 0, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
+		screen.SendMessage("OnBtnPetSelect", material);
+		Assert.Null(Shown(ModalType.ModalType_NewOK));
+		Assert.Equal(string.Format(Message("PET_MATERIALPET"), 1, limits.PET_ENCHANTMATMAX), screen.m_LabelMaterialPet.text);
 	}
 
 	// The combine screen's prefab ("GameSquence/Pet_Combine"): the price, the result pet's card and
