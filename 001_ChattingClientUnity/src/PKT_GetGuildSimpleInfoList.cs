@@ -31,12 +31,11 @@ public class PKT_GetGuildSimpleInfoList : cPacket
 
 	public override void HTTPMarshall(ref JSONObject jObject)
 	{
-		// Clear runs before the write, so GuildUids is emptied before it is serialized and the
-		// request is always sent with an empty list.
-		Clear();
+		// Clear runs after the write, so GuildUids is serialized before it is emptied.
 		jObject.JsonWriteStart();
 		jObject.Write(m_GuildUids, "GuildUids");
 		jObject.JsonWriteEnd();
+		Clear();
 	}
 	
 	public override void HTTPUnmarshall(JSONObject jObject)
