@@ -35,7 +35,7 @@ public class PKT_GetPetBookResult : cPacket
             m_PayLoad.notifyList.Clear();
 
         // The pet book is dropped here, so a decode that lacks one leaves it null and
-        // PROTOUnmarshall would fail dereferencing it.
+        // PROTOUnmarshall treats it as an empty book.
         m_PayLoad.petBook = null;
     }
 
@@ -54,7 +54,7 @@ public class PKT_GetPetBookResult : cPacket
             return;
 
         UserInfoPetBook tPetBook = m_PayLoad.petBook;
-        m_PetBook = tPetBook.collectInfo;
+        m_PetBook = tPetBook != null ? tPetBook.collectInfo : new byte[0];
 
         SetData();
     }

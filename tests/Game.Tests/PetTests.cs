@@ -152,6 +152,16 @@ public class PetTests : IDisposable
 		Assert.Empty(book.PetBookDic);
 	}
 
+	[Fact]
+	public void PetBookAnswerWithoutABookListsNoPetAsSeen()
+	{
+		// A player who has seen no pet gets a successful answer that carries no book.
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetPetBookResult, PacketTests.Encode(new Proto_GetPetBookResult()));
+		PKT_GetPetBookResult book = Packet<PKT_GetPetBookResult>(ePacketID.PKT_GetPetBookResult);
+		Assert.Equal(Table<PetLibraryTable, PetLibraryProperty>.DataList.Length, book.PetBookList.Count);
+		Assert.DoesNotContain(book.PetBookList, item => item.m_Have || item.m_Master);
+	}
+
 	static T Part<T>(GameObject parent) where T : Component
 	{
 		return NGUITools.AddChild(parent).AddComponent<T>();
