@@ -206,11 +206,16 @@ public class PKT_GetUnlimitedInfoResult : cPacket
 
 	/// <summary>
 	/// Returns true once each time the session total exceeds the last recorded one. Because of the
-	/// MaxValue start, only a later increase after some earlier baseline counts. With the shown
-	/// code the baseline is never lowered, so this stays false.
+	/// MaxValue start, only a later increase after some earlier baseline counts. The first call
+	/// records the baseline and returns false.
 	/// </summary>
 	public bool isNewSession()
 	{
+		if (m_OldSessionTotalMilliSec == long.MaxValue)
+		{
+			m_OldSessionTotalMilliSec = SessionTotalMiliSec;
+			return false;
+		}
 		if (m_OldSessionTotalMilliSec < SessionTotalMiliSec)
 		{
 			m_OldSessionTotalMilliSec = SessionTotalMiliSec;
