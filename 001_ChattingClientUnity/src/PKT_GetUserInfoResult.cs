@@ -187,6 +187,7 @@ public class PKT_GetUserInfoResult : cPacket
 		m_PetInventory.Clear();
 		m_PetMaterialItemInven.Clear();
 		m_Characters.Clear();
+		m_ItemInven.Clear();
 		m_MaterialItemInven.Clear();
 		m_UserInfo2Buff.Clear();
 

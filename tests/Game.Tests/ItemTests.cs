@@ -322,6 +322,30 @@ public class ItemTests
 		}
 	}
 
+	[Fact]
+	public void TheUserInfoAskedAgainAtCharacterSelectListsEachItemOnce()
+	{
+		// The user's info as the login takes it in, and again as character select asks for it.
+		GameObject holder = new GameObject("UserInfo");
+		PKT_GetUserInfoResult info = holder.AddComponent<PKT_GetUserInfoResult>();
+		byte[] answer = PacketTests.Encode(new Proto_GetUserInfoResult { itemInven = { new net.fenreto.dreamc.proto.Item { itemUid = 511, index = 21101 }, new net.fenreto.dreamc.proto.Item { itemUid = 512, index = 22101 } } });
+		try
+		{
+			for (int i = 0; i < 2; i++)
+			{
+				info.PROTOClear();
+				object payload = info.getPayload();
+				new GameProtocolSerializer().Deserialize(new System.IO.MemoryStream(answer), payload, payload.GetType());
+				info.PROTOUnmarshall();
+			}
+			Assert.Equal(new long[] { 511, 512 }, info.ItemInven.ConvertAll(i => i.ItemUid));
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(holder);
+		}
+	}
+
 	// A window of the main UI as the village scene holds it: a camera with its panel, which carries the screen.
 	static Window MainWindow(GameObject go, string name)
 	{
