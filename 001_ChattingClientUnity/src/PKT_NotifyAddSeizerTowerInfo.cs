@@ -125,9 +125,20 @@ public class PKT_NotifyAddSeizerTowerInfo : cPacket
 
 
 
-        // Only the bucket for the new state is touched. An entry for this tower in another state's
-        // list is not removed here.
+        // An entry for this tower in another state's list is removed, then the bucket for the new
+        // state is updated.
         TOWER_STATE curState = (TOWER_STATE)tower.State;
+        foreach (var statePair in item.TowerStateList)
+        {
+            if (statePair.Key != curState)
+            {
+                statePair.Value.RemoveAll(
+                    delegate(SeizerTower x)
+                    {
+                        return x.TowerID == tower.TowerID;
+                    });
+            }
+        }
         if (item.TowerStateList.ContainsKey(curState))
         {
             SeizerTower findTower = item.TowerStateList[curState].Find(

@@ -348,6 +348,24 @@ public class ModeTests : IDisposable
 	}
 
 	[Fact]
+	public void AnUpgradingTowerIsCountedOnceAmongTheOwnedTowers()
+	{
+		Modals();
+		// Two owned towers; the answer to an upgrade moves the gold mine from producing to
+		// upgrading, and the map's owned count still counts it once.
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 1, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = 100 });
+		SeizerMainSequence map = SeizerMap();
+		Seizer.SelectTowerID = 3;
+		Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+		Proto_UpgradeSeizerTowerResult answer = new Proto_UpgradeSeizerTowerResult();
+		answer.notifyList.Add(Notification(NotifyType.ADD_SEIZER_TOWER, new NotifyAddSeizerTowerInfo { towerInfo = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = (int)TOWER_STATE.UPGRADE } }));
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_UpgradeSeizerTowerResult, PacketTests.Encode(answer));
+		Assert.Equal(2, Seizer.GetSeizerPossibleTotalCount());
+		int limit = SeizerMedalTable.MedalList[User.UserInfo2Seizer.MarkGrade].LimitOwn;
+		Assert.Equal(string.Format("[{0}]{1}/{2}[-]", GameUtil.COLOR_WHITE, 2, limit), map.m_seizerLimitLabel.text);
+	}
+
+	[Fact]
 	public void PlunderIsFoundStartedAndFinishedWithItsTokens()
 	{
 		Scene();
