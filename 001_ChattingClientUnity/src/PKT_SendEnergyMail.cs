@@ -30,10 +30,10 @@ public class PKT_SendEnergyMail : cPacket {
     }
 
     /// <summary>
-    /// Copies the proto list into m_UserIDList without clearing it first, so repeated calls add
-    /// duplicate IDs.
+    /// Copies the proto list into m_UserIDList, replacing its previous contents.
     /// </summary>
     public override void PROTOMarshall() {
+        m_UserIDList.Clear();
         for (int i = 0; i < payload.userIdList.Count; ++i) {
             long userid = payload.userIdList[i];
             m_UserIDList.Add(userid);
