@@ -227,6 +227,7 @@ public class PartyFriendInfo : InfiniteObjectInfo
 
             if (remaintime <= 0)
             {
+                FriendUsePossible(true);
                 m_CharacterSelectSprite.spriteName = NONEBUTTON;
                 // Zeroing the stored seconds makes later rebinds of this buddy treat it as
                 // available.
