@@ -1089,7 +1089,7 @@ public class PartyManager : MonoBehaviour
             {
                 PetInfo pet = kGetUserInfoResult.GetPetInfo(i);
 
-                if (pet == null)
+                if (pet == null || pet.PetIndex == 0)
                     continue;
 
                 GameUtil.AddPartyFormation(petlist[petfomation].PetOwner, petlist[petfomation], PartyManager.m_PartyTargetName[petfomation], QuestPetFormationPos(i + 1));
@@ -1375,10 +1375,9 @@ public class PartyManager : MonoBehaviour
         
         GameUtil.DeepCopy(curInfo, petproperty);
 
-        // name here is this component's own object name, which then becomes the pet's display
-        // name.
-        if (name != null)
-            petproperty.Name = name;
+        // The table name becomes the pet's display name.
+        if (curInfo.Name != null)
+            petproperty.Name = curInfo.Name;
 
         petproperty.Level = pet.Level;
 
