@@ -328,15 +328,16 @@ public class PartyUI2Window : GameSeqence
 			break;
 		}
 		
-		// Friends still on cooldown sort to the end; this comparer is not symmetric when both are
-		// cooling down, so their relative order is unspecified.
+		// Friends still on cooldown sort to the end; two friends both cooling down compare as
+		// equal, so their relative order is unspecified.
 		m_FriendPetSelectScrollView.Friends.Sort((x, y) =>
 		{
-			if (GameUtil.GetLeftTime(x.QuestReuseLeftTime, x.UseLeftSceneTime) > 0)
-				return 1;
-
-			if (GameUtil.GetLeftTime(y.QuestReuseLeftTime, y.UseLeftSceneTime) > 0)
-				return -1;
+			bool xWait = GameUtil.GetLeftTime(x.QuestReuseLeftTime, x.UseLeftSceneTime) > 0;
+			bool yWait = GameUtil.GetLeftTime(y.QuestReuseLeftTime, y.UseLeftSceneTime) > 0;
+			if (xWait != yWait)
+				return xWait ? 1 : -1;
+			if (xWait)
+				return 0;
 
 			PetProperty xInfo = Table<PetTable, PetProperty>.GetProperty(x.PetIndex);
 			PetProperty yInfo = Table<PetTable, PetProperty>.GetProperty(y.PetIndex);
@@ -368,11 +369,12 @@ public class PartyUI2Window : GameSeqence
 		
 		m_FriendPetSelectScrollView.Friends.Sort((x, y) =>
 		{
-			if (GameUtil.GetLeftTime(x.QuestReuseLeftTime, x.UseLeftSceneTime) > 0)
-				return 1;
-
-			if (GameUtil.GetLeftTime(y.QuestReuseLeftTime, y.UseLeftSceneTime) > 0)
-				return -1;
+			bool xWait = GameUtil.GetLeftTime(x.QuestReuseLeftTime, x.UseLeftSceneTime) > 0;
+			bool yWait = GameUtil.GetLeftTime(y.QuestReuseLeftTime, y.UseLeftSceneTime) > 0;
+			if (xWait != yWait)
+				return xWait ? 1 : -1;
+			if (xWait)
+				return 0;
 
 			// LEVELUP puts higher levels first, as with the grade sort.
 			if (m_SortType == PetManager.SORTTYPE.LEVELUP)
