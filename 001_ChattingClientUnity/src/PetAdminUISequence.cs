@@ -135,9 +135,6 @@ public class PetAdminUISequence : GameSeqence
 	{
 		m_SeizerSendIndex = equipindex;
 		
-		// 경고창
-		UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
-		UIPopupSeizerNotice notice = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
 		PKT_GetSeizerInfoResult seizer_info_result = cPacketManager.Instance.GetSeizerInfoResult();
 
 		int pettypeid = -1;
@@ -148,6 +145,10 @@ public class PetAdminUISequence : GameSeqence
 		
 		if(pettypeid == -1)
 			return;
+
+		// 경고창
+		UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
+		UIPopupSeizerNotice notice = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
 
         notice.Init(seizer_info_result.Level, seizer_info_result.CurrentTowerInfoProerty.Name, PetManager.Instance.IsPetEquipState, false);
 		
@@ -284,11 +285,19 @@ public class PetAdminUISequence : GameSeqence
 
     /// <summary>
     /// Creates one slot widget for each child of the anchor that matches the current mode, keyed by
-    /// that child's index. Keys are added with Add, so running this twice on the same instance
-    /// would throw on a duplicate key.
+    /// that child's index. Slots from an earlier run are destroyed, with their pet models, and
+    /// removed first.
     /// </summary>
     void InitSlotCreate()
     {
+        foreach (PetEquipSlot oldslot in m_PetEquipSlotDic.Values)
+        {
+            if (oldslot == null) continue;
+            oldslot.m_CardBG.ReleaseUI();
+            UnityEngine.Object.Destroy(oldslot.gameObject);
+        }
+        m_PetEquipSlotDic.Clear();
+
         GameObject obj = null;
         obj = m_SlotParent[(int)m_State.Type];
         {
@@ -604,6 +613,8 @@ public class PetAdminUISequence : GameSeqence
     /// </summary>
     void OnBtnPetSelect(PetInfo info)
     {
+        if (info == null || info.PetUID == 0) return;
+
         switch (m_State.Type)
         {
             case PetAdminUIState.EQUIPTYPE.PETPVP:
@@ -619,7 +630,6 @@ public class PetAdminUISequence : GameSeqence
                     break;
                 }
         }
-        if (info == null || info.PetUID == 0) return;
 
         PetManager.Instance.SelectPetInfo = info;
 
