@@ -155,6 +155,7 @@ public class PetBattlePanel : ConditionUIActionPanel
             }
             
             Character enemypet = playstate.OtherPetDic[i];
+            m_OtherTem.m_myTeamHPGage[i].InitCoolTime();
             enemypet.TotalMaxHPDelegate.RemoveCallback(m_OtherTem.m_myTeamHPGage[i].SetMAXHP);
             enemypet.TotalMaxHPDelegate.AddCallback(m_OtherTem.m_myTeamHPGage[i].SetMAXHP);
 
