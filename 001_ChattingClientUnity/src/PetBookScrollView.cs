@@ -42,7 +42,7 @@ public class PetBookScrollView : InfiniteScrollViewMono<PetLibraryGropuSlot>
 
         row.Init(m_PetBookGroupList[datapos]);
 
-        return null;
+        return row;
     }
     
 }
