@@ -114,6 +114,9 @@ public class PetCombineSequence : GameSeqence
 	{
 		for (int i = 0; i < m_PetModelParent.transform.childCount; ++i)
 		{
+			if (m_PetSlotEquip.ContainsKey(i))
+				continue;
+
             GameObject go = NGUITools.AddChild(gameObject, m_PetSlotItem);
 			go.name = go.name + i.ToString();
 			

@@ -711,6 +711,23 @@ public class PetTests : IDisposable
 		Assert.DoesNotContain(grown, User.PetInventory);
 	}
 
+	[Fact]
+	public void CombineScreenFocusedAgainKeepsItsTwoSlots()
+	{
+		Lobby();
+		PetModels();
+		CombinePrefab();
+		PetInfo main = Pet(921, 302, 10, 5), grown = Pet(922, 301, 10, 5);
+		PetCombineSequence screen = Open<PetCombineSequence>(StateType.Game_PetCombineUIState, () => IngamePlay.Instance.GotoPetCombine(main, PetCombineState.Combine_Type.FixedCombine));
+
+		// Focused again (as after a window over it closes), the screen builds itself anew on the
+		// slots it has and goes on to take a material.
+		screen.SendMessage("OnActivateWindow");
+		Assert.Equal(2, screen.GetComponentsInChildren<PetEquipSlot>(true).Length);
+		screen.SendMessage("OnBtnPetSelect", grown);
+		Assert.Contains(PetCombinedPriceTable.GetPrice(3).ToString(), screen.m_PriceGold.text);
+	}
+
 	// The unequip dialog of the modal window: where the pet is used, the message and the button.
 	UIPopupPetUnEquip UnEquipDialog()
 	{
