@@ -87,7 +87,7 @@ public class PetInfo {
 
 		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].ItemUid = protoinfo.equipAccessoriesUid;
 		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].Index = (uint)protoinfo.equipAccessoriesIndex;
-		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].EnchantPoint = protoinfo.equipArmorEnchantPoint;
+		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].EnchantPoint = protoinfo.equipAccessoriesEnchantPoint;
 		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].m_RandomOpType[0] = protoinfo.equipAccessoriesOption1;
 		m_EquipItems[ (int)(ItemInfo.e_ItemEquipPos.EQUIP_THREE) ].m_RandomOpType[1] = protoinfo.equipAccessoriesOption2;
 
