@@ -476,7 +476,11 @@ public class PetLibrarySequence : GameSeqence
 
             listtemp.Sort(delegate(PetBookItemInfo x, PetBookItemInfo y)
             {
-                return x.m_PetProperty.Star.CompareTo(y.m_PetProperty.ID);
+                int starCompare = x.m_PetProperty.Star.CompareTo(y.m_PetProperty.Star);
+                if (starCompare != 0)
+                    return starCompare;
+
+                return x.m_PetProperty.ID.CompareTo(y.m_PetProperty.ID);
             }
             );
 
