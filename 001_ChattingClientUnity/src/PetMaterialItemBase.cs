@@ -34,6 +34,7 @@ public class PetMaterialItemBase : InfiniteObjectInfo
         // Index 0 is treated as an empty slot, so no table lookup is made for it.
         if (info == null || info.Index == 0)
         {
+            m_Info = null;
             DefaultIcon();
             return;
         }
