@@ -249,9 +249,9 @@ public class PlatformHelper : MonoBehaviour
 			// becomes 15.
 			if(prob.secCritical == null)	{	prob.secCritical	= new SecureValueInt((int)(prob.Critical * 100.0f));	nReadCount++;}	// 보안레벨 1%
 			if(prob.secAgility == null)	{	prob.secAgility	= new SecureValueInt((int)(prob.Agility * 100.0f));	nReadCount++;}
-			// The cast to int happens before the multiply, so the fraction is dropped first. A
-			// speed of 2.7 is stored as 2 * 1000 = 2000.
-			if(prob.secSpeed == null)	{	prob.secSpeed	= new SecureValueInt((int)prob.Speed * USERCHARACTERFILTER);	nReadCount++;}
+			// The multiply happens before the cast to int, so the fraction is kept. A
+			// speed of 2.7 is stored as 2.7 * 1000 = 2700.
+			if(prob.secSpeed == null)	{	prob.secSpeed	= new SecureValueInt((int)(prob.Speed * USERCHARACTERFILTER));	nReadCount++;}
 			if(nReadCount + nOnePropertyNum > nOneFrameReadablePropertyCount)
 			{
 				nReadCount = 0;
