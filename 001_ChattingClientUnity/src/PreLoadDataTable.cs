@@ -95,9 +95,8 @@ public class PreLoadDataTable : Table<PreLoadDataTable, PreLoadDataProperty>
 	{
 		foreach (PreLoadDataProperty prd in DataList)
 		{
-			// Because of the OR, a row is skipped only when both AREA and type are 0. Any nonzero
-			// type therefore preloads every row.
-			if (0 == (prd.AREA | (int)type))
+			// A row is skipped when its AREA shares no bit with the requested type.
+			if (0 == (prd.AREA & (int)type))
 				continue;
 			ResourceManager.Instance.RetrieveObject(prd.Resource);
 		}
