@@ -101,13 +101,13 @@ public class PreViewSkillSequence : GameSeqence
 	{
 		if( m_heroCharacter != null )
 		{
-			Destroy(m_heroCharacter);
+			Destroy(m_heroCharacter.gameObject);
 			m_heroCharacter = null;
 		}
 		
 		if( m_monsterCharacter != null )
 		{
-			Destroy(m_monsterCharacter);
+			Destroy(m_monsterCharacter.gameObject);
 			m_monsterCharacter = null;
 		}
 	}
