@@ -77,11 +77,12 @@ public class PvpLastWeekSequence : InfiniteScrollViewMono<PvpFriendInfo>
         m_buddyList.Add(mybuddy);
 
         m_ranklist.Clear();
-        // rankindex is never incremented, so every entry maps to 0; Add throws on a duplicate
+        // Each entry maps to its 1-based position in the list; Add throws on a duplicate
         // BuddyInfo key.
         int rankindex = 0;
         foreach (BuddyInfo info in m_buddyList)
         {
+            rankindex++;
             m_ranklist.Add(info, rankindex);
         }
 
