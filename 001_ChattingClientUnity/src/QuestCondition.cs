@@ -182,7 +182,7 @@ public abstract class QuestCondition
 	{
 		foreach(int deadid in m_failnameList)
 		{
-			 if(m_failnameList.Contains(deadid))
+			 if(deadid == idr)
 			{
 				return MissionState.FAILED;
 			}
