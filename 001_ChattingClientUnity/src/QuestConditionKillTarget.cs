@@ -76,7 +76,7 @@ public class QuestConditionKillTarget : QuestCondition
 		
 		Character targetowner = info.Owner;
 		
-		MissionState reachSuccState = CheckSuccessnameList(targetowner.Property.ID);
+		MissionState reachSuccState = targetowner != null ? CheckSuccessnameList(targetowner.Property.ID) : MissionState.NOTFinish;
 		
 		if( targetowner != null)
 			m_targetMonster.RemoveAll( x => x.ownercharacter == targetowner);
