@@ -30,7 +30,7 @@ public class QuestConditionOffense : QuestCondition
 			infoTime tempownerInfo = new infoTime();
 			// The time limit is parsed from the failobjName text; float.Parse throws if that text
 			// is not a number.
-			tempownerInfo.timeleft= float.Parse(m_questscripdataInfo.failobjName);
+			tempownerInfo.timeleft= float.Parse(m_questscripdataInfo.failobjName, System.Globalization.CultureInfo.InvariantCulture);
 			failitem = tempownerInfo;
 		}
 		
@@ -65,6 +65,9 @@ public class QuestConditionOffense : QuestCondition
 		
 		foreach(Monster targetmon in m_targetmonlist)
 		{
+			if(targetmon == null)
+				continue;
+			
 			Vector3 pos = Vector3.zero;
 				
 			if(targetmon.ownercharacter == null)
@@ -114,8 +117,10 @@ public class QuestConditionOffense : QuestCondition
 		if(info == null)
 			return MissionState.NOTFinish;
 		
-		if( info.Owner != null)
-			m_targetmonlist.RemoveAll( x => x.ownercharacter == info.Owner);
+		if( info.Owner == null)
+			return MissionState.NOTFinish;
+		
+		m_targetmonlist.RemoveAll( x => x != null && x.ownercharacter == info.Owner);
 		
 		return CheckSuccessnameList(info.Owner.Property.ID);
 	}
