@@ -119,9 +119,9 @@ public class QuestConditionRescue : QuestCondition
 			// A param that is one of the rescued NPCs means that NPC died, which fails the quest.
 			Character pararc = param as Character;
 			
-			// m_rescueNpc is null when there are no fail objects, so this call assumes that list
-			// was built.
-			if(m_rescueNpc.Contains(pararc))
+			// m_rescueNpc is null when there are no fail objects, so that case is
+			// skipped here.
+			if(m_rescueNpc != null && m_rescueNpc.Contains(pararc))
 			{
 				WindowManager.Instance.FrameDamageEffect(2f);
 				

@@ -65,7 +65,7 @@ public class QuestPlaceEvent : MonoBehaviour
             QuestConditionRescue rescueInfo = m_questCondition as QuestConditionRescue;
 
             //구출대상이 답인지 확인
-            if (null == rescueInfo.RescueNPC.Find(x => x.collider == collide)) return;
+            if (null == rescueInfo.RescueNPC || null == rescueInfo.RescueNPC.Find(x => x.collider == collide)) return;
         }
         else if (collide != WorldManager.Instance.Friendly[0].collider)
         {
