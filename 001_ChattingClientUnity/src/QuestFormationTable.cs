@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Xml.Serialization;
 using UnityEngine;
 
@@ -30,9 +31,9 @@ public class QuestFormationProperty
             if (m_position == Vector3.zero)
             {
                 string[] p = POS.Split(',');
-                m_position.x = float.Parse(p[0]);
-                m_position.y = float.Parse(p[1]);
-                m_position.z = float.Parse(p[2]);
+                m_position.x = float.Parse(p[0], CultureInfo.InvariantCulture);
+                m_position.y = float.Parse(p[1], CultureInfo.InvariantCulture);
+                m_position.z = float.Parse(p[2], CultureInfo.InvariantCulture);
             }
             return m_position;
         }
