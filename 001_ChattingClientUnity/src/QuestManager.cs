@@ -767,7 +767,7 @@ public class QuestManager : MonoBehaviour
             {
                 m_conditionList.Remove(stage);
             }
-            m_oldprogressList = m_progressList;
+            m_oldprogressList = new List<QuestCondition>(m_progressList);
         }
 
         if (m_conditionList.Count <= 0)
