@@ -376,10 +376,10 @@ public class QuestWindowAction : ConditionUIActionPanel
 				continue;
 
 			// Time left = LeftTime minus the real time passed since SceneTime. Guild buffs and
-			// expired ones are skipped. Slots fill in order, so more live buffs than child slots
-			// would overrun the list.
+			// expired ones are skipped. Slots fill in order; live buffs beyond the child slots
+			// are not shown.
 			double sec = buffData.LeftTime - (Time.realtimeSinceStartup - buffData.SceneTime);
-			if (sec > 0)
+			if (sec > 0 && idx < m_eventbuffList.Count)
 			{
 				m_eventbuffList[idx].m_TagetObject = gameObject;
 				m_eventbuffList[idx].Buffinfo = buffData;

@@ -641,6 +641,32 @@ public class ProgressTests : IDisposable
 		IngamePlay.Instance.m_mainuiPanel = mainPanel;
 	}
 
+	[Fact]
+	public void MoreRunningBuffsThanTheRowHasSlotsFillEverySlot()
+	{
+		GameScene();
+		GameObject mainPanel = IngamePlay.Instance.m_mainuiPanel;
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		List<BuffInfo> buffs = user.UserInfo2Buff.BuffList;
+		float now = Time.realtimeSinceStartup;
+		// The event's, the bought and the managed buff run at once; the row has two slots.
+		user.UserInfo2Buff.BuffList = new List<BuffInfo> { new BuffInfo(1, 600, now, EventBuffGroupType.Event), new BuffInfo(2, 600, now, EventBuffGroupType.Cash), new BuffInfo(1, 600, now, EventBuffGroupType.Manage) };
+		QuestWindowAction quest = BuffRow();
+		BuffIconInfo[] slots = quest.buffListUITable.GetComponentsInChildren<BuffIconInfo>(true);
+		try
+		{
+			quest.SetBuffList();
+
+			Assert.True(slots[0].gameObject.activeSelf && slots[1].gameObject.activeSelf);
+			Assert.Equal(new[] { "Buff_Exp", "Buff_Gold" }, new[] { slots[0].m_Icon.spriteName, slots[1].m_Icon.spriteName });
+		}
+		finally
+		{
+			user.UserInfo2Buff.BuffList = buffs;
+			IngamePlay.Instance.m_mainuiPanel = mainPanel;
+		}
+	}
+
 	// A mission's row on the mission screen.
 	MissionSlot Slot(bool rewarded, int count)
 	{
