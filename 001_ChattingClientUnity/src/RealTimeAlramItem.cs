@@ -99,6 +99,8 @@ public class RealTimeAlramItem : MonoBehaviour
 	
 	public void Out()
 	{
+		m_IsView = false;
+		
 		TweenPosition twp = UITweener.Begin<TweenPosition>(gameObject, Duration );
 		twp.duration = Duration;
 		
@@ -138,11 +140,16 @@ public class RealTimeAlramItem : MonoBehaviour
 		if(m_IsView == false)
 			return;
 		
+		float targetY = transform.localPosition.y;
+		TweenPosition prev = GetComponent<TweenPosition>();
+		if(prev != null && prev.enabled)
+			targetY = prev.to.y;
+		
 		TweenPosition twp = UITweener.Begin<TweenPosition>(gameObject, Duration );
 		twp.duration = Duration;
 		
 		twp.from = new Vector3(-m_ObjectBound.extents.x, transform.localPosition.y, 0);
-		twp.to = new Vector3(-m_ObjectBound.extents.x, transform.localPosition.y-m_ObjectBound.size.y, 0);
+		twp.to = new Vector3(-m_ObjectBound.extents.x, targetY-m_ObjectBound.size.y, 0);
 		
 		twp.ResetToBeginning();
 	}
