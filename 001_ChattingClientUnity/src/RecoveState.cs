@@ -10,7 +10,7 @@ public class RecoveState : MonoBehaviour {
 
 	private Character m_Owner;
 	private float m_hprecoverTime;
-	private SecureValueInt m_hprecoverValue;
+	private SecureValueFloat m_hprecoverValue;
 	
 	public RecoveState(){
 	}
@@ -24,9 +24,8 @@ public class RecoveState : MonoBehaviour {
 	void Start () {
 		STANDRAD_TIME = GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.RECOVER_TIME);
 	    float recoverValue = m_Owner.GetAdjustPoint(AdjustSecure.HP_RECOVER);
-        // Recovery value is stored as an integer, so a fractional rate truncates toward zero and
-        // then disables regeneration.
-        m_hprecoverValue = new SecureValueInt((int)recoverValue);
+        // The recovery rate is kept as a float so a fractional rate of max HP is applied per tick.
+        m_hprecoverValue = new SecureValueFloat(recoverValue);
 
 	}
 	
@@ -39,7 +38,7 @@ public class RecoveState : MonoBehaviour {
 		
 		
 		int temphp;
-		int recovervalue = (int)m_hprecoverValue;
+		float recovervalue = (float)m_hprecoverValue;
 		if(recovervalue != 0){
 			if( (temphp=RecoverUpdate(ref m_hprecoverTime, m_Owner.TotalHP, m_Owner.TotalMaxHP, recovervalue)) != -1)
 				m_Owner.TotalHP = temphp;

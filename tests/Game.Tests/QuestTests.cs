@@ -422,6 +422,18 @@ public class QuestTests : IDisposable
 	}
 
 	[Fact]
+	public void InTheQuestAHeroWithAnHPRecoveryRateRegainsHPEachRecoverTime()
+	{
+		m_hero.CharLevel = 190;	// the hero's level row with a recovery rate of a twentieth of its HP
+		Character hero = EnterQuest();
+		hero.TotalHP = hero.TotalMaxHP / 2;
+		int hp = hero.TotalHP;
+
+		float recoverTime = GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.RECOVER_TIME);
+		Assert.True(StartedProgram.RunUntil(() => hero.TotalHP > hp, (int)(2 * recoverTime / EngineLoop.FrameTime)));
+	}
+
+	[Fact]
 	public void AStageThePlayerLacksTheActivityForIsRefusedWithTheStaminaShopAlarm()
 	{
 		StartPacket.payload.questIndex = 0;
