@@ -72,7 +72,7 @@ public class ResourceGlobalDownLoader : SingletonMonoBehaviour<ResourceGlobalDow
 				bTimeOut = true;
 				break;
 			}
-			yield return www;
+			yield return null;
 		}
 
 		if (bTimeOut || !string.IsNullOrEmpty(www.error))

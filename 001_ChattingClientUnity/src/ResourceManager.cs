@@ -163,7 +163,7 @@ public class ResourceManager : MonoBehaviour
 				break;
 			}
 
-			yield return www;
+			yield return null;
 		}
 
         // Timeout and request errors both open a retry dialog, and the coroutine ends without
@@ -185,10 +185,13 @@ public class ResourceManager : MonoBehaviour
 		BundleTableLoadResult eResult = BundleTableLoadResult.Fail;
 
         _bundleTable = www.assetBundle;
-        // If the response holds no bundle, assetBundle is null and this line throws.
-        _bundleTable.LoadAll();
 		TextAsset txtasset = null;
-        txtasset = (_bundleTable.Load(BUNDLE_TABLE_NAME, typeof(TextAsset)) as TextAsset);
+        // If the response holds no bundle, assetBundle is null and the table load is skipped.
+        if (_bundleTable != null)
+        {
+            _bundleTable.LoadAll();
+            txtasset = (_bundleTable.Load(BUNDLE_TABLE_NAME, typeof(TextAsset)) as TextAsset);
+        }
         
         if (txtasset)
         {
