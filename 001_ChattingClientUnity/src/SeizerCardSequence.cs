@@ -329,7 +329,7 @@ public class SeizerCardSequence : GameSeqence
         foreach (SeizerCardInfo item in m_CardInfoList)
         {
             // Already-picked cards always stay unclickable; only the rest follow enable.
-            if (item.Card_State == SeizerCardInfo.CardState.DONT_SELECT)
+            if (item.Card_State != SeizerCardInfo.CardState.DONT_SELECT)
             {
                 item.SetColliderEnable(false);
             }

@@ -190,6 +190,42 @@ public class SeizerMissionTests : IDisposable
 		Assert.Equal(SeizerMissionMonsterSort.BOSS, Assert.Single(manager.CardMonsterList).Sort);
 	}
 
+	[Fact]
+	public void TheCardBoardLetsOnlyTheCardsNotYetPickedBeClicked()
+	{
+		// The plunder's two cards, the monster card already picked in the fight before, and the
+		// card board as its prefab holds it (two cards with their colliders, the shuffle clip).
+		SelectTower(1, 1);
+		FoundPlunder(new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 3, guardCount = 1 }, new Pet { petIndex = 301, level = 5 }, new Pet { petIndex = 302, level = 6 });
+		SeizerManager manager = Battle(SeizerModeState.SEIZER_MODE.PLUNDER, WorldManager.BattleMod.BattleMod_SeizerPlunder);
+		PickAndFight(manager);
+		WindowManager windows = Make("WindowManager").AddComponent<WindowManager>();
+		windows.windows.Add(new Window { controll = new List<UICamera>(), panel = new List<UIPanel>(), subwindow = new List<GameObject>() });
+		GameObject go = Make("SEIGER_CardBoard");
+		go.SetActive(false);
+		SeizerCardSequence board = go.AddComponent<SeizerCardSequence>();
+		board.MyGameState = Make("SeizerCardState").AddComponent<SeizerCardState>();
+		board.m_LabelTip = NGUITools.AddChild(go).AddComponent<UILabel>();
+		board.m_FindBossLabel = NGUITools.AddChild(go).AddComponent<UILabel>();
+		board.m_CardMixAnimation = NGUITools.AddChild(go).AddComponent<Animation>();
+		board.m_CardMixAnimation.AddClip(new AnimationClip(), "SEIGER_Card_Ani_02", 0, 1);
+		board.m_CardInfoList = new SeizerCardInfo[2];
+		for (int i = 0; i < 2; i++)
+		{
+			SeizerCardInfo card = NGUITools.AddChild(go).AddComponent<SeizerCardInfo>();
+			card.m_Collider = card.gameObject.AddComponent<BoxCollider>();
+			card.m_CountLabel = NGUITools.AddChild(card.gameObject).AddComponent<UILabel>();
+			card.m_CardObjects = new GameObject[0];
+			board.m_CardInfoList[i] = card;
+		}
+		go.SetActive(true);
+		go.SendMessage("OnActivateWindow");
+
+		// The picked card stays shut; the one left is open to the player's click.
+		int picked = manager.SelectInfoList.Keys.Single();
+		Assert.Equal(new[] { false, true }, new[] { board.m_CardInfoList[picked].m_Collider.enabled, board.m_CardInfoList[1 - picked].m_Collider.enabled });
+	}
+
 	// The lobby's window manager with its modal window, whose seizer description dialog holds the
 	// tab list (a scroll view of tab rows) and one page of labels per tab, as its prefab does.
 	SeizerDescriptionModal DescriptionDialog(int pages, int labels)
