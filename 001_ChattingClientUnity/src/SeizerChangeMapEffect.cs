@@ -127,7 +127,7 @@ public class SeizerChangeMapEffect : MonoBehaviour
 				Vector3 vec = m_transList[i].localScale;
 				if (IsType(SPLIT_TYPE.COL) && vec.y < 1f) {
 					vec.y += Time.deltaTime * m_anispeed;
-					if (vec.y > 1f) {
+					if (vec.y >= 1f) {
 						vec.y = 1f;
 						if (i == checkendindex) {
 							m_checkAnimation = true;
@@ -136,7 +136,7 @@ public class SeizerChangeMapEffect : MonoBehaviour
 				}
 				else if (IsType(SPLIT_TYPE.ROW) && vec.x < 1f) {
 					vec.x += Time.deltaTime * m_anispeed;
-					if (vec.x > 1f) {
+					if (vec.x >= 1f) {
 						vec.x = 1f;
 						if (i == checkendindex) {
 							m_checkAnimation = true;
