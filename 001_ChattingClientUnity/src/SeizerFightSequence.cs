@@ -329,9 +329,10 @@ public class SeizerFightSequence : GameSeqence
     /// </summary>
     void OnActivateWindow()
     {
-        // Both atlases are read from the scene's preset slots before SetObjectPlunder reassigns
-        // slot 0's atlas. Slot 0 must start on the seizer atlas and slot 1 on the game UI atlas.
-        m_SeizerAtlas = m_ResourceSprite[0].atlas;
+        // The seizer atlas is read once, on first activation, from slot 0's scene preset before
+        // SetObjectPlunder reassigns slot 0's atlas. Slot 0 must start on the seizer atlas and slot 1 on the game UI atlas.
+        if (m_SeizerAtlas == null)
+            m_SeizerAtlas = m_ResourceSprite[0].atlas;
         m_GameUIAtlas = m_ResourceSprite[1].atlas;
 
         InitMyInfo();
@@ -534,8 +535,8 @@ public class SeizerFightSequence : GameSeqence
 
     void InitOtherInfo()
     {
-        // Icon 0 on the opponent side is always the boss. Pet list entry i goes to icon i, so the
-        // loops start at 1 and list entry 0 is not shown.
+        // Icon 0 on the opponent side is always the boss, which is pet list entry 0 (the battle
+        // makes that pet the boss). Pet list entry i goes to icon i, so the loops start at 1.
         m_OtherUserInfo.m_PetIcon[0].SetBossObject();
 
         if (this.FightType == SeizerFightState.SeizerType.Plunder)
