@@ -117,6 +117,8 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 
 	void InitGuildMemberList()
 	{
+		m_GuildMemberList.Clear();
+
 		if (cPacketManager.Instance.GetUserInfoResult().UserInfoGuild.GuildUID == 0)
 		{
 			m_SeizerGuildMissionReadyScrollView.Clear();
@@ -611,15 +613,19 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 	void OnClickBtnSortGrade()
 	{
 		m_SeizerGuildMissionReadyScrollView.SortGrade();
-		// Sorting rebuilds the list, so the selection index is reset; the helper already placed in
-		// SeizerMemberList is not cleared.
+		// Sorting rebuilds the list, so the selection index is reset along with the helper placed
+		// in SeizerMemberList.
 		m_SelectGuildMember = 0;
+		m_GuildFriend.SetPet(null);
+		SetFriendPet();
 	}
 
 	void OnClickBtnSortLevel()
 	{
 		m_SeizerGuildMissionReadyScrollView.SortLevel();
 		m_SelectGuildMember = 0;
+		m_GuildFriend.SetPet(null);
+		SetFriendPet();
 	}
 
 	int GetReuseTime(long uid)
