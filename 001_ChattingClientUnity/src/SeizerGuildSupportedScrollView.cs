@@ -64,7 +64,7 @@ public class SeizerGuildSupportedScrollView : InfiniteScrollViewMono<SeizerGuild
 			_info.Init(m_OtherListGuildSeizerTowerDonateMember[datapos]);
 		}
 		
-		return null;
+		return _info;
 	}
 	
 	#endregion
