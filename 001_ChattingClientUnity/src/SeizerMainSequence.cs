@@ -683,6 +683,8 @@ public class SeizerMainSequence : GameSeqence
 		// The character is looked up by OldSelectCharacterUID. A uid with no matching character
 		// gives null here.
 		CharacterDataInfo cinfo = cPacketManager.Instance.GetUserInfoResult().Characters.Find(x => x.CharacterUID == seizer.OldSelectCharacterUID);
+		if (cinfo == null)
+			return;
 
 		if (cinfo.SeizerEnergy < NonePropertyTable<SeizerSettingTable>.Instacne.Plunder_Energy)
 		{
@@ -3667,11 +3669,12 @@ public class SeizerMainSequence : GameSeqence
 
 		UICameraEnable(true);
 		CreateTowerIcon();
-		// The follow-up is not cleared after running, so a later map change repeats it unless it
-		// is replaced.
+		// The follow-up is cleared before running, so it runs only once.
 		if (m_changemapDoneFunc != null)
 		{
-			m_changemapDoneFunc();
+			ChangeMapDoneDelegate donefunc = m_changemapDoneFunc;
+			m_changemapDoneFunc = null;
+			donefunc();
 		}
 
 		yield break;
