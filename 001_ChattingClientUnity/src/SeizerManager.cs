@@ -622,7 +622,8 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
                     List<MissionMonsterProperty> monsterlist = m_cardmonsterList.FindAll(delegate (MissionMonsterProperty x) {
                         return x != srcproperty;
                     });
-                    srcproperty = GetRandomMissionProperty(monsterlist);
+                    if(monsterlist.Count > 0)
+                        srcproperty = GetRandomMissionProperty(monsterlist);
                 }
             }
         }
@@ -2093,12 +2094,11 @@ public class SeizerManager : SingletonMonoBehaviour<SeizerManager> {
         foreach (SeizerTowerPet pet in towerpets)
         {
             PetProperty petInfo = Table<PetTable, PetProperty>.GetProperty(pet.PetIndex);
-            // The max-production bonus rate is applied to m_productionPoint, not to the production
-            // maximum.
+            // The max-production bonus rate is applied to the production maximum.
             rate += productionProperty.ProductMaxPetList[petInfo.Star] * 0.01m;
         }
 
-        decimal increase = stowerinfo.m_productionPoint * rate;
+        decimal increase = productionProperty.ProductMax * rate;
         return (int)increase;
     }
 
