@@ -397,11 +397,18 @@ public class SeizerMedalSequence : GameSeqence
 	}
 
 	/// <summary>
-	/// No result code is checked here; any buddy list reply marks the friend ranking as fetched and
-	/// opens it.
+	/// A failed buddy list reply only shows the message; a successful one marks the friend ranking
+	/// as fetched and opens it.
 	/// </summary>
 	int GetSeizerFriendRankingResult(cPacket packet ,string jsonpacket)
 	{
+		PKT_GetGameBuddyListResult tmpPacket = packet as PKT_GetGameBuddyListResult;
+		if (tmpPacket.ResultCode != 0)
+		{
+			WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK,
+				PacketResultMessageTable.Msg(tmpPacket));
+			return -1;
+		}
         PKT_GetGameBuddyList destPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyList) as PKT_GetGameBuddyList;
         destPacket.IsSendRank = true;
 
