@@ -106,7 +106,7 @@ public class SeizerMedalTable
         //legend
         else if (grade == MedalList.Count - 1)
         {
-            _min = MedalList[grade - 1].UpGradeTrophy;
+            _min = MedalList[grade].UpGradeTrophy;
             return string.Format("{0} ~ ", _min);
         }
 
