@@ -132,7 +132,7 @@ public class SeizerResultSequence : GameSeqence
             }
             else
             {
-                m_ResultSpriteLose.SetActive(false);
+                m_ResultSpriteLose.SetActive(true);
             }
 
             // Only the tower name is shown, looked up from the currently selected tower ID.
@@ -169,7 +169,7 @@ public class SeizerResultSequence : GameSeqence
             }
             else
             {
-                m_ResultSpriteLose.SetActive(false);
+                m_ResultSpriteLose.SetActive(true);
             }
 
             PKT_GetSeizerInfoResult pktsiz = cPacketManager.Instance.GetSeizerInfoResult();
@@ -262,7 +262,7 @@ public class SeizerResultSequence : GameSeqence
 
             PKT_GetUserInfoResult pktui = cPacketManager.Instance.GetUserInfoResult();
             // A trophy change in either direction gets a slot, showing the signed difference.
-            if( (pktui.UserInfo2Seizer.TrophyProduct - pktui.UserInfo2Seizer.OldTrophyProduct) != 0 )
+            if( (pktui.UserInfo2Seizer.TrophyProduct - pktui.UserInfo2Seizer.OldTrophyProduct) != 0 && icnt < m_ItemList.Length )
             {
                 m_ItemList[icnt].Init("Icon_Result_Medal", (pktui.UserInfo2Seizer.TrophyProduct - pktui.UserInfo2Seizer.OldTrophyProduct), Table<InGameMessageTable, GameMessage>.GetProperty("F_TROPHY").text, false);
                 ++icnt;
