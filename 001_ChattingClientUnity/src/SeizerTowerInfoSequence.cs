@@ -404,6 +404,17 @@ public class SeizerTowerInfoSequence : GameSeqence
         GameObject parentobj = m_normalObject.m_towerequipInfo[0].gameObject;
         Vector3 parentpos = parentobj.transform.localPosition;
         int xaddvalue = 0;
+        int oldaddvalue = 0;
+
+        for (int i = 1; i < m_normalObject.m_towerequipInfo.Length; ++i)
+        {
+            if (m_normalObject.m_towerequipInfo[i] != null)
+            {
+                NGUITools.Destroy(m_normalObject.m_towerequipInfo[i].gameObject);
+                m_normalObject.m_towerequipInfo[i] = null;
+                oldaddvalue = 115 * i;
+            }
+        }
 
         for (int i = 1; i < maxcount; ++i)
         {
@@ -417,6 +428,7 @@ public class SeizerTowerInfoSequence : GameSeqence
 
         }
         Vector3 parent = parentobj.transform.parent.localPosition;
+        parent.x += oldaddvalue / 2;
         parent.x -= xaddvalue / 2;
         parentobj.transform.parent.localPosition = parent;
         
@@ -624,6 +636,10 @@ public class SeizerTowerInfoSequence : GameSeqence
         if(!SingletonMonoBehaviour<SeizerManager>.Instance.CheckButtonTower_PetSetting())
         {
             m_PetSlotItem.SetActive(false);
+        }
+        else
+        {
+            m_PetSlotItem.SetActive(true);
         }
 
         m_normalObject.m_object.SetActive(true);
