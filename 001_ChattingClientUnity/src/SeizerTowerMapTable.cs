@@ -37,9 +37,8 @@ public class SeizerTowerMapTable : NonePropertyTable<SeizerTowerMapTable>
 			{
 				m_mapList = new Dictionary<int, List<int>>();
 				m_mapnumberList = new Dictionary<int, int>();
-				// Runs from the last row down and stops before index 0, so the first XML row is
-				// never read; grid row 0 is the last XML row.
-				for(int i = m_List.Length-1; i > 0; i--)
+				// Runs from the last row down to index 0; grid row 0 is the last XML row.
+				for(int i = m_List.Length-1; i >= 0; i--)
 				{
 					string[] towerinfo = m_List[i].INFO.Split(',');
 					List<int> templist = new List<int>();
@@ -58,6 +57,7 @@ public class SeizerTowerMapTable : NonePropertyTable<SeizerTowerMapTable>
 							// throws.
 							m_mapnumberList.Add(towerid, row);
                         }
+						col++;
 					}
 					m_mapList.Add(m_List.Length-1-i, templist);
 				}
