@@ -157,7 +157,7 @@ public class SeizerUserIcon : MonoBehaviour
 			// Moves the start point forward by the periods just credited, so leftover partial time
 			// carries into the next count.
 			revivetime = Time.realtimeSinceStartup - (Time.realtimeSinceStartup - revivetime - (Count*totaltime));
-			m_myDataInfo.SeizerEnergyChargeTime = ( long )(Time.realtimeSinceStartup - revivetime - (Count*totaltime)) * 1000L;
+			m_myDataInfo.SeizerEnergyChargeTime = ( long )(Time.realtimeSinceStartup - revivetime) * 1000L;
 
             yield return new WaitForSeconds(1f);
         }
