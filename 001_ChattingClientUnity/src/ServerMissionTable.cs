@@ -128,7 +128,7 @@ public class MissionMonsterProperty
     private List<int> m_selectList = null;
 
     private int m_lastSelect = 0;
-    private int m_lastselectID;
+    private int m_lastselectID = -1;
     private int m_lastselectRound;
 
 
@@ -313,7 +313,7 @@ public class MissionMonsterProperty
     public int GetMonsterID(int round, bool israndom)
     {
         // A pick is sticky: the same ID comes back until ResetSelected sets m_lastselectID to -1.
-        // A new instance starts at 0, not -1, so it draws until reset.
+        // A new instance starts at -1, so its first call draws from the pool.
         if (m_lastselectID != -1)
             return m_lastselectID;
 
