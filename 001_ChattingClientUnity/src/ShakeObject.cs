@@ -33,7 +33,15 @@ public class ShakeObject : MonoBehaviour
 		m_shakeLength -= Time.deltaTime;
 		
 		if(m_shakeLength <= 0)
+		{
+			// Puts the base position back once when the shake ends.
+			if(m_oldposition != Vector3.zero)
+			{
+				m_myTrans.position = m_oldposition;
+				m_oldposition = Vector3.zero;
+			}
 			return;
+		}
 		
 		
 		// Restores last frame's position first, so offsets do not build up into drift.
