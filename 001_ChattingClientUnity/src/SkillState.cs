@@ -55,7 +55,7 @@ public class SkillState : CharacterState {
 		m_realtimeUpdate = false;
 		// An unattackable target ends Enter before attacklength is reset, so Update counts down
 		// whatever length is left from the previous skill.
-		if (!Owner.Target.IsAttackable) {
+		if (Owner.Target != null && !Owner.Target.IsAttackable) {
 			return;
 		}
 		// A skill with no buff that cannot currently be used plays nothing; a zero length makes
@@ -190,7 +190,9 @@ public class SkillState : CharacterState {
 			DestroyImmediate(effects[i].gameObject);
 		}
 		AIControlState aistate = Machine.GetState(StateGroupType.AI, StateType.AI_Control) as AIControlState;
-		aistate.generateRandomSkill(false);
+		if (aistate != null) {
+			aistate.generateRandomSkill(false);
+		}
         if (Owner.Target != null && Owner.Target.Machine && !Owner.Target.IsAttackable)
         {
             Machine.NotifyMessage(this, StateMessage.TargetDead);
@@ -219,7 +221,7 @@ public class SkillState : CharacterState {
 			DefaultState();
 		}
 		else {
-			AIState state = aistate.GetPassedAIBehavior();
+			AIState state = (aistate != null) ? aistate.GetPassedAIBehavior() : null;
 			m_isnotify = true;
 			// An AI attack behaviour takes over directly; any other behaviour is enabled and then
 			// the default state is applied as well.
