@@ -189,8 +189,7 @@ public class SmartPopupManager : SingletonMonoBehaviour<SmartPopupManager>
 			m_LastDay = DateTime.Now.ToBinary();
 		}
 		m_CurDay = DateTime.Now.ToBinary();
-		TimeSpan diff = DateTime.Now - DateTime.FromBinary(m_LastDay);
-		if (diff.TotalDays < 1) {
+		if (DateTime.FromBinary(m_LastDay).Date == DateTime.Now.Date) {
 			// This counts the seconds until local midnight. At 18:00 it is 86400 - 64800 = 21600,
 			// so the reset runs six hours later.
 			double nSec = DAY_TOTAL_SEC - DateTime.Now.TimeOfDay.TotalSeconds;
