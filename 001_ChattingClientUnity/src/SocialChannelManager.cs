@@ -197,8 +197,8 @@ public class SocialChannelManager : SingletonMonoBehaviour<SocialChannelManager>
         EnableLoading(true);
     }
     /// <summary>
-    /// Loading is shown before the delay, but if the friend list was already loaded RequestFriends
-    /// returns and nothing turns the loading state off.
+    /// Loading is shown before the delay; if the friend list was already loaded, loading is turned
+    /// off and the callback gets the friends result at once.
     /// </summary>
     public void RequestFriednsWithDelay(DelSocialResult onCallback_ = null, GameSeqence oSequence_ = null)
     {
@@ -209,6 +209,16 @@ public class SocialChannelManager : SingletonMonoBehaviour<SocialChannelManager>
     IEnumerator RequestFriednsWithDelayCoroutine(DelSocialResult onCallback_, GameSeqence oSequence_)
     {
         yield return new WaitForEndOfFrame();
+
+        if (bRequestedFriendList == true)
+        {
+            EnableLoading(false);
+            if (onCallback_ != null)
+            {
+                onCallback_(SocialResult.Successed_Friends, new NMResult(string.Empty, 0, string.Empty), NMChannel.Facebook);
+            }
+            yield break;
+        }
 
         RequestFriends(onCallback_, oSequence_);
     }

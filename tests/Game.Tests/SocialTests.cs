@@ -576,6 +576,34 @@ public class SocialTests : IDisposable
 	}
 
 	[Fact]
+	public void SocialFriendsAskedForAgainWithADelayEndTheLoadingAndAnswer()
+	{
+		// The friend screen's Facebook friends, once loaded, as the screen asks for them again after
+		// its inviters came in.
+		SocialChannelManager social = SingletonMonoBehaviour<SocialChannelManager>.Instance;
+		FieldInfo loaded = typeof(SocialChannelManager).GetField("bRequestedFriendList", BindingFlags.NonPublic | BindingFlags.Instance);
+		bool wasLoaded = (bool)loaded.GetValue(social);
+		List<SocialChannelManager.SocialResult> results = new List<SocialChannelManager.SocialResult>();
+		try
+		{
+			social.RequestFriends((result, nm, channel) => results.Add(result));
+			Assert.True(StartedProgram.RunUntil(() => results.Count == 1));
+			Assert.True((bool)loaded.GetValue(social));
+
+			social.RequestFriednsWithDelay((result, nm, channel) => results.Add(result));
+			Assert.True(WindowManager.LoadingBack.activeSelf);
+			Assert.True(StartedProgram.RunUntil(() => results.Count == 2));
+			Assert.Equal(SocialChannelManager.SocialResult.Successed_Friends, results[1]);
+			Assert.False(WindowManager.LoadingBack.activeSelf);
+		}
+		finally
+		{
+			loaded.SetValue(social, wasLoaded);
+			WindowManager.ResetLoading();
+		}
+	}
+
+	[Fact]
 	public void MailListLoadsMailAndEnergyMailAreTakenAndEnergyIsSentToAFriend()
 	{
 		cLinkManager link = cLinkManager.Instance;
