@@ -334,9 +334,9 @@ public class SoundManager : MonoBehaviour
    {
         foreach (var sound in m_ambianceList)
         {
-            // A destroyed entry ends the loop early, and the list is still cleared below.
+            // A destroyed entry is skipped, and the list is still cleared below.
             if (sound == null)
-                return;
+                continue;
 
             sound.Stop();
         }
