@@ -235,13 +235,13 @@ public class SpawnGroupProperty
 			if( RecvData.IsIntrusion == true)
 			{
 				// This is null if no group has type INTRUSIONBOSS.
-				return Array.Find(m_spawngroupList, rx=>rx.TYPE == SPAWN_GROUP_TYPE.INTRUSIONBOSS);
+				return Array.Find(SpawnGroupList, rx=>rx.TYPE == SPAWN_GROUP_TYPE.INTRUSIONBOSS);
 			}
 			else
 			{
 				// Only NORMAL and ELITE rates are summed here, so their rates alone must cover the
 				// 0 to 99 roll.
-				SpawnGroupInfo[] IntrusionList = Array.FindAll(m_spawngroupList, rx=>rx.TYPE == SPAWN_GROUP_TYPE.NORMAL || rx.TYPE == SPAWN_GROUP_TYPE.ELITE);
+				SpawnGroupInfo[] IntrusionList = Array.FindAll(SpawnGroupList, rx=>rx.TYPE == SPAWN_GROUP_TYPE.NORMAL || rx.TYPE == SPAWN_GROUP_TYPE.ELITE);
 				for ( int i = 0 ; i <IntrusionList.Length ; i ++)
 				{
 					persent += ((int)(IntrusionList[i].GroupRate * 100.0f));
@@ -254,12 +254,12 @@ public class SpawnGroupProperty
 		}
 		else
 		{
-	        for (int i = 0; i < m_spawngroupList.Length; i++)
+	        for (int i = 0; i < SpawnGroupList.Length; i++)
 	        {
-	            persent += ((int)(m_spawngroupList[i].GroupRate * 100.0f));
+	            persent += ((int)(SpawnGroupList[i].GroupRate * 100.0f));
 	            if (rand < persent)
 	            {
-	                return m_spawngroupList[i];
+	                return SpawnGroupList[i];
 	            }
 	        }
 		}
@@ -271,6 +271,10 @@ public class SpawnGroupProperty
     {
         get
         {
+            if (m_trapList.Count == 0 && string.IsNullOrEmpty(m_traplistStr) == false)
+            {
+                TRAPLISTSTR = m_traplistStr;
+            }
             return m_trapList;
         }
     }
@@ -299,6 +303,10 @@ public class SpawnGroupProperty
     {
         get
         {
+            if (m_BuffBoxList.Count == 0 && string.IsNullOrEmpty(m_BUFFBoxListStr) == false)
+            {
+                BUFFListStr = m_BUFFBoxListStr;
+            }
             return m_BuffBoxList;
         }
     }
