@@ -168,6 +168,7 @@ public class StageSelectSequence : GameSeqence
     public UIRepositionScript m_BuffReposition;
 
     public Vector3 m_MapRoadOffset;
+    private bool m_MapRoadOffsetApplied = false;
 
     
     /// <summary>
@@ -178,8 +179,12 @@ public class StageSelectSequence : GameSeqence
     {     
         m_State = MyGameState as StageSelectState;
 
-        // Adds the offset on every call, so each activation shifts the road texture again.
-        m_MapRoadTexture.transform.localPosition = m_MapRoadTexture.transform.localPosition + m_MapRoadOffset;
+        // Adds the offset only on the first call, so later activations keep the same position.
+        if (!m_MapRoadOffsetApplied)
+        {
+            m_MapRoadTexture.transform.localPosition = m_MapRoadTexture.transform.localPosition + m_MapRoadOffset;
+            m_MapRoadOffsetApplied = true;
+        }
 
         NonePropertyTable<StageThemePositionTable>.Instacne.ReLoad();        
         InitQuestProperty();
@@ -272,8 +277,8 @@ public class StageSelectSequence : GameSeqence
     {
         PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
 
-        // Adds to the existing map without clearing, so a second call appends duplicate quests to
-        // each theme list.
+        // Rebuilds the map from scratch on every call.
+        m_QuestDic.Clear();
         for (e_STAGE_LEVEL level = e_STAGE_LEVEL.Normal; level < e_STAGE_LEVEL.MAX; ++level)
         {
             if (level > (e_STAGE_LEVEL)OPEN_LEVEL)
@@ -362,6 +367,7 @@ public class StageSelectSequence : GameSeqence
             stageitem.transform.localScale = Vector3.one;
             stageitem.name = string.Format("Stage_{0}", stageno);
             stageitem.MessageObject = gameObject;
+            m_StageItemDic.Add(stageno, stageitem);
 
             bool clear = userinfo.UserInfo2Game.IsCompliteQuest(stagelist[i]);
 
@@ -386,8 +392,7 @@ public class StageSelectSequence : GameSeqence
 
                     QuestRewardInfoProperty prop = Table<QuestRewardInfoTable, QuestRewardInfoProperty>.GetProperty(stagelist[i].ID);
 
-                    // Skipping here also skips adding the marker to m_StageItemDic and the pulse
-                    // check below.
+                    // Skipping here also skips the pulse check below.
                     if (prop == null)
                         continue;
 
@@ -425,7 +430,6 @@ public class StageSelectSequence : GameSeqence
                 stageitem.SetUI(StageItem.Type.Normal, stagelist[i], clear, open);
             }
             
-            m_StageItemDic.Add(stageno, stageitem);
 
             // Only the first open, uncleared stage pulses.
             if (!activeturnstage && !clear && open)

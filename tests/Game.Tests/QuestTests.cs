@@ -354,6 +354,33 @@ public class QuestTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void TheStageScreenShowsTheSameStagesEachTimeItGetsTheFocusBack()
+	{
+		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
+		byte[] cleared = user.UserInfo2Game.QuestClearNo;
+		user.UserInfo2Game.QuestClearNo = new byte[3];
+		StageSelectState state = IngamePlay.Instance.OnlyAddGameState<StageSelectState>(StateType.Game_StageSelectUIState);
+		state.Quest = Table<QuestTable, QuestProperty>.GetProperty(QUEST);
+		state.StageTheme = 0;
+		try
+		{
+			StageSelectSequence screen = StageScreen(state);
+
+			// The window manager activates the screen again each time the focus comes back to it.
+			screen.gameObject.SendMessage("OnActivateWindow");
+			screen.gameObject.SendMessage("OnActivateWindow");
+			StartedProgram.RunUntil(() => false, 1);	// the old markers go at the frame's end
+
+			Assert.Equal(2, screen.m_StageParent.transform.childCount);
+			Assert.Equal(new Vector3(200, 100, 0), Stage(screen, 2).localPosition);
+		}
+		finally
+		{
+			user.UserInfo2Game.QuestClearNo = cleared;
+		}
+	}
+
 	public void Dispose()
 	{
 		StateMachine machine = Main.Instance.Machine;
