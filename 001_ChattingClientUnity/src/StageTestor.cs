@@ -116,6 +116,8 @@ public class StageTestor : MonoBehaviour
             {
                 foreach (GameObject gameObj in gameobjs)
                 {
+                    if (gameObj == null)
+                        continue;
                     if (gameObj.GetComponent<TriggerSpawn>() != null)
                     {
                         if( mobpos.triggers == null )
