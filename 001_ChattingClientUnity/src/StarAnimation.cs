@@ -94,9 +94,9 @@ public class StarAnimation : MonoBehaviour {
         for(int i = 0; i < m_PlayAni + 1; ++i)
         {
             m_TweenPositions[i].from = m_TweenPositions[i].transform.localPosition;            
-            // The end point is the target's world position converted with the star's own
+            // The end point is the target's world position converted with the star's parent
             // transform.
-            m_TweenPositions[i].to = m_TweenPositions[i].transform.InverseTransformPoint(m_Target.transform.position);
+            m_TweenPositions[i].to = m_TweenPositions[i].transform.parent.InverseTransformPoint(m_Target.transform.position);
             m_TweenPositions[i].duration = m_Duration;
             m_TweenPositions[i].PlayForward();
 
