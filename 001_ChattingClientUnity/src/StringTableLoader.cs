@@ -101,7 +101,7 @@ public class StringTableLoader
                         strPath = string.Concat(strPath, ".xml");
 
 										FileStream fs = new FileStream (strPath, FileMode.Open);
-										DataTable.InitializeTable (fs, oInfo_.StringTableName);
+										DataTable.InitializeTable (fs, "StringTable");
 										fs.Close ();
 
 								} else {
@@ -151,7 +151,7 @@ public class StringTableLoader
                 strPath = string.Concat(strPath, ".xml");
 
 				FileStream fs = new FileStream (strPath, FileMode.Open);
-				DataTable.InitializeTable (fs, oInfo_.StringTableName);
+				DataTable.InitializeTable (fs, "StringTable");
 				fs.Close ();
 			} else {
                 txt = SingletonMonoBehaviour<ResourceGlobalDownLoader>.Instance.RetrieveObject<TextAsset>(strPath);
