@@ -157,8 +157,8 @@ public class TrapComponent : MonoBehaviour
 		// Works on a deep copy so the shared table entry keeps its original durations.
 		GameUtil.DeepCopy(m_ConditionProperty, prop);
 
-		// The condition is created and initialised on WorldManager's MainCharacter.
-		DamageConditonState conditon = DamageConditonState.CreateCondition(WorldManager.Instance.MainCharacter);
+		// The condition is created and initialised on the entering character.
+		DamageConditonState conditon = DamageConditonState.CreateCondition(chr);
 		if (conditon == null)
 		{
 			return;
@@ -174,7 +174,7 @@ public class TrapComponent : MonoBehaviour
 			info.m_TotalTime = m_LifeTime;
 		}
 
-		conditon.Init(WorldManager.Instance.MainCharacter, WorldManager.Instance.MainCharacter, prop);
+		conditon.Init(chr, chr, prop);
 	}
 
 	/// <summary>
