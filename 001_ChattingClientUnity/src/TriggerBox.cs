@@ -41,7 +41,7 @@ public class TriggerBox : TriggerShape
 
 		position += center;
 		transform.position = position;
-		collider.center = center;
+		collider.center = Vector3.zero;
 	}
 
 	/// <summary>
