@@ -140,6 +140,8 @@ public class TriggerMotionNonTargetMissile : TriggerMotion
 		m_velocity = velocity;
 		// The force grows as timeScale shrinks. Speed 10, a frame value of 30 and timeScale 1 give
 		// 300; timeScale 0.5 gives 600.
+		if(Time.timeScale == 0)
+			return;
 		Vector3 attackdirection = direction* speed*(GrobalVariableTable.GetCurrentGameFrame()/Time.timeScale);
 		
 		trigger.rigidbody.AddForce(attackdirection);
@@ -188,9 +190,9 @@ public class TriggerMotionProjectileOnObj : TriggerMotion
 
 		trigger.rigidbody.AddForce(attackDirection);
 
-		// Without arrowParent the trigger starts at the world origin, while the direction was
-		// aimed from the owner.
-		trigger.transform.position = arrowParent == null ? Vector3.zero : arrowParent.position;
+		// Without arrowParent the trigger starts at the owner, where the direction was
+		// aimed from.
+		trigger.transform.position = arrowParent == null ? target.MyTransform.position : arrowParent.position;
 		trigger.transform.forward = direction;
 	}
 	
@@ -225,6 +227,8 @@ public class TriggerMotionMissile : TriggerMotion
 		}
 		direction.Normalize();
 		
+		if(Time.timeScale == 0)
+			return;
         m_speed = speed;
 		m_velocity = velocity;
 		Vector3 attackdirection = direction* speed*(GrobalVariableTable.GetCurrentGameFrame()/Time.timeScale);
