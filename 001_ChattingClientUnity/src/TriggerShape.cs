@@ -250,11 +250,10 @@ public abstract class TriggerShape : MonoBehaviour
             return;
         }
 
-        // Here the Character is read from the collider's parent object, whereas OnTriggerEnter
-        // reads it from the collider's own object.
-        GameObject visitor_ = collider.transform.parent.gameObject;
+        // Here the Character is read from the collider's own object, as in OnTriggerEnter.
+        GameObject visitor_ = collider.gameObject;
         Character visitor = visitor_.GetComponent<Character>();
-        if (!m_visitors.ContainsKey(visitor))
+        if (visitor == null || !m_visitors.ContainsKey(visitor))
         {
             return;
         }
@@ -293,7 +292,7 @@ public abstract class TriggerShape : MonoBehaviour
             return;
         }
 
-        GameObject visitor_ = collider.transform.parent.gameObject;
+        GameObject visitor_ = collider.gameObject;
         Character visitor = visitor_.GetComponent<Character>();
 
         if (visitor == null)

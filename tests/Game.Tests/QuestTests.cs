@@ -552,6 +552,25 @@ public class QuestTests : IDisposable
 	}
 
 	[Fact]
+	public void ABurningTriggerHitsTheMonsterStayingInItAgainEachPeriod()
+	{
+		Character hero = EnterQuest();
+		Character mob = MeetTheMonster();
+
+		hero.MyAnimationCallBack.SpawnTriShape("QuestBurn");
+		TriggerShape burn = Array.Find((TriggerShape[])UnityEngine.Object.FindObjectsOfType(typeof(TriggerShape)), x => x.Owner == hero && x.Property.Name == "QuestBurn");
+		Enter(burn, mob);
+		int hp = mob.TotalHP;
+		Assert.InRange(hp, 1, 79);
+
+		// Still inside once its period has passed, the monster is hit again.
+		float next = Time.time + burn.Property.Periodic;
+		Assert.True(StartedProgram.RunUntil(() => Time.time >= next, 30));
+		burn.gameObject.SendMessage("OnTriggerStay", mob.GetComponent<Collider>());
+		Assert.True(mob.TotalHP < hp);
+	}
+
+	[Fact]
 	public void AClearedQuestSendsQuestClearWithTheCountsAndItsAnswerGoesToTheResult()
 	{
 		Character hero = EnterQuest();
