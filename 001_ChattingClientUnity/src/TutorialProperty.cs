@@ -126,10 +126,10 @@ public class TutorialProperty : BaseProperty
         temp.m_str = str;
         temp.m_TypeAction = (TutorialType)Enum.Parse(typeof(TutorialType), strArray[0], true);
         temp.HightLightObj = strArray[1];
-        temp.m_BoxPosition.x = float.Parse(strArray[3]);
-        temp.m_BoxPosition.y = float.Parse(strArray[4]);
-        temp.m_BoxPosition.x = float.Parse(strArray[5]);
-        temp.m_BoxPosition.y = float.Parse(strArray[6]);
+        temp.m_BoxPosition.x = float.Parse(strArray[3], System.Globalization.CultureInfo.InvariantCulture);
+        temp.m_BoxPosition.y = float.Parse(strArray[4], System.Globalization.CultureInfo.InvariantCulture);
+        temp.m_ArrowPosition.x = float.Parse(strArray[5], System.Globalization.CultureInfo.InvariantCulture);
+        temp.m_ArrowPosition.y = float.Parse(strArray[6], System.Globalization.CultureInfo.InvariantCulture);
         data.Add(temp);
     }
 
@@ -144,26 +144,26 @@ public class TutorialProperty : BaseProperty
         data.m_str = str;
         data.m_TypeAction = (TutorialType)Enum.Parse(typeof(TutorialType), strArray[0], true);
         data.HightLightObj = strArray[1];
-        data.m_BoxPosition.x = float.Parse(strArray[3]);
-        data.m_BoxPosition.y = float.Parse(strArray[4]);
-        data.m_BoxPosition.x = float.Parse(strArray[5]);
-        data.m_BoxPosition.y = float.Parse(strArray[6]);
+        data.m_BoxPosition.x = float.Parse(strArray[3], System.Globalization.CultureInfo.InvariantCulture);
+        data.m_BoxPosition.y = float.Parse(strArray[4], System.Globalization.CultureInfo.InvariantCulture);
+        data.m_ArrowPosition.x = string.IsNullOrEmpty(strArray[5]) ? data.m_ArrowPosition.x : float.Parse(strArray[5], System.Globalization.CultureInfo.InvariantCulture);
+        data.m_ArrowPosition.y = string.IsNullOrEmpty(strArray[6]) ? data.m_ArrowPosition.y : float.Parse(strArray[6], System.Globalization.CultureInfo.InvariantCulture);
 
         if (!string.IsNullOrEmpty(strArray[5]))
         {
-            data.m_BoxPosition.x = float.Parse(strArray[5]);
+            data.m_BoxPosition.x = float.Parse(strArray[5], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (!string.IsNullOrEmpty(strArray[5]))
         {
-            data.m_BoxPosition.y = float.Parse(strArray[6]);
+            data.m_BoxPosition.y = float.Parse(strArray[6], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (!string.IsNullOrEmpty(strArray[7]))
         {
-            data.m_BoxPosition.x = float.Parse(strArray[7]);
+            data.m_BoxPosition.x = float.Parse(strArray[7], System.Globalization.CultureInfo.InvariantCulture);
         }
         if (!string.IsNullOrEmpty(strArray[8]))
         {
-            data.m_BoxPosition.y = float.Parse(strArray[8]);
+            data.m_BoxPosition.y = float.Parse(strArray[8], System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 
