@@ -36,15 +36,14 @@ public class TutorialTargetPositionProperty
 	{
 		get 
 		{
-			if( m_position == Vector3.zero )
+			if( m_position == Vector3.zero && m_OffSet != string.Empty )
 			{
 				// Needs at least three comma-separated parts. Fewer throws
-				// IndexOutOfRangeException, and float.Parse follows the current culture's decimal
-				// separator.
+				// IndexOutOfRangeException.
 				string[] temp = m_OffSet.Split( new char[]{ ',' } );
-				m_position.x = float.Parse( temp[0] );
-				m_position.y = float.Parse( temp[1] );
-				m_position.z = float.Parse( temp[2] );
+				m_position.x = float.Parse( temp[0] , System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse( temp[1] , System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse( temp[2] , System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return m_position;
 		}	
@@ -57,9 +56,9 @@ public class TutorialTargetPositionProperty
 			if( m_OffSet != string.Empty )
 			{
 				string[] temp = m_OffSet.Split( new char[]{ ',' } );
-				m_position.x = float.Parse( temp[0] );
-				m_position.y = float.Parse( temp[1] );
-				m_position.z = float.Parse( temp[2] );
+				m_position.x = float.Parse( temp[0] , System.Globalization.CultureInfo.InvariantCulture);
+				m_position.y = float.Parse( temp[1] , System.Globalization.CultureInfo.InvariantCulture);
+				m_position.z = float.Parse( temp[2] , System.Globalization.CultureInfo.InvariantCulture);
 			}
 			return m_OffSet;
 		}
@@ -70,9 +69,9 @@ public class TutorialTargetPositionProperty
 			m_OffSet = value;
 			
 			string[] temp = value.Split( new char[]{ ',' } );
-			m_position.x = float.Parse( temp[0] );
-			m_position.y = float.Parse( temp[1] );
-			m_position.z = float.Parse( temp[2] );
+			m_position.x = float.Parse( temp[0] , System.Globalization.CultureInfo.InvariantCulture);
+			m_position.y = float.Parse( temp[1] , System.Globalization.CultureInfo.InvariantCulture);
+			m_position.z = float.Parse( temp[2] , System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}		
 }
