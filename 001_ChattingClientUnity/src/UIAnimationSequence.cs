@@ -165,7 +165,7 @@ public class UIAnimationSequence : GameSeqence
 		// 뽑기 개선
 		m_ResultTopLotteryGrade.SetActive(false);
 
-		m_Animation.Play();
+		if (null != m_Animation) m_Animation.Play();
 	}
 
 	private void AnimationInit()
@@ -186,9 +186,8 @@ public class UIAnimationSequence : GameSeqence
 		m_ResultBottom.SetActive(false);
 
 		m_Clone = GameObjGenerator.Instance.GenerateEffect(m_CreateObjParent[(int)m_Type].m_Object, m_ResourcePathProperty.Path, new Vector3(0, 0, 0), m_CreateObjParent[(int)m_Type].m_Object.layer);
-		// When the effect fails to load, m_Animation keeps the value from the previous visit, or
-		// stays null on the first one.
-		if(m_Clone == null) { return; }
+		// When the effect fails to load, m_Animation is cleared so no animation is played.
+		if(m_Clone == null) { m_Animation = null; return; }
         
 		m_Animation = m_Clone.GetComponentInChildren<Animation>();
 		m_Animation.Stop();
