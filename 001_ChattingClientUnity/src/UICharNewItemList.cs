@@ -140,6 +140,7 @@ public class UICharNewItemList : Inventory_Info
 
 	    int curindex = 0;
 		m_inveniconInfoList.Clear();
+		m_EquipSlotIndex = 0;
         foreach (MasterItemsProperty master in sortList)
         {
 			ItemInfo curEquipItemInfo = null;
