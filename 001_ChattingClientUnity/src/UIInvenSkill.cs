@@ -48,9 +48,11 @@ public class UIInvenSkill : UIInvenIconInfo
 
     public void SetUI( int level, int SkillID, SKILL_TYPE type )
     {
-        // Skill ID 0 means an empty slot, and m_skillIndex keeps its old value in that case.
+        // Skill ID 0 means an empty slot, and m_skillIndex and property are cleared in that case.
         if ( SkillID == 0 )
         {
+            m_skillIndex = 0;
+            property = null;
             DefaultIcon();
             return;
         }
