@@ -42,7 +42,7 @@ public class UILotteryGuide : MonoBehaviour
         // CastStar must have at least three entries, for every number.
         m_PerfectStar.spriteName = PetTable.GetStarSpriteName((int)property.CastStar[2]);
 
-        m_LotteryGradeItem.SetGauge( 7 );
+        m_LotteryGradeItem.SetGauge( CurGrade );
         m_Reposition.Reposition();
     }
 
