@@ -514,7 +514,7 @@ public class PetBattleResultInfoSequence : GameSeqence
         }
         else
         {
-            m_Point.text = string.Format("{0:#,0}", FinishPetPvp.TotalPoint);
+            m_Point.text = string.Format("{0:#,0}", m_GetPoint);
             m_Point.color = m_UpPoint;
             m_Point_String.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("UNLIMITED_RESULT_UI_POINT_UP").text); 
         }
