@@ -11,13 +11,13 @@ public class UIPetInvenSkill : UIInvenSkill
 	{
 		SetUI( SkillID, type );
 
-		// SKILL_2 or a lock sets the no-skill text, but both branches leave that label hidden.
+		// SKILL_2 or a lock sets the no-skill text and shows that label in place of the level label.
 		if ( skill == e_Character_SKILL.SKILL_2 || IsLock  )
 		{
 			m_NoSkillLevel.text = strNoSkillLevel;
 
-			m_NoSkillLevel.gameObject.SetActive( false );
-			m_LabelSkillLevel.gameObject.SetActive( true );
+			m_NoSkillLevel.gameObject.SetActive( true );
+			m_LabelSkillLevel.gameObject.SetActive( false );
 
 			if ( IsLock )
 			{
