@@ -124,6 +124,7 @@ public class UIPopupBuyModal : MonoBehaviour
         }
 
         //실제 아이템 타입에 맞게 초기화
+        m_InvenItem1.SetActive(true);
         m_IconPetSprite.gameObject.SetActive(true);
         m_IconSprite.gameObject.SetActive(false);
         m_IconPetBackObject.SetActive(true);
@@ -141,16 +142,19 @@ public class UIPopupBuyModal : MonoBehaviour
         if (type == ItemPopupType.EquipItem)    //착용창에서 호출
         {
             //아이템 착용/해제 버튼 상점에서 호출시 비활성화
-            m_InvenItem1.transform.Find("Button_UnWear").gameObject.SetActive(false);
-            // Only the Unwear button is hidden for the equip screen; Wear stays in whatever state
-            // the prefab last left it.
-            m_InvenItem2.transform.Find("Button_UnWear").gameObject.SetActive(false);
+            m_InvenItem1.transform.Find("Button_Wear").gameObject.SetActive(false);
+            // The equip screen hides Wear and shows Unwear.
+            m_InvenItem2.transform.Find("Button_Wear").gameObject.SetActive(false);
+            m_InvenItem1.transform.Find("Button_UnWear").gameObject.SetActive(true);
+            m_InvenItem2.transform.Find("Button_UnWear").gameObject.SetActive(true);
         }
         else //인벤창아이템 선택에서 호출
         {
-            // Calls from anywhere other than EquipItem hide Wear and leave Unwear as it was.
-            m_InvenItem1.transform.Find("Button_Wear").gameObject.SetActive(false);
-            m_InvenItem2.transform.Find("Button_Wear").gameObject.SetActive(false);
+            // Calls from anywhere other than EquipItem hide Unwear and show Wear.
+            m_InvenItem1.transform.Find("Button_UnWear").gameObject.SetActive(false);
+            m_InvenItem2.transform.Find("Button_UnWear").gameObject.SetActive(false);
+            m_InvenItem1.transform.Find("Button_Wear").gameObject.SetActive(true);
+            m_InvenItem2.transform.Find("Button_Wear").gameObject.SetActive(true);
         }
     }
 
