@@ -84,7 +84,7 @@ public class UIPopupBuyRevive : MonoBehaviour
 	/// </summary>
 	private IEnumerator CheckReviveInfo()
 	{
-		int count = 0;
+		int count = this.m_reviveCount;
 		if (!base.gameObject.activeInHierarchy)
 		{
 			yield return new WaitForSeconds(0.5f);
@@ -93,14 +93,17 @@ public class UIPopupBuyRevive : MonoBehaviour
 		{
 			// Elapsed time is measured against realtimeSinceStartup, so the countdown keeps
 			// running while Time.timeScale is zero.
-			double revivetime = this.m_remainTime - ((double)Time.realtimeSinceStartup - this.m_reviveStartTime);
+			double now = (double)Time.realtimeSinceStartup;
+			double revivetime = this.m_remainTime - (now - this.m_reviveStartTime);
 			if (revivetime <= 0.0)
 			{
-				this.m_AllBuyPriceLabel.text = string.Format("{0}", this.m_itemProperty.NeedGold * 6L - (long)count);
+				count++;
+				this.m_AllBuyPriceLabel.text = string.Format("{0}", this.m_itemProperty.NeedGold * (long)(6 - count));
 				this.m_ReviveObject[count - 1].SetActive(true);
 				// Carries any overshoot into the next 1200-second period so later revives stay on
 				// schedule.
 				this.m_remainTime = 1200.0 + revivetime;
+				this.m_reviveStartTime = now;
 				if (count >= 3)
 				{
 					this.m_remainTime = 1200.0;
