@@ -56,7 +56,7 @@ public class UIPopupPvpFriend : ModalPanel
 	/// </summary>
 	private void LoadFailWWW()
 	{
-		this.m_KakaoObject.gameObject.SetActive(true);
+		this.m_ClassSprite.gameObject.SetActive(true);
 		this.m_ClassSprite.spriteName = FriendManager.KaoEmpty;
 		this.m_KakaoObject.SetActive(false);
 	}
