@@ -85,7 +85,7 @@ public class SetItemUISequence : GameSeqence
         
         m_SetItemInfo.SetItemInfo(shopitemproperty);
 
-        MasterItemsProperty property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(shopitemproperty.ID);
+        MasterItemsProperty property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(shopitemproperty.ItemMasterID);
         string strGM = Table<InGameMessageTable, GameMessage>.GetProperty("SETITEM_TEXT").text;
         m_LabelTitleName.text = string.Format(strGM, property.Name);
         m_LabelTipDec.text = Table<InGameMessageTable, GameMessage>.GetProperty("SETITEM_TIP").text;

@@ -12,9 +12,8 @@ public class UISetItemInfo : MonoBehaviour {
 
     public void SetItemInfo(ShopItemProperty shopitemproperty)
     {
-        // The shop entry ID is used as the master item key, unlike UIShopItemList, which uses
-        // ItemMasterID.
-        MasterItemsProperty masterproperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(shopitemproperty.ID);
+        // The shop entry's ItemMasterID is the master item key, as in UIShopItemList.
+        MasterItemsProperty masterproperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(shopitemproperty.ItemMasterID);
 
         m_ItemIcon.spriteName = masterproperty.Icon;
 
