@@ -109,8 +109,15 @@ public class UniqueAutoUpgradePopup : MonoBehaviour
         // experience. Later steps start from zero.
         m_StartKeyStep = ExpProperty.Step;
         m_DicUniqueUpgrde.Add(ExpProperty.Step, UpgrdeInfo);
+        if (ExpProperty.Step < MAX_STEP && ExpProperty.MaxExp + m_CharacterInfo.GetUniqueExp(m_UniqueType) >= ExpProperty.NextLevelExp)
+        {
+            UniqueItemExpProperty NextExpProperty = UniqueItemExpTable.GetProperty((int)m_UniqueType, ExpProperty.Step + 1);
+            UniqueUpgrdeInfo NextUpgrdeInfo = new UniqueUpgrdeInfo();
+            NextUpgrdeInfo.m_ExpProperty = NextExpProperty;
+            m_DicUniqueUpgrde.Add(NextExpProperty.Step, NextUpgrdeInfo);
+        }
 
-        m_LabelHaveMaterialCount.text = string.Format("{0}", HaveMaterial.Count);
+        m_LabelHaveMaterialCount.text = string.Format("{0}", HaveMaterial == null ? 0 : HaveMaterial.Count);
         m_HaveIcon.spriteName = m_MaterialProperty.Icon_Name;
         m_OneIcon.spriteName = m_MaterialProperty.Icon_Name;
         m_NeedIcon.spriteName = m_MaterialProperty.Icon_Name;
@@ -256,7 +263,7 @@ public class UniqueAutoUpgradePopup : MonoBehaviour
 
         // Material still free after the upgrades already planned. Each loop pass spends one
         // upgrade's worth at the current top step.
-        int RemainMaterial = HaveMaterial.Count - GetTatalNeedMaterialCount();
+        int RemainMaterial = (HaveMaterial == null ? 0 : HaveMaterial.Count) - GetTatalNeedMaterialCount();
         int DeltaCheckExp = 0;
         while (true)
         {
@@ -347,7 +354,7 @@ public class UniqueAutoUpgradePopup : MonoBehaviour
             return;
         }
 
-        int RemainMaterial = HaveMaterial.Count - GetTatalNeedMaterialCount();
+        int RemainMaterial = (HaveMaterial == null ? 0 : HaveMaterial.Count) - GetTatalNeedMaterialCount();
         if (RemainMaterial < m_DicUniqueUpgrde[MaxKey].m_ExpProperty.MaterialItemCount)
         {
             m_IsPressPlus = false;

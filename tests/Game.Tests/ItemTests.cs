@@ -713,6 +713,56 @@ public class ItemTests
 	}
 
 	[Fact]
+	public void AUniqueAutoUpgradeWhoseFirstUpgradeReachesTheNextStepPlansOnFromThatStep()
+	{
+		List<GameObject> made = new List<GameObject>();
+		GC.KeepAlive(Table<PetTable, PetProperty>.DataList);	// its table holds the star sprites
+		// The unique weapon at step 1 with 190 of its 200 exp: the one upgrade the popup opens with
+		// (20 exp) reaches step 2. The player holds ten of its stones.
+		UniqueItemExpProperty step1 = UniqueItemExpTable.GetProperty((int)e_ItemType.ITEMTYPE_UNIQUE_WEAPON, 1), step2 = UniqueItemExpTable.GetProperty((int)e_ItemType.ITEMTYPE_UNIQUE_WEAPON, 2);
+		CharacterDataInfo chr = new CharacterDataInfo();
+		chr.UniqueWeaponExp = step1.NextLevelExp - step1.MaxExp + 10;
+		MaterialItemInfo stones = new MaterialItemInfo();
+		stones.Index = step1.MaterialItemIndex;
+		stones.Count = 10;
+		User.MaterialItemInven.Add(stones);
+		// The upgrade popup that opens it, and the auto upgrade popup with its labels, icons and gauge.
+		UniqueUpgradePopup upgrade = Screen<UniqueUpgradePopup>(made, (s, go) => { });
+		upgrade.m_UniqueType = e_ItemType.ITEMTYPE_UNIQUE_WEAPON;
+		upgrade.m_CurentItemProperty = new ItemProperty { Step = 1 };
+		upgrade.m_ChaInfo = chr;
+		UniqueAutoUpgradePopup auto = Screen<UniqueAutoUpgradePopup>(made, (s, go) =>
+		{
+			foreach (System.Reflection.FieldInfo f in typeof(UniqueAutoUpgradePopup).GetFields())
+				if (f.FieldType == typeof(UILabel) || f.FieldType == typeof(UISprite))
+					f.SetValue(s, Child(go, f.Name).AddComponent(f.FieldType));
+			s.m_GoldReposition = Child(go, "Gold").AddComponent<UIRepositionScript>();
+			GameObject gauge = Child(go, "Gauge");
+			s.m_GaugeBar = gauge.AddComponent<AddGaugeBar>();
+			s.m_GaugeBar.m_GaugeLabel = Child(gauge, "Label").AddComponent<UILabel>();
+			s.m_GaugeBar.m_Gauge = new[] { Child(gauge, "Current").AddComponent<UISlider>(), Child(gauge, "Next").AddComponent<UISlider>() };
+		});
+		try
+		{
+			auto.SetUI(upgrade);
+			// The target is step 2, whose gauge starts empty, and the next upgrade costs step 2's stones.
+			Assert.Equal("+" + step2.Enchant, auto.m_UniqueNextGrade.text);
+			Assert.Equal("0%", auto.m_GaugeBar.m_GaugeLabel.text);
+			Assert.Equal(step2.MaterialItemCount.ToString(), auto.m_LabelOneNeedMaterial.text);
+
+			auto.OnClickPlus();
+			Assert.Equal("X2", auto.m_LabelUpgradeCount.text);
+			Assert.Equal((step1.MaterialItemCount + step2.MaterialItemCount).ToString(), auto.m_LabelNeedMaterialCount.text);
+		}
+		finally
+		{
+			User.MaterialItemInven.Remove(stones);
+			foreach (GameObject go in made)
+				UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	[Fact]
 	public void InventoryIsExtended()
 	{
 		// The item inventory takes its new size from the answer; the pet answer goes to its panel.
