@@ -263,8 +263,17 @@ public class UniqueMaterialLeanPopup : MonoBehaviour
         else
         {
             m_ResultAnimationObj.SetActive(false);
-            property = Table<UniqueMaterialTable, UniqueMaterialProperty>.GetProperty(resEnchant.OldSlotList[resEnchant.SlotNumber]);
-            strtip = Table<InGameMessageTable, GameMessage>.GetProperty("UNIQUE_KEEP_SLOT").text;
+            int oldSlotIndex = resEnchant.OldSlotList[resEnchant.SlotNumber];
+            if (oldSlotIndex == 0)
+            {
+                property = Table<UniqueMaterialTable, UniqueMaterialProperty>.GetProperty(reqEnchant.MaterialItemIndex);
+                strtip = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("UNIQUE_LEAN_SKILL_RESULT").text, property.Name);
+            }
+            else
+            {
+                property = Table<UniqueMaterialTable, UniqueMaterialProperty>.GetProperty(oldSlotIndex);
+                strtip = Table<InGameMessageTable, GameMessage>.GetProperty("UNIQUE_KEEP_SLOT").text;
+            }
         }
 
 
