@@ -52,8 +52,8 @@ public class UniqueUpgradeResultPopup : MonoBehaviour
     {      
         m_MyObj.SetActive(true); 
 		
-		// This stays 0, so each "+" value is the new item's stat minus the stat looked up for ID
-		// 0.
+		// Holds the previous step's item ID, so each "+" value is the new item's stat minus the
+		// previous item's stat.
 		int preitemleveltemp = 0;
 
 		// The target is chosen the same way as in UniqueUpgradePopup: the selected character, or
@@ -79,6 +79,11 @@ public class UniqueUpgradeResultPopup : MonoBehaviour
         if(prop == null)
         {
             return;
+        }
+        ItemProperty preprop = ItemTable.GetProperty(CurStep - 1, uniquetype, (int)srcdata.Index);
+        if(preprop != null)
+        {
+            preitemleveltemp = preprop.ID;
         }
         //유니크 레벨
         string LevelText = Table<InGameMessageTable, GameMessage>.GetProperty("BATTLELOG_QUEST_LEVEL").text;
