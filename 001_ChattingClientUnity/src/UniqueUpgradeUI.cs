@@ -127,6 +127,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
 
             //상급 변경 획득 메세지
             UIAniSequence.m_UILabelResultName.gameObject.SetActive(true);
+            m_UniqueOldItemProperty = null;
             // In this branch m_UniqueOldItemProperty stays null, so SetStats shows 0 for every old
             // stat.
             UIAniSequence.m_UILabelResultName.text = Table<InGameMessageTable, GameMessage>.GetProperty("UNIQUE_UPGRADE_RESULT_QUEST").text;
