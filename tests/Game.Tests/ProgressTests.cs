@@ -448,10 +448,15 @@ public class ProgressTests : IDisposable
 		Assert.Equal((byte)PKT_GetRewardOfDaysResult.e_ResultCode.SUCCESS, result.ResultCode);
 	}
 
-	// The calendar's prefabs, kept under an inactive holder: the screen (camera / panel with its script),
-	// a day's cell, the stamp with its clip, and the effect that names the new day's reward.
+	// The game scene the calendar opens over, with what IngamePlay.Initialize leaves (the play object
+	// bound to the game's state machine), and the calendar's prefabs, kept under an inactive holder:
+	// the screen (camera / panel with its script), a day's cell, the stamp with its clip, and the
+	// effect that names the new day's reward.
 	void CalendarPrefabs()
 	{
+		IngamePlay play = GameScene();
+		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
+		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
 		GameObject holder = Make("CalendarAssets");
 		holder.SetActive(false);
 		GameObject screen = Make("DayRewardUI", holder);
@@ -506,10 +511,6 @@ public class ProgressTests : IDisposable
 	[Fact]
 	public void TheCalendarStampsTheRewardedDaysAndNeverMoreThanItsDays()
 	{
-		IngamePlay play = GameScene();
-		// What IngamePlay.Initialize leaves: the play object bound to the game's state machine.
-		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
-		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
 		CalendarPrefabs();
 		PKT_GetRewardOfDaysResult result = cPacketManager.Instance.Allocate<PKT_GetRewardOfDaysResult>((uint)ePacketID.PKT_GetRewardOfDaysResult);
 		byte code = result.ResultCode, count = result.RewardCount;
@@ -549,9 +550,6 @@ public class ProgressTests : IDisposable
 	[Fact]
 	public void TheCalendarKeepsItsSevenDaysWhenItGetsTheFocusBack()
 	{
-		IngamePlay play = GameScene();
-		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
-		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
 		CalendarPrefabs();
 		PKT_GetRewardOfDaysResult result = cPacketManager.Instance.Allocate<PKT_GetRewardOfDaysResult>((uint)ePacketID.PKT_GetRewardOfDaysResult);
 		byte code = result.ResultCode, count = result.RewardCount;

@@ -347,17 +347,7 @@ public class SocialTests : IDisposable
 	[Fact]
 	public void TheFriendListShowsTheNamedFriendsOfTheAnswerWithTheirLastLogin()
 	{
-		// The friend screen's state, as the game adds it, and its window as the prefab holds it.
-		StateMachine machine = Main.Instance.Machine;
-		FriendListUIState state = machine.GetState2<FriendListUIState>(StateGroupType.Game, StateType.Game_FriendListUIState);
-		bool added = state == null;
-		if (added)
-			state = (FriendListUIState)machine.AddGameState(StateType.Game_FriendListUIState, typeof(FriendListUIState));
-		GameSeqence shown = state.MySequence;
-		FriendListSequence list = FriendListWindow();
-		state.MySequence = list;
-		Dictionary<long, BuddyInfo> friends = new Dictionary<long, BuddyInfo>(FriendManager.Instance.BuddyList);
-		try
+		OnFriendScreen(list =>
 		{
 			// The server's list: two friends, one seen two days ago and one 30 minutes ago, and an
 			// entry without a name, which the client leaves out.
@@ -373,33 +363,13 @@ public class SocialTests : IDisposable
 			FriendListItem[] rows = list.m_Tab1.m_FriendScrollView.m_ScrollViewObject.GetComponentsInChildren<FriendListItem>();
 			Assert.Equal(new[] { "Mira", "Oren" }, Array.ConvertAll(rows, r => r.m_LabelName.text));
 			Assert.Equal(new[] { InGame("LASTLOGINTIME_DAY", 2), InGame("LASTLOGINTIME_MIN", 30) }, Array.ConvertAll(rows, r => r.m_LabelLoginDate.text));
-		}
-		finally
-		{
-			list.RemovePacketAction();
-			state.MySequence = shown;
-			if (added)
-			{
-				machine.RemoveState(state);
-				UnityEngine.Object.DestroyImmediate(state);
-			}
-			FriendManager.Instance.BuddyList = friends;
-		}
+		});
 	}
 
 	[Fact]
 	public void EnergySentToTwoFriendsOfWhomOnlyTheSecondTakesItNamesTheSecond()
 	{
-		StateMachine machine = Main.Instance.Machine;
-		FriendListUIState state = machine.GetState2<FriendListUIState>(StateGroupType.Game, StateType.Game_FriendListUIState);
-		bool added = state == null;
-		if (added)
-			state = (FriendListUIState)machine.AddGameState(StateType.Game_FriendListUIState, typeof(FriendListUIState));
-		GameSeqence shown = state.MySequence;
-		FriendListSequence list = FriendListWindow();
-		state.MySequence = list;
-		Dictionary<long, BuddyInfo> friends = new Dictionary<long, BuddyInfo>(FriendManager.Instance.BuddyList);
-		try
+		OnFriendScreen(list =>
 		{
 			Proto_GetGameBuddyListResult buddies = new Proto_GetGameBuddyListResult();
 			buddies.buddyList.Add(new net.fenreto.dreamc.proto.BuddyInfo { userId = 7100061, nickName = "Mira" });
@@ -416,6 +386,25 @@ public class SocialTests : IDisposable
 			Arrive(ePacketID.PKT_SendEnergyMailResult, sent);
 			uint hearts = cPacketManager.Instance.Allocate<PKT_SendEnergyMailResult>((uint)ePacketID.PKT_SendEnergyMailResult).RewardHeart;
 			Assert.Equal(InGame("GAMESENDENERGY_ONE", "Oren", hearts), m_okText.text);
+		});
+	}
+
+	// Runs a test on the friend screen: its state as the game adds it, with the window as the prefab
+	// holds it; the state, the window's packet actions and the friend list are put back after.
+	void OnFriendScreen(Action<FriendListSequence> test)
+	{
+		StateMachine machine = Main.Instance.Machine;
+		FriendListUIState state = machine.GetState2<FriendListUIState>(StateGroupType.Game, StateType.Game_FriendListUIState);
+		bool added = state == null;
+		if (added)
+			state = (FriendListUIState)machine.AddGameState(StateType.Game_FriendListUIState, typeof(FriendListUIState));
+		GameSeqence shown = state.MySequence;
+		FriendListSequence list = FriendListWindow();
+		state.MySequence = list;
+		Dictionary<long, BuddyInfo> friends = new Dictionary<long, BuddyInfo>(FriendManager.Instance.BuddyList);
+		try
+		{
+			test(list);
 		}
 		finally
 		{
