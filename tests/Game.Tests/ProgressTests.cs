@@ -317,11 +317,9 @@ public class ProgressTests : IDisposable
 		return tutorial;
 	}
 
-	[Fact]
-	public void ANewPlayerIsLedThroughTheTutorialStepsAndTheFinishedGroupIsSent()
+	// Runs a tutorial test as a new player entering the game scene; the player and the scene are put back after.
+	void AsNewPlayer(Action<TutorialModeState> test)
 	{
-		GameScene();
-		ExplainBoxPrefab();
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
 		long bits = user.UserInfo2Etc.TutorialBit;
 		user.UserInfo2Etc.TutorialBit = 0;
@@ -329,42 +327,52 @@ public class ProgressTests : IDisposable
 		hero.CharLevel = 1;
 		user.Characters.Add(hero);
 		RunFrames(1);
-
 		// The tutorial-mode screen allows every step (its sequence answers the condition).
 		TutorialModeState state = Main.Instance.OnlyAddGameState<TutorialModeState>(StateType.Game_TutorialModeState);
 		state.MySequence = Make("TutorialModeUI").AddComponent<GameSeqence>();
-		GameObject screen = Make("Screen");
 		string level = Application.loadedLevelName;
 		LoadingScreen();
-		// The new player enters the game scene (Main.GameStart); the tutorial starts once it has loaded.
+		// The new player enters the game scene (Main.GameStart).
 		DCSceneLoader.Instance.LoadStage = DCSceneLoader.MAIN_SCENE_NAME;
-		NewTutorialManager.Instance.InGameTutoStart(state, new Tutorial[] { Step(screen, 1, "TUTO_PET_1", 0, TutoSave.None), Step(screen, 2, "TUTO_PET_2", 1, TutoSave.Save) });
-		Assert.True(StartedProgram.RunUntil(() => NewTutorialPanel.Instance.gameObject.activeSelf));
-
-		TutoExplainInfo box = NewTutorialPanel.Instance.m_ExplainRoot.GetComponentInChildren<TutoExplainInfo>();
-		Assert.True(NewTutorialManager.Instance.isTutorial());
-		Assert.Equal("Pets fight beside you.", box.m_Text.text);
-		Assert.False(box.m_RewardObj.activeSelf);
-		box.SendMessage("OnNextStep");
-		RunFrames(1);
-		box = NewTutorialPanel.Instance.m_ExplainRoot.GetComponentInChildren<TutoExplainInfo>();
-		Assert.Equal("Finish this to get your reward.", box.m_Text.text);
-		Assert.True(box.m_RewardObj.activeSelf);
-
-		bool answered = false;
-		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_SetTutorialResult, (packet, json) => { answered = true; return 0; });
-		box.SendMessage("OnNextStep");
-		PKT_SetTutorial sent = cPacketManager.Instance.Allocate<PKT_SetTutorial>((uint)ePacketID.PKT_SetTutorial);
-		Assert.Equal(new List<int> { 2 }, sent.CompleteStepList);
-		Assert.False(sent.IsCancel);
-		Assert.True(StartedProgram.RunUntil(() => answered));
-		Assert.False(NewTutorialManager.Instance.isTutorial());
-
+		test(state);
 		user.Characters.Remove(hero);
 		user.UserInfo2Etc.TutorialBit = bits;
 		state.MySequence = null;
 		Application.LoadLevel(level);
 		RunFrames(1);
+	}
+
+	[Fact]
+	public void ANewPlayerIsLedThroughTheTutorialStepsAndTheFinishedGroupIsSent()
+	{
+		GameScene();
+		ExplainBoxPrefab();
+		AsNewPlayer(state =>
+		{
+			// The tutorial starts once the game scene has loaded.
+			GameObject screen = Make("Screen");
+			NewTutorialManager.Instance.InGameTutoStart(state, new Tutorial[] { Step(screen, 1, "TUTO_PET_1", 0, TutoSave.None), Step(screen, 2, "TUTO_PET_2", 1, TutoSave.Save) });
+			Assert.True(StartedProgram.RunUntil(() => NewTutorialPanel.Instance.gameObject.activeSelf));
+
+			TutoExplainInfo box = NewTutorialPanel.Instance.m_ExplainRoot.GetComponentInChildren<TutoExplainInfo>();
+			Assert.True(NewTutorialManager.Instance.isTutorial());
+			Assert.Equal("Pets fight beside you.", box.m_Text.text);
+			Assert.False(box.m_RewardObj.activeSelf);
+			box.SendMessage("OnNextStep");
+			RunFrames(1);
+			box = NewTutorialPanel.Instance.m_ExplainRoot.GetComponentInChildren<TutoExplainInfo>();
+			Assert.Equal("Finish this to get your reward.", box.m_Text.text);
+			Assert.True(box.m_RewardObj.activeSelf);
+
+			bool answered = false;
+			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_SetTutorialResult, (packet, json) => { answered = true; return 0; });
+			box.SendMessage("OnNextStep");
+			PKT_SetTutorial sent = cPacketManager.Instance.Allocate<PKT_SetTutorial>((uint)ePacketID.PKT_SetTutorial);
+			Assert.Equal(new List<int> { 2 }, sent.CompleteStepList);
+			Assert.False(sent.IsCancel);
+			Assert.True(StartedProgram.RunUntil(() => answered));
+			Assert.False(NewTutorialManager.Instance.isTutorial());
+		});
 	}
 
 	// The pointer prefab the tutorial panel puts up for a target step: its text box, line and point.
@@ -387,48 +395,32 @@ public class ProgressTests : IDisposable
 	{
 		GameScene();
 		TargetPointerPrefab();
-		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
-		long bits = user.UserInfo2Etc.TutorialBit;
-		user.UserInfo2Etc.TutorialBit = 0;
-		CharacterDataInfo hero = new CharacterDataInfo();
-		hero.CharLevel = 1;
-		user.Characters.Add(hero);
-		RunFrames(1);
-		TutorialModeState state = Main.Instance.OnlyAddGameState<TutorialModeState>(StateType.Game_TutorialModeState);
-		state.MySequence = Make("TutorialModeUI").AddComponent<GameSeqence>();
-		string level = Application.loadedLevelName;
-		LoadingScreen();
-		DCSceneLoader.Instance.LoadStage = DCSceneLoader.MAIN_SCENE_NAME;
-
-		// Step 3 of the pet tutorial points at two buttons; the table moves the point for the pet button only.
-		GameObject screen = Make("Screen");
-		Tutorial[] steps = new Tutorial[2];
-		string[] buttons = { "Button_Pet", "Button_Shop" };
-		for (int i = 0; i < 2; i++)
+		AsNewPlayer(state =>
 		{
-			TargetTutorial target = Child<TargetTutorial>(screen, buttons[i]);
-			target.transform.position = new Vector3(100 * i, 0, 0);
-			target.m_TutoType = TutorialType.Target;
-			target.m_SequnceGroup = 2;
-			target.Step = 3;
-			target.m_TextName = "TUTO_PET_1";
-			steps[i] = target;
-		}
-		NewTutorialManager.Instance.InGameTutoStart(state, steps);
-		Assert.True(StartedProgram.RunUntil(() => NewTutorialPanel.Instance.gameObject.activeSelf));
+			// Step 3 of the pet tutorial points at two buttons; the table moves the point for the pet button only.
+			GameObject screen = Make("Screen");
+			Tutorial[] steps = new Tutorial[2];
+			string[] buttons = { "Button_Pet", "Button_Shop" };
+			for (int i = 0; i < 2; i++)
+			{
+				TargetTutorial target = Child<TargetTutorial>(screen, buttons[i]);
+				target.transform.position = new Vector3(100 * i, 0, 0);
+				target.m_TutoType = TutorialType.Target;
+				target.m_SequnceGroup = 2;
+				target.Step = 3;
+				target.m_TextName = "TUTO_PET_1";
+				steps[i] = target;
+			}
+			NewTutorialManager.Instance.InGameTutoStart(state, steps);
+			Assert.True(StartedProgram.RunUntil(() => NewTutorialPanel.Instance.gameObject.activeSelf));
 
-		TutoTargetInfo[] pointers = NewTutorialPanel.Instance.m_Root.GetComponentsInChildren<TutoTargetInfo>();
-		Assert.Equal(new[] { "Pets fight beside you.", "Pets fight beside you." }, Array.ConvertAll(pointers, p => p.m_Text.text));
-		Assert.Same(steps[0], pointers[0].m_Info);
-		Vector3 pet = pointers[0].m_PointObj.transform.localPosition, shop = pointers[1].m_PointObj.transform.localPosition;
-		Assert.Equal(new Vector3(0, 40, 0), pet);
-		Assert.Equal(new Vector3(100, 0, 0), shop);
-
-		user.Characters.Remove(hero);
-		user.UserInfo2Etc.TutorialBit = bits;
-		state.MySequence = null;
-		Application.LoadLevel(level);
-		RunFrames(1);
+			TutoTargetInfo[] pointers = NewTutorialPanel.Instance.m_Root.GetComponentsInChildren<TutoTargetInfo>();
+			Assert.Equal(new[] { "Pets fight beside you.", "Pets fight beside you." }, Array.ConvertAll(pointers, p => p.m_Text.text));
+			Assert.Same(steps[0], pointers[0].m_Info);
+			Vector3 pet = pointers[0].m_PointObj.transform.localPosition, shop = pointers[1].m_PointObj.transform.localPosition;
+			Assert.Equal(new Vector3(0, 40, 0), pet);
+			Assert.Equal(new Vector3(100, 0, 0), shop);
+		});
 	}
 
 	[Fact]
