@@ -61,17 +61,17 @@ public class QuestTests : IDisposable
 		GameObject manager = Make("WindowManager");
 		manager.AddComponent<Camera>();
 		m_windows = manager.AddComponent<WindowManager>();
-		Window main = SceneWindow(Make("MainUI"));
+		Window main = SocialTests.SceneWindow(Make("MainUI"));
 		main.isdefault = true;
 		m_windows.MainUICamera = main.controll[0];
 		m_windows.MainUIWindow = main.controll[0].gameObject;
 		GameObject modalRoot = Make("ModalUI");
 		UIModal modal = modalRoot.AddComponent<UIModal>();
-		Window modalWindow = SceneWindow(modalRoot);
+		Window modalWindow = SocialTests.SceneWindow(modalRoot);
 		modalWindow.isModal = true;
 		GameObject dialogs = modalWindow.controll[0].gameObject;
-		m_emptyPet = Dialog(modal, dialogs, ModalType.ModalType_EmptyPet).AddComponent<UIModalEmptyPet>();
-		GameObject alarm = Dialog(modal, dialogs, ModalType.ModalType_NpcAlram);
+		m_emptyPet = SocialTests.Dialog(modal, dialogs, ModalType.ModalType_EmptyPet).AddComponent<UIModalEmptyPet>();
+		GameObject alarm = SocialTests.Dialog(modal, dialogs, ModalType.ModalType_NpcAlram);
 		m_alarm = SocialTests.AlarmPopup(alarm);
 		m_windows.windows = new List<Window> { main, modalWindow };
 		WindowManager.m_instance = m_windows;
@@ -102,17 +102,7 @@ public class QuestTests : IDisposable
 		}
 
 		if (NewTutorialManager.Instance == null)
-		{
-			// The tutorial process and its panel, idle: no tutorial is running.
-			GameObject tutorial = Make("NewTutorialProcess");
-			tutorial.SetActive(false);
-			GameObject panel = NGUITools.AddChild(tutorial);
-			panel.AddComponent<Camera>();
-			panel.AddComponent<UICamera>();
-			panel.AddComponent<NewTutorialPanel>();
-			tutorial.AddComponent<NewTutorialManager>();
-			tutorial.SetActive(true);
-		}
+			SocialTests.IdleTutorial(Make("NewTutorialProcess"));
 
 		// The signed-in player: one character, the leader, and no quest pets.
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
@@ -142,27 +132,6 @@ public class QuestTests : IDisposable
 		// The window's Initialize (OnActivateWindow) binds it to its state first of all.
 		typeof(PartyUI2Window).GetField("m_state", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_window, m_party);
 		StartedProgram.RunUntil(() => false, 2);
-	}
-
-	// A window as a scene holds it: a camera with its panel.
-	static Window SceneWindow(GameObject root)
-	{
-		GameObject cam = NGUITools.AddChild(root);
-		cam.AddComponent<Camera>();
-		UICamera ui = cam.AddComponent<UICamera>();
-		UIPanel panel = NGUITools.AddChild(cam).AddComponent<UIPanel>();
-		return new Window { controll = new List<UICamera> { ui }, panel = new List<UIPanel> { panel }, subwindow = new List<GameObject>() };
-	}
-
-	// A dialog of the modal window, at its type's place in the list.
-	static GameObject Dialog(UIModal modal, GameObject parent, ModalType type)
-	{
-		while (modal.m_ModalList.Count <= (int)type)
-			modal.m_ModalList.Add(null);
-		GameObject dialog = NGUITools.AddChild(parent);
-		dialog.SetActive(false);
-		modal.m_ModalList[(int)type] = dialog;
-		return dialog;
 	}
 
 	GameObject Make(string name)

@@ -34,9 +34,9 @@ public class SocialTests : IDisposable
 		Window modal = SceneWindow(modalRoot);
 		modal.isModal = true;
 		GameObject dialogs = modal.controll[0].gameObject;
-		m_okText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOK));
-		m_okNoText = TextLabel(Dialog(dialogs, ModalType.ModalType_NewOKNO));
-		GameObject alarm = Dialog(dialogs, ModalType.ModalType_NpcAlram);
+		m_okText = TextLabel(Dialog(m_modal, dialogs, ModalType.ModalType_NewOK));
+		m_okNoText = TextLabel(Dialog(m_modal, dialogs, ModalType.ModalType_NewOKNO));
+		GameObject alarm = Dialog(m_modal, dialogs, ModalType.ModalType_NpcAlram);
 		m_alarm = AlarmPopup(alarm);
 		windows.windows = new List<Window> { main, modal };
 		windows.MainUICamera = main.controll[0];
@@ -64,7 +64,7 @@ public class SocialTests : IDisposable
 	}
 
 	// A window as a scene holds it: a camera with its panel.
-	static Window SceneWindow(GameObject root)
+	public static Window SceneWindow(GameObject root)
 	{
 		GameObject cam = NGUITools.AddChild(root);
 		cam.AddComponent<Camera>();
@@ -74,13 +74,13 @@ public class SocialTests : IDisposable
 	}
 
 	// A dialog of the modal window, at its type's place in the list.
-	GameObject Dialog(GameObject parent, ModalType type)
+	public static GameObject Dialog(UIModal modal, GameObject parent, ModalType type)
 	{
-		while (m_modal.m_ModalList.Count <= (int)type)
-			m_modal.m_ModalList.Add(null);
+		while (modal.m_ModalList.Count <= (int)type)
+			modal.m_ModalList.Add(null);
 		GameObject dialog = NGUITools.AddChild(parent);
 		dialog.SetActive(false);
-		m_modal.m_ModalList[(int)type] = dialog;
+		modal.m_ModalList[(int)type] = dialog;
 		return dialog;
 	}
 
@@ -485,21 +485,23 @@ public class SocialTests : IDisposable
 		return row;
 	}
 
+	// The tutorial process and its panel, idle: no tutorial is running.
+	public static void IdleTutorial(GameObject tutorial)
+	{
+		tutorial.SetActive(false);
+		GameObject panel = NGUITools.AddChild(tutorial);
+		panel.AddComponent<Camera>();
+		panel.AddComponent<UICamera>();
+		panel.AddComponent<NewTutorialPanel>();
+		tutorial.AddComponent<NewTutorialManager>();
+		tutorial.SetActive(true);
+	}
+
 	[Fact]
 	public void QueuedAlarmsShowOneAfterAnotherWithTheirNpc()
 	{
 		if (NewTutorialManager.Instance == null)
-		{
-			// The tutorial process and its panel, idle: no tutorial is running.
-			GameObject tutorial = Make("NewTutorialProcess");
-			tutorial.SetActive(false);
-			GameObject panel = NGUITools.AddChild(tutorial);
-			panel.AddComponent<Camera>();
-			panel.AddComponent<UICamera>();
-			panel.AddComponent<NewTutorialPanel>();
-			tutorial.AddComponent<NewTutorialManager>();
-			tutorial.SetActive(true);
-		}
+			IdleTutorial(Make("NewTutorialProcess"));
 		// No tutorial step is showing: its panel is hidden.
 		GameObject tutorialPanel = NewTutorialPanel.Instance.MyObject;
 		bool tutorialShown = tutorialPanel.activeSelf;
