@@ -20,15 +20,6 @@ public class ItemTests
 		return cPacketManager.Instance.Allocate<T>((uint)id);
 	}
 
-	// Sends through the code's own request and runs frames until the result packet is answered.
-	static bool Answered(ePacketID result, Action send)
-	{
-		bool answered = false;
-		cPacketManager.Instance.AddHandler((uint)result, (p, j) => { answered = true; return 0; });
-		send();
-		return StartedProgram.RunUntil(() => answered);
-	}
-
 	static PetInfo Pet(long uid, int index)
 	{
 		PetInfo pet = new PetInfo();
@@ -42,20 +33,20 @@ public class ItemTests
 	{
 		PKT_GetPetInventoryResult inventory = Packet<PKT_GetPetInventoryResult>(ePacketID.PKT_GetPetInventoryResult);
 		inventory.PetInventory.Add(Pet(9, 1));
-		Assert.True(Answered(ePacketID.PKT_GetPetInventoryResult, () => cLinkManager.Instance.TryGetPetInventory(42L)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_GetPetInventoryResult, () => cLinkManager.Instance.TryGetPetInventory(42L)));
 		Assert.Equal(42L, Packet<PKT_GetPetInventory>(ePacketID.PKT_GetPetInventory).UserUid);
 		Assert.Empty(inventory.PetInventory);	// the inventory now holds what the server sent
 
 		// Equipping takes the quest header pet from the answer; so does taking it off the quest.
 		User.UserInfo2Game.QuestHeaderPetUID = 77;
-		Assert.True(Answered(ePacketID.PKT_PetEquipResult, () => cLinkManager.Instance.SendPetEquip(1, 5L)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_PetEquipResult, () => cLinkManager.Instance.SendPetEquip(1, 5L)));
 		Proto_PetEquip equip = (Proto_PetEquip)Packet<PKT_PetEquip>(ePacketID.PKT_PetEquip).getPayload();
 		Assert.Equal(1, equip.arrayIndex);
 		Assert.Equal(5L, equip.petUid);
 		Assert.Equal(0L, User.UserInfo2Game.QuestHeaderPetUID);
 
 		User.UserInfo2Game.QuestHeaderPetUID = 77;
-		Assert.True(Answered(ePacketID.PKT_PetUnEquipResult, () => cLinkManager.Instance.SendUnPetEquip(false, 5L, (int)Proto_PetUnequip.UnequipPos.QUEST)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_PetUnEquipResult, () => cLinkManager.Instance.SendUnPetEquip(false, 5L, (int)Proto_PetUnequip.UnequipPos.QUEST)));
 		Assert.Equal(5L, Packet<PKT_PetUnEquip>(ePacketID.PKT_PetUnEquip).Payload.petUid);
 		Assert.Equal(0L, User.UserInfo2Game.QuestHeaderPetUID);
 	}
@@ -70,7 +61,7 @@ public class ItemTests
 			// Each request keeps a copy of the pets it names, taken from the inventory when sent.
 			PKT_PetEnchantResult enchanted = Packet<PKT_PetEnchantResult>(ePacketID.PKT_PetEnchantResult);
 			enchanted.ResultCode = (byte)PKT_PetEnchantResult.e_ResultCode.FAILURE_UNKNOWN;
-			Assert.True(Answered(ePacketID.PKT_PetEnchantResult, () => cLinkManager.Instance.TryPetEnchant(11L, new List<long> { 12L, 13L })));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_PetEnchantResult, () => cLinkManager.Instance.TryPetEnchant(11L, new List<long> { 12L, 13L })));
 			PKT_PetEnchant enchant = Packet<PKT_PetEnchant>(ePacketID.PKT_PetEnchant);
 			Assert.Equal(11L, enchant.MainPet.PetUID);
 			Assert.Equal(new long[] { 12, 13 }, enchant.MaterialPet.ConvertAll(p => p.PetUID));
@@ -78,7 +69,7 @@ public class ItemTests
 
 			PKT_PetCombineResult combined = Packet<PKT_PetCombineResult>(ePacketID.PKT_PetCombineResult);
 			combined.ResultCode = (byte)PKT_PetCombineResult.e_ResultCode.FAILURE_UNKNOWN;
-			Assert.True(Answered(ePacketID.PKT_PetCombineResult, () => cLinkManager.Instance.TryPetCombine(11L, 12L, true)));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_PetCombineResult, () => cLinkManager.Instance.TryPetCombine(11L, 12L, true)));
 			PKT_PetCombine combine = Packet<PKT_PetCombine>(ePacketID.PKT_PetCombine);
 			Assert.Equal(102, combine.MaterialPet.PetIndex);
 			Assert.True(combine.IsFixedEvolution);
@@ -86,7 +77,7 @@ public class ItemTests
 
 			PKT_PetAwakenResult awakened = Packet<PKT_PetAwakenResult>(ePacketID.PKT_PetAwakenResult);
 			awakened.ResultCode = (byte)PKT_PetAwakenResult.e_ResultCode.FAILURE_UNKNOWN;
-			Assert.True(Answered(ePacketID.PKT_PetAwakenResult, () => cLinkManager.Instance.TryPetAwaken(11L)));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_PetAwakenResult, () => cLinkManager.Instance.TryPetAwaken(11L)));
 			Assert.Equal(101, Packet<PKT_PetAwaken>(ePacketID.PKT_PetAwaken).MainPet.PetIndex);
 			Assert.Equal((byte)PKT_PetAwakenResult.e_ResultCode.SUCCESS, awakened.ResultCode);
 		}
@@ -102,12 +93,12 @@ public class ItemTests
 		// The screen that asks leaves its follow-up with the result, which runs it once on success.
 		int followUps = 0;
 		PKT_EquipCharacterItemResult.ResultFunc = popup => followUps++;
-		Assert.True(Answered(ePacketID.PKT_EquipCharacterItemResult, () => cLinkManager.Instance.EquipCharacterItemReq(true, 1L, 21L, 2)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_EquipCharacterItemResult, () => cLinkManager.Instance.EquipCharacterItemReq(true, 1L, 21L, 2)));
 		Assert.Equal(21L, Packet<PKT_EquipCharacterItem>(ePacketID.PKT_EquipCharacterItem).ItemUid);
 		Assert.Equal(1, followUps);
 		Assert.Null(PKT_EquipCharacterItemResult.ResultFunc);
 
-		Assert.True(Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_SellItemResult, () => cLinkManager.Instance.ItemSellReq(21L)));
 		Assert.Equal(21L, ((Proto_DeleteItem)Packet<PKT_SellItem>(ePacketID.PKT_SellItem).getPayload()).itemUid);
 	}
 
@@ -190,7 +181,7 @@ public class ItemTests
 			goldTile.SendMessage("BuyOK");
 			Assert.Equal(sent, s_BuySent);
 			User.Gold = 800;
-			Assert.True(Answered(ePacketID.PKT_BuyItemResult, () => goldTile.SendMessage("BuyOK")));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_BuyItemResult, () => goldTile.SendMessage("BuyOK")));
 			Assert.Equal(1001, Packet<PKT_BuyItem>(ePacketID.PKT_BuyItem).ItemIndex);
 
 			// The cash product is not bought with game money: the game server opens a payment for its
@@ -198,7 +189,7 @@ public class ItemTests
 			sent = s_BuySent;
 			IAPManager iap = SingletonMonoBehaviourWithName<IAPManager>.Instance;
 			iap.CreateIAP(true);
-			Assert.True(Answered(ePacketID.PKT_Billing_InitResult, () => cashTile.SendMessage("BuyOK")));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_Billing_InitResult, () => cashTile.SendMessage("BuyOK")));
 			Assert.Equal(sent, s_BuySent);
 			Assert.Equal(3001, ((Proto_BillingInit)Packet<PKT_Billing_Init>(ePacketID.PKT_Billing_Init).getPayload()).marketID);
 			Assert.Equal(1003, PlayerPrefs.GetInt("SelectCashID"));
@@ -228,7 +219,7 @@ public class ItemTests
 		{
 			PKT_LotteryResult drawn = Packet<PKT_LotteryResult>(ePacketID.PKT_LotteryResult);
 			drawn.ResultCode = (byte)PKT_LotteryResult.e_ResultCode.FAILURE_UNKNOWN;
-			Assert.True(Answered(ePacketID.PKT_LotteryResult, () => icon.SendMessage("BuyOK")));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_LotteryResult, () => icon.SendMessage("BuyOK")));
 			Assert.Equal(5001, ((Proto_Lottery)Packet<PKT_Lottery>(ePacketID.PKT_Lottery).getPayload()).itemIndex);
 			Assert.Equal((byte)PKT_LotteryResult.e_ResultCode.SUCCESS, drawn.ResultCode);
 		}
@@ -286,7 +277,7 @@ public class ItemTests
 			chest.SendMessage("OnChest", keyChest);
 			Assert.Equal(0, opened);
 			User.UserInfo2Inven.LuckPoint = 150;
-			Assert.True(Answered(ePacketID.PKT_OpenLuckyChestResult, () => chest.SendMessage("OnChest", keyChest)));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_OpenLuckyChestResult, () => chest.SendMessage("OnChest", keyChest)));
 			Assert.Equal(1, opened);
 			Assert.Equal(keyChest.SlotIndex, ((Proto_OpenLuckyChest)Packet<PKT_OpenLuckyChest>(ePacketID.PKT_OpenLuckyChest).getPayload()).index);
 			Main.Instance.Machine.PopState(below.Statetype);
@@ -567,7 +558,7 @@ public class ItemTests
 
 			// With both, the two swords go to the server, and its answer shows the composed item.
 			User.Gold = 1000;
-			Assert.True(Answered(ePacketID.PKT_ComposeItemResult, () => root.SendMessage("OnBtnCompose")));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_ComposeItemResult, () => root.SendMessage("OnBtnCompose")));
 			PKT_ComposeItem request = Packet<PKT_ComposeItem>(ePacketID.PKT_ComposeItem);
 			Assert.Equal(new long[] { 601, 602 }, new[] { request.ItemUid, request.MaterialItemUid });
 			Assert.Equal(UIAnimationState.Type.ITEMCOMBINE, Shown.type);
@@ -689,7 +680,7 @@ public class ItemTests
 			// One who can sends the sword and its two materials; the answer shows the sword as it was and
 			// as it is, and the materials.
 			User.Gold = (uint)price;
-			Assert.True(Answered(ePacketID.PKT_EnchantItemResult, () => root.SendMessage("OnBtnEnchant")));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_EnchantItemResult, () => root.SendMessage("OnBtnEnchant")));
 			PKT_EnchantItem request = Packet<PKT_EnchantItem>(ePacketID.PKT_EnchantItem);
 			Assert.Equal(new long[] { 611, 612, 613 }, new[] { request.ItemUid, request.MaterialItemUid[0], request.MaterialItemUid[1] });
 			Assert.Equal(UIAnimationState.Type.ITEMENCHANT, Shown.type);
@@ -767,12 +758,12 @@ public class ItemTests
 	{
 		// The item inventory takes its new size from the answer; the pet answer goes to its panel.
 		User.UserInfo2Inven.ItemInvenSize = 30;
-		Assert.True(Answered(ePacketID.PkT_ItemInvenExtensionResult, () => cLinkManager.Instance.ItemInvenExtension()));
+		Assert.True(StartedProgram.Answered(ePacketID.PkT_ItemInvenExtensionResult, () => cLinkManager.Instance.ItemInvenExtension()));
 		Assert.Equal(Packet<PkT_ItemInvenExtensionResult>(ePacketID.PkT_ItemInvenExtensionResult).InvenSize, User.UserInfo2Inven.ItemInvenSize);
 
 		PKT_PetInvenExtensionResult pets = Packet<PKT_PetInvenExtensionResult>(ePacketID.PKT_PetInvenExtensionResult);
 		pets.ResultCode = (byte)PKT_PetInvenExtensionResult.e_ResultCode.FAILURE_UNKNOWN;
-		Assert.True(Answered(ePacketID.PKT_PetInvenExtensionResult, () => cLinkManager.Instance.PetInvenExtension()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_PetInvenExtensionResult, () => cLinkManager.Instance.PetInvenExtension()));
 		Assert.Equal((byte)PKT_PetInvenExtensionResult.e_ResultCode.SUCCESS, pets.ResultCode);
 	}
 }

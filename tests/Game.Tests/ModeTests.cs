@@ -68,15 +68,6 @@ public class ModeTests : IDisposable
 		return cPacketManager.Instance.Allocate<T>((uint)id);
 	}
 
-	// Sends through the code's own request and runs frames until the result packet is answered.
-	static bool Answered(ePacketID result, Action send)
-	{
-		bool answered = false;
-		cPacketManager.Instance.AddHandler((uint)result, (p, j) => { answered = true; return 0; });
-		send();
-		return StartedProgram.RunUntil(() => answered);
-	}
-
 	GameObject Make(string name)
 	{
 		GameObject go = new GameObject(name);
@@ -269,7 +260,7 @@ public class ModeTests : IDisposable
 		// The map's info is asked for; the stand-in's answer lists no towers, and the list is the
 		// server's.
 		Seizer.TowerInfoList[9] = new SeizerTower();
-		Assert.True(Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_GetSeizerInfoResult, () => cLinkManager.Instance.GetSeizerInfo()));
 		Assert.Empty(Seizer.TowerInfoList);
 
 		// An answer listing the castle at level 2 and the gold mine at level 5; each produces by its
@@ -294,12 +285,12 @@ public class ModeTests : IDisposable
 		Assert.Equal(100, tower.ProgressProduction);
 
 		// The tower's pet screen sends the tower, the pet and its slot.
-		Assert.True(Answered(ePacketID.PKT_SetSeizerPetResult, () => cLinkManager.Instance.SetSeizerPet(false, (long)Seizer.SelectTowerID, 55L, 1, 0, 0, 0)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_SetSeizerPetResult, () => cLinkManager.Instance.SetSeizerPet(false, (long)Seizer.SelectTowerID, 55L, 1, 0, 0, 0)));
 		Proto_SetSeizerPet set = (Proto_SetSeizerPet)Packet<PKT_SetSeizerPet>(ePacketID.PKT_SetSeizerPet).getPayload();
 		Assert.Equal(new long[] { 3, 0, 55, 1 }, new long[] { set.towerId, set.characterUid, set.petUid, set.arrayIndex });
 
 		// Collecting sends what the tower produced and keeps it, in exchange units, for the result popup.
-		Assert.True(Answered(ePacketID.PKT_GetSeizerTowerProductResult, () => cLinkManager.Instance.GetSeizerTowerProduct()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_GetSeizerTowerProductResult, () => cLinkManager.Instance.GetSeizerTowerProduct()));
 		Proto_GetSeizerTowerProduct product = (Proto_GetSeizerTowerProduct)Packet<PKT_GetSeizerTowerProduct>(ePacketID.PKT_GetSeizerTowerProduct).getPayload();
 		Assert.Equal(new[] { 3 }, product.towerId);
 		Assert.Equal(new[] { 100 }, product.towerResource);
@@ -328,7 +319,7 @@ public class ModeTests : IDisposable
 			// the level the tower had, for the upgrade log.
 			manager.InitCheck((TOWER_STATE)tower.State, 3, tower.Level);
 			Assert.True(manager.CheckButtonTower(SEIZER_MENU.Upgrade));
-			Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+			Assert.True(StartedProgram.Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
 			Assert.Equal(level, Packet<PKT_UpgradeSeizerTowerResult>(ePacketID.PKT_UpgradeSeizerTowerResult).OldSeizerTowerLevel);
 
 			// The server's answer carries the tower upgrading with no time left, and the map
@@ -356,7 +347,7 @@ public class ModeTests : IDisposable
 		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 1, state = 100 }, new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = 100 });
 		SeizerMainSequence map = SeizerMap();
 		Seizer.SelectTowerID = 3;
-		Assert.True(Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false)));
 		Proto_UpgradeSeizerTowerResult answer = new Proto_UpgradeSeizerTowerResult();
 		answer.notifyList.Add(Notification(NotifyType.ADD_SEIZER_TOWER, new NotifyAddSeizerTowerInfo { towerInfo = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1, state = (int)TOWER_STATE.UPGRADE } }));
 		cPacketManager.Instance.Receive((uint)ePacketID.PKT_UpgradeSeizerTowerResult, PacketTests.Encode(answer));
@@ -374,16 +365,16 @@ public class ModeTests : IDisposable
 		// the tower put here in place, as if the server had sent it.
 		PKT_FindPlunderSeizerResult found = Packet<PKT_FindPlunderSeizerResult>(ePacketID.PKT_FindPlunderSeizerResult);
 		((Proto_FindPlunderSeizerResult)found.getPayload()).plunderTower = new net.fenreto.dreamc.proto.SeizerTower { towerId = 3, level = 1 };
-		Assert.True(Answered(ePacketID.PKT_FindPlunderSeizerResult, () => cLinkManager.Instance.FindPlunderSeizer(true)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_FindPlunderSeizerResult, () => cLinkManager.Instance.FindPlunderSeizer(true)));
 		Assert.Equal(21L, ((Proto_FindPlunderSeizer)Packet<PKT_FindPlunderSeizer>(ePacketID.PKT_FindPlunderSeizer).getPayload()).characterUid);
 
 		// Each step hands the server's token of the step before back to it.
 		((Proto_FindPlunderSeizerResult)found.getPayload()).token = 77;
-		Assert.True(Answered(ePacketID.PKT_StartPlunderSeizerResult, () => cLinkManager.Instance.StartPlunderSeizer()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_StartPlunderSeizerResult, () => cLinkManager.Instance.StartPlunderSeizer()));
 		Assert.Equal(77L, ((Proto_StartPlunderSeizer)Packet<PKT_StartPlunderSeizer>(ePacketID.PKT_StartPlunderSeizer).getPayload()).token);
 
 		((Proto_StartPlunderSeizerResult)Packet<PKT_StartPlunderSeizerResult>(ePacketID.PKT_StartPlunderSeizerResult).getPayload()).token = 88;
-		Assert.True(Answered(ePacketID.PKT_FinishPlunderSeizerResult, () => cLinkManager.Instance.FinishPlunderSeizer(3, true)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_FinishPlunderSeizerResult, () => cLinkManager.Instance.FinishPlunderSeizer(3, true)));
 		PKT_FinishPlunderSeizer finish = Packet<PKT_FinishPlunderSeizer>(ePacketID.PKT_FinishPlunderSeizer);
 		Proto_FinishPlunderSeizer sent = (Proto_FinishPlunderSeizer)finish.getPayload();
 		Assert.True(sent.isWin);
@@ -398,19 +389,19 @@ public class ModeTests : IDisposable
 		Scene();
 		SelectCharacter(21, 201);
 		SelectTower(3, 1, 0);
-		Assert.True(Answered(ePacketID.PKT_FindRankBattleSeizerResult, () => cLinkManager.Instance.FindRankBattleSeizer()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_FindRankBattleSeizerResult, () => cLinkManager.Instance.FindRankBattleSeizer()));
 		Proto_FindRankBattleSeizer find = (Proto_FindRankBattleSeizer)Packet<PKT_FindRankBattleSeizer>(ePacketID.PKT_FindRankBattleSeizer).getPayload();
 		Assert.Equal(21L, find.characterUid);
 		Assert.Equal(3, find.towerId);
 
 		((Proto_FindRankBattleSeizerResult)Packet<PKT_FindRankBattleSeizerResult>(ePacketID.PKT_FindRankBattleSeizerResult).getPayload()).token = 66;
-		Assert.True(Answered(ePacketID.PKT_StartRankBattleSeizerResult, () => cLinkManager.Instance.StartRankBattleSeizer()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_StartRankBattleSeizerResult, () => cLinkManager.Instance.StartRankBattleSeizer()));
 		Assert.Equal(66L, ((Proto_StartRankBattleSeizer)Packet<PKT_StartRankBattleSeizer>(ePacketID.PKT_StartRankBattleSeizer).getPayload()).token);
 
 		// The rank battle is fought in its own state, which gives the formation sent with the result.
 		InState<SeizerRankingModeState>(StateType.Game_SeizerRankingModeState);
 		((Proto_StartRankBattleSeizerResult)Packet<PKT_StartRankBattleSeizerResult>(ePacketID.PKT_StartRankBattleSeizerResult).getPayload()).token = 67;
-		Assert.True(Answered(ePacketID.PKT_FinishRankBattleSeizerResult, () => cLinkManager.Instance.FinishRankBattleSeizer(2, false)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_FinishRankBattleSeizerResult, () => cLinkManager.Instance.FinishRankBattleSeizer(2, false)));
 		PKT_FinishRankBattleSeizer finish = Packet<PKT_FinishRankBattleSeizer>(ePacketID.PKT_FinishRankBattleSeizer);
 		Proto_FinishRankBattleSeizer sent = (Proto_FinishRankBattleSeizer)finish.getPayload();
 		Assert.False(sent.isWin);
@@ -587,7 +578,7 @@ public class ModeTests : IDisposable
 		PartyManager.Instance.ModState = PartyManager.SELECT_MODE_STATE.PVP_GEM;
 		PKT_GetPvpBattleListResult list = Packet<PKT_GetPvpBattleListResult>(ePacketID.PKT_GetPvpBattleListResult);
 		list.m_BattleInfo.UserUID = 5;
-		Assert.True(Answered(ePacketID.PKT_StartPvpExResult, () => PartyManager.Instance.StartPvp(list)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_StartPvpExResult, () => PartyManager.Instance.StartPvp(list)));
 		Proto_StartPvpEx start = (Proto_StartPvpEx)Packet<PKT_StartPvpEx>(ePacketID.PKT_StartPvpEx).getPayload();
 		Assert.Equal(5L, start.opponentUserId);
 		Assert.True(start.isUseGem);
@@ -750,7 +741,7 @@ public class ModeTests : IDisposable
 		play.VictoryState = PvpKillState.eVictoryState.None;
 		cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin = true;
 		((Proto_StartPetPvpResult)Packet<PKT_StartPetPvpResult>(ePacketID.PKT_StartPetPvpResult).getPayload()).token = 44;
-		Assert.True(Answered(ePacketID.PKT_FinishPetPvpResult, () => cLinkManager.Instance.SendFinishPetPvp(true, 10)));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_FinishPetPvpResult, () => cLinkManager.Instance.SendFinishPetPvp(true, 10)));
 		Proto_FinishPetPvp finish = (Proto_FinishPetPvp)Packet<PKT_FinishPetPvp>(ePacketID.PKT_FinishPetPvp).getPayload();
 		Assert.Equal(new long[] { 1, 10, 44 }, new long[] { finish.isWin ? 1 : 0, finish.point, finish.token });
 		Assert.False(cPacketManager.Instance.GetPetPvpInfoResult().IsLastGameWin);
@@ -951,7 +942,7 @@ public class ModeTests : IDisposable
 		Assert.Equal("Not enough energy. Use gems?", Shown(modal, ModalType.ModalType_NewOKNO));
 
 		// The battle list loads without an opponent: no PvP starts.
-		Assert.True(Answered(ePacketID.PKT_GetPvpBattleListResult, () => PartyManager.Instance.StartPvpPlay()));
+		Assert.True(StartedProgram.Answered(ePacketID.PKT_GetPvpBattleListResult, () => PartyManager.Instance.StartPvpPlay()));
 		Assert.Equal("No opponent was found.", Shown(modal, ModalType.ModalType_LoginModalOKCancel));
 		StartedProgram.RunUntil(() => false, 5);
 		Assert.Equal(0, starts);

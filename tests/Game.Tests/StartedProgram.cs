@@ -50,6 +50,15 @@ public class StartedProgram : IDisposable
 		return condition();
 	}
 
+	// Sends through the code's own request and runs frames until the result packet is answered.
+	public static bool Answered(ePacketID result, Action send)
+	{
+		bool answered = false;
+		cPacketManager.Instance.AddHandler((uint)result, (p, j) => { answered = true; return 0; });
+		send();
+		return RunUntil(() => answered);
+	}
+
 	public void Dispose()
 	{
 		foreach (Process server in new[] { m_GameServer, m_ChatServer })
