@@ -500,7 +500,7 @@ public class UnlimitedManager : SingletonMonoBehaviour<UnlimitedManager>
         }
 
         // 최대치 넘으면?
-        if (targetgroup.TotalCount <= WorldManager.Instance.Mobpos.Monsters.FindAll(rhs => rhs.Spawn_Type == targetgroup.TYPE).Count)
+        if (targetgroup == null || targetgroup.TotalCount <= WorldManager.Instance.Mobpos.Monsters.FindAll(rhs => rhs.Spawn_Type == targetgroup.TYPE).Count)
         {
             return;
         }
