@@ -15,9 +15,9 @@ public class UnlimitedRankRewardScrollView : InfiniteScrollViewMono<PetBattleRew
 
     protected override void InitDataInfinite()
     {
-        // The row count comes from the pet battle reward table, but rows are filled from the
-        // unlimited reward table.
-        ScrollView.DataNum = Table<PetBattleRewardTable, PetBattleRewardProperty>.DataList.Length;
+        // The row count comes from the unlimited reward table, which also fills the
+        // rows.
+        ScrollView.DataNum = Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList.Length;
         ScrollView.InitData();
     }
 
