@@ -256,7 +256,7 @@ public class UserInfo2Inven
 	{
 		get
 		{
-			return (ushort)PlatformHelper.Instance.secCardMoney.GetValue();
+			return (uint)PlatformHelper.Instance.secCardMoney.GetValue();
 		}
 		set
 		{
@@ -808,10 +808,10 @@ public class UserInfo2Seizer
 			m_oldInfo2Seizer = new UserInfo2Seizer();
 		}
 
-		MithRil = info.MithRil;
-		MarkGrade = info.MarkGrade;
-		m_trophyProduct = info.TrophyProduct;
-		m_trophyBattle = info.TrophyBattle;
+		m_oldInfo2Seizer.MithRil = info.MithRil;
+		m_oldInfo2Seizer.MarkGrade = info.MarkGrade;
+		m_oldInfo2Seizer.m_trophyProduct = info.TrophyProduct;
+		m_oldInfo2Seizer.m_trophyBattle = info.TrophyBattle;
 	}
 
 	/**
