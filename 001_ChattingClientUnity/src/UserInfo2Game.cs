@@ -275,7 +275,7 @@ public class UserInfo2Game
         // Numbers run across themes in blocks of MaxStage starting at theme 1, e.g. MaxStage 10
         // and number 13 give theme 2.
         int themeNo = (int)(((number - 1) / MaxStage) + 1);
-        byte stageNo = (byte)(number % (MaxStage+1));
+        byte stageNo = (byte)(((number - 1) % MaxStage) + 1);
   
         // A theme beyond the record yields true, unlike the quest checks, which return false
         // there.
