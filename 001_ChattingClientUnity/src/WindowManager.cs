@@ -311,15 +311,13 @@ public class WindowManager : MonoBehaviour
         win.panel = new List<UIPanel>(cameralist);
         win.subwindow = new List<GameObject>();
         win.sequence = control.GetComponentInChildren<GameSeqence>();
-        // WindowIndex is set to the last list position while the window is stored at the given
-        // index; for any index other than Count - 1 the two differ until the window is focused
-        // again.
-        win.WindowIndex = windows.Count-1;
+        // WindowIndex is set to the list position the window is stored at.
+        win.WindowIndex = index;
         // The new window replaces the entry at index rather than being appended, so index must
-        // already be in range and the returned value is the last position, not index.
+        // already be in range and the returned value is index.
         windows[index] = win;
 
-        return windows.Count - 1;
+        return index;
     }
 
     static List<StateType> m_noneUIBack = new List<StateType>();
@@ -360,7 +358,7 @@ public class WindowManager : MonoBehaviour
         }
 
 		// The index is written back into the window here, so a window that
-		// AddWindowFocus(GameObject, int) stamped with a different index carries its real list
+		// was stamped with a different index carries its real list
 		// position once it is focused.
 		windows[index].WindowIndex = index;
         windowfocus.AddLast(windows[index]);
@@ -1572,6 +1570,7 @@ public class WindowManager : MonoBehaviour
 
         LoadingBack.transform.parent = null;
         GameUtil.SetGameObjectLayer(LoadingBack, win.layer);
+        LoadingBack.transform.parent = win.transform;
         SetLoading(true);
     }
 
