@@ -1082,9 +1082,9 @@ public class WorldManager : MonoBehaviour
         {
             foreach (Monster mon in mobpos.Monsters)
             {
-                // Only idle bots are despawned. Moving, active or field-pet monsters are kept
-                // regardless of distance.
-                if (mon.bot != null && !mon.IsMoving && !mon.Active && !mon.IsFieldPet)
+                // Only idle bots are despawned. Moving, active, field-pet or DistanceNotInfluence
+                // monsters are kept regardless of distance.
+                if (mon.bot != null && !mon.IsMoving && !mon.Active && !mon.IsFieldPet && !mon.DistanceNotInfluence)
                 {
                     float dis = (mainpos - mon.bot.transform.position).sqrMagnitude;
                     // 256 is 16 units, one unit farther than the 15-unit spawn radius. The gap
