@@ -2613,9 +2613,8 @@ public class cLinkManager : MonoBehaviour {
 
         long Partypet = 0;
         int partytime = 0;
-        // This condition uses OR. When IsFriendPetUse is true but SeizerMemberList is empty, the
-        // index [0] on the next line throws ArgumentOutOfRangeException.
-        if (PartyManager.Instance.SeizerMemberList.Count > 0 || QuestManager.Instance.IsFriendPetUse == true)
+        // The first member is read only when the list is not empty and a friend pet was used.
+        if (PartyManager.Instance.SeizerMemberList.Count > 0 && QuestManager.Instance.IsFriendPetUse == true)
         {
             Partypet = PartyManager.Instance.SeizerMemberList[0].UserUID;
 
@@ -2700,9 +2699,8 @@ public class cLinkManager : MonoBehaviour {
     {
         long Partypet = 0;
         int partytime = 0;
-        // Same OR condition as FinishUnderAttackSeizer. An empty SeizerMemberList combined with
-        // IsFriendPetUse throws on the next line.
-        if (PartyManager.Instance.SeizerMemberList.Count > 0 || QuestManager.Instance.IsFriendPetUse == true)
+        // Same condition as FinishUnderAttackSeizer.
+        if (PartyManager.Instance.SeizerMemberList.Count > 0 && QuestManager.Instance.IsFriendPetUse == true)
         {
             Partypet = PartyManager.Instance.SeizerMemberList[0].UserUID;
 
