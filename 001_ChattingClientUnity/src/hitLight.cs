@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 /// <summary>
 /// Lights a hit object briefly by moving its renderers to a spare layer that only this light and a
 /// sun copy affect.
@@ -13,6 +14,7 @@ public class hitLight : MonoBehaviour
     static int lightindex = 23;
     int backlayer;
     GameObject owner;
+    static Dictionary<GameObject, int> originalLayers = new Dictionary<GameObject, int>();
 	void Start () 
     {
         
@@ -20,7 +22,11 @@ public class hitLight : MonoBehaviour
 	}
     public void Initialize(GameObject obj)
     {
-        backlayer = obj.layer;
+        if (!originalLayers.TryGetValue(obj, out backlayer))
+        {
+            backlayer = obj.layer;
+            originalLayers[obj] = backlayer;
+        }
         GameObject baselight = WorldManager.Instance.Sun.gameObject;
         GameObject light = Instantiate(baselight) as GameObject;
         light.GetComponent<Light>().cullingMask = 1 << lightindex;
@@ -46,6 +52,7 @@ public class hitLight : MonoBehaviour
         {
             intensity = 0f;
             // Puts the renderers back on the owner's old layer before the light is destroyed.
+            originalLayers.Remove(owner);
             ChangeRenderLayer(owner, backlayer);            
             Destroy(this.gameObject);
         }
