@@ -152,7 +152,7 @@ public class itemPopup : MonoBehaviour {
     {
         icon.spriteName = strSpriteName;
         label.text = strItemName;
-        m_Label_ChestBoxWindowExplain.text = "Get " + strItemName + " " + nCount.ToString();
+        m_Label_ChestBoxResultExplain.text = "Get " + strItemName + " " + nCount.ToString();
     }
     
 	// Use this for initialization
