@@ -361,6 +361,10 @@ public class ModeTests : IDisposable
 	{
 		Scene();
 		SelectCharacter(21, 101);
+		// The ready screen picked a guild friend into the party, as its SetFriendPet does.
+		BuddyInfo friend = new BuddyInfo { PetIndex = 301, PetLevel = 5, UserUID = 7100071 };
+		PartyManager.Instance.SeizerMemberList.Clear();
+		PartyManager.Instance.SeizerMemberList.Add(friend);
 		// A found plunder always carries the opponent's tower; the stand-in's empty answer leaves
 		// the tower put here in place, as if the server had sent it.
 		PKT_FindPlunderSeizerResult found = Packet<PKT_FindPlunderSeizerResult>(ePacketID.PKT_FindPlunderSeizerResult);
@@ -372,6 +376,7 @@ public class ModeTests : IDisposable
 		((Proto_FindPlunderSeizerResult)found.getPayload()).token = 77;
 		Assert.True(StartedProgram.Answered(ePacketID.PKT_StartPlunderSeizerResult, () => cLinkManager.Instance.StartPlunderSeizer()));
 		Assert.Equal(77L, ((Proto_StartPlunderSeizer)Packet<PKT_StartPlunderSeizer>(ePacketID.PKT_StartPlunderSeizer).getPayload()).token);
+		Assert.Equal(7100071L, ((Proto_StartPlunderSeizer)Packet<PKT_StartPlunderSeizer>(ePacketID.PKT_StartPlunderSeizer).getPayload()).party);	// the friend comes along
 
 		((Proto_StartPlunderSeizerResult)Packet<PKT_StartPlunderSeizerResult>(ePacketID.PKT_StartPlunderSeizerResult).getPayload()).token = 88;
 		Assert.True(StartedProgram.Answered(ePacketID.PKT_FinishPlunderSeizerResult, () => cLinkManager.Instance.FinishPlunderSeizer(3, true)));
@@ -381,6 +386,12 @@ public class ModeTests : IDisposable
 		Assert.Equal(3, sent.formPetLiveState);
 		Assert.Equal(88L, sent.token);
 		Assert.Equal(101, finish.CharIndex);
+		// The friend's pet was never called in the battle (the quest starts with it unused), so the
+		// finish reports no party pet and no reuse time.
+		Assert.False(QuestManager.Instance.IsFriendPetUse);
+		Assert.Equal(0L, sent.party);
+		Assert.Equal(0, sent.dummyUseSec);
+		PartyManager.Instance.SeizerMemberList.Clear();
 	}
 
 	[Fact]
