@@ -34,12 +34,14 @@ public class PacketTests
 		Assert.Equal("CharacterSelectState", Title.StateAfterLogin);
 		// The stand-in's user has no character yet, so character select sends it on to making one.
 		Assert.Equal(DCSceneLoader.SELECT_SCENE_NAME, Title.LevelAfterLogin);
-		// With a character it starts the game: the login's nickname, also in chat, and the user's gold and gem last.
+		// With a character it starts the game: the login's nickname, also in chat, and the user's gold, gem and
+		// hearts last (more hearts than 16 bits hold read back whole).
 		Assert.Equal(DCSceneLoader.MAIN_SCENE_NAME, Title.LevelInGame);
 		Assert.Equal(Title.NICKNAME, Title.NickNameInGame);
 		Assert.Equal(Title.NICKNAME, Title.ChatNameInGame);
 		Assert.Equal(123456u, Title.GoldInGame);
 		Assert.Equal(789u, Title.GemInGame);
+		Assert.Equal(70000u, Title.HeartInGame);
 	}
 
 	[Fact]

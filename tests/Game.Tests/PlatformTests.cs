@@ -9,7 +9,7 @@ using Xunit;
 // GameAPP's ChatClient and the loading panel prefab. It goes from the logo through the settings files
 // and the guest sign-in to the start button, which logs in to the game server. The stand-in refuses the
 // app check; behind it, the login answer with the user's nickname and the check passed are the test's
-// own. Character select then gets the user's data with a character, gold and gem, and starts the game;
+// own. Character select then gets the user's data with a character, gold, gem and hearts, and starts the game;
 // what came back is kept.
 static class Title
 {
@@ -22,7 +22,7 @@ static class Title
 	public static string StateAfterLogin;
 	public static string LevelAfterLogin;
 	public static string LevelInGame, NickNameInGame, ChatNameInGame;
-	public static uint GoldInGame, GemInGame;
+	public static uint GoldInGame, GemInGame, HeartInGame;
 
 	public static LogoDisplay Run()
 	{
@@ -70,13 +70,14 @@ static class Title
 		Object.DontDestroyOnLoad(loading);
 		windows.Add(loading);
 		PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
-		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetUserInfoResult, PacketTests.Encode(new Proto_GetUserInfoResult { characters = { new CharacterInfo { characterUID = 11, index = 101 } }, userInfo2Inven = new UserInfoInven { gold = 123456, gem = 789, lotteryGrade = new byte[0] } }));
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetUserInfoResult, PacketTests.Encode(new Proto_GetUserInfoResult { characters = { new CharacterInfo { characterUID = 11, index = 101 } }, userInfo2Inven = new UserInfoInven { gold = 123456, gem = 789, heart = 70000, lotteryGrade = new byte[0] } }));
 		StartedProgram.RunUntil(() => Application.loadedLevelName == DCSceneLoader.MAIN_SCENE_NAME, 2000);
 		LevelInGame = Application.loadedLevelName;
 		NickNameInGame = Main.Instance.GetRealOrSubNickName();
 		ChatNameInGame = ChatClient.Instance.MyName;
 		GoldInGame = user.Gold;
 		GemInGame = user.Gem;
+		HeartInGame = user.Heart;
 
 		// Back to the title, where the program starts, and the user's data as the stand-in gave it, for the other tests.
 		Main.Instance.GotoLogo();
@@ -88,7 +89,7 @@ static class Title
 		((Proto_GetUserInfoResult)user.getPayload()).userInfo2Inven = null;
 		user.PROTOClear();
 		user.PROTOUnmarshall();
-		user.Gold = user.Gem = 0;
+		user.Gold = user.Gem = user.Heart = 0;
 		user.LeaderCharacterUID = 0;
 		return Logo;
 	}
