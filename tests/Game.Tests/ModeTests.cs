@@ -486,6 +486,15 @@ public class ModeTests : IDisposable
 		Assert.All(mobs, mob => Assert.NotNull(mob.bot));
 		m_made.AddRange(mobs.ConvertAll(mob => mob.bot));
 
+		// The spawned monsters stand idle; with the hero walked off farther than 16 units they are
+		// kept all the same (their distance has no influence), not destroyed and made anew each frame.
+		Assert.All(mobs, mob => Assert.False(mob.IsMoving || mob.Active));
+		List<GameObject> bots = mobs.ConvertAll(mob => mob.bot);
+		hero.transform.position = new Vector3(0, 0, 30);
+		StartedProgram.RunUntil(() => false, 3);
+		Assert.Equal(bots, mobs.ConvertAll(mob => mob.bot));
+		hero.transform.position = Vector3.zero;
+
 		// A spawned monster dies before the hero: its points, the time left and the clear reach the
 		// target, the round is cleared and the next begins.
 		int remain = UnlimitedPanel.Instance.RemainTime;
