@@ -15,8 +15,7 @@ public class UnlimitedRankRewardScrollView : InfiniteScrollViewMono<PetBattleRew
 
     protected override void InitDataInfinite()
     {
-        // The row count comes from the unlimited reward table, which also fills the
-        // rows.
+        // The row count comes from the unlimited reward table, which also fills the rows.
         ScrollView.DataNum = Table<UnlimitedRewardTable, UnlimitedRewardProperty>.DataList.Length;
         ScrollView.InitData();
     }
