@@ -6,7 +6,7 @@ using ProtoBuf.Meta;
 
 public sealed partial class GameProtocolSerializer : TypeModel
 {
-	// Protocol type -> key, filled by the static constructor (GameProtocolSerializer.23.cs).
+	// Protocol type -> key, filled by the static constructor (GameProtocolSerializer.KnownTypes.cs).
 	private static readonly Dictionary<Type, int> knownTypes;
 
 	protected override void Serialize(int key, object value, ProtoWriter dest)
