@@ -296,7 +296,7 @@ public class AlramNpcPopup : ModalPanel
         SoundManager.Instance.PlaySound(m_congratulationSound);
 
         // Reads the last quest-finish result packet, id 3103, for its first-clear rewards.
-        PKT_FinishQuestResult Data = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate(3103);
+        PKT_FinishQuestResult Data = (PKT_FinishQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishQuestResult);
 
         // Unique items, and ids with no master row, are left out. Only the remaining items fill
         // the slots and the name list.

@@ -1474,7 +1474,7 @@ public class Character : MonoBehaviour
 		if (uid == 0)
 			return;
 		
-		PKT_GetUserInfoResult userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+		PKT_GetUserInfoResult userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		CharacterDataInfo equipinfo = userinfo.Characters.Find(x => x.CharacterUID == uid);
 
 		float[] listItemStat = new float[(int)ItemAttribute_Type.ATTRIBUTE_MAX];
@@ -2653,7 +2653,7 @@ public class Character : MonoBehaviour
 		}
 		else if( WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder) )
 		{
-			PKT_FindPlunderSeizerResult result2 = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190);
+			PKT_FindPlunderSeizerResult result2 = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 			return SeizerWarTable<PlunderMissionWarTable, PlunderMissionWarProperty>.GetWarProperty(result2.PlunderTower.Level, teamType);
 		}
 		else
@@ -2865,7 +2865,7 @@ public class Character : MonoBehaviour
 		if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder) == false)
 			return;
 
-		PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190);
+		PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 
 		if (result.PlunderTower == null || result.PlunderTower.GuardCount <= 0)
 			return;

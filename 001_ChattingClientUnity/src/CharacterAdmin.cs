@@ -1195,7 +1195,7 @@ public class CharacterAdmin : CharacterAdminTab
     /// </summary>
     private CharacterDataInfo GetDataInfo(CharacterProperty property)
     {
-        PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+        PKT_GetUserInfoResult packet = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         CharacterDataInfo clone = packet.Characters.Find(delegate(CharacterDataInfo x) { return x.Index == property.ID; });
 
         CharacterDataInfo info = new CharacterDataInfo();

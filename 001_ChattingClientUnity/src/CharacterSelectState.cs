@@ -17,8 +17,8 @@ public class CharacterSelectState : GameState
 		UIPrefabsName = "GameSquence/Character_Start";
 	}
 	void Start() {
-		cPacketManager.Instance.AddHandler(3003u, GetUserInfoResult);
-		cPacket.AddEventPanel(3007u, gameObject);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetUserInfoResult, GetUserInfoResult);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_SelectCharacterResult, gameObject);
 	}
 	
 	public override void Enter()
@@ -51,7 +51,7 @@ public class CharacterSelectState : GameState
 			Main.Instance.LoadedLevelName() != DCSceneLoader.VILLAGE_NAME)
 		{
 			Main.Instance.GameStart();
-			cPacket.RemoveEventPanel(3007u, gameObject);
+			cPacket.RemoveEventPanel((uint)ePacketID.PKT_SelectCharacterResult, gameObject);
 		}
 		else {
 			if (WorldManager.Instance.MainCharacter != null) {
@@ -111,7 +111,7 @@ public class CharacterSelectState : GameState
 
 	public void InfoResult()
 	{
-		PKT_GetUserInfoResult pkt =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+		PKT_GetUserInfoResult pkt =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 
 		// Slots are only rebuilt from the packet when the user has no leader character.
 		if (pkt.LeaderCharacterUID!=0)
@@ -164,7 +164,7 @@ public class CharacterSelectState : GameState
 	}
 	private CharacterDataInfo GetEquips(ushort id)
 	{
-		PKT_GetUserInfoResult pkt =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+		PKT_GetUserInfoResult pkt =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		CharacterDataInfo characterDataInfo = pkt.Characters.Find(x=>x.Index == id);
 		return characterDataInfo;
 	}

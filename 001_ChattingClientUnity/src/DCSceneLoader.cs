@@ -240,7 +240,7 @@ public class DCSceneLoader : MonoBehaviour
 		// on the quest-start packet's intrusion flag.
 		if(string.Compare(loadstage,VILLAGE_NAME)==0) return;
 
-		PKT_StartQuestResult startquest = cPacketManager.Instance.Allocate<PKT_StartQuestResult>(3101u);
+		PKT_StartQuestResult startquest = cPacketManager.Instance.Allocate<PKT_StartQuestResult>((uint)ePacketID.PKT_StartQuestResult);
 		if(startquest.IsIntrusion)
 		{
 			PreLoadDataTable.PreloadFromTable(PreLoadDataTable.AREA_TYPE.QUEST_INTRUSION);			

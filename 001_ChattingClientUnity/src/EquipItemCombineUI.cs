@@ -27,7 +27,7 @@ public class EquipItemCombineUI : UIAnimationResultUI {
         m_Anchor.uiCamera = UIAniSequence.m_UIViewCamera;
 
         // 패킷에서 합성된 아이템 정보 읽어옴
-        PKT_ComposeItemResult _Data = cPacketManager.Instance.Allocate(3303) as PKT_ComposeItemResult;
+        PKT_ComposeItemResult _Data = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_ComposeItemResult) as PKT_ComposeItemResult;
 
         // 아이템 인포 얻어옴. 
         ItemInfo item = new ItemInfo();

@@ -48,11 +48,11 @@ public class FriendHomeSequence : GameSeqence
 		{
 			// Panel receives the 3611 reply, and 3610 is paired with 3611 so the send-energy
 			// result reaches OnSendEnergyMailResult.
-			cPacket.AddEventPanel(3611u, gameObject);
-			AddPacketAction(3610u, 3611u);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_SendEnergyMailResult, gameObject);
+			AddPacketAction((uint)ePacketID.PKT_SendEnergyMail, (uint)ePacketID.PKT_SendEnergyMailResult);
 			
-			cPacket.AddEventPanel(5021u, gameObject);
-			AddPacketAction(5020u, 5021u);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_RequestBuddyResult, gameObject);
+			AddPacketAction((uint)ePacketID.PKT_RequestBuddy, (uint)ePacketID.PKT_RequestBuddyResult);
 		}
 	}
 	
@@ -63,9 +63,9 @@ public class FriendHomeSequence : GameSeqence
 	
 	void Initialize()
 	{
-		// Allocate(5025u) is read here as the last home-info result, so that packet must have
+		// Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) is read here as the last home-info result, so that packet must have
 		// arrived before the window activates.
-		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate(5025u)
+		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
 			as PKT_GetBuddyHomeUserInfoResult;
 				
 		e_FriendType fType = FriendManager.Instance.GetFriendType(pk.UserUID);
@@ -138,7 +138,7 @@ public class FriendHomeSequence : GameSeqence
 	
 	void OnRequestBuddyResult()
 	{
-		PKT_RequestBuddyResult pk = cPacketManager.Instance.Allocate(5021u)
+		PKT_RequestBuddyResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddyResult)
 			as PKT_RequestBuddyResult;
 
 		// An already-sent request still shows its message but then goes on like a success.
@@ -152,9 +152,9 @@ public class FriendHomeSequence : GameSeqence
 		if(pk.ResultCode == (int)PKT_RequestBuddyResult.e_ResultCode.FAILURE_ALREADY_REQUEST)
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pk));
 		
-		PKT_RequestBuddy rpk = cPacketManager.Instance.Allocate(5020u) as PKT_RequestBuddy;
+		PKT_RequestBuddy rpk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddy) as PKT_RequestBuddy;
 		PKT_GetRecommendBuddyListResult rlpk =
-			cPacketManager.Instance.Allocate(3909u) as PKT_GetRecommendBuddyListResult;
+			cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult) as PKT_GetRecommendBuddyListResult;
 		
 		// Removes the requested user from the cached recommend list so they are not offered again.
 		rlpk.RecommendList.RemoveAll(rx => {return (rx.UserUID == rpk.UserID);});
@@ -162,7 +162,7 @@ public class FriendHomeSequence : GameSeqence
     
     void OnSendEnergyMailResult()
     {
-        PKT_SendEnergyMailResult pk = cPacketManager.Instance.Allocate(3611u)
+        PKT_SendEnergyMailResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SendEnergyMailResult)
             as PKT_SendEnergyMailResult;
 
 		// One result code per target; UserIDList is read with the same index.
@@ -263,7 +263,7 @@ public class FriendHomeSequence : GameSeqence
 	
 	void OnBtnRequest()
 	{
-		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate(5025u)
+		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
 			as PKT_GetBuddyHomeUserInfoResult;
 		if(FriendManager.Instance.BuddyList.ContainsKey(pk.UserUID) == true)
 		{
@@ -283,7 +283,7 @@ public class FriendHomeSequence : GameSeqence
 	
 	void Request()
 	{
-		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate(5025u)
+		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
 			as PKT_GetBuddyHomeUserInfoResult;
 		
 		cLinkManager.Instance.TryRequestBuddy(pk.UserUID, string.Empty, true);
@@ -291,7 +291,7 @@ public class FriendHomeSequence : GameSeqence
 	
 	void OnBtnSendEnergyMail()
 	{
-		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate(5025u)
+		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
 			as PKT_GetBuddyHomeUserInfoResult;
 		
 		List<long> SendList = new List<long>();

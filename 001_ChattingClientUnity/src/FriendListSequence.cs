@@ -539,8 +539,8 @@ public class FriendListSequence : GameSeqence
 	{
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel(3903u, this.gameObject);
-			AddPacketAction(3902u, 3903u);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_InviteKaoResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_InviteKao, (uint)ePacketID.PKT_InviteKaoResult);
 
 			cPacket.AddEventPanel((uint)ePacketID.PKT_SendEnergyMailResult, this.gameObject);
 			AddPacketAction((uint)ePacketID.PKT_SendEnergyMail, (uint)ePacketID.PKT_SendEnergyMailResult);

@@ -84,7 +84,7 @@ public class FriendManager : SingletonMonoBehaviour<FriendManager> {
     /// </summary>
     public void GetGameBuddySucceess()
     {
-        PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate(5019u) as PKT_GetGameBuddyListResult;
+        PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyListResult) as PKT_GetGameBuddyListResult;
         BuddyList.Clear();
         foreach (BuddyInfo buddy in packet.GameBuddyList)
         {
@@ -208,7 +208,7 @@ public class FriendManager : SingletonMonoBehaviour<FriendManager> {
     /// </summary>
     public e_FriendType GetFriendType(long uuid)
     {
-        PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate(5019u) as PKT_GetGameBuddyListResult;
+        PKT_GetGameBuddyListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGameBuddyListResult) as PKT_GetGameBuddyListResult;
         long TmpID = uuid;
 
         if (m_SocialFriendList.ContainsKey(TmpID.ToString()))

@@ -26,8 +26,8 @@ public class FriendPetInfoSequence : GameSeqence
 	{
 		if(cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel(5027u, gameObject);
-			AddPacketAction(5026u, 5027u);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_GetPetInventoryResult, gameObject);
+			AddPacketAction((uint)ePacketID.PKT_GetPetInventory, (uint)ePacketID.PKT_GetPetInventoryResult);
 		}
 		
 		// Must be set before any InitData, since the scroll fills each row through this callback.
@@ -43,7 +43,7 @@ public class FriendPetInfoSequence : GameSeqence
 	
 	void OnActivateWindow()
 	{
-		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate(5025u)
+		PKT_GetBuddyHomeUserInfoResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
 			as PKT_GetBuddyHomeUserInfoResult;
 
 		cLinkManager.Instance.TryGetPetInventory(pk.UserUID);
@@ -55,7 +55,7 @@ public class FriendPetInfoSequence : GameSeqence
 
 	void OnGetPetInventoryResult()
 	{
-		PKT_GetPetInventoryResult pk = cPacketManager.Instance.Allocate(5027u)
+		PKT_GetPetInventoryResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetInventoryResult)
 			as PKT_GetPetInventoryResult;
 		
 		// Takes the first pet as the selection; an empty inventory only refreshes the list.
@@ -103,7 +103,7 @@ public class FriendPetInfoSequence : GameSeqence
 		}
 		else
 		{
-			PKT_GetPetInventoryResult pk = cPacketManager.Instance.Allocate(5027u)
+			PKT_GetPetInventoryResult pk = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetInventoryResult)
 				as PKT_GetPetInventoryResult;
 			// Holds the packet's own list, so sorting below reorders the cached packet data too.
 			m_PetInventory = pk.PetInventory;

@@ -184,9 +184,9 @@ public class GameCenterManager : SingletonMonoBehaviour<GameCenterManager>, Ques
                 }
 
                 JsonData questJson = JsonMapper.ToObject(strSplit_[(int)GoogleQuestDataPart.JsonData]);
-                // The request packet from Allocate(3810) also serves as the store for the reward
+                // The request packet from Allocate((uint)ePacketID.PKT_Google_Take_QuestReward) also serves as the store for the reward
                 // details, which OnPacketResultQuestReward reads back to build its message.
-                PKT_GoogleQuest req_ = (PKT_GoogleQuest)cPacketManager.Instance.Allocate(3810u);
+                PKT_GoogleQuest req_ = (PKT_GoogleQuest)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Google_Take_QuestReward);
 
                 // int.Parse raises FormatException or OverflowException, which the
                 // ArgumentException handler below does not catch.
@@ -218,10 +218,10 @@ public class GameCenterManager : SingletonMonoBehaviour<GameCenterManager>, Ques
     {
         // Success fills the reward message from the quest request packet filled in
         // OnResultGameCenterQuestRewardListener.
-        PKT_GoogleQuestResult result_ = cPacketManager.Instance.Allocate(3811u) as PKT_GoogleQuestResult;
+        PKT_GoogleQuestResult result_ = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Google_Take_QuestRewardResult) as PKT_GoogleQuestResult;
         if (result_.ResultCode == 0)
         {
-            PKT_GoogleQuest googleQuestReward_ = (PKT_GoogleQuest)cPacketManager.Instance.Allocate(3810u);
+            PKT_GoogleQuest googleQuestReward_ = (PKT_GoogleQuest)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Google_Take_QuestReward);
 
             string strMessage_ = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GAMECENTER_QUEST_REWARD_REQUEST").text,
                 googleQuestReward_.strQuestName,
@@ -370,7 +370,7 @@ public class GameCenterManager : SingletonMonoBehaviour<GameCenterManager>, Ques
 
     public void OnPacketResultGiftAcceptRequests()
     {
-        PKT_GoogleGiftingResult result_ = cPacketManager.Instance.Allocate(3809u) as PKT_GoogleGiftingResult;
+        PKT_GoogleGiftingResult result_ = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Google_Take_GiftResult) as PKT_GoogleGiftingResult;
 
         if (result_.ResultCode == 0)
         {

@@ -108,13 +108,13 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
 
         // This registers this panel for reply 1009 and pairs request 1008 with it.
         // OnNickNameResultHandler reads the 1009 packet.
-        cPacket.AddEventPanel(1009u, gameObject);
-        AddPacketAction(1008u, 1009u);
+        cPacket.AddEventPanel((uint)ePacketID.PKT_NickNameResult, gameObject);
+        AddPacketAction((uint)ePacketID.PKT_NickName, (uint)ePacketID.PKT_NickNameResult);
 
         // This registers reply 3009 for request 3008. OnGameWithdrawalResultHandler reads the 3009
         // packet.
-        cPacket.AddEventPanel(3009u, gameObject);
-        AddPacketAction(3008u, 3009u);
+        cPacket.AddEventPanel((uint)ePacketID.PKT_UserWithdrawResult, gameObject);
+        AddPacketAction((uint)ePacketID.PKT_UserWithdraw, (uint)ePacketID.PKT_UserWithdrawResult);
 
         // Start opens whichever tab CurrentTab holds, and OnActivateWindow repeats this each time
         // the window is shown again.
@@ -787,7 +787,7 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
 
     public void OnNickNameResultHandler()
     {
-        PKT_NickNameResult packet = cPacketManager.Instance.Allocate(1009u) as PKT_NickNameResult;
+        PKT_NickNameResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_NickNameResult) as PKT_NickNameResult;
 
         // A nonzero result code shows the server message and leaves the local nickname unchanged.
         if (packet.getResultCode() != 0)
@@ -814,7 +814,7 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
 
     public void OnGameWithdrawalResultHandler()
     {
-        PKT_UserWithdrawResult pkt_ = cPacketManager.Instance.Allocate(3009u) as PKT_UserWithdrawResult;
+        PKT_UserWithdrawResult pkt_ = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UserWithdrawResult) as PKT_UserWithdrawResult;
 
         // On success the account is not finished yet: linked channels are signed out first, and
         // then WithdrawGame runs.

@@ -6,7 +6,7 @@ public class GetMercenaryBonusSequence : GameSeqence {
 	
 	void OnActivateWindow(){
 		// Reads the stored 3107 result; its Heart count fills the table message format.
-		PKT_GetMercenaryBonusResult packet = cPacketManager.Instance.Allocate<PKT_GetMercenaryBonusResult>(3107);
+		PKT_GetMercenaryBonusResult packet = cPacketManager.Instance.Allocate<PKT_GetMercenaryBonusResult>((uint)ePacketID.PKT_GetMercenaryBonusResult);
 		m_Text.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("FRIEND_BONUS_HEART").text, packet.Heart);
 	}
 	

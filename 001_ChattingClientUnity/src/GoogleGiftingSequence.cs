@@ -19,9 +19,9 @@ public class GoogleGiftingSequence : GameSeqence, ObserverEventListener
         if (null != cPacketManager.Instance)
         {
             // 탭 전환이 될 떄마다 AddEventPanel -> RemoveEventPanel을 하므로 OnEnable에서 AddEventPanel 할 필 요 없슴.
-            cPacket.AddEventPanel(3809, gameObject);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_Google_Take_GiftResult, gameObject);
             // Pairs request 3808 with response 3809.
-            AddPacketAction(3808, 3809);
+            AddPacketAction((uint)ePacketID.PKT_Google_Take_Gift, (uint)ePacketID.PKT_Google_Take_GiftResult);
         }
 
         if (null != oGiftCountInInbox)
@@ -42,7 +42,7 @@ public class GoogleGiftingSequence : GameSeqence, ObserverEventListener
         if (null != cPacketManager.Instance)
         {
             // OnDestory에서 RemoveEventPanel을 하므로 OnDisable에서 RemoveEventPanel 할 필 요 없슴.
-            cPacket.RemoveEventPanel(3809, gameObject);
+            cPacket.RemoveEventPanel((uint)ePacketID.PKT_Google_Take_GiftResult, gameObject);
         }
     }
 

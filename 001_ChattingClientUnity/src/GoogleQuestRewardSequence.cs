@@ -55,7 +55,7 @@ public class GoogleQuestRewardSequence : GameSeqence
         // type.
         DisableItem();
 
-        PKT_GoogleQuest pktData = (PKT_GoogleQuest)cPacketManager.Instance.Allocate(3810);
+        PKT_GoogleQuest pktData = (PKT_GoogleQuest)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Google_Take_QuestReward);
 
         // A reward type outside the icon array closes the popup instead of indexing out of range.
         if (pktData.nRewardType >= arryObjIcon.Length)
