@@ -94,37 +94,37 @@ public class GuildLeaderSequence : GameSeqence
         // packet manager exists.
         if (cPacketManager.Instance != null)
         {
-            cPacket.AddEventPanel(5513u, gameObject);
-            AddPacketAction(5512u, 5513u);
-            cPacket.AddEventPanel(5523u, gameObject);
-            AddPacketAction(5522u, 5523u);
-            cPacket.AddEventPanel(5521u, gameObject);
-            AddPacketAction(5520u, 5521u);
-            cPacket.AddEventPanel(5531u, gameObject);
-            AddPacketAction(5530u, 5531u);
-            cPacket.AddEventPanel(5533u, gameObject);
-            AddPacketAction(5532u, 5533u);
-            cPacket.AddEventPanel(5501u, gameObject);
-            AddPacketAction(5500u, 5501u);
-            cPacket.AddEventPanel(5549u, gameObject);
-            AddPacketAction(5548u, 5549u);
-            cPacket.AddEventPanel(5539u, gameObject);
-            AddPacketAction(5538u, 5539u);
-            cPacket.AddEventPanel(5529u, gameObject);
-            AddPacketAction(5528u, 5529u);
-            cPacket.AddEventPanel(5517u, gameObject);
-            AddPacketAction(5516u, 5517u);
-            cPacket.AddEventPanel(5535u, gameObject);
-            AddPacketAction(5534u, 5535u);
-            cPacket.AddEventPanel(5025u, gameObject);
-            AddPacketAction(5024u, 5025u);		
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildInfoForMemberResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildInfoForMember, (uint)ePacketID.PKT_GetGuildInfoForMemberResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildMemberListResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildMemberList, (uint)ePacketID.PKT_GetGuildMemberListResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildJoinRequestForMemberResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildJoinRequestForMember, (uint)ePacketID.PKT_GetGuildJoinRequestForMemberResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildIntroductionResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildIntroduction, (uint)ePacketID.PKT_UpdateGuildIntroductionResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildNoticeResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildNotice, (uint)ePacketID.PKT_UpdateGuildNoticeResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_AcceptGuildJoinRequestResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_AcceptGuildJoinRequest, (uint)ePacketID.PKT_AcceptGuildJoinRequestResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildMemberMsgResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildMemberMsg, (uint)ePacketID.PKT_UpdateGuildMemberMsgResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_LeaveGuildResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_LeaveGuild, (uint)ePacketID.PKT_LeaveGuildResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_UpdateGuildAutoJoinResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_UpdateGuildAutoJoin, (uint)ePacketID.PKT_UpdateGuildAutoJoinResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildInviteListForMemberResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetGuildInviteListForMember, (uint)ePacketID.PKT_GetGuildInviteListForMemberResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_InviteGuildResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_InviteGuild, (uint)ePacketID.PKT_InviteGuildResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);		
 	    }
     }
 
 	private void OnActivateWindow()
 	{
         // The guild info is read from the cached 5513 result and not requested again here.
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
 		m_GuildInfo = packet.GuildInfo;
         m_MemberDateSelf = packet.MemberDataSelf;
 
@@ -244,7 +244,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnGetBuddyHomeUserInfo()
     {
-        PKT_GetBuddyHomeUserInfoResult packet = cPacketManager.Instance.Allocate(5025u) as PKT_GetBuddyHomeUserInfoResult;
+        PKT_GetBuddyHomeUserInfoResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
         if (packet.ResultCode != 0)
         {
@@ -293,7 +293,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void GuildHeartCoolTime()
     {
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         m_Tab1UI.m_GuildHeart.text = string.Format("{0}", packet.GuildInfo.GuildHeart);
         // The left time is taken from the cached 5513 packet each call. A running ShowTimer is
         // stopped first so two timers never write to the label.
@@ -313,7 +313,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private IEnumerator ShowTimer()
     {
-        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         // Polls twice a second until the cooldown ends, then turns the donation button back on.
         while (true)
         {
@@ -348,7 +348,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnUpdateGuildIntroduction()
     {
-        PKT_UpdateGuildIntroductionResult packet = cPacketManager.Instance.Allocate(5531u) as PKT_UpdateGuildIntroductionResult;
+        PKT_UpdateGuildIntroductionResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildIntroductionResult) as PKT_UpdateGuildIntroductionResult;
         // The field is read from the input after the reply. Text changed while waiting would be
         // stored as the new introduction.
         m_GuildInfo.Introduction = m_Tab1UI.m_GuildIntroduction.value;
@@ -368,7 +368,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnUpdateGuildNoticeResult()
     {
-        PKT_UpdateGuildNoticeResult packet = cPacketManager.Instance.Allocate(5533u) as PKT_UpdateGuildNoticeResult;
+        PKT_UpdateGuildNoticeResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildNoticeResult) as PKT_UpdateGuildNoticeResult;
         m_GuildInfo.Notice = m_Tab1UI.m_GuildNotice.value;
         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));
     }
@@ -399,7 +399,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnLeaveGuildResult()
     {
-        PKT_LeaveGuildResult packet = cPacketManager.Instance.Allocate(5539u) as PKT_LeaveGuildResult;
+        PKT_LeaveGuildResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_LeaveGuildResult) as PKT_LeaveGuildResult;
         if (packet.ResultCode != 0 )
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));
@@ -439,7 +439,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void InitGuildMember()
     {
-        PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate(5523u) as PKT_GetGuildMemberListResult;
+        PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
         m_Tab2UI.m_GuildMemberCount.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, packet.GuildMemberList.Count, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
 
         m_Tab2UI.m_GuildMemberScrollView.IsManagement = true;
@@ -454,13 +454,13 @@ public class GuildLeaderSequence : GameSeqence
         {
             return;
         }
-        PKT_GetGuildInfoForMemberResult pkt = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         cLinkManager.Instance.TryGetGuildMemberList(pkt.MemberDataSelf.GuildUid);
     }
 
     private void OnGetGuildMemberListResult()
     {
-        PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate(5523u) as PKT_GetGuildMemberListResult;
+        PKT_GetGuildMemberListResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
         // Setting bit 1 here stops later tab visits from requesting the member list again.
         m_SendPacket |= (1 << 1);
         m_Tab2UI.m_GuildMemberCount.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, packet.GuildMemberList.Count, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
@@ -483,7 +483,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnUpdateGuildMemberMsgResult()
     {
-        PKT_UpdateGuildMemberMsgResult packet = cPacketManager.Instance.Allocate(5549u) as PKT_UpdateGuildMemberMsgResult;
+        PKT_UpdateGuildMemberMsgResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildMemberMsgResult) as PKT_UpdateGuildMemberMsgResult;
         if(packet.ResultCode != 0)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));
@@ -491,7 +491,7 @@ public class GuildLeaderSequence : GameSeqence
         }
         // The member list is the cached 5523 result, so this edit changes what every later read of
         // that packet shows. Find returns null if the local user is not in the list.
-        PKT_GetGuildMemberListResult packet1 = cPacketManager.Instance.Allocate(5523u) as PKT_GetGuildMemberListResult;
+        PKT_GetGuildMemberListResult packet1 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
         packet1.GuildMemberList.Find(rx => rx.UserUid == cLinkManager.Instance._UserUID ).Msg = m_MsgValue;
         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));
     }
@@ -541,7 +541,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnInviteGuildResult()
     {
-        PKT_InviteGuildResult packet = cPacketManager.Instance.Allocate(5535u) as PKT_InviteGuildResult;
+        PKT_InviteGuildResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_InviteGuildResult) as PKT_InviteGuildResult;
 
         if(packet.ResultCode != 0)
         {
@@ -551,7 +551,7 @@ public class GuildLeaderSequence : GameSeqence
 
         // Invites are applied to the cached invite list by hand, and then the tab is redrawn from
         // it.
-        PKT_GetGuildInviteListForMemberResult packet1 = cPacketManager.Instance.Allocate(5517u) as PKT_GetGuildInviteListForMemberResult;
+        PKT_GetGuildInviteListForMemberResult packet1 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInviteListForMemberResult) as PKT_GetGuildInviteListForMemberResult;
         
         if(packet.IsInvite == true)
         {
@@ -573,7 +573,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnGetGuildInviteListResult()
     {
-        PKT_GetGuildInviteListForMemberResult packet = cPacketManager.Instance.Allocate(5517u) as PKT_GetGuildInviteListForMemberResult;
+        PKT_GetGuildInviteListForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInviteListForMemberResult) as PKT_GetGuildInviteListForMemberResult;
 
         if(packet.ResultCode != 0)
         {
@@ -600,7 +600,7 @@ public class GuildLeaderSequence : GameSeqence
     private void InitGuildJoinRequest()
     {
         m_Tab4UI.m_AutoJoinCheck.value = (m_GuildInfo.AutoJoin == 1 ? true : false);
-        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate(5521u) as PKT_GetGuildJoinRequestForMemberResult;
+        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinRequestForMemberResult) as PKT_GetGuildJoinRequestForMemberResult;
         m_Tab4UI.m_GuildJoinRequestScrollView.GuildJoinRequestInfo = packet.GuildJoinRequestList;
         m_Tab4UI.m_GuildJoinRequestScrollView.Initialize();
         m_Tab4UI.m_JoinRequestCount.text = string.Format("{0}",packet.GuildJoinRequestList.Count);
@@ -648,14 +648,14 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnUpdateGuildAutoJoinResult()
     {
-        PKT_UpdateGuildAutoJoinResult packet = cPacketManager.Instance.Allocate(5529u) as PKT_UpdateGuildAutoJoinResult;
+        PKT_UpdateGuildAutoJoinResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpdateGuildAutoJoinResult) as PKT_UpdateGuildAutoJoinResult;
 
         if(packet.ResultCode != 0)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(packet));
             return;
         }
-        PKT_GetGuildInfoForMemberResult packet1 = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet1 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         // The cached guild info packet gets the value that was sent. The next line reads
         // m_GuildInfo, which was taken from that same packet in OnActivateWindow.
         packet1.GuildInfo.AutoJoin = m_AutoJoin;
@@ -665,8 +665,8 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnBtnAllAccept()
     {
-        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate(5521u) as PKT_GetGuildJoinRequestForMemberResult;
-        PKT_GetGuildInfoForMemberResult packet1 = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinRequestForMemberResult) as PKT_GetGuildJoinRequestForMemberResult;
+        PKT_GetGuildInfoForMemberResult packet1 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
         // Worked example: with GuildMember_MAX 30, 28 members and 5 requests, count is 33, so only
         // 2 are accepted. These are the first 2 in the request list order.
         int count = packet1.GuildInfo.MemberCount + packet.GuildJoinRequestList.Count;
@@ -725,14 +725,14 @@ public class GuildLeaderSequence : GameSeqence
 
     private void OnAcceptGuildJoinRequestResult()
     {
-        PKT_AcceptGuildJoinRequestResult result = cPacketManager.Instance.Allocate(5501u) as PKT_AcceptGuildJoinRequestResult;
+        PKT_AcceptGuildJoinRequestResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AcceptGuildJoinRequestResult) as PKT_AcceptGuildJoinRequestResult;
         if (result.ResultCode != 0)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result));
             return;
         }
 
-        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate(5521u) as PKT_GetGuildJoinRequestForMemberResult;
+        PKT_GetGuildJoinRequestForMemberResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildJoinRequestForMemberResult) as PKT_GetGuildJoinRequestForMemberResult;
         if (result.IsAccept == true)
         {
             // With a single uid, the name is looked up in the cached request list. This runs
@@ -748,7 +748,7 @@ public class GuildLeaderSequence : GameSeqence
                 
             }
 			
-			PKT_GetGuildMemberListResult packet1 = cPacketManager.Instance.Allocate(5523u) as PKT_GetGuildMemberListResult;
+			PKT_GetGuildMemberListResult packet1 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
             // Each accepted applicant is added to the cached member list as a new member with
             // zeroed hearts and an empty message. Uids no longer in the request list are skipped.
             for (int i = 0; i < result.UserUidList.Count; ++i)

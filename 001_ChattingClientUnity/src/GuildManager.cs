@@ -129,7 +129,7 @@ public class GuildManager : SingletonMonoBehaviour<GuildManager> {
 	}
 
 	public bool IsGuildNew(){
-		PKT_GetNotifyNewResult pkt_GetNotifyNewResult = cPacketManager.Instance.Allocate(3934) as PKT_GetNotifyNewResult;
+		PKT_GetNotifyNewResult pkt_GetNotifyNewResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetNotifyNewResult) as PKT_GetNotifyNewResult;
 		// The member time only counts once it has been set nonzero, so the first member list alone
 		// never flags new.
 		if(pkt_GetNotifyNewResult.IsExistGuildJoin || (MemberUpdateTime!=0 && pkt_GetNotifyNewResult.GuildMemberUpdateTime>MemberUpdateTime) || pkt_GetNotifyNewResult.GuildNoticeUpdateTime>NoticeUpdateTime)
@@ -187,7 +187,7 @@ public class GuildManager : SingletonMonoBehaviour<GuildManager> {
 	}
 
 	public void SendGuildMemberList(){
-		PKT_GetNotifyNewResult pkt_GetNotifyNewResult = cPacketManager.Instance.Allocate(3934) as PKT_GetNotifyNewResult;
+		PKT_GetNotifyNewResult pkt_GetNotifyNewResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetNotifyNewResult) as PKT_GetNotifyNewResult;
 		SendGuildMemberList(pkt_GetNotifyNewResult.GuildMemberUpdateTime);
 	}
 

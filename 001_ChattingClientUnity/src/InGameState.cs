@@ -41,9 +41,9 @@ public class InGameState : GameState
         if (null != cPacketManager.Instance)
         {
             // Handlers for daily reward, mercenary bonus and event reward replies.
-            cPacketManager.Instance.AddHandler(3907, OnGetRewardOfDaysResult);
-            cPacketManager.Instance.AddHandler(3107, OnGetMercenaryBonusResult);
-            cPacketManager.Instance.AddHandler(5015, OnTakeEventRewardResult);			
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetRewardOfDaysResult, OnGetRewardOfDaysResult);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetMercenaryBonusResult, OnGetMercenaryBonusResult);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_TakeEventRewardResult, OnTakeEventRewardResult);			
         }
     }
  
@@ -215,7 +215,7 @@ public class InGameState : GameState
         {
 			if (Statetype == StateType.Game_ingame)
 			{
-				PKT_GetRewardOfDays pkt = (PKT_GetRewardOfDays)cPacketManager.Instance.Allocate(3906);
+				PKT_GetRewardOfDays pkt = (PKT_GetRewardOfDays)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRewardOfDays);
 				if (pkt.bSend == true)
 				{
 					// 받은거 있으면 알림 뜬다.
@@ -291,7 +291,7 @@ public class InGameState : GameState
 
     private int OnTakeEventRewardResult(cPacket packet, string jsonpacket)
     {
-        PKT_TakeEventRewardResult result = (PKT_TakeEventRewardResult)cPacketManager.Instance.Allocate(5015);
+        PKT_TakeEventRewardResult result = (PKT_TakeEventRewardResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeEventRewardResult);
 
         // On failure the server message is shown and no event bit is set.
         if (result.ResultCode != 0)

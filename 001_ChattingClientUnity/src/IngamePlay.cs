@@ -242,7 +242,7 @@ public class IngamePlay : GameSeqence
 
         private IEnumerator CheckAchieve()
         {
-                PKT_GetAchieveResult result = cPacketManager.Instance.Allocate<PKT_GetAchieveResult>(3922u);
+                PKT_GetAchieveResult result = cPacketManager.Instance.Allocate<PKT_GetAchieveResult>((uint)ePacketID.PKT_GetAchieveResult);
                 // The coroutine polls every 0.1 seconds until the result's received flag becomes
                 // true. If it never does, the wait is never stopped.
                 while (!result.IsRecevive)
@@ -698,7 +698,7 @@ public class IngamePlay : GameSeqence
         {
                 // A nonzero result code leads to the non-member screen. A zero result with no
                 // guild uid returns without navigating.
-                PKT_GetGuildInfoForMemberResult result = cPacketManager.Instance.Allocate(5513u) as PKT_GetGuildInfoForMemberResult;
+                PKT_GetGuildInfoForMemberResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildInfoForMemberResult) as PKT_GetGuildInfoForMemberResult;
                 StateType back = StateType.Game_GuildMemberState;
                 if (result.getResultCode() != 0)
                 {
@@ -1549,7 +1549,7 @@ public class IngamePlay : GameSeqence
 
         private void OnGetPurchaseCountResult()
         {
-                PKT_GetPurchaseCountResult result = (PKT_GetPurchaseCountResult) cPacketManager.Instance.Allocate(3805u);
+                PKT_GetPurchaseCountResult result = (PKT_GetPurchaseCountResult) cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPurchaseCountResult);
                 GameState currentState = Main.Instance.Machine.GetCurrentState(StateGroupType.Game) as GameState;
                 // These two states are popped before the purchase result is handled, so the event
                 // popup is not stacked on top of them.
@@ -1576,7 +1576,7 @@ public class IngamePlay : GameSeqence
 
         private void OnGuildBuffResult()
         {
-                PKT_GetGuildBuffResult result = cPacketManager.Instance.Allocate(5555u) as PKT_GetGuildBuffResult;
+                PKT_GetGuildBuffResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildBuffResult) as PKT_GetGuildBuffResult;
                 if (result.ResultCode != 0)
                 {
                         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
@@ -1625,7 +1625,7 @@ public class IngamePlay : GameSeqence
 
         private int OnBillingInitResultHandler(cPacket packet, string jsonpacket)
         {
-                PKT_Billing_InitResult result = cPacketManager.Instance.Allocate(3801u) as PKT_Billing_InitResult;
+                PKT_Billing_InitResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Billing_InitResult) as PKT_Billing_InitResult;
                 if (result.ResultCode != 0)
                 {
                         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
@@ -1639,14 +1639,14 @@ public class IngamePlay : GameSeqence
 
         private int OnBillingVerifyResultHandler(cPacket packet, string jsonpacket)
         {
-                PKT_Billing_VerifyResult result = cPacketManager.Instance.Allocate(3803u) as PKT_Billing_VerifyResult;
+                PKT_Billing_VerifyResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Billing_VerifyResult) as PKT_Billing_VerifyResult;
                 if (result.ResultCode != 0)
                 {
                         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
                 }
                 else
                 {
-                        PKT_Billing_Init init = (PKT_Billing_Init) cPacketManager.Instance.Allocate(3800u);
+                        PKT_Billing_Init init = (PKT_Billing_Init) cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Billing_Init);
                         Proto_BillingInit payload = (Proto_BillingInit) init.getPayload();
                         if (SingletonMonoBehaviour<SmartPopupManager>.Instance.IsSmartpopupItem(payload.marketID))
                         {
@@ -1898,7 +1898,7 @@ public class IngamePlay : GameSeqence
                         // view opens, so the view opens at most once until the flag is set again.
                         if ((this.IsReviewQuest & 1) != 0)
                         {
-                                PKT_GetUserInfoResult result = (PKT_GetUserInfoResult) cPacketManager.Instance.Allocate(0xbbb);
+                                PKT_GetUserInfoResult result = (PKT_GetUserInfoResult) cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
                                 CharacterDataInfo leaderCharacterDataInfo = result.GetLeaderCharacterDataInfo();
                                 if (leaderCharacterDataInfo.CharLevel >= GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_LEVEL))
                                 {
@@ -1926,14 +1926,14 @@ public class IngamePlay : GameSeqence
 
         public void ReviewGo()
         {
-                PKT_GetUserInfoResult result = (PKT_GetUserInfoResult) cPacketManager.Instance.Allocate(0xbbb);
+                PKT_GetUserInfoResult result = (PKT_GetUserInfoResult) cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
                 result.m_UserInfo2Event.m_EventBit |= 1;
                 cLinkManager.Instance.TryTakeEventRewardByEventIndex(0);
         }
 
         private void SendAchieveResult()
         {
-                PKT_GetAchieveResult result = cPacketManager.Instance.Allocate<PKT_GetAchieveResult>(3922u);
+                PKT_GetAchieveResult result = cPacketManager.Instance.Allocate<PKT_GetAchieveResult>((uint)ePacketID.PKT_GetAchieveResult);
                 result.IsRecevive = false;
                 this.StartWaitForPacket();
         }
@@ -2024,41 +2024,41 @@ public class IngamePlay : GameSeqence
                         this._topInfoCamera.gameObject.SetActive(true);
                         TopinfoPanel.Instance.TopInfoUICamera.enabled = true;
                         WindowManager.Instance.SetConditionUI();
-                        cPacketManager.Instance.AddHandler(6301u, new HTTPPacketExecute(this.GetEventBuffResult));
-                        cPacketManager.Instance.AddHandler(5513u, new HTTPPacketExecute(this.OnGetGuildInfoForMemberResult));
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetEventBuffResult, new HTTPPacketExecute(this.GetEventBuffResult));
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetGuildInfoForMemberResult, new HTTPPacketExecute(this.OnGetGuildInfoForMemberResult));
                         // Each request ID is paired with its result ID, so the result handler
                         // registered above runs for the reply.
-                        this.AddPacketAction(5512u, 5513u);
-                        cPacket.AddEventPanel(5555u, base.gameObject);
-                        this.AddPacketAction(5554u, 5555u);
-                        cPacket.AddEventPanel(6163u, base.gameObject);
-                        this.AddPacketAction(6162u, 6163u);
-                        cPacket.AddEventPanel(3811u, base.gameObject);
-                        this.AddPacketAction(3810u, 3811u);
-                        cPacketManager.Instance.AddHandler(3934u, new HTTPPacketExecute(this.OnGetNotifyResult));
-                        this.AddPacketAction(3933u, 3934u);
-                        this.AddPacketAction(3906u, 3907u);
-                        this.AddPacketAction(3106u, 3107u);
-                        this.AddPacketAction(5014u, 5015u);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetGuildInfoForMember, (uint)ePacketID.PKT_GetGuildInfoForMemberResult);
+                        cPacket.AddEventPanel((uint)ePacketID.PKT_GetGuildBuffResult, base.gameObject);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetGuildBuff, (uint)ePacketID.PKT_GetGuildBuffResult);
+                        cPacket.AddEventPanel((uint)ePacketID.PKT_GetSeizerInfoResult, base.gameObject);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetSeizerInfo, (uint)ePacketID.PKT_GetSeizerInfoResult);
+                        cPacket.AddEventPanel((uint)ePacketID.PKT_Google_Take_QuestRewardResult, base.gameObject);
+                        this.AddPacketAction((uint)ePacketID.PKT_Google_Take_QuestReward, (uint)ePacketID.PKT_Google_Take_QuestRewardResult);
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetNotifyNewResult, new HTTPPacketExecute(this.OnGetNotifyResult));
+                        this.AddPacketAction((uint)ePacketID.PKT_GetNotifyNew, (uint)ePacketID.PKT_GetNotifyNewResult);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetRewardOfDays, (uint)ePacketID.PKT_GetRewardOfDaysResult);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetMercenaryBonus, (uint)ePacketID.PKT_GetMercenaryBonusResult);
+                        this.AddPacketAction((uint)ePacketID.PKT_TakeEventReward, (uint)ePacketID.PKT_TakeEventRewardResult);
                         // Sending the achieve request clears the received flag and starts the wait
                         // indicator. The reply restarts the polling coroutine, which stops the
                         // wait.
-                        this.AddPacketAction(3921u, new cPacket.PacketActionDelegate(this.SendAchieveResult));
-                        this.AddPacketAction(3922u, new cPacket.PacketActionDelegate(this.ReceviveAchieveResult));
-                        cPacketManager.Instance.AddHandler(5017u, new HTTPPacketExecute(this.TakeFlatRateRewardResult));
-                        this.AddPacketAction(5016u, 5017u);
-                        cPacketManager.Instance.AddHandler(3801u, new HTTPPacketExecute(this.OnBillingInitResultHandler));
-                        this.AddPacketAction(3800u, 3801u);
-                        cPacketManager.Instance.AddHandler(3803u, new HTTPPacketExecute(this.OnBillingVerifyResultHandler));
-                        this.AddPacketAction(3802u, 3803u);
-                        cPacket.AddEventPanel(3805u, base.gameObject);
+                        this.AddPacketAction((uint)ePacketID.PKT_GetAchieve, new cPacket.PacketActionDelegate(this.SendAchieveResult));
+                        this.AddPacketAction((uint)ePacketID.PKT_GetAchieveResult, new cPacket.PacketActionDelegate(this.ReceviveAchieveResult));
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_TakeFlatRateRewardResult, new HTTPPacketExecute(this.TakeFlatRateRewardResult));
+                        this.AddPacketAction((uint)ePacketID.PKT_TakeFlatRateReward, (uint)ePacketID.PKT_TakeFlatRateRewardResult);
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_Billing_InitResult, new HTTPPacketExecute(this.OnBillingInitResultHandler));
+                        this.AddPacketAction((uint)ePacketID.PKT_Billing_Init, (uint)ePacketID.PKT_Billing_InitResult);
+                        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_Billing_VerifyResult, new HTTPPacketExecute(this.OnBillingVerifyResultHandler));
+                        this.AddPacketAction((uint)ePacketID.PKT_Billing_Verify, (uint)ePacketID.PKT_Billing_VerifyResult);
+                        cPacket.AddEventPanel((uint)ePacketID.PKT_GetPurchaseCountResult, base.gameObject);
                         this.UIIndex = 0;
                 }
         }
 
         private int TakeFlatRateRewardResult(cPacket packet, string jsonpacket)
         {
-                PKT_TakeFlatRateRewardResult result = cPacketManager.Instance.Allocate(5017u) as PKT_TakeFlatRateRewardResult;
+                PKT_TakeFlatRateRewardResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeFlatRateRewardResult) as PKT_TakeFlatRateRewardResult;
                 if (result.ResultCode != 0)
                 {
                         WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));

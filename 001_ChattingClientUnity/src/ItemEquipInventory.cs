@@ -47,7 +47,7 @@ public class ItemEquipInventory : MonoBehaviour {
 
     void Start() {
         // Registers this panel for packet 3519, answered by ItemInvenExtensionResult.
-        cPacket.AddEventPanel(3519u, gameObject);
+        cPacket.AddEventPanel((uint)ePacketID.PkT_ItemInvenExtensionResult, gameObject);
     }
 
     public void OpenInven() {
@@ -218,7 +218,7 @@ public class ItemEquipInventory : MonoBehaviour {
     }
 
     private void ItemInvenExtensionResult() {
-        PkT_ItemInvenExtensionResult recvPacket = cPacketManager.Instance.Allocate(3519u) as PkT_ItemInvenExtensionResult;
+        PkT_ItemInvenExtensionResult recvPacket = cPacketManager.Instance.Allocate((uint)ePacketID.PkT_ItemInvenExtensionResult) as PkT_ItemInvenExtensionResult;
         // Any nonzero result code counts as failure; the message comes from the result table and
         // nothing else changes.
         if(recvPacket.ResultCode != 0) {

@@ -202,7 +202,7 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
         if (cPacketManager.Instance != null)
 		{
             cPacket.AddEventPanel((ushort)ePacketID.PKT_UserWithdrawResult, gameObject);
-            cPacket.AddEventPanel(5019, gameObject);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetGameBuddyListResult, gameObject);
 		}
     }
 

@@ -17,8 +17,8 @@ public class LuckyChestSequence : GameSeqence
     /// Request/result packet ids. The pair is registered in Awake so that the result reaches
     /// OnOpenLuckyChestResult.
     /// </summary>
-    const uint OpenLuckyChestRequest = 3404;
-    const uint OpenLuckyChestResult = 3405;
+    const uint OpenLuckyChestRequest = (uint)ePacketID.PKT_OpenLuckyChest;
+    const uint OpenLuckyChestResult = (uint)ePacketID.PKT_OpenLuckyChestResult;
 
     public UILabel m_LabelKey;
     public UILabel m_LabelPoint;

@@ -284,7 +284,7 @@ public class MainBackground : SingletonMonoBehaviour<MainBackground>
     {
         PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
         // The friend packet is fetched even when IsFriend is false, where it goes unused.
-        PKT_GetBuddyHomeUserInfoResult friendinfo = cPacketManager.Instance.Allocate(5025u) as PKT_GetBuddyHomeUserInfoResult;
+        PKT_GetBuddyHomeUserInfoResult friendinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
         CharacterDataInfo datainfo = null;
         if (IsFriend == true)
@@ -331,7 +331,7 @@ public class MainBackground : SingletonMonoBehaviour<MainBackground>
     private Character CreatePet( bool IsFriend, int index )
     {
         PKT_GetUserInfoResult user = cPacketManager.Instance.GetUserInfoResult();
-        PKT_GetBuddyHomeUserInfoResult friendinfo = cPacketManager.Instance.Allocate(5025u) as PKT_GetBuddyHomeUserInfoResult;
+        PKT_GetBuddyHomeUserInfoResult friendinfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
 
         PetInfo pet = null;
         if (IsFriend == true)

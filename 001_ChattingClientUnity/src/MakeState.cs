@@ -90,7 +90,7 @@ public class MakeState : GameState
             return 0; // 상위핸들러로 가지 않도록 
         }
 
-        PKT_GetUserInfoResult info = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+        PKT_GetUserInfoResult info = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         PKT_CreateCharacterResult makechar = (PKT_CreateCharacterResult)packet;
 
         CharacterDataInfo newCharacterDataInfo = new CharacterDataInfo();

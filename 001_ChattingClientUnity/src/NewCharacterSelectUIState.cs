@@ -143,10 +143,10 @@ public class NewCharacterSelectUIState : GameSeqence
 
         // The UI camera is turned off when packet 3004 goes out and back on at 3005. This blocks
         // input while a request is pending.
-        cPacketManager.Instance.ReservationAction(3004U, new cPacket.PacketActionDelegate(UICameraOff));
-        cPacketManager.Instance.ReservationAction(3005U, new cPacket.PacketActionDelegate(UICameraOn));
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_CreateCharacter, new cPacket.PacketActionDelegate(UICameraOff));
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_CreateCharacterResult, new cPacket.PacketActionDelegate(UICameraOn));
 
-        cPacket.AddEventPanel(3005U, gameObject);
+        cPacket.AddEventPanel((uint)ePacketID.PKT_CreateCharacterResult, gameObject);
     }
 
     void UICameraOn()

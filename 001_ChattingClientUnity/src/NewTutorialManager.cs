@@ -98,11 +98,11 @@ public class NewTutorialManager : MonoBehaviour
 
         // The save request 3931 starts the timeout and its reply 3932 stops it. These hooks are
         // only set when the packet manager exists at Start.
-        cPacketManager.Instance.ReservationAction(3931, StartWaitForPacket);
-        cPacketManager.Instance.ReservationAction(3932, StopWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_SetTutorial, StartWaitForPacket);
+        cPacketManager.Instance.ReservationAction((uint)ePacketID.PKT_SetTutorialResult, StopWaitForPacket);
         
-        cPacketManager.Instance.AddHandler(3932, SetTutorialResult);
-        cPacketManager.Instance.AddHandler(5015, OnTakeEventRewardResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_SetTutorialResult, SetTutorialResult);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_TakeEventRewardResult, OnTakeEventRewardResult);
     }
 
     public void Exit()
@@ -529,7 +529,7 @@ public class NewTutorialManager : MonoBehaviour
     {
         // Reads the cached user-info packet from the pool, so the answer is only as current as the
         // last TutorialBit written into it, for example by SetTutorialResult.
-        PKT_GetUserInfoResult userInfo = cPacketManager.Instance.Allocate(3003) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult userInfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
 
         long bit = 0x1;
 
@@ -632,8 +632,8 @@ public class NewTutorialManager : MonoBehaviour
     {
         WindowManager.ResetLoading();
 
-        PKT_SetTutorialResult result = cPacketManager.Instance.Allocate(3932) as PKT_SetTutorialResult;
-        PKT_SetTutorial packet2 = cPacketManager.Instance.Allocate(3931) as PKT_SetTutorial;
+        PKT_SetTutorialResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetTutorialResult) as PKT_SetTutorialResult;
+        PKT_SetTutorial packet2 = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetTutorial) as PKT_SetTutorial;
 
         if (result.ResultCode != 0)
         {
@@ -643,7 +643,7 @@ public class NewTutorialManager : MonoBehaviour
             return 0;
         }
 
-        PKT_GetUserInfoResult userInfo = cPacketManager.Instance.Allocate(3003) as PKT_GetUserInfoResult;
+        PKT_GetUserInfoResult userInfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
         // The server's bitmask replaces the local copy, so IsSeverCheck sees the saved or skipped
         // groups before any later tutorial start filters on it.
         userInfo.UserInfo2Etc.TutorialBit = result.TutorialBit;
@@ -895,7 +895,7 @@ public class NewTutorialManager : MonoBehaviour
 
         PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
 
-        PKT_FinishBattleSeizer packet = cPacketManager.Instance.Allocate(6166) as PKT_FinishBattleSeizer;
+        PKT_FinishBattleSeizer packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer) as PKT_FinishBattleSeizer;
         // Tower 1 is left out because the treasure always runs. Group 12 is saved only after the
         // boss reward, when the one remaining tower is SEIZER_TOWER_ID.
         List<SeizerTower> teasureInfo = result.TowerInfoList.Values.ToList().FindAll(rx => rx.TowerID != 1); // 보물은 항상 진행하므로 보물은 제외
@@ -1012,7 +1012,7 @@ public class NewTutorialManager : MonoBehaviour
 
     private int OnTakeEventRewardResult( cPacket packet, string jsonpacket )
     {
-        PKT_TakeEventRewardResult result = cPacketManager.Instance.Allocate(5015) as PKT_TakeEventRewardResult;
+        PKT_TakeEventRewardResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakeEventRewardResult) as PKT_TakeEventRewardResult;
         
         if( result.ResultCode != 0 )
         {

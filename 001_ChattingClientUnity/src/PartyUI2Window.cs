@@ -72,10 +72,10 @@ public class PartyUI2Window : GameSeqence
 		if (cPacketManager.Instance != null)
 		{
 			cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_StartQuestResult, QuestStartRes);
-			AddPacketAction(3100u, (uint)ePacketID.PKT_StartQuestResult);
+			AddPacketAction((uint)ePacketID.PKT_StartQuest, (uint)ePacketID.PKT_StartQuestResult);
 			
 			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, this.gameObject);
-			AddPacketAction(3514u, (uint)ePacketID.PKT_PetEquipHeaderResult);
+			AddPacketAction((uint)ePacketID.PKT_PetEquipHeader, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
 	}
 	#endregion

@@ -210,17 +210,17 @@ public class PetAdminUISequence : GameSeqence
             cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipResult, this.gameObject);
             AddPacketAction((uint)ePacketID.PKT_PetEquip, (uint)ePacketID.PKT_PetEquipResult);
 
-            cPacket.AddEventPanel(3235u, this.gameObject);
-            AddPacketAction(3234u, 3235u);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_SetPvpResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_SetPvp, (uint)ePacketID.PKT_SetPvpResult);
 
             //펫 PVP
             cPacket.AddEventPanel((uint)ePacketID.PKT_SetPetPvpResult, this.gameObject);
             AddPacketAction((uint)ePacketID.PKT_SetPetPvp, (uint)ePacketID.PKT_SetPetPvpResult);
 
-            cPacket.AddEventPanel(6169u, this.gameObject);
-            AddPacketAction(6168u, 6169u);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_SetSeizerPetResult, this.gameObject);
+            AddPacketAction((uint)ePacketID.PKT_SetSeizerPet, (uint)ePacketID.PKT_SetSeizerPetResult);
 
-            AddPacketAction(3516u, 3517u);
+            AddPacketAction((uint)ePacketID.PKT_PetInvenExtension, (uint)ePacketID.PKT_PetInvenExtensionResult);
 
             //펫 해제
             cPacket.AddEventPanel((uint)ePacketID.PKT_PetUnEquipResult, this.gameObject);

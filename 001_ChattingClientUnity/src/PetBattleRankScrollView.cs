@@ -20,7 +20,7 @@ public class PetBattleRankScrollView : CustomInfiniteScrollViewMono<PetBattleRan
 
     protected override void InitDataInfinite()
     {
-        PKT_GetPetPvpTotalRankingResult pkt = cPacketManager.Instance.Allocate(3227) 
+        PKT_GetPetPvpTotalRankingResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetPvpTotalRankingResult) 
             as PKT_GetPetPvpTotalRankingResult;
 
         ScrollView.DataNum = pkt.RankerList.Count; //기존 리스트 갯수
@@ -33,7 +33,7 @@ public class PetBattleRankScrollView : CustomInfiniteScrollViewMono<PetBattleRan
         if (row == null)
             return null;
 
-        PKT_GetPetPvpTotalRankingResult pkt = cPacketManager.Instance.Allocate(3227) 
+        PKT_GetPetPvpTotalRankingResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetPvpTotalRankingResult) 
             as PKT_GetPetPvpTotalRankingResult;
 
         // Guards pool rows positioned beyond the current ranker count, which can happen if the

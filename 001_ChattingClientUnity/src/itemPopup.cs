@@ -190,7 +190,7 @@ public class itemPopup : MonoBehaviour {
     {
         // Funds are checked against the user info packet 3003 held by the packet manager, not a
         // fresh server query.
-        PKT_GetUserInfoResult ReceivedPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u); //인벤 정보 다시 가져오기 ㅇㅇ
+        PKT_GetUserInfoResult ReceivedPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult); //인벤 정보 다시 가져오기 ㅇㅇ
 
         // Gem is checked before gold; a shortfall opens that currency's shop, and the request goes
         // out only if both are enough.
