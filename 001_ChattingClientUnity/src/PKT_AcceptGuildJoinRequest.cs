@@ -13,8 +13,8 @@ public class PKT_AcceptGuildJoinRequest : cPacket
 
     public PKT_AcceptGuildJoinRequest()
     {
-        PacketID = 5500;
-        ResultPacketID = 5501;
+        PacketID = (uint)ePacketID.PKT_AcceptGuildJoinRequest;
+        ResultPacketID = (uint)ePacketID.PKT_AcceptGuildJoinRequestResult;
         PacketUrl = "guild/acceptguildjoinrequest";
     }
 

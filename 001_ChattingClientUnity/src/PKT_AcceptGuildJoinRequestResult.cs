@@ -8,7 +8,7 @@ public class PKT_AcceptGuildJoinRequestResult : cPacket
 {
     public PKT_AcceptGuildJoinRequestResult()
     {
-        PacketID = 5501;
+        PacketID = (uint)ePacketID.PKT_AcceptGuildJoinRequestResult;
         // The analytics log entry is tagged as a guild join when this result is recorded.
         m_MarbleLogID = e_MarbleLog.GuildJoin;
     }
@@ -135,7 +135,7 @@ public class PKT_AcceptGuildJoinRequestResult : cPacket
     public override bool SetMarbleLog(ref Dictionary<string, object> list)
     {
         PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
-        PKT_GetGuildInfoForMemberResult guildInfo = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>(5513);
+        PKT_GetGuildInfoForMemberResult guildInfo = cPacketManager.Instance.Allocate<PKT_GetGuildInfoForMemberResult>((uint)ePacketID.PKT_GetGuildInfoForMemberResult);
 
         list.Add("GuildUid", userInfo.UserInfoGuild.GuildUID);
         list.Add("Name", guildInfo.GuildInfo.GuildName);

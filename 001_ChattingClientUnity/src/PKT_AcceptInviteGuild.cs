@@ -12,8 +12,8 @@ public class PKT_AcceptInviteGuild : cPacket
 
     public PKT_AcceptInviteGuild()
     {
-        PacketID = 5502;
-        ResultPacketID = 5503;
+        PacketID = (uint)ePacketID.PKT_AcceptInviteGuild;
+        ResultPacketID = (uint)ePacketID.PKT_AcceptInviteGuildResult;
         PacketUrl = "guild/acceptinviteguild";
     }
 

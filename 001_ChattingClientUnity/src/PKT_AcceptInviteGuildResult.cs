@@ -10,7 +10,7 @@ public class PKT_AcceptInviteGuildResult : cPacket
 {
     public PKT_AcceptInviteGuildResult()
     {
-        PacketID = 5503;
+        PacketID = (uint)ePacketID.PKT_AcceptInviteGuildResult;
         // A successful invite response is logged as a guild join.
         m_MarbleLogID = e_MarbleLog.GuildJoin;
     }
@@ -114,13 +114,13 @@ public class PKT_AcceptInviteGuildResult : cPacket
 
         // The guild UID comes back from the request packet, 5502. The name comes from the cached
         // join list, 5519, and an empty name is logged when that guild is not in it.
-        PKT_AcceptInviteGuild reqPacket = cPacketManager.Instance.Allocate<PKT_AcceptInviteGuild>(5502);
-        PKT_GetGuildJoinListForUserResult result = cPacketManager.Instance.Allocate<PKT_GetGuildJoinListForUserResult>(5519);
+        PKT_AcceptInviteGuild reqPacket = cPacketManager.Instance.Allocate<PKT_AcceptInviteGuild>((uint)ePacketID.PKT_AcceptInviteGuild);
+        PKT_GetGuildJoinListForUserResult result = cPacketManager.Instance.Allocate<PKT_GetGuildJoinListForUserResult>((uint)ePacketID.PKT_GetGuildJoinListForUserResult);
         list.Add("GuildUid", reqPacket.GuildUid);
         list.Add("Name", result.GuildJoinDic.ContainsKey(reqPacket.GuildUid) ? result.GuildJoinDic[reqPacket.GuildUid].GuildName : string.Empty);
 
         // The user UID comes from the cached user info result, 3003.
-        PKT_GetUserInfoResult resultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+        PKT_GetUserInfoResult resultPacket = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         list.Add("UserUid", resultPacket.UID.ToString());
         return true;
     }

@@ -8,8 +8,8 @@ public class PKT_AddBuddy : cPacket
 
 	public PKT_AddBuddy()
 	{
-		this.PacketID = 5002;
-		this.ResultPacketID = 5003;
+		this.PacketID = (uint)ePacketID.PKT_AddBuddy;
+		this.ResultPacketID = (uint)ePacketID.PKT_AddBuddyResult;
 		this.PacketUrl= "buddy/addbuddy";
 	}
     

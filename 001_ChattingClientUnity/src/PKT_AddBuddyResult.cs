@@ -24,7 +24,7 @@ public class PKT_AddBuddyResult : cPacket
 
 	public PKT_AddBuddyResult()
 	{
-		this.PacketID = 5003;
+		this.PacketID = (uint)ePacketID.PKT_AddBuddyResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)
@@ -60,7 +60,7 @@ public class PKT_AddBuddyResult : cPacket
 	/// </summary>
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_AddBuddyResult pkt = (PKT_AddBuddyResult)cPacketManager.Instance.Allocate(5003);
+		PKT_AddBuddyResult pkt = (PKT_AddBuddyResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_AddBuddyResult);
 
 		cPacket.ActionEventPanel(pkt.PacketID, "OnAddBuddyResult");
 		return 0;

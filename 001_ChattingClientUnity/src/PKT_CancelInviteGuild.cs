@@ -15,8 +15,8 @@ public class PKT_CancelInviteGuild : cPacket
     /// </summary>
     public PKT_CancelInviteGuild()
     {
-        PacketID = 5504;
-        ResultPacketID = 5505;
+        PacketID = (uint)ePacketID.PKT_CancelInviteGuild;
+        ResultPacketID = (uint)ePacketID.PKT_CancelInviteGuildResult;
         PacketUrl = "guild/acceptinviteguild";
     }
 

@@ -10,7 +10,7 @@ public class PKT_CancelInviteGuildResult : cPacket
 {
     public PKT_CancelInviteGuildResult()
     {
-        PacketID = 5505;
+        PacketID = (uint)ePacketID.PKT_CancelInviteGuildResult;
     }
 
     byte m_ResultCode;						// 응답결과 코드

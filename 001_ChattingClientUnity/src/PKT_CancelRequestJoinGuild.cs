@@ -12,8 +12,8 @@ public class PKT_CancelRequestJoinGuild : cPacket
 
     public PKT_CancelRequestJoinGuild()
     {
-        PacketID = 5506;
-        ResultPacketID = 5507;
+        PacketID = (uint)ePacketID.PKT_CancelRequestJoinGuild;
+        ResultPacketID = (uint)ePacketID.PKT_CancelRequestJoinGuildResult;
         PacketUrl = "guild/cancelrequestjoinguild";
     }
 

@@ -10,7 +10,7 @@ public class PKT_CancelRequestJoinGuildResult : cPacket
 {
     public PKT_CancelRequestJoinGuildResult()
     {
-        PacketID = 5507;
+        PacketID = (uint)ePacketID.PKT_CancelRequestJoinGuildResult;
     }
 
     byte m_ResultCode;					// 응답결과 코드

@@ -11,8 +11,8 @@ public class PKT_CreateGuild : cPacket
 
     public PKT_CreateGuild()
     {
-        PacketID = 5536;
-        ResultPacketID = 5537;
+        PacketID = (uint)ePacketID.PKT_CreateGuild;
+        ResultPacketID = (uint)ePacketID.PKT_CreateGuildResult;
         PacketUrl = "guild/createguild";
     }
 

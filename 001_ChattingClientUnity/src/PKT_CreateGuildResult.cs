@@ -10,7 +10,7 @@ public class PKT_CreateGuildResult : cPacket
 {
     public PKT_CreateGuildResult()
     {
-        PacketID = 5537;
+        PacketID = (uint)ePacketID.PKT_CreateGuildResult;
         // A successful creation is logged under the guild-create event.
         m_MarbleLogID = e_MarbleLog.GuildCreate;
     }
@@ -107,7 +107,7 @@ public class PKT_CreateGuildResult : cPacket
         PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
         // The name is read back from the request instance, 5536, which assumes it still holds the
         // sent values.
-        PKT_CreateGuild crePacket = (PKT_CreateGuild)cPacketManager.Instance.Allocate(5536);
+        PKT_CreateGuild crePacket = (PKT_CreateGuild)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_CreateGuild);
 
         list.Add("GuildUid", userInfo.UserInfoGuild.GuildUID);
         list.Add("Name", crePacket.GuildName);

@@ -4,7 +4,7 @@ using System;
 
 public class PetIconScrollView : CustomInfiniteScrollViewMono<PetIconItemBaseManagement>
 {
-    const uint PET_INVEN_EXTENSION_RES = 3517u;
+    const uint PET_INVEN_EXTENSION_RES = (uint)ePacketID.PKT_PetInvenExtensionResult;
 
     PetManager.SORTTYPE m_SortType;
 

@@ -158,32 +158,32 @@ public class PetInfo_New : GameSeqence
 		{
 			// Each pair registers a request id with its response id; responses are routed to this
 			// panel while it is registered.
-			cPacket.AddEventPanel( 3505u , gameObject );
-			AddPacketAction( 3504u , 3505u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_PetEquipResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_PetEquip , (uint)ePacketID.PKT_PetEquipResult );
 			
-			cPacket.AddEventPanel( 3235u , gameObject );
-			AddPacketAction( 3234u , 3235u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_SetPvpResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_SetPvp , (uint)ePacketID.PKT_SetPvpResult );
 			
-			cPacket.AddEventPanel( 3225u , gameObject );
-			AddPacketAction( 3224u , 3225u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_SetPetPvpResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_SetPetPvp , (uint)ePacketID.PKT_SetPetPvpResult );
 			
-			cPacket.AddEventPanel( 6169u , gameObject );
-			AddPacketAction( 6168u , 6169u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_SetSeizerPetResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_SetSeizerPet , (uint)ePacketID.PKT_SetSeizerPetResult );
 
-			cPacket.AddEventPanel( 3307u , gameObject );
-			AddPacketAction( 3306u , 3307u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_EquipPetItemResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_EquipPetItem , (uint)ePacketID.PKT_EquipPetItemResult );
 			
-			cPacket.AddEventPanel( 3503u , gameObject );
-			AddPacketAction( 3502u , 3503u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_PetDeleteResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_PetDelete , (uint)ePacketID.PKT_PetDeleteResult );
 			
-			cPacket.AddEventPanel( 3401u , gameObject );
-			AddPacketAction( 3400u , 3401u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_SellItemResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_SellItem , (uint)ePacketID.PKT_SellItemResult );
 
-			cPacket.AddEventPanel( 3507u , gameObject );
-			AddPacketAction( 3506u , 3507u );
+			cPacket.AddEventPanel( (uint)ePacketID.PKT_PetUnEquipResult , gameObject );
+			AddPacketAction( (uint)ePacketID.PKT_PetUnEquip , (uint)ePacketID.PKT_PetUnEquipResult );
 			
 			// This pair is registered without AddEventPanel, unlike the others.
-			AddPacketAction( 3518u , 3519u );
+			AddPacketAction( (uint)ePacketID.PkT_ItemInvenExtension , (uint)ePacketID.PkT_ItemInvenExtensionResult );
 		}
 	}
 
@@ -969,7 +969,7 @@ public class PetInfo_New : GameSeqence
 	//펫 삭제 완료 처리
 	private void OnPetDeleteResult()
 	{
-		PKT_PetDeleteResult pktResult = cPacketManager.Instance.Allocate( 3503u ) as PKT_PetDeleteResult;
+		PKT_PetDeleteResult pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_PetDeleteResult ) as PKT_PetDeleteResult;
 
 		if( pktResult.ResultCode != 0 )
 		{
@@ -1096,7 +1096,7 @@ public class PetInfo_New : GameSeqence
 	//판매처리
 	private void OnSellItemResult()
 	{
-		PKT_SellItemResult pktResult = cPacketManager.Instance.Allocate( 3401u ) as PKT_SellItemResult;
+		PKT_SellItemResult pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_SellItemResult ) as PKT_SellItemResult;
 
 		if( pktResult.ResultCode != 0 )
 		{
@@ -1193,7 +1193,7 @@ public class PetInfo_New : GameSeqence
 	{
 		// The equip result reads packet 3306 (the request id), not a result code, so it has no
 		// failure branch here.
-		PKT_EquipPetItem pktResult = cPacketManager.Instance.Allocate( 3306u ) as PKT_EquipPetItem;
+		PKT_EquipPetItem pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_EquipPetItem ) as PKT_EquipPetItem;
 
 		//장착
 		if( pktResult.IsEquip )
@@ -1219,7 +1219,7 @@ public class PetInfo_New : GameSeqence
 	//펫 장착해제결과
 	private void OnPetEquipResult()
 	{
-		PKT_PetEquipResult pktResult = cPacketManager.Instance.Allocate( 3505u ) as PKT_PetEquipResult;
+		PKT_PetEquipResult pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_PetEquipResult ) as PKT_PetEquipResult;
 		
 		if( pktResult.ResultCode != 0 )
 		{
@@ -1248,7 +1248,7 @@ public class PetInfo_New : GameSeqence
 	//펫 비무 장착 세팅 결과
 	private void OnSetPetPvpResult()
 	{
-		PKT_SetPetPvpResult pktResult = cPacketManager.Instance.Allocate( 3225u ) as PKT_SetPetPvpResult;
+		PKT_SetPetPvpResult pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_SetPetPvpResult ) as PKT_SetPetPvpResult;
 
 		if( pktResult.ResultCode != 0 )
 		{
@@ -1275,7 +1275,7 @@ public class PetInfo_New : GameSeqence
 	//펫 장착 해제 처리
 	private void OnPetUnEquipResult()
 	{
-		PKT_PetUnEquipResult pktResult = cPacketManager.Instance.Allocate( 3507u ) as PKT_PetUnEquipResult;
+		PKT_PetUnEquipResult pktResult = cPacketManager.Instance.Allocate( (uint)ePacketID.PKT_PetUnEquipResult ) as PKT_PetUnEquipResult;
 
 		if( pktResult.ResultCode != 0 )
 		{

@@ -163,14 +163,14 @@ public class PetLibrarySequence : GameSeqence
 
         // Each pair registers this panel for a result packet and links it to its request: book
         // (3925/3926), set list (3927/3928) and reward take (3929/3930).
-        cPacket.AddEventPanel( 3926, gameObject );
-        AddPacketAction( 3925, 3926 );
+        cPacket.AddEventPanel( (uint)ePacketID.PKT_GetPetBookResult, gameObject );
+        AddPacketAction( (uint)ePacketID.PKT_GetPetBook, (uint)ePacketID.PKT_GetPetBookResult );
 
-        cPacket.AddEventPanel(3928, gameObject);
-        AddPacketAction(3927, 3928);
+        cPacket.AddEventPanel((uint)ePacketID.PKT_GetPetSetRewardResult, gameObject);
+        AddPacketAction((uint)ePacketID.PKT_GetPetSetReward, (uint)ePacketID.PKT_GetPetSetRewardResult);
 
-        cPacket.AddEventPanel(3930, gameObject);
-        AddPacketAction(3929, 3930);
+        cPacket.AddEventPanel((uint)ePacketID.PKT_TakePetSetRewardResult, gameObject);
+        AddPacketAction((uint)ePacketID.PKT_TakePetSetReward, (uint)ePacketID.PKT_TakePetSetRewardResult);
 
         m_Tab[(int)TOGGLE.PETBOOK].Init = PetBookInit;
         m_Tab[(int)TOGGLE.PETSETREWARD].Init = PetSetRewardInit;
@@ -217,7 +217,7 @@ public class PetLibrarySequence : GameSeqence
             int PetBookNewBadge = PlayerPrefs.GetInt("PETBOOK_NEW", 1);
             int PetBookMasterBadge = PlayerPrefs.GetInt("PETBOOK_MASTER", 1);
 
-            PKT_GetPetBookResult pkt = cPacketManager.Instance.Allocate(3926) as PKT_GetPetBookResult;
+            PKT_GetPetBookResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetBookResult) as PKT_GetPetBookResult;
             if (PetBookNewBadge == 1 || PetBookMasterBadge == 1 || pkt.PetBookDic.Count == 0)
             {
                 useruid = cLinkManager.Instance._UserUID;
@@ -241,7 +241,7 @@ public class PetLibrarySequence : GameSeqence
         {
             // Viewing another player's library always requests that player's book, using the UID
             // from the buddy home result.
-            PKT_GetBuddyHomeUserInfoResult pkt = cPacketManager.Instance.Allocate(5025)
+            PKT_GetBuddyHomeUserInfoResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult)
                 as PKT_GetBuddyHomeUserInfoResult;
             useruid = pkt.UserUID;
             
@@ -308,7 +308,7 @@ public class PetLibrarySequence : GameSeqence
     {
         m_TakePet = false;
 
-        PKT_GetPetSetRewardResult pkt = cPacketManager.Instance.Allocate(3928) as PKT_GetPetSetRewardResult;
+        PKT_GetPetSetRewardResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetSetRewardResult) as PKT_GetPetSetRewardResult;
 
         // The counter shows claimed sets against all sets.
         List<PetSetRewardInfo> listtemp = pkt.PetSetRewardList.FindAll(rx => rx.state == PETSETREWARD_STATE.AlreadyGetReward);
@@ -325,7 +325,7 @@ public class PetLibrarySequence : GameSeqence
     void SortPetSetRewardList()
     {
    
-        PKT_GetPetSetRewardResult pkt = cPacketManager.Instance.Allocate(3928) as PKT_GetPetSetRewardResult;
+        PKT_GetPetSetRewardResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetSetRewardResult) as PKT_GetPetSetRewardResult;
         pkt.PetSetRewardList.Sort(delegate(PetSetRewardInfo x, PetSetRewardInfo y)
         {
             // Orders sets by state enum value, and by property ID within the same state.
@@ -405,7 +405,7 @@ public class PetLibrarySequence : GameSeqence
 
     void GetPetBookResult()
     {
-        PKT_GetPetBookResult result = cPacketManager.Instance.Allocate(3926) as PKT_GetPetBookResult;
+        PKT_GetPetBookResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetBookResult) as PKT_GetPetBookResult;
 
         // A failed request shows the server message and leaves the tab contents unchanged.
         if (result.getResultCode() != (int)cPacket.CoreResultCode.OK)
@@ -420,7 +420,7 @@ public class PetLibrarySequence : GameSeqence
 
     void GetPetSetRewardResult()
     {
-        PKT_GetPetSetRewardResult result = cPacketManager.Instance.Allocate(3928) as PKT_GetPetSetRewardResult;
+        PKT_GetPetSetRewardResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetSetRewardResult) as PKT_GetPetSetRewardResult;
 
         if (result.getResultCode() != (int)cPacket.CoreResultCode.OK)
         {
@@ -434,7 +434,7 @@ public class PetLibrarySequence : GameSeqence
 
     void TakePetSetRewardResult()
     {
-        PKT_TakePetSetRewardResult result = cPacketManager.Instance.Allocate(3930) as PKT_TakePetSetRewardResult;
+        PKT_TakePetSetRewardResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_TakePetSetRewardResult) as PKT_TakePetSetRewardResult;
 
         if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
@@ -461,7 +461,7 @@ public class PetLibrarySequence : GameSeqence
     /// </summary>
     void PetBookSetGropuData()
     {
-        PKT_GetPetBookResult result = cPacketManager.Instance.Allocate(3926) as PKT_GetPetBookResult;
+        PKT_GetPetBookResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetBookResult) as PKT_GetPetBookResult;
 
         List<PetBookItemInfo> listtemp = null;
         m_PetBookGroupList.Clear();
