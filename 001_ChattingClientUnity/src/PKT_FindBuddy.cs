@@ -10,8 +10,8 @@ public class PKT_FindBuddy : cPacket
 
 	public PKT_FindBuddy()
 	{
-		this.PacketID = 5004;
-		this.ResultPacketID = 5005;
+		this.PacketID = (uint)ePacketID.PKT_FindBuddy;
+		this.ResultPacketID = (uint)ePacketID.PKT_FindBuddyResult;
 		this.PacketUrl = "buddy/findbuddy";
 	}
 

@@ -19,7 +19,7 @@ public class PKT_FindBuddyResult : cPacket
 
 	public PKT_FindBuddyResult()
 	{
-		this.PacketID = 5005;
+		this.PacketID = (uint)ePacketID.PKT_FindBuddyResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)
@@ -63,7 +63,7 @@ public class PKT_FindBuddyResult : cPacket
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_FindBuddyResult pkt = (PKT_FindBuddyResult)cPacketManager.Instance.Allocate(5005);
+		PKT_FindBuddyResult pkt = (PKT_FindBuddyResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FindBuddyResult);
 
 		cPacket.ActionEventPanel(pkt.PacketID, "OnFindBuddyResult");
 		return 0;	

@@ -9,8 +9,8 @@ public class PKT_FindGuild : cPacket
 
     public PKT_FindGuild()
     {
-        PacketID = 5508;
-        ResultPacketID = 5509;
+        PacketID = (uint)ePacketID.PKT_FindGuild;
+        ResultPacketID = (uint)ePacketID.PKT_FindGuildResult;
         PacketUrl = "guild/findguild";
     }
 

@@ -22,7 +22,7 @@ public class PKT_FindGuildResult : cPacket
 	
 	public PKT_FindGuildResult()
 	{
-		this.PacketID	= 5509;
+		this.PacketID	= (uint)ePacketID.PKT_FindGuildResult;
 	}
 	
 	void Clear()

@@ -16,7 +16,7 @@ public class PKT_FinishRankBattleSeizerResult : cPacket
 	private byte m_ResultCode;
 	private Proto_FinishRankBattleSeizerResult m_payload = new Proto_FinishRankBattleSeizerResult();
 
-	public PKT_FinishRankBattleSeizerResult() { PacketID = 6212; }
+	public PKT_FinishRankBattleSeizerResult() { PacketID = (uint)ePacketID.PKT_FinishRankBattleSeizerResult; }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }
 
 	public override void PROTOClear()
@@ -52,7 +52,7 @@ public class PKT_FinishRankBattleSeizerResult : cPacket
 	/// </summary>
 	public override bool SetMarbleLog(ref Dictionary<string, object> list)
 	{
-		PKT_FinishRankBattleSeizer req = cPacketManager.Instance.Allocate(6211) as PKT_FinishRankBattleSeizer;
+		PKT_FinishRankBattleSeizer req = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishRankBattleSeizer) as PKT_FinishRankBattleSeizer;
 
 		list.Add("WIN", req.IsWin ? 1: 0);
 		return true;

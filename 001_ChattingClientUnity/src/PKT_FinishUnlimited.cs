@@ -12,8 +12,8 @@ public class PKT_FinishUnlimited : cPacket
 
 	public PKT_FinishUnlimited()
 	{
-		PacketID = 6150;
-		ResultPacketID = 6151;
+		PacketID = (uint)ePacketID.PKT_FinishUnlimited;
+		ResultPacketID = (uint)ePacketID.PKT_FinishUnlimitedResult;
 		PacketUrl = "unlimited/finishunlimited";
 	}
 
@@ -82,7 +82,7 @@ public class PKT_FinishUnlimitedResult : cPacket
 
 	public PKT_FinishUnlimitedResult()
 	{
-		PacketID = 6151;
+		PacketID = (uint)ePacketID.PKT_FinishUnlimitedResult;
 		m_MarbleLogID = e_MarbleLog.GameEnd;
 	}
 
@@ -261,7 +261,7 @@ public class PKT_FinishUnlimitedResult : cPacket
 		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
 		CharacterDataInfo leader = userInfo.GetLeaderCharacterDataInfo();
 		// Before and after ranking come from the cached info reply (6153), not from this reply.
-		PKT_GetUnlimitedInfoResult unlimitedInfo = cPacketManager.Instance.Allocate(6153) as PKT_GetUnlimitedInfoResult;
+		PKT_GetUnlimitedInfoResult unlimitedInfo = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUnlimitedInfoResult) as PKT_GetUnlimitedInfoResult;
 
 		List<string> characterIndexes = new List<string>();
 		List<string> characterEquips = new List<string>();

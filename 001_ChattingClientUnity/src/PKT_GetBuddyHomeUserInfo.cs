@@ -9,8 +9,8 @@ public class PKT_GetBuddyHomeUserInfo : cPacket
 
 	public PKT_GetBuddyHomeUserInfo()
 	{
-		this.PacketID = 5024;
-		this.ResultPacketID = 5025;
+		this.PacketID = (uint)ePacketID.PKT_GetBuddyHomeUserInfo;
+		this.ResultPacketID = (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult;
 		this.PacketUrl = "buddy/getbuddyhomeuserinfo";
 	}
 

@@ -19,7 +19,7 @@ public class PKT_GetBuddyHomeUserInfoResult : cPacket
 	
 	public PKT_GetBuddyHomeUserInfoResult()
 	{
-		this.PacketID = 5025;
+		this.PacketID = (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)
@@ -83,7 +83,7 @@ public class PKT_GetBuddyHomeUserInfoResult : cPacket
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_GetBuddyHomeUserInfoResult pkt = (PKT_GetBuddyHomeUserInfoResult)cPacketManager.Instance.Allocate(5025);
+		PKT_GetBuddyHomeUserInfoResult pkt = (PKT_GetBuddyHomeUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
 
 		cPacket.ActionEventPanel(pkt.PacketID, "OnGetBuddyHomeUserInfo");
 		return 0;	

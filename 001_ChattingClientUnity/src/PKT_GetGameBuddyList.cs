@@ -2,8 +2,8 @@ public class PKT_GetGameBuddyList : cPacket {
   
 	public PKT_GetGameBuddyList()
 	{
-		this.PacketID = 5018;
-		this.ResultPacketID = 5019;
+		this.PacketID = (uint)ePacketID.PKT_GetGameBuddyList;
+		this.ResultPacketID = (uint)ePacketID.PKT_GetGameBuddyListResult;
 		this.PacketUrl = "buddy/getgamebuddylist";
 		// IsSendRank starts false and is not sent by this message.
 		IsSendRank = false;

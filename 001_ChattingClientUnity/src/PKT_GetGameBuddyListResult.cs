@@ -15,7 +15,7 @@ public class PKT_GetGameBuddyListResult : cPacket {
 
 	public PKT_GetGameBuddyListResult()
 	{
-		this.PacketID = 5019;
+		this.PacketID = (uint)ePacketID.PKT_GetGameBuddyListResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)

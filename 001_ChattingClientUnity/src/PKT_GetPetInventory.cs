@@ -8,8 +8,8 @@ public class PKT_GetPetInventory : cPacket
 	
 	public PKT_GetPetInventory()
 	{
-		this.PacketID = 5026;
-		this.ResultPacketID = 5027;
+		this.PacketID = (uint)ePacketID.PKT_GetPetInventory;
+		this.ResultPacketID = (uint)ePacketID.PKT_GetPetInventoryResult;
 		this.PacketUrl = "pet/getpetinventory";
 	}
 	

@@ -11,7 +11,7 @@ public class PKT_GetPetInventoryResult : cPacket
 
 	public PKT_GetPetInventoryResult()
 	{
-		this.PacketID = 5027;
+		this.PacketID = (uint)ePacketID.PKT_GetPetInventoryResult;
 	}
 
 	public override void PROTOClear()
@@ -51,7 +51,7 @@ public class PKT_GetPetInventoryResult : cPacket
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_GetPetInventoryResult pkt = (PKT_GetPetInventoryResult)cPacketManager.Instance.Allocate(5027);
+		PKT_GetPetInventoryResult pkt = (PKT_GetPetInventoryResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetInventoryResult);
 		
 		cPacket.ActionEventPanel(pkt.PacketID, "OnGetPetInventoryResult");
 		return 0;	

@@ -12,8 +12,8 @@ public class PKT_GetRandBuddy : cPacket
 
 	public PKT_GetRandBuddy()
 	{
-		this.PacketID = 5006;
-		this.ResultPacketID = 5007;
+		this.PacketID = (uint)ePacketID.PKT_GetRandBuddy;
+		this.ResultPacketID = (uint)ePacketID.PKT_GetRandBuddyResult;
 		this.PacketUrl = "buddy/getrandbuddy";
 	}
 

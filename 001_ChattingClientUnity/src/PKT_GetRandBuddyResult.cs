@@ -9,7 +9,7 @@ public class PKT_GetRandBuddyResult : cPacket
 
 	public PKT_GetRandBuddyResult()
 	{
-		this.PacketID = 5007;
+		this.PacketID = (uint)ePacketID.PKT_GetRandBuddyResult;
 	}
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)

@@ -2,8 +2,8 @@ public class PKT_GetRequestBuddyList : cPacket
 {
 	public PKT_GetRequestBuddyList()
 	{
-		this.PacketID = 5022;
-		this.ResultPacketID = 5023;
+		this.PacketID = (uint)ePacketID.PKT_GetRequestBuddyList;
+		this.ResultPacketID = (uint)ePacketID.PKT_GetRequestBuddyListResult;
 		this.PacketUrl = "buddy/getrequestbuddylist";
 	}
 
