@@ -27,7 +27,7 @@ public class PKT_GetRequestBuddyListResult : cPacket
 
 	public PKT_GetRequestBuddyListResult()
 	{
-		this.PacketID = 5023;
+		this.PacketID = (uint)ePacketID.PKT_GetRequestBuddyListResult;
 	}
 
 	public override void PROTOClear()
@@ -84,7 +84,7 @@ public class PKT_GetRequestBuddyListResult : cPacket
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_GetRequestBuddyListResult pkt = (PKT_GetRequestBuddyListResult)cPacketManager.Instance.Allocate(5023);
+		PKT_GetRequestBuddyListResult pkt = (PKT_GetRequestBuddyListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRequestBuddyListResult);
 
 		cPacket.ActionEventPanel(pkt.PacketID, "OnGetRequestBuddyListResult");
 		return 0;	

@@ -9,9 +9,9 @@ public class PKT_GetSeizerGuildTotalRanking : cPacket
 
 	public PKT_GetSeizerGuildTotalRanking()
 	{
-		PacketID = 6221;
+		PacketID = (uint)ePacketID.PKT_GetSeizerGuildTotalRanking;
 
-		ResultPacketID = 6222;
+		ResultPacketID = (uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult;
 		PacketUrl = "seizer/getseizerguildtotalranking";		
 
 		// Starts false on each new instance; callers set it to mark that the rank request went

@@ -15,7 +15,7 @@ public class PKT_GetSeizerGuildTotalRankingResult : cPacket
 	private byte m_ResultCode;
 	private Proto_GetSeizerGuildTotalRankingResult m_payload = new Proto_GetSeizerGuildTotalRankingResult();
 
-	public PKT_GetSeizerGuildTotalRankingResult() { PacketID = 6222; }
+	public PKT_GetSeizerGuildTotalRankingResult() { PacketID = (uint)ePacketID.PKT_GetSeizerGuildTotalRankingResult; }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }
 	
 	/// <summary>

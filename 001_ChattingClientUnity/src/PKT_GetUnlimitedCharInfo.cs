@@ -10,8 +10,8 @@ public class PKT_GetUnlimitedCharInfo : cPacket
 
 	public PKT_GetUnlimitedCharInfo()
 	{
-		PacketID = 6160;
-		ResultPacketID = 6161;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedCharInfo;
+		ResultPacketID = (uint)ePacketID.PKT_GetUnlimitedCharInfoResult;
 		PacketUrl = "unlimited/getunlimitedcharinfo";
 	}
 
@@ -64,7 +64,7 @@ public class PKT_GetUnlimitedCharInfoResult : cPacket
 
 	public PKT_GetUnlimitedCharInfoResult()
 	{
-		PacketID = 6161;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedCharInfoResult;
 	}
 
 	public override void HTTPMarshall(ref JSONObject jObject)

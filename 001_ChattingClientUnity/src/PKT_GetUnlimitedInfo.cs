@@ -9,8 +9,8 @@ public class PKT_GetUnlimitedInfo : cPacket
 {
 	public PKT_GetUnlimitedInfo()
 	{
-		PacketID = 6152;
-		ResultPacketID = 6153;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedInfo;
+		ResultPacketID = (uint)ePacketID.PKT_GetUnlimitedInfoResult;
 		PacketUrl = "unlimited/getunlimitedinfo";
 	}
 
@@ -65,7 +65,7 @@ public class PKT_GetUnlimitedInfoResult : cPacket
 
 	public PKT_GetUnlimitedInfoResult()
 	{
-		PacketID = 6153;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedInfoResult;
 	}
 
 	public override void PROTOClear()

@@ -10,8 +10,8 @@ public class PKT_GetUnlimitedTotalRanking : cPacket
 
 	public PKT_GetUnlimitedTotalRanking()
 	{
-		PacketID = 6154;
-		ResultPacketID = 6155;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedTotalRanking;
+		ResultPacketID = (uint)ePacketID.PKT_GetUnlimitedTotalRankingResult;
 		PacketUrl = "unlimited/getunlimitedtotalranking";
 	}
 
@@ -46,7 +46,7 @@ public class PKT_GetUnlimitedTotalRankingResult : cPacket
 
 	public PKT_GetUnlimitedTotalRankingResult()
 	{
-		PacketID = 6155;
+		PacketID = (uint)ePacketID.PKT_GetUnlimitedTotalRankingResult;
 	}
 
 	public override void PROTOClear()

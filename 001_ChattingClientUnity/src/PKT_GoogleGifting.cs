@@ -15,9 +15,9 @@ public class PKT_GoogleGifting : cPacket
 	/// </summary>
 	void Awake()
 	{
-        PacketID = 3808;
+        PacketID = (uint)ePacketID.PKT_Google_Take_Gift;
 
-		ResultPacketID = 3809;
+		ResultPacketID = (uint)ePacketID.PKT_Google_Take_GiftResult;
 		PacketUrl   = "takegooglegift";
 	}
 			

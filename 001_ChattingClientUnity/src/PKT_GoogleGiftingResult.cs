@@ -22,7 +22,7 @@ public class PKT_GoogleGiftingResult : cPacket
     /// </summary>
     void Awake()
     {
-        PacketID = 3809;
+        PacketID = (uint)ePacketID.PKT_Google_Take_GiftResult;
     }
 
     public override void PROTOClear() 
@@ -43,7 +43,7 @@ public class PKT_GoogleGiftingResult : cPacket
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
         // The ID 3809 is hardcoded here instead of read from packet.PacketID.
-        ActionEventPanel(3809, "OnPacketGiftRecieved");
+        ActionEventPanel((uint)ePacketID.PKT_Google_Take_GiftResult, "OnPacketGiftRecieved");
 
         return 0;
     }

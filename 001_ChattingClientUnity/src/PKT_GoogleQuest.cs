@@ -23,9 +23,9 @@ public class PKT_GoogleQuest : cPacket
 	/// </summary>
 	void Awake()
 	{
-        PacketID = 3810;
+        PacketID = (uint)ePacketID.PKT_Google_Take_QuestReward;
 
-		ResultPacketID = 3811;
+		ResultPacketID = (uint)ePacketID.PKT_Google_Take_QuestRewardResult;
 		PacketUrl   = "takegooglequestreward";
 	}
 			

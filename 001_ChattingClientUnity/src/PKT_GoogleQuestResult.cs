@@ -19,7 +19,7 @@ public class PKT_GoogleQuestResult : cPacket
 
     void Awake()
     {
-        PacketID = 3811;
+        PacketID = (uint)ePacketID.PKT_Google_Take_QuestRewardResult;
     }
 
     public override void PROTOClear() 
@@ -44,7 +44,7 @@ public class PKT_GoogleQuestResult : cPacket
     /// </summary>
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {        
-        ActionEventPanel(3811, "OnPacketGoogleQuestRewardRecieved");
+        ActionEventPanel((uint)ePacketID.PKT_Google_Take_QuestRewardResult, "OnPacketGoogleQuestRewardRecieved");
 
         return 0;
     }

@@ -13,8 +13,8 @@ public class PKT_InviteKao : cPacket
 	
 	public PKT_InviteKao()
 	{
-		this.PacketID = 3902;
-		this.ResultPacketID = 3903;
+		this.PacketID = (uint)ePacketID.PKT_InviteKao;
+		this.ResultPacketID = (uint)ePacketID.PKT_InviteKaoResult;
 		this.PacketUrl = "buddy/invitekao";
 	}
 	

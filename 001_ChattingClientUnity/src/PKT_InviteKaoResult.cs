@@ -26,7 +26,7 @@ public class PKT_InviteKaoResult : cPacket
 
 	public PKT_InviteKaoResult()
 	{
-		this.PacketID = 3903;
+		this.PacketID = (uint)ePacketID.PKT_InviteKaoResult;
 	}
 
 	public static int HTTPHandle(cPacket packet, string jsonpacket)

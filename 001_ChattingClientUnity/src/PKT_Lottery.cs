@@ -8,8 +8,8 @@ public class PKT_Lottery : cPacket
 
     public PKT_Lottery()
     {
-        this.PacketID = 3500;
-        this.ResultPacketID = 3501;
+        this.PacketID = (uint)ePacketID.PKT_Lottery;
+        this.ResultPacketID = (uint)ePacketID.PKT_LotteryResult;
         this.PacketUrl = "item/lottery";
     }
 

@@ -36,7 +36,7 @@ public class PKT_LotteryResult : cPacket
 
     public PKT_LotteryResult()
     {
-        this.PacketID = 3501;
+        this.PacketID = (uint)ePacketID.PKT_LotteryResult;
     }
 
     public override void PROTOClear()

@@ -8,8 +8,8 @@ public class PKT_MercenaryReset : cPacket
 
 	public PKT_MercenaryReset()
 	{
-		this.PacketID = 3904;
-		this.ResultPacketID = 3905;
+		this.PacketID = (uint)ePacketID.PKT_MercenaryReset;
+		this.ResultPacketID = (uint)ePacketID.PKT_MercenaryResetResult;
 		this.PacketUrl = "buddy/mercenaryreset";
 	}
 
