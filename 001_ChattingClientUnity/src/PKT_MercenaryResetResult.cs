@@ -21,7 +21,7 @@ public class PKT_MercenaryResetResult : cPacket
 
 	public PKT_MercenaryResetResult()
 	{
-		this.PacketID = 3905;
+		this.PacketID = (uint)ePacketID.PKT_MercenaryResetResult;
 	}
 
 	public override void PROTOClear()

@@ -11,8 +11,8 @@ public class PKT_PetAwaken : cPacket
 
     public PKT_PetAwaken()
     {
-        this.PacketID = 3512;
-        this.ResultPacketID = 3513;
+        this.PacketID = (uint)ePacketID.PKT_PetAwaken;
+        this.ResultPacketID = (uint)ePacketID.PKT_PetAwakenResult;
         this.PacketUrl = "pet/petawaken";
     }
     void Clear()

@@ -27,7 +27,7 @@ public class PKT_PetAwakenResult : cPacket
 
     public PKT_PetAwakenResult()
     {
-        this.PacketID         = 3513;
+        this.PacketID         = (uint)ePacketID.PKT_PetAwakenResult;
         this.m_MarbleLogID    = e_MarbleLog.PetAwaken;
     }
     public override  void PROTOClear()

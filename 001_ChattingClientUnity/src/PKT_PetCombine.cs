@@ -14,8 +14,8 @@ public class PKT_PetCombine : cPacket
 
     public PKT_PetCombine()
     {
-        this.PacketID = 3510;
-        this.ResultPacketID = 3511;
+        this.PacketID = (uint)ePacketID.PKT_PetCombine;
+        this.ResultPacketID = (uint)ePacketID.PKT_PetCombineResult;
         this.PacketUrl = "pet/petcombine";
     }
 

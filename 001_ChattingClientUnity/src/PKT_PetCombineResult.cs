@@ -37,7 +37,7 @@ public class PKT_PetCombineResult : cPacket
 
     public PKT_PetCombineResult()
     {
-        this.PacketID = 3511;
+        this.PacketID = (uint)ePacketID.PKT_PetCombineResult;
     }
     public override void PROTOClear()
     {

@@ -12,8 +12,8 @@ public class PKT_PetDelete : cPacket
 
     public PKT_PetDelete()
     {
-        this.PacketID = 3502;
-        this.ResultPacketID = 3503;
+        this.PacketID = (uint)ePacketID.PKT_PetDelete;
+        this.ResultPacketID = (uint)ePacketID.PKT_PetDeleteResult;
         this.PacketUrl = "pet/petdelete";
     }
 

@@ -42,7 +42,7 @@ public class PKT_PetDeleteResult : cPacket
 
     public PKT_PetDeleteResult()
     {
-        this.PacketID      = 3503;
+        this.PacketID      = (uint)ePacketID.PKT_PetDeleteResult;
         this.m_MarbleLogID = e_MarbleLog.PetSell;
     }
 

@@ -14,8 +14,8 @@ public class PKT_PetEnchant : cPacket
 
     public PKT_PetEnchant()
     {
-        this.PacketID           = 3508;
-        this.ResultPacketID     = 3509;
+        this.PacketID           = (uint)ePacketID.PKT_PetEnchant;
+        this.ResultPacketID     = (uint)ePacketID.PKT_PetEnchantResult;
         this.PacketUrl          = "pet/petenchant";
     }
 

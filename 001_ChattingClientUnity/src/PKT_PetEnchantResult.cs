@@ -39,7 +39,7 @@ public class PKT_PetEnchantResult : cPacket
 
     public PKT_PetEnchantResult()
     {
-        this.PacketID           = 3509;
+        this.PacketID           = (uint)ePacketID.PKT_PetEnchantResult;
         this.m_MarbleLogID      = e_MarbleLog.PetEnchant;
 
     }

@@ -14,8 +14,8 @@ public class PKT_PetEquip : cPacket
 
     public PKT_PetEquip()
     {
-        this.PacketID = 3504;
-        this.ResultPacketID = 3505;
+        this.PacketID = (uint)ePacketID.PKT_PetEquip;
+        this.ResultPacketID = (uint)ePacketID.PKT_PetEquipResult;
         this.PacketUrl = "pet/petequip";
     }
 

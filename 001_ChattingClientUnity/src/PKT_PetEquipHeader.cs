@@ -12,8 +12,8 @@ public class PKT_PetEquipHeader : cPacket
 
     public PKT_PetEquipHeader()
     {
-        this.PacketID = 3514;
-        this.ResultPacketID = 3515;
+        this.PacketID = (uint)ePacketID.PKT_PetEquipHeader;
+        this.ResultPacketID = (uint)ePacketID.PKT_PetEquipHeaderResult;
         this.PacketUrl = "pet/petequipheader";
     }
 

@@ -23,7 +23,7 @@ public class PKT_PetEquipHeaderResult : cPacket
 
     public PKT_PetEquipHeaderResult()
     {
-        this.PacketID = 3515;
+        this.PacketID = (uint)ePacketID.PKT_PetEquipHeaderResult;
     }
 
     public override void PROTOClear()

@@ -13,8 +13,8 @@ public class PKT_RefreshRandBuddy : cPacket
     /// </summary>
     public PKT_RefreshRandBuddy()
     {
-        PacketID = 5008;
-        ResultPacketID = 5009;
+        PacketID = (uint)ePacketID.PKT_RefreshRandBuddy;
+        ResultPacketID = (uint)ePacketID.PKT_RefreshRandBuddyResult;
         PacketUrl = "buddy/refreshrandbuddy";
     }
 

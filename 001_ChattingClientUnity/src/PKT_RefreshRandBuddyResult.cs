@@ -20,7 +20,7 @@ public class PKT_RefreshRandBuddyResult : cPacket
 
     public PKT_RefreshRandBuddyResult()
     {
-        PacketID = 5009;
+        PacketID = (uint)ePacketID.PKT_RefreshRandBuddyResult;
     }
 
     public void Clear()

@@ -14,8 +14,8 @@ public class PKT_RemoveBuddy : cPacket
 
     public PKT_RemoveBuddy()
     {
-        PacketID = 5010;
-        ResultPacketID = 5011;
+        PacketID = (uint)ePacketID.PKT_RemoveBuddy;
+        ResultPacketID = (uint)ePacketID.PKT_RemoveBuddyResult;
         PacketUrl = "buddy/removebuddy";
     }
 
