@@ -20,7 +20,7 @@ public class PKT_RemoveBuddyResult : cPacket
 
     public PKT_RemoveBuddyResult()
     {
-        PacketID = 5011;
+        PacketID = (uint)ePacketID.PKT_RemoveBuddyResult;
     }
 
     public static int HTTPHandle(cPacket packet, string jsonpacket)
@@ -31,7 +31,7 @@ public class PKT_RemoveBuddyResult : cPacket
         // The request is fetched again by its ID, 5010, to learn which user was removed. This
         // assumes the manager hands back the same instance that was sent.
         PKT_RemoveBuddy reqpkt;
-        reqpkt = cPacketManager.Instance.Allocate(5010) as PKT_RemoveBuddy;
+        reqpkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RemoveBuddy) as PKT_RemoveBuddy;
 
         // The local buddy list changes only on SUCCESS. On any failure code the list stays as it
         // was.

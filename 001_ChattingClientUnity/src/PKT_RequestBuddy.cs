@@ -12,8 +12,8 @@ public class PKT_RequestBuddy : cPacket
     public PKT_RequestBuddy()
     {
         // The request goes out as 5020 and the reply arrives as 5021.
-        PacketID = 5020;
-        ResultPacketID = 5021;
+        PacketID = (uint)ePacketID.PKT_RequestBuddy;
+        ResultPacketID = (uint)ePacketID.PKT_RequestBuddyResult;
         PacketUrl = "buddy/requestbuddy";
     }
 

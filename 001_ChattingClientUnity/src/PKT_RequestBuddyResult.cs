@@ -21,7 +21,7 @@ public class PKT_RequestBuddyResult : cPacket
 
     public PKT_RequestBuddyResult()
     {
-        PacketID = 5021;
+        PacketID = (uint)ePacketID.PKT_RequestBuddyResult;
     }
 
 
@@ -43,7 +43,7 @@ public class PKT_RequestBuddyResult : cPacket
     public static int HTTPHandle(cPacket packet, string jsonpacket)
     {
         /* 자료구조 설정 */
-        PKT_RequestBuddyResult rcvpkt = (PKT_RequestBuddyResult)(cPacketManager.Instance.Allocate(5021));
+        PKT_RequestBuddyResult rcvpkt = (PKT_RequestBuddyResult)(cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddyResult));
 
         // The panel is notified for every result code, so the result must be checked by the UI.
         ActionEventPanel(rcvpkt.PacketID, "OnRequestBuddyResult");

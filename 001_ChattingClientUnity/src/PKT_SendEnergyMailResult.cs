@@ -72,7 +72,7 @@ public class PKT_SendEnergyMailResult : cPacket {
 
         // Takes the wallet from the pooled user info result before notifications are applied, so
         // SetReward can work out the difference.
-        PKT_GetUserInfoResult GetUserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+        PKT_GetUserInfoResult GetUserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         m_OldWallet.Gem = GetUserInfo.Gem;
         m_OldWallet.Gold = GetUserInfo.Gold;
         m_OldWallet.Heart = GetUserInfo.Heart;

@@ -10,8 +10,8 @@ public class PKT_StartRankBattleSeizer : cPacket
 
 	public PKT_StartRankBattleSeizer() 
 	{ 
-		PacketID = 6209; 
-		ResultPacketID = 6210;
+		PacketID = (uint)ePacketID.PKT_StartRankBattleSeizer; 
+		ResultPacketID = (uint)ePacketID.PKT_StartRankBattleSeizerResult;
 		PacketUrl = "seizer/startrankbattleseizer";
 	}
 

@@ -21,7 +21,7 @@ public class PKT_StartRankBattleSeizerResult : cPacket
 	private byte m_ResultCode;
 	private Proto_StartRankBattleSeizerResult m_payload = new Proto_StartRankBattleSeizerResult();
 
-	public PKT_StartRankBattleSeizerResult() { PacketID = 6210; }
+	public PKT_StartRankBattleSeizerResult() { PacketID = (uint)ePacketID.PKT_StartRankBattleSeizerResult; }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }
 	public long Token { get { return m_payload.token; } }
 

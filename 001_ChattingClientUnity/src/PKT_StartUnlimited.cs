@@ -11,8 +11,8 @@ public class PKT_StartUnlimited : cPacket
 
 	public PKT_StartUnlimited()
 	{
-		PacketID = 6158;
-		ResultPacketID = 6159;
+		PacketID = (uint)ePacketID.PKT_StartUnlimited;
+		ResultPacketID = (uint)ePacketID.PKT_StartUnlimitedResult;
 		PacketUrl = "unlimited/startunlimited";
 	}
 
@@ -63,7 +63,7 @@ public class PKT_StartUnlimitedResult : cPacket
 
 	public PKT_StartUnlimitedResult()
 	{
-		PacketID = 6159;
+		PacketID = (uint)ePacketID.PKT_StartUnlimitedResult;
 		m_MarbleLogID = e_MarbleLog.GameStart;
 	}
 
@@ -111,7 +111,7 @@ public class PKT_StartUnlimitedResult : cPacket
 	/// </summary>
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
-		PKT_StartUnlimitedResult result = cPacketManager.Instance.Allocate(6159) as PKT_StartUnlimitedResult;
+		PKT_StartUnlimitedResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartUnlimitedResult) as PKT_StartUnlimitedResult;
 		if (result.m_ResultCode != 0)
 		{
 			if (result.m_ResultCode == 2)

@@ -15,8 +15,8 @@ class PKT_UserConfirmForBuddy : cPacket
 	/// </summary>
 	public PKT_UserConfirmForBuddy()
 	{
-		PacketID = 5000;
-        ResultPacketID = 5001;
+		PacketID = (uint)ePacketID.PKT_UserConfirmForBuddy;
+        ResultPacketID = (uint)ePacketID.PKT_UserConfirmForBuddyResult;
 		PacketUrl = "session/start";
 	}
 				

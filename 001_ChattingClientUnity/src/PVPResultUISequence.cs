@@ -50,13 +50,13 @@ public class PVPResultUISequence : GameSeqence
 		}
 		// Returns early when no packet manager exists, so none of these handlers are registered in
 		// that case.
-		cPacket.AddEventPanel(3205u, base.gameObject);
-		base.AddPacketAction(3204u, 3205u);
-		base.AddPacketAction(3200u, 3201u);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_StartPvpExResult, base.gameObject);
+		base.AddPacketAction((uint)ePacketID.PKT_StartPvpEx, (uint)ePacketID.PKT_StartPvpExResult);
+		base.AddPacketAction((uint)ePacketID.PKT_GetPvpBattleList, (uint)ePacketID.PKT_GetPvpBattleListResult);
 		// 3207 has its own handler so a successful clear opens the continue prompt instead of the
 		// default packet action.
-		cPacketManager.Instance.AddHandler(3207u, new HTTPPacketExecute(this.PvpStartInfoClearResult));
-		base.AddPacketAction(3206u, 3207u);
+		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PvpStartInfoClearResult, new HTTPPacketExecute(this.PvpStartInfoClearResult));
+		base.AddPacketAction((uint)ePacketID.PKT_PvpStartInfoClear, (uint)ePacketID.PKT_PvpStartInfoClearResult);
 	}
 
 	private IEnumerator OnActivateWindow()
@@ -171,7 +171,7 @@ public class PVPResultUISequence : GameSeqence
 
 	private void StartPvpExResult()
 	{
-		PKT_StartPvpExResult pKT_StartPvpExResult = cPacketManager.Instance.Allocate(3205u) as PKT_StartPvpExResult;
+		PKT_StartPvpExResult pKT_StartPvpExResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPvpExResult) as PKT_StartPvpExResult;
 		if (pKT_StartPvpExResult.ResultCode != 0)
 		{
 			// Result codes 3 and 5 restart the game once the message is dismissed; other nonzero

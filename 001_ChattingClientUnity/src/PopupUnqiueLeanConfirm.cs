@@ -89,8 +89,8 @@ public class PopupUnqiueLeanConfirm : ModalPanel
 	{
 		m_uniqueadmin = _uniqueadmin;
 
-		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(6253u);
-		PKT_EnchantUniqueItem ReqPacket = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate(6252u);
+		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
+		PKT_EnchantUniqueItem ReqPacket = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItem);
 
 		m_BeforeSlot.SetUI(ResultPacket.OldSlotList[ResultPacket.SlotNumber]);
 		m_AfterSlot.SetUI(ReqPacket.MaterialItemIndex);
@@ -114,7 +114,7 @@ public class PopupUnqiueLeanConfirm : ModalPanel
 
 		m_uniqueadmin.uniqueMaterialLeanPopup.ResultUI();
 
-		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(6253u);
+		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
 		ResultPacket.isExchangeConfirm = false;
 	}
 
@@ -125,7 +125,7 @@ public class PopupUnqiueLeanConfirm : ModalPanel
 	{
 		((WindowManager.Instance.Modalbase)).SendMessage("OnCancel");
 
-		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(6253u);
+		PKT_EnchantUniqueItemResult ResultPacket = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
 		ResultPacket.isExchangeConfirm = true;
 
 		cLinkManager.Instance.SendEnchantUniqueItemComplete();
@@ -137,8 +137,8 @@ public class PopupUnqiueLeanConfirm : ModalPanel
 	/// </summary>
 	public void SendLogKeepSlot()
 	{
-		PKT_EnchantUniqueItem send = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate(6252u);
-		PKT_EnchantUniqueItemResult recv = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate(6253u);
+		PKT_EnchantUniqueItem send = (PKT_EnchantUniqueItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItem);
+		PKT_EnchantUniqueItemResult recv = (PKT_EnchantUniqueItemResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantUniqueItemResult);
 
 		if (recv.ResultCode != 0)
 			return;

@@ -46,9 +46,9 @@ public class PvpBattleInfoSequence : GameSeqence
     {
         // Both packets are read as already received; the opponent's name, snapshot and streak come
         // from the battle list, the pets from the start reply.
-        PKT_GetPvpBattleListResult store = (PKT_GetPvpBattleListResult)cPacketManager.Instance.Allocate(3201u);
+        PKT_GetPvpBattleListResult store = (PKT_GetPvpBattleListResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPvpBattleListResult);
 
-        PKT_StartPvpExResult battleStart = (PKT_StartPvpExResult)cPacketManager.Instance.Allocate(3205u);
+        PKT_StartPvpExResult battleStart = (PKT_StartPvpExResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPvpExResult);
         PvpInfo opponentInfo = battleStart.Opponent;
 
         // The opponent always gets medal 0 and a hidden streak, since sethero is false. Only two

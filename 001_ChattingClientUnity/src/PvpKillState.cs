@@ -355,7 +355,7 @@ public class PvpKillState : GameState
 	{
 		// The opponent comes from the cached StartPvpEx result; the hero uses E1, pets E2 and E3,
 		// and null pets are skipped.
-		PKT_StartPvpExResult pvpScr = (PKT_StartPvpExResult)cPacketManager.Instance.Allocate(3205u);
+		PKT_StartPvpExResult pvpScr = (PKT_StartPvpExResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPvpExResult);
 		
 		GameObject position = null;
 		

@@ -17,8 +17,8 @@ public class PvpWinContinueSequence : GameSeqence
 
         // The handler is registered only when in game. AddPacketAction ties request 3206 to reply
         // 3207.
-        cPacketManager.Instance.AddHandler(3207u, PvpStartInfoClearResult);
-        AddPacketAction(3206u, 3207u);
+        cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_PvpStartInfoClearResult, PvpStartInfoClearResult);
+        AddPacketAction((uint)ePacketID.PKT_PvpStartInfoClear, (uint)ePacketID.PKT_PvpStartInfoClearResult);
     }
 
     private void OnActivateWindow()

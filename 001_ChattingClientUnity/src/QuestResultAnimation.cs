@@ -162,7 +162,7 @@ public class QuestResultAnimation : MonoBehaviour
     public void InitSetUI(AnimationType type)
     {
         // Reads the quest-finish reply already received.
-        PKT_FinishQuestResult data = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>(3103u);
+        PKT_FinishQuestResult data = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)ePacketID.PKT_FinishQuestResult);
 
         m_TouchLabel.text = Table<InGameMessageTable, GameMessage>.GetProperty("TOUCH_WINDOWS_CLOSE").text;
 

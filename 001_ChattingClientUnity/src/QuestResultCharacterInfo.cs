@@ -310,7 +310,7 @@ public class QuestResultCharacterInfo : MonoBehaviour
     /// </summary>
     void ChangeBoard()
     {
-        PKT_StartQuestResult data = cPacketManager.Instance.Allocate(3101u) as PKT_StartQuestResult;
+        PKT_StartQuestResult data = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult) as PKT_StartQuestResult;
 
         ulong damagemax = 0;
         foreach (QuestFinishPreInfo s in data.CurInfos)
