@@ -303,7 +303,7 @@ public class RepeatQuestManager : SingletonMonoBehaviour<RepeatQuestManager>
 
         // This looks up the finish-quest result packet by its id and reads the last quest's
         // outcome; any nonzero code or uncleared quest stops the mode.
-        PKT_FinishQuestResult result = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>(3103u);
+        PKT_FinishQuestResult result = cPacketManager.Instance.Allocate<PKT_FinishQuestResult>((uint)ePacketID.PKT_FinishQuestResult);
         
         if (result.ResultCode == 0 && result.IsQuestClear == true)
         {

@@ -36,7 +36,7 @@ public class SeizerFightState : GameState
 
 	public override void ActionBackButton()
 	{
-		PKT_FindPlunderSeizer plunderSeizer = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>(6189u);
+		PKT_FindPlunderSeizer plunderSeizer = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizer>((uint)ePacketID.PKT_FindPlunderSeizer);
 		// Back only works when the plunder request packet carries a revenge user uid; otherwise
 		// the button does nothing.
 		if (plunderSeizer.RevengeUserUid != 0L)

@@ -65,7 +65,7 @@ public class SeizerGuildMissionReadyInfo : InfiniteObjectInfo {
 			m_SupportText.text = prop.Name;
 		}
 		
-		PKT_GetUserInfoResult getUser = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+		PKT_GetUserInfoResult getUser = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		m_LeftTime = getUser.GetUpdateFriendUseTime(m_GuildMemberInfo.UserUid);
 		// A non-zero remaining time locks the row and shows a countdown; SetBtnText is then
 		// ignored until the countdown ends.

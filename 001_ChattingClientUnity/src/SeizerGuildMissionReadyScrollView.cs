@@ -71,7 +71,7 @@ public class SeizerGuildMissionReadyScrollView : InfiniteScrollViewMono<SeizerGu
 		m_GuildMemberList.Sort(
 			delegate(GuildMemberInfo x, GuildMemberInfo y) 
 			{ 
-				PKT_GetUserInfoResult getUser = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003);
+				PKT_GetUserInfoResult getUser = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 				float x_useTime = getUser.GetUpdateFriendUseTime(x.UserUid); 
 				float y_useTime = getUser.GetUpdateFriendUseTime(y.UserUid); 
 				

@@ -47,7 +47,7 @@ public class SeizerGuildMissionReadySequence : GameSeqence
 		{
 			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, this.gameObject);
 
-			AddPacketAction(3514u, (uint)ePacketID.PKT_PetEquipHeaderResult);
+			AddPacketAction((uint)ePacketID.PKT_PetEquipHeader, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
 	}
 

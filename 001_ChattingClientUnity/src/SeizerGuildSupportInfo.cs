@@ -19,7 +19,7 @@ public class SeizerGuildSupportInfo : InfiniteObjectInfo {
 	
 	public void Init(net.fenreto.dreamc.proto.GuildSeizerTowerDonate donInfo) {
 		
-		PKT_GetGuildMemberListResult GuildMember = cPacketManager.Instance.Allocate(5523) as PKT_GetGuildMemberListResult;
+		PKT_GetGuildMemberListResult GuildMember = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		
 		// Rows whose donor is not in the guild member list are left with whatever they showed
 		// before.

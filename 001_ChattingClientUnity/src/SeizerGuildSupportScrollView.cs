@@ -34,7 +34,7 @@ public class SeizerGuildSupportScrollView : InfiniteScrollViewMono<SeizerGuildSu
 		PKT_GetSeizerInfoResult pack = cPacketManager.Instance.GetSeizerInfoResult();
 		
 		PKT_GetGuildMemberListResult guild = 
-			cPacketManager.Instance.Allocate(5523) as PKT_GetGuildMemberListResult;
+			cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 		
 		long myUid = cPacketManager.Instance.GetUserInfoResult().UID;
 		

@@ -28,7 +28,7 @@ public class SeizerGuildSupportSequence : GameSeqence
 		// The handler is added on every activation; repeated opens register it again.
 		cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_SendGuildSeizerTowerDonateResult, RecvSendGuildSeizerTowerDonateResult);
 		
-		AddPacketAction(6217u, (uint)ePacketID.PKT_SendGuildSeizerTowerDonateResult);
+		AddPacketAction((uint)ePacketID.PKT_SendGuildSeizerTowerDonate, (uint)ePacketID.PKT_SendGuildSeizerTowerDonateResult);
 	}
 
 	public void Init()

@@ -10,7 +10,7 @@ public class SeizerGuildSupportedInfo : InfiniteObjectInfo
 
 	public void Init(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember info)
 	{
-		PKT_GetGuildMemberListResult GuildMember = cPacketManager.Instance.Allocate(5523) as PKT_GetGuildMemberListResult;
+		PKT_GetGuildMemberListResult GuildMember = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetGuildMemberListResult) as PKT_GetGuildMemberListResult;
 
 		GuildMemberInfo Member = GuildMember.GuildMemberList.Find(x => x.UserUid == info.donateUserId);
 

@@ -132,7 +132,7 @@ public class SeizerModeState : QuestPlayState
 		}
 		else if (MODE == SEIZER_MODE.PLUNDER && NonePropertyTable<SeizerSettingTable>.Instacne.Plunder_SelectCard == 1 && !SingletonMonoBehaviour<SeizerManager>.Instance.IsSelectCard && SingletonMonoBehaviour<SeizerManager>.Instance.TotalSelectCard != 1)
 		{
-			PKT_FindPlunderSeizerResult plunderresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190u);
+			PKT_FindPlunderSeizerResult plunderresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 			if (plunderresult.PlunderTowerPetList.Count > 0)
 			{
 				IngamePlay.Instance.GotoSeizerCardState();
@@ -248,8 +248,8 @@ public class SeizerModeState : QuestPlayState
 	{
 		if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerPlunder))
 		{
-			PKT_FinishPlunderSeizer request = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(6191u);
-			PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190u);
+			PKT_FinishPlunderSeizer request = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+			PKT_FindPlunderSeizerResult result = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 			int petcount = result.PlunderTowerPetList.Count;
 			if (petcount == 0)
 			{

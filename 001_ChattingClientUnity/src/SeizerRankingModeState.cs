@@ -182,7 +182,7 @@ public class SeizerRankingModeState : PetBattlePlayState
 	protected override void InitOtherTeam()
 	{
 		// The opponent's data is read from the cached 6208 find-battle result packet.
-		PKT_FindRankBattleSeizerResult pkt			= cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>(6208u);
+		PKT_FindRankBattleSeizerResult pkt			= cPacketManager.Instance.Allocate<PKT_FindRankBattleSeizerResult>((uint)ePacketID.PKT_FindRankBattleSeizerResult);
 		m_OtherTeamLeader										= pkt.BattleCharacterInfo.UserUID;
 		OtherPetDic.Clear();
 		

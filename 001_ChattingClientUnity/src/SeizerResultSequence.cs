@@ -54,7 +54,7 @@ public class SeizerResultSequence : GameSeqence
 
             // Mithril comes from the user info packet, not the wallet notify. Any nonzero change
             // is listed, so a loss shows up as a negative count.
-            PKT_GetUserInfoResult pkt = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+            PKT_GetUserInfoResult pkt = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
             int mith = (int)(pkt.UserInfo2Seizer.MithRil - pkt.UserInfo2Seizer.OldMithRil);
             if (mith != 0)
             {
@@ -108,13 +108,13 @@ public class SeizerResultSequence : GameSeqence
             }
             else if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerRanking) == true)
             {
-                PKT_FinishRankBattleSeizer pkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate(6211u);
+                PKT_FinishRankBattleSeizer pkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishRankBattleSeizer);
                 
                 InitFinishBattle(pkt.IsWin);
             }
             else
             {
-                PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate(6166u);
+                PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
                 
                 // For this battle type, the boss-reward flag decides the win or lose layout and
                 // message.
@@ -161,7 +161,7 @@ public class SeizerResultSequence : GameSeqence
 
         public void InitFinishUnderAttack()
         {
-            PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate(6183u);
+            PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnderAttackSeizer);
 
             if (pkt.IsBossReward == true)
             {
@@ -316,9 +316,9 @@ public class SeizerResultSequence : GameSeqence
                 m_sptStar[i].SetActive(false);
             }
 
-            PKT_FindPlunderSeizerResult findresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190u);
-            PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(6191u);
-            PKT_FinishPlunderSeizerResult getresult = ( PKT_FinishPlunderSeizerResult )cPacketManager.Instance.Allocate(6192u);
+            PKT_FindPlunderSeizerResult findresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
+            PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+            PKT_FinishPlunderSeizerResult getresult = ( PKT_FinishPlunderSeizerResult )cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizerResult);
 
             Dictionary<RESOURCE_TYPE, int> itemlist = GetWalletResource();
             PKT_GetSeizerInfoResult pktsiz = cPacketManager.Instance.GetSeizerInfoResult();
@@ -475,7 +475,7 @@ public class SeizerResultSequence : GameSeqence
                 }
             }
 
-            PKT_FinishPlunderSeizer pktplunder = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(6191u);
+            PKT_FinishPlunderSeizer pktplunder = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
             
             // The bonus panel appears only on a win with at least one bonus line.
             if (pktplunder.IsWin == true)
@@ -606,7 +606,7 @@ public class SeizerResultSequence : GameSeqence
 
             if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerRanking) == true)
             {
-                PKT_FinishRankBattleSeizer pkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate(6211u);
+                PKT_FinishRankBattleSeizer pkt = (PKT_FinishRankBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishRankBattleSeizer);
                 if (pkt.IsWin == true)
                 {
                     // Invoke calls the method by name after 0.1s, so renaming SeizerObjectPlayAni
@@ -625,7 +625,7 @@ public class SeizerResultSequence : GameSeqence
             }
             else if( WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_SeizerUnderAttack) == true)
             {
-                PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate(6183u);
+                PKT_FinishUnderAttackSeizer pkt = (PKT_FinishUnderAttackSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnderAttackSeizer);
                 if (pkt.IsBossReward == true)
                 {
                     Invoke("SeizerObjectPlayAni", 0.1f);
@@ -642,7 +642,7 @@ public class SeizerResultSequence : GameSeqence
             }
             else
             {
-                PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate(6166u);
+                PKT_FinishBattleSeizer pkt = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
                 if (pkt.IsBossReward == true)
                 {
                     Invoke("SeizerObjectPlayAni", 0.1f);
@@ -664,8 +664,8 @@ public class SeizerResultSequence : GameSeqence
 
         else if (m_myState.FinishType == SeizerResultState.FINISH_TYPE.PLUNDER)
         {
-            PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(6191u);
-            PKT_FindPlunderSeizerResult pktfind = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190u);
+            PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+            PKT_FindPlunderSeizerResult pktfind = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
 
             int deadcount = pkt.TowerPetDeadCont;
             int totalcount = pktfind.PlunderTowerPetList.Count;
@@ -727,8 +727,8 @@ public class SeizerResultSequence : GameSeqence
     /// </summary>
     void CreateEffectFinishPlunder()
     {
-        PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate(6191u);
-        PKT_FindPlunderSeizerResult findresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>(6190u);
+        PKT_FinishPlunderSeizer pkt = (PKT_FinishPlunderSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPlunderSeizer);
+        PKT_FindPlunderSeizerResult findresult = cPacketManager.Instance.Allocate<PKT_FindPlunderSeizerResult>((uint)ePacketID.PKT_FindPlunderSeizerResult);
         string ani = string.Empty;
         int deadcount = pkt.TowerPetDeadCont;
         int totalcount = findresult.PlunderTowerPetList.Count;

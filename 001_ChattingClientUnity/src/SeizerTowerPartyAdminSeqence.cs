@@ -85,15 +85,15 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		// screen never receives equip or unequip replies.
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel(3505u, base.gameObject);
-			AddPacketAction(3504u, 3505u);
-			cPacket.AddEventPanel(6169u, base.gameObject);
-			AddPacketAction(6168u, 6169u);
-			AddPacketAction(3516u, 3517u);
-			cPacket.AddEventPanel(3507u, base.gameObject);
-			AddPacketAction(3506u, 3507u);
-			cPacket.AddEventPanel(3515u, base.gameObject);
-			AddPacketAction(3514u, 3515u);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipResult, base.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_PetEquip, (uint)ePacketID.PKT_PetEquipResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_SetSeizerPetResult, base.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_SetSeizerPet, (uint)ePacketID.PKT_SetSeizerPetResult);
+			AddPacketAction((uint)ePacketID.PKT_PetInvenExtension, (uint)ePacketID.PKT_PetInvenExtensionResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetUnEquipResult, base.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_PetUnEquip, (uint)ePacketID.PKT_PetUnEquipResult);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, base.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_PetEquipHeader, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
 	}
 
@@ -723,14 +723,14 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnSetSeizerPetResult()
 	{
-		PKT_SetSeizerPetResult pKT_SetSeizerPetResult = cPacketManager.Instance.Allocate(6169u) as PKT_SetSeizerPetResult;
+		PKT_SetSeizerPetResult pKT_SetSeizerPetResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetSeizerPetResult) as PKT_SetSeizerPetResult;
 		// A nonzero result code only shows a message, and local state stays unchanged.
 		if (pKT_SetSeizerPetResult.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_SetSeizerPetResult));
 			return;
 		}
-		PKT_SetSeizerPet pKT_SetSeizerPet = cPacketManager.Instance.Allocate(6168u) as PKT_SetSeizerPet;
+		PKT_SetSeizerPet pKT_SetSeizerPet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_SetSeizerPet) as PKT_SetSeizerPet;
 		bool flag = true;
 		// A PetUID of 0 in the request means the slot was emptied rather than filled.
 		if (pKT_SetSeizerPet.PetUID == 0)
@@ -796,13 +796,13 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnPetUnEquipResult()
 	{
-		PKT_PetUnEquipResult pKT_PetUnEquipResult = cPacketManager.Instance.Allocate(3507u) as PKT_PetUnEquipResult;
+		PKT_PetUnEquipResult pKT_PetUnEquipResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquipResult) as PKT_PetUnEquipResult;
 		if (pKT_PetUnEquipResult.ResultCode != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_PetUnEquipResult));
 			return;
 		}
-		PKT_PetUnEquip unEquip = cPacketManager.Instance.Allocate(3506u) as PKT_PetUnEquip;
+		PKT_PetUnEquip unEquip = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetUnEquip) as PKT_PetUnEquip;
 		PKT_GetSeizerInfoResult seizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 		// This mirrors the empty branch of OnSetSeizerPetResult, but reads the slot from the
 		// unequip request payload.
@@ -833,7 +833,7 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnPetEquipHeaderResult()
 	{
-		PKT_PetEquipHeaderResult pKT_PetEquipHeaderResult = cPacketManager.Instance.Allocate(3515u) as PKT_PetEquipHeaderResult;
+		PKT_PetEquipHeaderResult pKT_PetEquipHeaderResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
 		if (pKT_PetEquipHeaderResult.getResultCode() != 0)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_PetEquipHeaderResult));

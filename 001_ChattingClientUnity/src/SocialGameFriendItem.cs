@@ -20,7 +20,7 @@ public class SocialGameFriendItem : InfiniteObjectInfo
 
         // Gets the buddy-request list result from the packet manager. Its RequestList is searched
         // below.
-        PKT_GetRequestBuddyListResult pkt_reqbl = cPacketManager.Instance.Allocate<PKT_GetRequestBuddyListResult>(5023u);
+        PKT_GetRequestBuddyListResult pkt_reqbl = cPacketManager.Instance.Allocate<PKT_GetRequestBuddyListResult>((uint)ePacketID.PKT_GetRequestBuddyListResult);
 
         // Rows are reused, so both invite states are cleared first. Without this, a previous
         // contact's state could remain visible.
@@ -65,7 +65,7 @@ public class SocialGameFriendItem : InfiniteObjectInfo
                 WindowManager.Instance.MessageBox(Table<InGameMessageTable, GameMessage>.GetProperty("ALREADY_GAME_FRIEND").text);
             }
 
-            PKT_GetRecommendBuddyListResult pkt_rec = cPacketManager.Instance.Allocate(3909u) as PKT_GetRecommendBuddyListResult;
+            PKT_GetRecommendBuddyListResult pkt_rec = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetRecommendBuddyListResult) as PKT_GetRecommendBuddyListResult;
 
             // Matches on UserUID and removes every match, then tells the listener to rebuild from
             // the trimmed list.

@@ -96,7 +96,7 @@ public class TowerEquipPetInfo : MonoBehaviour
 	{
 		// Reads the seizer info packet for the currently selected tower's pets, keyed by slot
 		// number.
-		PKT_GetSeizerInfoResult packet = cPacketManager.Instance.Allocate(6163u) as PKT_GetSeizerInfoResult;
+		PKT_GetSeizerInfoResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerInfoResult) as PKT_GetSeizerInfoResult;
 		Dictionary<int, SeizerTowerPet> pets = packet.GetTowerPetDic(SingletonMonoBehaviour<SeizerManager>.Instance.SelectTowerID);
 
 		if(pets.ContainsKey(m_slotNumber) == false)
