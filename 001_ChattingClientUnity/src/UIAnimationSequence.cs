@@ -95,8 +95,8 @@ public class UIAnimationSequence : GameSeqence
 		
 		// Registers for the lottery result packet so OnLotteryResult can handle a retry draw made
 		// from this screen.
-		cPacket.AddEventPanel(3501u, gameObject);
-		AddPacketAction(3500u, 3501u);
+		cPacket.AddEventPanel((uint)ePacketID.PKT_LotteryResult, gameObject);
+		AddPacketAction((uint)ePacketID.PKT_Lottery, (uint)ePacketID.PKT_LotteryResult);
 
 		// Every type that can reach Initialize needs an entry here. A missing one throws
 		// KeyNotFoundException when its result UI is first built.
@@ -170,7 +170,7 @@ public class UIAnimationSequence : GameSeqence
 
 	private void AnimationInit()
 	{
-		PKT_Lottery SendLotty = cPacketManager.Instance.Allocate(3500u) as PKT_Lottery;
+		PKT_Lottery SendLotty = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_Lottery) as PKT_Lottery;
 		// The resource number chosen by GetResourceNo selects which effect variant of this type is
 		// played.
 		m_ResourcePathProperty = ResourcePathTable.GetProperty(m_Type, GetResourceNo());
@@ -223,12 +223,12 @@ public class UIAnimationSequence : GameSeqence
 			else resourceno = 1;
 			break;
 		case UIAnimationState.Type.PETENCHANT :
-			PKT_PetEnchantResult result = cPacketManager.Instance.Allocate(3509u) as PKT_PetEnchantResult;
+			PKT_PetEnchantResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEnchantResult) as PKT_PetEnchantResult;
 			if (result.IsSuccess) resourceno = 2;
 			else resourceno = 1;
 			break;
 		case UIAnimationState.Type.ITEMENCHANT :
-			PKT_EnchantItemResult itemEnchantReuslt = cPacketManager.Instance.Allocate(3301u) as PKT_EnchantItemResult;
+			PKT_EnchantItemResult itemEnchantReuslt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantItemResult) as PKT_EnchantItemResult;
 			if(itemEnchantReuslt.IsSuccess) resourceno = 2;
 			else resourceno = 1;
 			break;
@@ -342,7 +342,7 @@ public class UIAnimationSequence : GameSeqence
 						m_ObjSale.SetActive(false);
 					}
 
-					PKT_GetUserInfoResult result = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+					PKT_GetUserInfoResult result = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 					int lotterGrade = 0;
 					// Lottery_Grade slot 0 holds the pet gauge and slot 1 the item gauge. Unique
 					// draws keep 0.
@@ -407,7 +407,7 @@ public class UIAnimationSequence : GameSeqence
 	{
 		if(null == m_ShopProperty) { return; }
 
-		PKT_GetUserInfoResult result = cPacketManager.Instance.Allocate(3003u) as PKT_GetUserInfoResult;
+		PKT_GetUserInfoResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult) as PKT_GetUserInfoResult;
 		// The gem check compares against GemRetry and not NeedGem, because a retry is charged at
 		// the retry price.
 		if(0 < m_ShopProperty.NeedGem && m_ShopProperty.GemRetry > (float)result.Gem)
@@ -444,7 +444,7 @@ public class UIAnimationSequence : GameSeqence
 			
 	void OnLotteryResult() 
 	{		
-		PKT_LotteryResult Packet = cPacketManager.Instance.Allocate(3501u) as PKT_LotteryResult;
+		PKT_LotteryResult Packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_LotteryResult) as PKT_LotteryResult;
   		if(Packet.ResultCode != 0) { WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(Packet, null)); return; }
 		
 

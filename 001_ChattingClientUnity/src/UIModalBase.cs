@@ -24,25 +24,25 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
 		if (cPacketManager.Instance != null)
 		{
-            cPacket.AddEventPanel(3229, gameObject);
-			AddPacketAction(3228, 3229);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_StartPetPvpResult, gameObject);
+			AddPacketAction((uint)ePacketID.PKT_StartPetPvp, (uint)ePacketID.PKT_StartPetPvpResult);
 
-            cPacketManager.Instance.AddHandler(3227, new HTTPPacketExecute(GetPetPvpTotalRankingResult));
-            cPacket.AddEventPanel(3227, gameObject);
-            AddPacketAction(3226, 3227);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetPetPvpTotalRankingResult, new HTTPPacketExecute(GetPetPvpTotalRankingResult));
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetPetPvpTotalRankingResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetPetPvpTotalRanking, (uint)ePacketID.PKT_GetPetPvpTotalRankingResult);
 
-            AddPacketAction(3236, 3237);
-            cPacket.AddEventPanel(3237, gameObject);
-            cPacketManager.Instance.AddHandler(3237, new HTTPPacketExecute(GetPvpPetInfoResult));
+            AddPacketAction((uint)ePacketID.PKT_GetPvpPetInfo, (uint)ePacketID.PKT_GetPvpPetInfoResult);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetPvpPetInfoResult, gameObject);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetPvpPetInfoResult, new HTTPPacketExecute(GetPvpPetInfoResult));
 
-            cPacket.AddEventPanel(5025, gameObject);
-            AddPacketAction(5024, 5025);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_GetBuddyHomeUserInfo, (uint)ePacketID.PKT_GetBuddyHomeUserInfoResult);
 
-            cPacketManager.Instance.AddHandler(3221, new HTTPPacketExecute(GetPetPvpInfoResult));
-            AddPacketAction(3220, 3221);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_GetPetPvpInfoResult, new HTTPPacketExecute(GetPetPvpInfoResult));
+            AddPacketAction((uint)ePacketID.PKT_GetPetPvpInfo, (uint)ePacketID.PKT_GetPetPvpInfoResult);
 
-            cPacket.AddEventPanel(3515, gameObject);
-            AddPacketAction(3514, 3515);
+            cPacket.AddEventPanel((uint)ePacketID.PKT_PetEquipHeaderResult, gameObject);
+            AddPacketAction((uint)ePacketID.PKT_PetEquipHeader, (uint)ePacketID.PKT_PetEquipHeaderResult);
 		}
     }
 
@@ -55,7 +55,7 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
     protected override void PopupUserInfo(long uid, params object[] list)
     {
-        PKT_GetPetPvpTotalRankingResult pkt = (PKT_GetPetPvpTotalRankingResult)cPacketManager.Instance.Allocate(3227);
+        PKT_GetPetPvpTotalRankingResult pkt = (PKT_GetPetPvpTotalRankingResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetPetPvpTotalRankingResult);
 
         // The popup is shown only for users found in the cached total ranking packet 3227; a user
         // not in that list opens nothing.
@@ -149,7 +149,7 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
     private void OnPetEquipHeaderResult()
     {
-        PKT_PetEquipHeaderResult pkt = cPacketManager.Instance.Allocate(3515) as PKT_PetEquipHeaderResult;
+        PKT_PetEquipHeaderResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_PetEquipHeaderResult) as PKT_PetEquipHeaderResult;
         if (pkt.getResultCode() != 0)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -346,7 +346,7 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
     void OnGetBuddyHomeUserInfo()
     {
-        PKT_GetBuddyHomeUserInfoResult pkt = cPacketManager.Instance.Allocate(5025) as PKT_GetBuddyHomeUserInfoResult;
+        PKT_GetBuddyHomeUserInfoResult pkt = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetBuddyHomeUserInfoResult) as PKT_GetBuddyHomeUserInfoResult;
         if (pkt.ResultCode != 0)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt));
@@ -370,7 +370,7 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
         // The last known point is stored in the finish packet so the result screen can compute the
         // points gained by the next match.
-        PKT_FinishPetPvpResult finishPet = cPacketManager.Instance.Allocate(3231) as PKT_FinishPetPvpResult;
+        PKT_FinishPetPvpResult finishPet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvpResult) as PKT_FinishPetPvpResult;
         finishPet.OldPoint = pkt.PetPvpPoint;
 
         PvpModeState PvaModeState = Main.Instance.Machine.GetState2<PvpModeState>(StateGroupType.Game, StateType.Game_PvpModeState);
@@ -421,14 +421,14 @@ public class PetBattleResultInfoSequence : GameSeqence
         if (IngamePlay.Instance == null) return;
 
         // Registers the request and response pair used by the result view button.
-        AddPacketAction(3228, 3229);        // 결과보기
+        AddPacketAction((uint)ePacketID.PKT_StartPetPvp, (uint)ePacketID.PKT_StartPetPvpResult);        // 결과보기
     }
 
 	void OnActivateWindow() { Initalize(); }
 
     void Initalize()
     {
-        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate(3231) as PKT_FinishPetPvpResult;
+        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvpResult) as PKT_FinishPetPvpResult;
         // When the match granted reward items, the reward effect plays first and the normal result
         // UI is built later through NextStep; otherwise the result UI is built at once.
         if (FinishPetPvp.ItemIndex.Count > 0)
@@ -441,7 +441,7 @@ public class PetBattleResultInfoSequence : GameSeqence
 
     void FinishSetUI()
     {
-        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate(3231) as PKT_FinishPetPvpResult;
+        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvpResult) as PKT_FinishPetPvpResult;
         PKT_GetPetPvpInfoResult PetPvpInfoResult = cPacketManager.Instance.GetPetPvpInfoResult();
 
         if (FinishPetPvp.TotalRanking <= 100)
@@ -553,7 +553,7 @@ public class PetBattleResultInfoSequence : GameSeqence
 
     void ResultAnimation()
     {
-        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate(3231) as PKT_FinishPetPvpResult;
+        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvpResult) as PKT_FinishPetPvpResult;
         GameObject effectObject = GameObjGenerator.Instance.GenerateUIEffect(ResultEffectName, Vector3.zero, Vector3.zero);
         if (effectObject == null)
             return;
@@ -587,7 +587,7 @@ public class PetBattleResultInfoSequence : GameSeqence
 
     void OnRetry()
     {
-        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate(3231) as PKT_FinishPetPvpResult;
+        PKT_FinishPetPvpResult FinishPetPvp = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPetPvpResult) as PKT_FinishPetPvpResult;
         // Before a retry the just-finished total becomes the baseline for the next match's gain,
         // and the cached info point is kept in step, so the next result screen compares against
         // the latest score.

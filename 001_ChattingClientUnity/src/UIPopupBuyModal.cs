@@ -101,7 +101,7 @@ public class UIPopupBuyModal : MonoBehaviour
         {
             // Enchant results come back as packet 3301 after OnClickEnchant sends 3300; the
             // handler returns 0 and changes nothing.
-            cPacketManager.Instance.AddHandler(3301u, OnEnchantItemResult);
+            cPacketManager.Instance.AddHandler((uint)ePacketID.PKT_EnchantItemResult, OnEnchantItemResult);
         }
     }
 
@@ -461,7 +461,7 @@ public class UIPopupBuyModal : MonoBehaviour
 
     private bool CheckActivityEnergy(MasterItemsProperty property)
     {
-        PKT_GetUserInfoResult userInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+        PKT_GetUserInfoResult userInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         int maxObjectValue = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.ACTIVITYENERGYMAX);
 
         // Shop tabs 96 and 97 sell activity and energy; the purchase is refused when the result
@@ -533,7 +533,7 @@ public class UIPopupBuyModal : MonoBehaviour
         // Disables the enchant buttons for about a second so repeated taps do not send duplicate
         // 3300 packets.
         StartCoroutine("StopButton");
-        PKT_EnchantItem packet = (PKT_EnchantItem)cPacketManager.Instance.Allocate(3300u);
+        PKT_EnchantItem packet = (PKT_EnchantItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_EnchantItem);
         Proto_EnchantItem payload = (Proto_EnchantItem)packet.getPayload();
         payload.itemUid = (int)m_itemInfo.ItemUid;
         cPacketManager.Instance.SendProto(packet);

@@ -372,7 +372,7 @@ public class UIPopupBuyOnetimeItem : MonoBehaviour
     //골드 처리
     private bool CheckMoney(MasterItemsProperty property,int count)
     {
-        PKT_GetUserInfoResult userInfo =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+        PKT_GetUserInfoResult userInfo =(PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
         if (property.NeedGold * count > userInfo.Gold)
         {
             IngamePlay.Instance.PopupGoldShop(null); //자동팝업, 콜백 대신 팝업 직접 호출

@@ -127,7 +127,7 @@ public class UIPopupBuyRevive : MonoBehaviour
 
 	private bool CheckMoney(int count)
 	{
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate(3003u);
+		PKT_GetUserInfoResult pKT_GetUserInfoResult = (PKT_GetUserInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUserInfoResult);
 		if ((long)((ulong)pKT_GetUserInfoResult.Gold) < this.m_itemProperty.NeedGold)
 		{
 			IngamePlay.Instance.PopupGoldShop(null);

@@ -17,8 +17,8 @@ public class UIPopupSeizerProductResult : ModalPanel
 	{
 		// Reads the request packet for the tower IDs; the result packet is fetched but never read
 		// here.
-		var s = cPacketManager.Instance.Allocate(6164u) as PKT_GetSeizerTowerProduct;
-		var r = cPacketManager.Instance.Allocate(6165u) as PKT_GetSeizerTowerProductResult;
+		var s = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProduct) as PKT_GetSeizerTowerProduct;
+		var r = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetSeizerTowerProductResult) as PKT_GetSeizerTowerProductResult;
 
 		// The theme shown in the heading comes from the first tower only, so this assumes at least
 		// one tower ID.

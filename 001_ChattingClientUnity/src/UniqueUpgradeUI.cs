@@ -51,7 +51,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
     public override void Initialize()
     {
         //상급 변경 결과 패킷 수신
-        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate(6251u) as PKT_UpgradeUniqueItemResult;
+        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult) as PKT_UpgradeUniqueItemResult;
 
         //상급 변경 결과 아이템 ID
         m_ItemID = (int)UIAniSequence.m_ResultInfo;
@@ -99,7 +99,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
     void SetUI()
     {
         //상급 변경 결과 패킷 수신
-        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate(6251u) as PKT_UpgradeUniqueItemResult;
+        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult) as PKT_UpgradeUniqueItemResult;
 
         //상급 변경 되는 아이템 이름 표기
         m_LabelItemName.text = m_UniqueItemProperty.Name;
@@ -283,7 +283,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
     void SetSlot(CharacterDataInfo chrdata)
     {
         //상급 변경 결과 패킷 수신
-        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate(6251u) as PKT_UpgradeUniqueItemResult;
+        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult) as PKT_UpgradeUniqueItemResult;
 
         //초기화 : 잠금
         for (int i = 0; i < m_UniqueSlot.Length; ++i)
@@ -431,7 +431,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
     public void UniqueUpgradeCreateCharacterOld()
     {
         //상급 변경 결과 패킷 수신
-        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate(6251u) as PKT_UpgradeUniqueItemResult;
+        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult) as PKT_UpgradeUniqueItemResult;
 
         // Does nothing if Initialize has not set up the character root yet.
         if (m_CharacterRoot == null)
@@ -480,7 +480,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
     public void UniqueUpgradeCreateCharacterCurrent()
     {
         //상급  변경 결과 패킷 수신
-        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate(6251u) as PKT_UpgradeUniqueItemResult;
+        PKT_UpgradeUniqueItemResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItemResult) as PKT_UpgradeUniqueItemResult;
 
         // Any existing character, whether old or current, is destroyed first so only one model is
         // ever parented under the root.

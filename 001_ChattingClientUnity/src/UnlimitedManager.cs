@@ -170,7 +170,7 @@ public class UnlimitedManager : SingletonMonoBehaviour<UnlimitedManager>
 
         // Rounds already cleared before this run are credited up front, so the score starts from
         // the same total as if they had been played.
-        PKT_StartUnlimitedResult packet = cPacketManager.Instance.Allocate(6159u) as PKT_StartUnlimitedResult;
+        PKT_StartUnlimitedResult packet = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartUnlimitedResult) as PKT_StartUnlimitedResult;
         m_CurrentRound = packet.StartRound;
         SetRoundJump();
 

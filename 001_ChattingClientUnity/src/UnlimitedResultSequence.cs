@@ -98,7 +98,7 @@ public class UnlimitedResultSequence : GameSeqence {
 
 	void ResultAnimation()
 	{
-		PKT_FinishUnlimitedResult result = (PKT_FinishUnlimitedResult)cPacketManager.Instance.Allocate(6151);
+		PKT_FinishUnlimitedResult result = (PKT_FinishUnlimitedResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnlimitedResult);
 		GameObject ResultEffect = GameObjGenerator.Instance.GenerateEffect(ResultEffectName, Vector3.zero, Vector3.zero);
 		if (ResultEffect == null)
 			return;
@@ -116,8 +116,8 @@ public class UnlimitedResultSequence : GameSeqence {
 
 	void FinishSetUI()
 	{
-        PKT_FinishUnlimitedResult result = (PKT_FinishUnlimitedResult)cPacketManager.Instance.Allocate(6151);
-        PKT_GetUnlimitedInfoResult Inforesult = (PKT_GetUnlimitedInfoResult)cPacketManager.Instance.Allocate(6153);
+        PKT_FinishUnlimitedResult result = (PKT_FinishUnlimitedResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishUnlimitedResult);
+        PKT_GetUnlimitedInfoResult Inforesult = (PKT_GetUnlimitedInfoResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_GetUnlimitedInfoResult);
         mUIGameUtil.LabelAnimation(m_achievement_ScoreLabel, 0, result.Point, 0.5f);
         mUIGameUtil.LabelAnimation(m_achievement_RoundLabel, 0, result.FinishRound, 0.5f);
         mUIGameUtil.LabelAnimation(m_RewardGoldLabel, 0, result.RewardGold, 0.5f);

@@ -25,8 +25,8 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 		// The packet handlers are only registered when the packet manager exists.
 		if (cPacketManager.Instance != null)
 		{
-			cPacket.AddEventPanel(6159, this.gameObject);
-			AddPacketAction(6158, 6159);
+			cPacket.AddEventPanel((uint)ePacketID.PKT_StartUnlimitedResult, this.gameObject);
+			AddPacketAction((uint)ePacketID.PKT_StartUnlimited, (uint)ePacketID.PKT_StartUnlimitedResult);
 
 			cPacket.AddEventPanel((uint)ePacketID.PKT_GetUnlimitedTotalRankingResult, this.gameObject);
 			AddPacketAction((ushort)ePacketID.PKT_GetUnlimitedTotalRanking, (uint)ePacketID.PKT_GetUnlimitedTotalRankingResult);

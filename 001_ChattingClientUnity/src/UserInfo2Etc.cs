@@ -128,7 +128,7 @@ public class UserInfo2Etc
     {
         // The literal passed here selects which packet instance is returned; it must match the one
         // used wherever that packet is filled.
-        PKT_GetNotifyNewResult oPKT_GetNotifyNewResult = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>(3934u);
+        PKT_GetNotifyNewResult oPKT_GetNotifyNewResult = cPacketManager.Instance.Allocate<PKT_GetNotifyNewResult>((uint)ePacketID.PKT_GetNotifyNewResult);
         return !(m_BuddyUpdateTime == oPKT_GetNotifyNewResult.BuddyUpdateTime);
     }
 
