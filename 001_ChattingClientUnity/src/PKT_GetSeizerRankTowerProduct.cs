@@ -9,9 +9,9 @@ public class PKT_GetSeizerRankTowerProduct : cPacket
 
 	public PKT_GetSeizerRankTowerProduct()
 	{
-		PacketID = 6203;
+		PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerProduct;
 
-		ResultPacketID = 6204;
+		ResultPacketID = (uint)ePacketID.PKT_GetSeizerRankTowerProductResult;
 		PacketUrl = "seizer/getseizerranktowerproduct";
 	}
 	/// <summary>

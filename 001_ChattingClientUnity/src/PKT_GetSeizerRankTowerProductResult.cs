@@ -22,7 +22,7 @@ public class PKT_GetSeizerRankTowerProductResult : cPacket
 	private byte m_ResultCode;
 	private Proto_GetSeizerRankTowerProductResult m_payload = new Proto_GetSeizerRankTowerProductResult();
 
-	public PKT_GetSeizerRankTowerProductResult() { PacketID = 6204; }
+	public PKT_GetSeizerRankTowerProductResult() { PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerProductResult; }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }
 
 	public override void PROTOClear()

@@ -9,9 +9,9 @@ public class PKT_GetSeizerRankTowerSeasonProduct : cPacket
 
 	public PKT_GetSeizerRankTowerSeasonProduct()
 	{
-		PacketID = 6205;
+		PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerSeasonProduct;
 
-		ResultPacketID = 6206;
+		ResultPacketID = (uint)ePacketID.PKT_GetSeizerRankTowerSeasonProductResult;
 		PacketUrl = "seizer/getseizerranktowerseasonproduct";		
 	}
 	/// <summary>

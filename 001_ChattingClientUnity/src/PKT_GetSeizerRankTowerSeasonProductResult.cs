@@ -19,7 +19,7 @@ public class PKT_GetSeizerRankTowerSeasonProductResult : cPacket
 	private byte m_ResultCode;
 	private Proto_GetSeizerRankTowerSeasonProductResult m_payload = new Proto_GetSeizerRankTowerSeasonProductResult();
 
-	public PKT_GetSeizerRankTowerSeasonProductResult() { PacketID = 6206; }
+	public PKT_GetSeizerRankTowerSeasonProductResult() { PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerSeasonProductResult; }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }
 	
 	public override void PROTOClear()

@@ -13,9 +13,9 @@ public class PKT_GetSeizerRankTowerTotalRanking : cPacket
 
 	public PKT_GetSeizerRankTowerTotalRanking()
 	{
-		PacketID = 6201;
+		PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerTotalRanking;
 
-		ResultPacketID = 6202;
+		ResultPacketID = (uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult;
 		PacketUrl = "seizer/getseizerranktowertotalranking";		
 	}
 	public int TOWER_ID { set { m_payload.towerId = value; } }

@@ -21,7 +21,7 @@ public class PKT_GetSeizerRankTowerTotalRankingResult : cPacket
 	private byte m_ResultCode;
 	private Proto_GetSeizerRankTowerTotalRankingResult m_payload = new Proto_GetSeizerRankTowerTotalRankingResult();
 
-	public PKT_GetSeizerRankTowerTotalRankingResult() { PacketID = 6202; }
+	public PKT_GetSeizerRankTowerTotalRankingResult() { PacketID = (uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult; }
 	public bool CompleteRecevive { get{ return m_completeRecevive;} }
 	public int OldCount { get{ return m_oldCount;} }
 	public byte ResultCode { get { return (byte)m_payload.resultCode;} }

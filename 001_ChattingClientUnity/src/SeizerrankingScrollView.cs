@@ -15,7 +15,7 @@ public class SeizerrankingScrollView : InfiniteScrollViewMono<SeizerrankingObjec
 	void Start()
 	{
 		// 6201 is sent to request a ranking page and 6202 returns the result.
-		AddPacketAction(6201u, SendFucn, 6202u, ReceviveFunc);
+		AddPacketAction((uint)ePacketID.PKT_GetSeizerRankTowerTotalRanking, SendFucn, (uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult, ReceviveFunc);
 	}
 
 
@@ -30,14 +30,14 @@ public class SeizerrankingScrollView : InfiniteScrollViewMono<SeizerrankingObjec
 
 	void CheckEndAction()
 	{
-		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>(6202u);
+		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 		if(seizerRankresult.CompleteRecevive == true)
 			return;
 	}
 
 	void EndAction()
 	{
-		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>(6202u);
+		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 		// Asks for more rankers, passing -1 and the count already received.
 		cLinkManager.Instance.GetSeizerRankTowerTotalRanking(-1, seizerRankresult.OldCount);
 	}
@@ -50,7 +50,7 @@ public class SeizerrankingScrollView : InfiniteScrollViewMono<SeizerrankingObjec
 		// list.
 		m_uiscrollView.restrictWithinPanel	= true;
 
-		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>(6202u);
+		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 		ScrollView.DataNum																																							= seizerRankresult.RankerList.Count;
 		// Releasing the press lets the scroll view settle with the new content size.
 		m_uiscrollView.Press(false);
@@ -78,7 +78,7 @@ public class SeizerrankingScrollView : InfiniteScrollViewMono<SeizerrankingObjec
 	/// <summary> 스크롤 뷰에 데이터를 삽입한다 </summary>
 	protected override void InitDataInfinite()
 	{	
-		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>(6202u);
+		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 		ScrollView.DataNum																																							= seizerRankresult.RankerList.Count;
 		ScrollView.InitData();
 	}
@@ -88,7 +88,7 @@ public class SeizerrankingScrollView : InfiniteScrollViewMono<SeizerrankingObjec
 	/// <returns>생성된 오브젝트에 데이터를 넣어 반환한다</returns>
 	protected override SeizerrankingObjectInfo InitObject(GameObject obj, int datapos)
 	{
-		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>(6202u);
+		PKT_GetSeizerRankTowerTotalRankingResult seizerRankresult	= cPacketManager.Instance.Allocate<PKT_GetSeizerRankTowerTotalRankingResult>((uint)ePacketID.PKT_GetSeizerRankTowerTotalRankingResult);
 
 		SeizerrankingObjectInfo simple = base.InitObject(obj, datapos);
 		if (null == simple) 
