@@ -210,7 +210,7 @@ public class AlramNpcPopup : ModalPanel
 
         // m_AddInfo carries the unique item type. That type selects the upgrade material shown and
         // named in the text.
-        e_ItemType ItemType = (e_ItemType)info.m_AddInfo;
+        e_ItemType ItemType = info.m_AddInfo;
 
         int ItemID = UniqueMaterialTable.GetUpgradeMat(ItemType);
 

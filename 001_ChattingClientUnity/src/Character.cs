@@ -2052,12 +2052,12 @@ public class Character : MonoBehaviour
 		if (MyTransform.position.x == srcposition.x)
 		{
 			position_a = float.MinValue;
-			position_b = (float)srcposition.x;
+			position_b = srcposition.x;
 		}
 		else if (MyTransform.position.z == srcposition.z)
 		{
 			position_a = float.MaxValue;
-			position_b = (float)srcposition.z;
+			position_b = srcposition.z;
 		}
 		else
 		{
@@ -2169,17 +2169,17 @@ public class Character : MonoBehaviour
 			// replace it only when they are closer to srcposition.
 			if (firstPoint == Vector3.zero)
 			{
-				firstPoint.x = (float)x;
+				firstPoint.x = x;
 				firstPoint.y = MyTransform.position.y;
-				firstPoint.z = (float)z;
+				firstPoint.z = z;
 				
 				first_distance = Vector3.Distance(srcposition, firstPoint);
 			}
 			else
 			{
-				secondPoint.x = (float)x;
+				secondPoint.x = x;
 				secondPoint.y = MyTransform.position.y;
-				secondPoint.z = (float)z;
+				secondPoint.z = z;
 				
 				float second_distance = Vector3.Distance(srcposition, secondPoint);
 				
@@ -2187,9 +2187,9 @@ public class Character : MonoBehaviour
 				{
 					first_distance = second_distance;
 					
-					firstPoint.x = (float)x;
+					firstPoint.x = x;
 					firstPoint.y = MyTransform.position.y;
-					firstPoint.z = (float)z;
+					firstPoint.z = z;
 				}
 			}
 		}
@@ -3100,7 +3100,7 @@ public class Character : MonoBehaviour
 				float maxhpValue = (float)CharacterMaxHP;
 				float r_pointValue = 0;
 
-				r_pointValue = this.GetAttributRate((int)CharacterMaxHP, GetItemAttributeEnchantPointTotal((int)ItemAttribute_Type.MAXHp_Rate));
+				r_pointValue = this.GetAttributRate(CharacterMaxHP, GetItemAttributeEnchantPointTotal((int)ItemAttribute_Type.MAXHp_Rate));
 
 				maxhpValue += r_pointValue;
 				maxhpValue += GetItemAttributeEnchantPointTotal((int)ItemAttribute_Type.MaxHP);
@@ -3136,7 +3136,7 @@ public class Character : MonoBehaviour
 			if (value < 0)
 				m_TotalHP.Value = 0;
 			else
-				m_TotalHP.Value = (int)value;
+				m_TotalHP.Value = value;
 		}
 	}
 
@@ -3168,7 +3168,7 @@ public class Character : MonoBehaviour
 			if (value < 0)
 				m_TotalMP.Value = 0;
 			else
-				m_TotalMP.Value = (int)value;
+				m_TotalMP.Value = value;
 		}
 	}
 

@@ -1263,7 +1263,7 @@ public class CharacterDataInfo
             // The callback runs on every assignment, including when the value does not change.
             if(CheckValueFunc != null)
             {
-                CheckValueFunc((int)value);
+                CheckValueFunc(value);
             }
         }
         get {

@@ -31,7 +31,7 @@ public class CharacterSelectState : GameState
 /////
 
 	void OnSelectCharacterResult() {
-		PKT_SelectCharacterResult pkt = (PKT_SelectCharacterResult)cPacketManager.Instance.SelectCharacterResult();
+		PKT_SelectCharacterResult pkt = cPacketManager.Instance.SelectCharacterResult();
 		if (pkt.ResultCode != (ushort)cPacket.CoreResultCode.OK) {
 			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, PacketResultMessageTable.Msg(pkt), null);
 			return;

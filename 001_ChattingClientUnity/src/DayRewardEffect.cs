@@ -19,7 +19,7 @@ public class DayRewardEffect : MonoBehaviour
             return;
         }
 
-        MasterItemsProperty masteritemproperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty((int)property.INDEX);
+        MasterItemsProperty masteritemproperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(property.INDEX);
 
         if (masteritemproperty == null)
         {

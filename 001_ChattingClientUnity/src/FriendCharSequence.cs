@@ -31,7 +31,7 @@ public class FriendCharSequence : GameSeqence
         /// The arrays and the stat enum must stay the same size: 3 stats, 3 skills, and one
         /// equipment icon for each slot from WOOD to END.
         /// </summary>
-        public UIInvenSkill[] m_Skill = new UIInvenSkill[(int)MAXSKILL];
+        public UIInvenSkill[] m_Skill = new UIInvenSkill[MAXSKILL];
 
         System.Collections.Generic.List<EquipItemInfoProperty> m_equipList = new System.Collections.Generic.List<EquipItemInfoProperty>();
 
@@ -96,7 +96,7 @@ public class FriendCharSequence : GameSeqence
 
             // SKILL
             int idx = 0;
-            for (int j = 0; j < (int)MAXSKILL; ++j)
+            for (int j = 0; j < MAXSKILL; ++j)
             {
                 // Skills are looked up in order at level 1. The first missing one is cleared and
                 // stops the loop, so any later slots keep their old content.

@@ -163,7 +163,7 @@ public class FriendListItem : InfiniteObjectInfo
         m_LabelTrophy.text = string.Format("{0}", m_Buddy.SeizerTrophy);
 
         // The medal grade is used directly as an index, so it must stay within MedalList's range.
-        m_SpriteMark.spriteName = SeizerMedalTable.MedalList[(int)m_Buddy.SeizerMarkGrade].IconName;
+        m_SpriteMark.spriteName = SeizerMedalTable.MedalList[m_Buddy.SeizerMarkGrade].IconName;
 
         TimeSpan ts = TimeSpan.FromSeconds(m_Buddy.LastLoginPassSec);
         SingletonMonoBehaviour<FriendManager>.Instance.SetFriendLastLoginLabel(m_LabelLoginDate, ts);

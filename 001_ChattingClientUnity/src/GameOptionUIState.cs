@@ -47,7 +47,7 @@ public class GameOptionUIState : GameState{
 		WindowManager.Instance.FallBack();
 		WorldManager.Instance.StopFight = false;
 		RemoveUIPrefabs();
-		((Behaviour)TopinfoPanel.Instance.TopInfoUICamera).enabled = true;
+		TopinfoPanel.Instance.TopInfoUICamera.enabled = true;
 	}
 	
 

@@ -277,7 +277,7 @@ public abstract class GameState : State
 
 		// 미리 생성된 거 지운다
 		CustomInfiniteScrollView[] arroeScrollView =  m_mySequence.MyCameraList[0].GetComponentsInChildren<CustomInfiniteScrollView>(true);
-		foreach(CustomInfiniteScrollView objectScrollView in arroeScrollView as CustomInfiniteScrollView[])
+		foreach(CustomInfiniteScrollView objectScrollView in arroeScrollView)
 		{
 			objectScrollView.AllRemovePrefab();
 		}

@@ -16,7 +16,7 @@ public class GoogleQuestRewardState : GameState
 
     public override void Enter()
     {
-        ((Behaviour)TopinfoPanel.Instance.TopInfoUICamera).enabled = false;
+        TopinfoPanel.Instance.TopInfoUICamera.enabled = false;
         this.SetUIPrefabs<GoogleQuestRewardSequence>();
         ChangeWindowFocus();
     }
@@ -27,7 +27,7 @@ public class GoogleQuestRewardState : GameState
 
     public override void Exit()
     {
-        ((Behaviour)TopinfoPanel.Instance.TopInfoUICamera).enabled = false;
+        TopinfoPanel.Instance.TopInfoUICamera.enabled = false;
         WindowManager.Instance.FallBack();
         RemoveUIPrefabs();
         WorldManager.Instance.StopFight = true;

@@ -270,7 +270,7 @@ public class GuildLeaderSequence : GameSeqence
     private void InitializeGuildInfo()
     {
         
-        m_Tab1UI.m_GuildMark.spriteName = Table<GuildMarkTable, GuildMarkProperty>.GetProperty((int)m_GuildInfo.GuildMark).IconName;
+        m_Tab1UI.m_GuildMark.spriteName = Table<GuildMarkTable, GuildMarkProperty>.GetProperty(m_GuildInfo.GuildMark).IconName;
         m_Tab1UI.m_GuildName.text = m_GuildInfo.GuildName;
         m_Tab1UI.m_GuildMasterName.text = GameUtil.GetNameLimited(m_GuildInfo.MasterKaoNick, m_GuildInfo.MasterUserUid);
         m_Tab1UI.m_GuildMemberCount.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, m_GuildInfo.MemberCount,NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);
@@ -429,7 +429,7 @@ public class GuildLeaderSequence : GameSeqence
 
     private void InitializeGuildInfoTab2()
     {
-        m_Tab2UI.m_GuildMark.spriteName = Table<GuildMarkTable, GuildMarkProperty>.GetProperty((int)m_GuildInfo.GuildMark).IconName;
+        m_Tab2UI.m_GuildMark.spriteName = Table<GuildMarkTable, GuildMarkProperty>.GetProperty(m_GuildInfo.GuildMark).IconName;
         m_Tab2UI.m_GuildName.text = m_GuildInfo.GuildName;
         m_Tab2UI.m_GuildMasterName.text = GameUtil.GetNameLimited(m_GuildInfo.MasterKaoNick, m_GuildInfo.MasterUserUid);
         m_Tab2UI.m_GuildMemberCount.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("GUILD_MEMBER_COUNT").text, m_GuildInfo.MemberCount, NonePropertyTable<GuildTable>.Instacne.GuildMember_MAX);

@@ -46,7 +46,7 @@ public class Hive : MonoBehaviour {
         // The timer starts one second above the first entry's SpwanCounter, so the first spawn in
         // Update comes about one second later. Example: counter 5 gives 6.0, which reaches 5 after
         // one second.
-        enduretime = (float)currentspawn.SpwanCounter + 1.0f;
+        enduretime = currentspawn.SpwanCounter + 1.0f;
     }
 
 

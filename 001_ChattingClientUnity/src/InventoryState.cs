@@ -37,7 +37,7 @@ public class InventoryState : GameState
 		WindowManager.Instance.AddNoneUIBack(this.Statetype);
 		MainBackground.Instance.SetChangeOnlyBackGround(true);
 
-        newInventory inventory = (newInventory)this.SetUIPrefabs<newInventory>();
+        newInventory inventory = this.SetUIPrefabs<newInventory>();
         CharacterAdmin characterAdmin = inventory.m_Tabs[0] as CharacterAdmin;
 		inventory.Tabtype = TabType;
         characterAdmin.InvenType = CharacterAdmin.INVEN_TYPE.Admin_Char;

@@ -33,7 +33,7 @@ public class ItemToolTip : MonoBehaviour
 	void Awake()
 	{
         int index = 0;
-		((UILabel)m_ItemName).gameObject.name = string.Format( "{0:D02}", index++ );
+		m_ItemName.gameObject.name = string.Format( "{0:D02}", index++ );
 		
 		// There are always exactly two attribute rows.
 		for( int i = 0 ; i < 2 ; ++i )
