@@ -139,12 +139,12 @@ public class LuckyChestSequence : GameSeqence
 		
 		if (petinfo != null)
 		{
-			outputinfo = (object)petinfo;
+			outputinfo = petinfo;
 			animtype = UIAnimationState.Type.CASTPET;
 		}
 		else if (iteminfo != null)
 		{
-			outputinfo = (object)iteminfo;
+			outputinfo = iteminfo;
 			animtype = UIAnimationState.Type.CASTITEM;
 		}
         else

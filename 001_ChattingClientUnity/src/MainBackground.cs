@@ -226,7 +226,7 @@ public class MainBackground : SingletonMonoBehaviour<MainBackground>
             {
                 // The old object is destroyed before the new one takes its key, so each slot keeps
                 // one live character.
-                Character character = m_characterList[i] as Character;
+                Character character = m_characterList[i];
                 if (character != null)
                 {
                     GameObject.Destroy(m_characterList[i].gameObject);

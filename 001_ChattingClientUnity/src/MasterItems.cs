@@ -167,16 +167,16 @@ public class MasterItemsProperty : BaseProperty
             // this array throws. Slots with the same ID add together. For example, Attribute1=2
             // with 5 and Attribute3=2 with 3 gives slot 2 = 8.
             m_attributeInfos = new float[(int)ItemAttribute_Type.ITEMATTRIBUTEMAX];
-            m_attributeInfos[(int)Attribute1] +=AttNum1;
-            m_attributeInfos[(int)Attribute2] += AttNum2;
-            m_attributeInfos[(int)Attribute3] += AttNum3;
-            m_attributeInfos[(int)Attribute4] += AttNum4;
-            m_attributeInfos[(int)Attribute5] += AttNum5;
-            m_attributeInfos[(int)Attribute6] += AttNum6;
-            m_attributeInfos[(int)Attribute7] += AttNum7;
-            m_attributeInfos[(int)Attribute8] += AttNum8;
-            m_attributeInfos[(int)Attribute9] += AttNum9;
-            m_attributeInfos[(int)Attribute10] += AttNum10;
+            m_attributeInfos[Attribute1] +=AttNum1;
+            m_attributeInfos[Attribute2] += AttNum2;
+            m_attributeInfos[Attribute3] += AttNum3;
+            m_attributeInfos[Attribute4] += AttNum4;
+            m_attributeInfos[Attribute5] += AttNum5;
+            m_attributeInfos[Attribute6] += AttNum6;
+            m_attributeInfos[Attribute7] += AttNum7;
+            m_attributeInfos[Attribute8] += AttNum8;
+            m_attributeInfos[Attribute9] += AttNum9;
+            m_attributeInfos[Attribute10] += AttNum10;
         }
         return m_attributeInfos[(int)type];        
     }

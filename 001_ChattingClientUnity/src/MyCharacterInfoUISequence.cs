@@ -14,7 +14,7 @@ public class MyCharacterInfoUISequence: GameSeqence
 		m_Level.text = "Lv. " + (userInfo.Level+1).ToString();
 
 		int Index = cPacketManager.Instance.LeaderCharacterDataInfo().Index;		
-		m_sprClassImage.spriteName = "class" + (((int)(Index/100)).ToString()) + "_image";
+		m_sprClassImage.spriteName = "class" + ((Index/100).ToString()) + "_image";
 	}
 	
 	int Handler1(cPacket packet, string jsonpack)

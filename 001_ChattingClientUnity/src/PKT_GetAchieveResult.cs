@@ -155,7 +155,7 @@ public class PKT_GetAchieveResult : cPacket
 
     public override int getResultCode()
     {
-        return (int)m_PayLoad.resultCode;
+        return m_PayLoad.resultCode;
     }
 
     public override List<NotifyInfo> GetNotifyList()

@@ -65,7 +65,7 @@ public class PKT_GetEventBuffResult : cPacket
 
     public override int getResultCode()
     {
-        return (int)m_PayLoad.resultCode;
+        return m_PayLoad.resultCode;
     }
 
     public override List<NotifyInfo> GetNotifyList()

@@ -126,7 +126,7 @@ public class PKT_GetGuildInviteListForMemberResult : cPacket
     	// is.
     	Clear();
     	
-    	m_ResultCode = (int)m_PayLoad.resultCode;
+    	m_ResultCode = m_PayLoad.resultCode;
 		for (int i = 0; i < m_PayLoad.list.Count; i++)
 		{
 			GuildInviteInfoForMember Info = new GuildInviteInfoForMember();

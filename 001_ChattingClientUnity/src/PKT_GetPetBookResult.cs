@@ -138,7 +138,7 @@ public class PKT_GetPetBookResult : cPacket
 
     public override int getResultCode()
     {
-        return (int)m_PayLoad.resultCode;
+        return m_PayLoad.resultCode;
     }
 
     public override List<NotifyInfo> GetNotifyList()

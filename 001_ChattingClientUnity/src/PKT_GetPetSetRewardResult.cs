@@ -115,7 +115,7 @@ public class PKT_GetPetSetRewardResult : cPacket
 			}
 			// The byte is chosen by table row position, but the bit inside it by the set ID. Row 9
 			// with ID 10: byte 1, bit 1 << (8 - 2) = 64.
-			int index = (int)i/ByteBitSize;
+			int index = i/ByteBitSize;
 			// Bits run from the high end: ID 1 maps to 128 and ID 8 (remainder 0) maps to 1.
 			int value = 1 << (ByteBitSize- (pProperty.ID % ByteBitSize == 0 ? ByteBitSize : (pProperty.ID % ByteBitSize)));
 			

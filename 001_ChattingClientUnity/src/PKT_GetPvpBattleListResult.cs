@@ -115,7 +115,7 @@ public class PKT_GetPvpBattleListResult : cPacket
 
     public override int getResultCode()
     {
-        return (int)m_PayLoad.resultCode;
+        return m_PayLoad.resultCode;
     }
 
     public override List< NotifyInfo > GetNotifyList()

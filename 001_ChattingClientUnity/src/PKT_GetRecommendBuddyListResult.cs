@@ -80,7 +80,7 @@ public class PKT_GetRecommendBuddyListResult : cPacket
 	
 	public override int getResultCode()
 	{
-		return (int)m_PayLoad.resultCode;
+		return m_PayLoad.resultCode;
 	}
 	
 	public override List< NotifyInfo > GetNotifyList()

@@ -87,7 +87,7 @@ public class PKT_GetRewardOfDaysResult : cPacket
 
     public override int getResultCode()
     {
-        return (int)m_PayLoad.resultCode;
+        return m_PayLoad.resultCode;
     }
 
     public override List< NotifyInfo > GetNotifyList()

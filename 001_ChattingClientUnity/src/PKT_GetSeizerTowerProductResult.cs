@@ -115,7 +115,7 @@ public class PKT_GetSeizerTowerProductResult : cPacket
                 // they share one count difference.
                 if (curMaterial == null)
                     return 0;
-                return (int)(curMaterial.Count - curMaterial.OldCount);
+                return curMaterial.Count - curMaterial.OldCount;
             default:
                 return 0;
         }

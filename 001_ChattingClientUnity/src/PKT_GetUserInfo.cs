@@ -37,7 +37,7 @@ class PKT_GetUserInfo : cPacket
     /// </summary>
     public void SetUTC(int utc)
     {
-        payload.localTime = (int)utc;
+        payload.localTime = utc;
     }
 
     public override System.Object getPayload()

@@ -1033,7 +1033,7 @@ public class PKT_GetUserInfoResult : cPacket
 
 	public override object getPayload()
 	{
-		return m_PayLoad as object;
+		return m_PayLoad;
 	}
 	
 	public override int getResultCode()

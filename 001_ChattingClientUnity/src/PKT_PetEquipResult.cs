@@ -88,7 +88,7 @@ public class PKT_PetEquipResult : cPacket
 
     public override object getPayload()
     {
-        return (object)m_PayLoad;
+        return m_PayLoad;
     }
 
     public override int getResultCode()

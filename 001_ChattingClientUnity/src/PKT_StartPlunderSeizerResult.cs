@@ -149,26 +149,26 @@ public class PKT_StartPlunderSeizerResult : cPacket
 		// "P" separates raids from tower attacks ("S"/"R") and defences ("D") in the same log
 		// stream.
 		list.Add("PlayMode", "P");
-		list.Add("StageIdx", (int)0);
+		list.Add("StageIdx", 0);
 		list.Add("CharacterIdx", charInfo.Index);
 		list.Add("CharacterLevel", charInfo.CharLevel);
 		list.Add("UseEquipItemIdx", sPetEquip);
 		list.Add("UsePetIdx", sPetUse);
 		list.Add("Difficulty", System.String.Empty);
-		list.Add("UseActivity", (int)0);
+		list.Add("UseActivity", 0);
 		list.Add("MyActivity", getuserinforesult.UserInfo2Inven.Activity);
-		list.Add("FriendUID", (int)0);
-		list.Add("TowerID", (int)0);	
+		list.Add("FriendUID", 0);
+		list.Add("TowerID", 0);	
 		list.Add("UseCharacter", System.String.Empty);
 		list.Add("UseCharacterEquip", System.String.Empty);
 		
 		list.Add("UseSeizerActivity", NonePropertyTable<SeizerSettingTable>.Instacne.Plunder_Energy);
 		list.Add("MyCharacterSeizerActivity", charInfo.SeizerEnergy);
-		list.Add("UsePetPvpActivity", (int)0);
+		list.Add("UsePetPvpActivity", 0);
 		list.Add("MyPetPvpActivity", getuserinforesult.UserInfo2Inven.PetPvpEnergy);
-		list.Add("UseGold", (int)0);
+		list.Add("UseGold", 0);
 		list.Add("MyGold", getuserinforesult.Gold);
-		list.Add("UseUnlimitedActivity", (int)0);
+		list.Add("UseUnlimitedActivity", 0);
 		list.Add("MyUnlimitedActivity", getuserinforesult.UserInfo2Inven.UnlimitedEnergy);
 		list.Add("AutoRepeat", System.String.Empty);
 

@@ -145,26 +145,26 @@ public class PKT_StartUnderAttackSeizerResult : cPacket
 		// User info is fetched after the string building but before any log field that reads it.
 		PKT_GetUserInfoResult getuserinforesult = cPacketManager.Instance.GetUserInfoResult();
 		list.Add("PlayMode", "D");
-		list.Add("StageIdx", (int)0);
+		list.Add("StageIdx", 0);
 		list.Add("CharacterIdx", charInfo.Index);
 		list.Add("CharacterLevel", charInfo.CharLevel);
 		list.Add("UseEquipItemIdx", sPetEquip);
 		list.Add("UsePetIdx", sPetUse);
 		list.Add("Difficulty", System.String.Empty);
-		list.Add("UseActivity", (int)0);
+		list.Add("UseActivity", 0);
 		list.Add("MyActivity", getuserinforesult.UserInfo2Inven.Activity);
-		list.Add("FriendUID", (int)0);
+		list.Add("FriendUID", 0);
 		list.Add("TowerID", startUnderAttack.TowerId);	
 		list.Add("UseCharacter", System.String.Empty);
 		list.Add("UseCharacterEquip", System.String.Empty);
 		
 		list.Add("UseSeizerActivity", SingletonMonoBehaviour<SeizerManager>.Instance.GetCurSelectTowerControlProperty().Defend_Energy);
 		list.Add("MyCharacterSeizerActivity", charInfo.SeizerEnergy);
-		list.Add("UsePetPvpActivity", (int)0);
+		list.Add("UsePetPvpActivity", 0);
 		list.Add("MyPetPvpActivity", getuserinforesult.UserInfo2Inven.PetPvpEnergy);
-		list.Add("UseGold", (int)0);
+		list.Add("UseGold", 0);
 		list.Add("MyGold", getuserinforesult.Gold);
-		list.Add("UseUnlimitedActivity", (int)0);
+		list.Add("UseUnlimitedActivity", 0);
 		list.Add("MyUnlimitedActivity", getuserinforesult.UserInfo2Inven.UnlimitedEnergy);
 		list.Add("AutoRepeat", System.String.Empty);
 

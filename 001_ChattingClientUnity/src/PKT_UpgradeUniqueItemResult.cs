@@ -107,7 +107,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 		// still hold the uid of this upgrade.
 		if (0 == Result.ResultCode)
 		{
-			PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+			PKT_GetUserInfoResult UserInfoRes = cPacketManager.Instance.GetUserInfoResult();
 			PKT_UpgradeUniqueItem Send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) ePacketID.PKT_UpgradeUniqueItem);
 			CharacterDataInfo CharacterUniqueInfo = UserInfoRes.Characters.Find(rx=> rx.CharacterUID == Send.CharacterUid);
 			Result.m_UniqueCharacterInfo.CurrentCharacterInfo = GameUtil.DeepCopy(CharacterUniqueInfo);
@@ -141,7 +141,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 	/// </summary>
 	void				CurrentLevelExpSave()
 	{
-		PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult UserInfoRes = cPacketManager.Instance.GetUserInfoResult();
 
 		PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint) ePacketID.PKT_UpgradeUniqueItem);
 
@@ -161,7 +161,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 	/// </summary>
 	public void LeaderInfoSave()
 	{
-		PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult UserInfoRes = cPacketManager.Instance.GetUserInfoResult();
 		CharacterDataInfo LeaderInfo = UserInfoRes.GetLeaderCharacterDataInfo();
 		m_UniqueCharacterInfo.CurrentCharacterInfo = GameUtil.DeepCopy(LeaderInfo);  //리더 처리 전 고유 스펙 저장
 	}
@@ -171,7 +171,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
 	/// </summary>
 	public void LeaderLevelExpSave()
 	{
-		PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult UserInfoRes = cPacketManager.Instance.GetUserInfoResult();
 		
 		CharacterDataInfo LeaderInfo = UserInfoRes.GetLeaderCharacterDataInfo();
 		m_UniqueCharacterInfo.OldCharacterInfo = GameUtil.DeepCopy(LeaderInfo);
@@ -189,7 +189,7 @@ public class PKT_UpgradeUniqueItemResult : cPacket
         if (m_ResultCode != (byte)e_ResultCode.SUCCESS)
             return false;
 
-        PKT_GetUserInfoResult UserInfoRes = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+        PKT_GetUserInfoResult UserInfoRes = cPacketManager.Instance.GetUserInfoResult();
 
         PKT_UpgradeUniqueItem send = (PKT_UpgradeUniqueItem)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_UpgradeUniqueItem);
 
