@@ -198,8 +198,8 @@ public class PartyManager : MonoBehaviour
         set 
         { 
             // Written to PlayerPrefs first so the choice persists across sessions, then cached.
-            PlayerPrefs.SetInt("PARTYFORMATION", (int)value);
-            m_partyFormation = (int)value;
+            PlayerPrefs.SetInt("PARTYFORMATION", value);
+            m_partyFormation = value;
         }
     }
 

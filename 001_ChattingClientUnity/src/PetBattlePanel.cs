@@ -95,7 +95,7 @@ public class PetBattlePanel : ConditionUIActionPanel
     void InitPet()
     {
         PKT_GetUserInfoResult packet = cPacketManager.Instance.GetUserInfoResult();
-        PetBattlePlayState playstate = (PetBattlePlayState)Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
+        PetBattlePlayState playstate = Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
 	    PKT_StartPetPvpResult petvpinfo = (PKT_StartPetPvpResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPetPvpResult);
         
         int myteamcount = 0;
@@ -172,7 +172,7 @@ public class PetBattlePanel : ConditionUIActionPanel
     /// </summary>
     public void InitPetSkill()
     {
-        PetBattlePlayState playstate = (PetBattlePlayState)Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
+        PetBattlePlayState playstate = Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
 
         for (int i = 0; i < m_SkillList.Count; ++i)
         {
@@ -221,7 +221,7 @@ public class PetBattlePanel : ConditionUIActionPanel
 
     void ClickAutoSkill()
     {
-        PetBattlePlayState playstate = (PetBattlePlayState)Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
+        PetBattlePlayState playstate = Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
 
         bool autoskill = m_autoskillSlot.ClickAutoSkill();
 
@@ -237,7 +237,7 @@ public class PetBattlePanel : ConditionUIActionPanel
         bool autoskill = PlayerPrefs.GetInt("PetBattleAutoSkill") == 1 ? true : false;
         m_autoskillSlot.Init(autoskill);
         
-        PetBattlePlayState playstate = (PetBattlePlayState)Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
+        PetBattlePlayState playstate = Main.Instance.Machine.GetState2<PetBattlePlayState>(StateGroupType.Game, StateType.Game_PetBattlePlayState);
         playstate.ClickAutoSkill(autoskill);
     }
 

@@ -108,7 +108,7 @@ public class PetBattlePlayState : PvpKillState
         m_setuppvpPlay = false;
 
         // The flag is cleared so that pet PvP info can be sent again for this battle.
-        PvpModeState pvpstate = (PvpModeState)Main.Instance.Machine.GetState2<PvpModeState>(StateGroupType.Game,StateType.Game_PvpModeState);
+        PvpModeState pvpstate = Main.Instance.Machine.GetState2<PvpModeState>(StateGroupType.Game,StateType.Game_PvpModeState);
         pvpstate.IsSendPetPvpInfo = false;
         
     }

@@ -194,7 +194,7 @@ public class PlatformHelper : MonoBehaviour
 		int nReadCount = 0;
 		foreach(StatusProperty prob in Table<StatusTable, StatusProperty>.DataList)
 		{
-			if(prob.secStatGoldCost == null)	{	prob.secStatGoldCost	= new SecureValueInt((int)prob.statgoldcost);	nReadCount++;}
+			if(prob.secStatGoldCost == null)	{	prob.secStatGoldCost	= new SecureValueInt(prob.statgoldcost);	nReadCount++;}
 
 			if(nReadCount + nOnePropertyNum > nOneFrameReadablePropertyCount)
 			{

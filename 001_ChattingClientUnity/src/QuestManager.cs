@@ -493,7 +493,7 @@ public class QuestManager : MonoBehaviour
             }
         }
 
-        PKT_GetUserInfoResult userinfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+        PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
         for (int i = 0; i < 3; ++i)
         {
             if (userinfo.GetPetInfo(i) == null)
@@ -835,7 +835,7 @@ public class QuestManager : MonoBehaviour
         // from earlier stay as they are.
         if (StageTestor.IsSinglePlay == false)
         {
-            leaderchardatainfo = (CharacterDataInfo)cPacketManager.Instance.LeaderCharacterDataInfo();
+            leaderchardatainfo = cPacketManager.Instance.LeaderCharacterDataInfo();
 
             m_accumExp = 0.0f;
 
@@ -870,7 +870,7 @@ public class QuestManager : MonoBehaviour
 
         if (StageTestor.IsSinglePlay == false)
         {
-            PKT_GetUserInfoResult userInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+            PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
             for (int i = 0; i < 3; ++i)
             {
                 if (userInfo.GetPetInfo(i) == null)
@@ -2129,7 +2129,7 @@ public class QuestManager : MonoBehaviour
     private void UniqueItemAlram()
     {
         PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
-        PKT_GetUserInfoResult UserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+        PKT_GetUserInfoResult UserInfo = cPacketManager.Instance.GetUserInfoResult();
         CharacterDataInfo TempLeader = UserInfo.Characters.Find(rx=>rx.CharacterUID == UserInfo.LeaderCharacterUID);
 
         // The notice is skipped when the level at quest start is already at or past the PROTECT
@@ -2171,7 +2171,7 @@ public class QuestManager : MonoBehaviour
     private void ShopOpenAlram()
     {
         PKT_StartQuestResult TempQuestInfo = (PKT_StartQuestResult)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartQuestResult);
-        PKT_GetUserInfoResult UserInfo = (PKT_GetUserInfoResult)cPacketManager.Instance.GetUserInfoResult();
+        PKT_GetUserInfoResult UserInfo = cPacketManager.Instance.GetUserInfoResult();
         CharacterDataInfo TempLeader = UserInfo.Characters.Find(rx => rx.CharacterUID == UserInfo.LeaderCharacterUID);
 
         if (TempQuestInfo.CurInfos[0].Level == TempLeader.CharLevel)
@@ -2293,7 +2293,7 @@ public class QuestManager : MonoBehaviour
 
     private void SetSkillOpenAlram()
     {
-        CharacterDataInfo TempLeader = (CharacterDataInfo)cPacketManager.Instance.LeaderCharacterDataInfo();
+        CharacterDataInfo TempLeader = cPacketManager.Instance.LeaderCharacterDataInfo();
         List<UIIconSkillSlot> LockSkillList = FieldWindowAction.Instance.LockSkills;
         for(int i=0; i<LockSkillList.Count;i++ )
         {

@@ -42,7 +42,7 @@ public class QuestResultAnimation : MonoBehaviour
         /// </summary>
         public void SetResultItem(int RewardItemIdx, int RewardItemCount, AnimationType type)
         {
-			m_RewardItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty((int)RewardItemIdx);
+			m_RewardItemProperty = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(RewardItemIdx);
 			if (m_RewardItemProperty == null)
             {
                m_ResultItem.SetActive(false);
@@ -54,13 +54,13 @@ public class QuestResultAnimation : MonoBehaviour
 			if (m_RewardItemProperty.ItemType == (int)e_ItemType.ITEMTYPE_PET)
             {
                 // For a pet, the reward index is also used as the pet ID and the character ID.
-                PetProperty pet_item = Table<PetTable, PetProperty>.GetProperty((int)RewardItemIdx);
+                PetProperty pet_item = Table<PetTable, PetProperty>.GetProperty(RewardItemIdx);
 
                 m_Name.text = pet_item.Name;
                 PetInfo pinfo = new PetInfo();
-                pinfo.PetIndex = (int)pet_item.ID;
+                pinfo.PetIndex = pet_item.ID;
 
-                CharacterProperty charProperty = Table<CharacterTable, CharacterProperty>.GetProperty((int)RewardItemIdx);
+                CharacterProperty charProperty = Table<CharacterTable, CharacterProperty>.GetProperty(RewardItemIdx);
 
                 GameObject sd_obj = (GameObjGenerator.Instance.CreateTargetScaleCharacter(charProperty.ID, m_ModelObj.transform, m_ItemIcon.m_LockSprite.transform, Vector3.zero, m_scaleOffSet));
                 sd_obj.transform.parent = m_ModelObj.transform;
@@ -78,7 +78,7 @@ public class QuestResultAnimation : MonoBehaviour
                 }
 
                 m_AreaSprite.spriteName = PetLibraryTable.GetAreaIcon(pet_item.PetAREA_TYPE);
-                m_TypeSprite.spriteName = PetTable.GetTypeSprite((int)pet_item.ID);
+                m_TypeSprite.spriteName = PetTable.GetTypeSprite(pet_item.ID);
                 m_AreaSprite.gameObject.SetActive(true);
                 m_TypeSprite.gameObject.SetActive(true);
             }
@@ -175,28 +175,28 @@ public class QuestResultAnimation : MonoBehaviour
             case AnimationType.Type1:
                 {
                     m_Title.text = Table<InGameMessageTable, GameMessage>.GetProperty("QUEST_RESULT_REWARDITEM_TITLE").text;
-                    m_RewardItem_1.SetResultItem((int)data.RewardItem.ItemIndex, (int)data.RewardItem.ItemCount, type);
+                    m_RewardItem_1.SetResultItem(data.RewardItem.ItemIndex, data.RewardItem.ItemCount, type);
                     m_RewardItem_2.m_ResultItem.SetActive(false);
                     play_anim_index = 0;
                 } break;
             case AnimationType.Type2:
                 {
                     m_Title.text = Table<InGameMessageTable, GameMessage>.GetProperty("QUEST_RESULT_INTRUTION_TITLE").text;
-                    m_RewardItem_1.SetResultItem((int)data.IntrusionItem.ItemIndex, (int)data.IntrusionItem.ItemCount, type);
-                    m_RewardItem_2.SetResultItem((int)data.RewardItem.ItemIndex, (int)data.RewardItem.ItemCount, type);
+                    m_RewardItem_1.SetResultItem(data.IntrusionItem.ItemIndex, data.IntrusionItem.ItemCount, type);
+                    m_RewardItem_2.SetResultItem(data.RewardItem.ItemIndex, data.RewardItem.ItemCount, type);
                     play_anim_index = 1;
                 } break;
             case AnimationType.Type3:
                 {
                     m_Title.text = Table<InGameMessageTable, GameMessage>.GetProperty("QUEST_RESULT_INTRUTION_TITLE").text;
-                    m_RewardItem_1.SetResultItem((int)data.IntrusionItem.ItemIndex, (int)data.IntrusionItem.ItemCount, type);
-                    m_RewardItem_2.SetResultItem((int)data.RewardItem.ItemIndex, (int)data.RewardItem.ItemCount, type);
+                    m_RewardItem_1.SetResultItem(data.IntrusionItem.ItemIndex, data.IntrusionItem.ItemCount, type);
+                    m_RewardItem_2.SetResultItem(data.RewardItem.ItemIndex, data.RewardItem.ItemCount, type);
                     play_anim_index = 1;
                 } break;
             case AnimationType.Type4:
                 {
                     m_Title.text = Table<InGameMessageTable, GameMessage>.GetProperty("QUEST_RESULT_INTRUTION_TITLE").text;
-                    m_RewardItem_1.SetResultItem((int)data.IntrusionItem.ItemIndex, (int)data.IntrusionItem.ItemCount, type);
+                    m_RewardItem_1.SetResultItem(data.IntrusionItem.ItemIndex, data.IntrusionItem.ItemCount, type);
                     m_RewardItem_2.m_ResultItem.SetActive(false);
                     play_anim_index = 0;
                 } break;
@@ -308,9 +308,9 @@ public class QuestResultAnimation : MonoBehaviour
 
 		if (property.ItemType == (int)e_ItemType.ITEMTYPE_PET)
 		{
-			PetProperty pet_info = Table<PetTable, PetProperty>.GetProperty((int)property.ID);
-			star_level	= (int)pet_info.Star;
-			star_sprite = (pet_info.PetAwaken == 1) ? PetTable.GetAwakeStarSpriteName((int)pet_info.Star) : PetTable.GetStarSpriteName((int)pet_info.Star);
+			PetProperty pet_info = Table<PetTable, PetProperty>.GetProperty(property.ID);
+			star_level	= pet_info.Star;
+			star_sprite = (pet_info.PetAwaken == 1) ? PetTable.GetAwakeStarSpriteName(pet_info.Star) : PetTable.GetStarSpriteName(pet_info.Star);
             dest_star   = resultitem.m_Star;
 		}
 		else if (property.ItemType == (int)e_ItemType.ITEMTYPE_ARMOR ||
@@ -318,9 +318,9 @@ public class QuestResultAnimation : MonoBehaviour
 				property.ItemType == (int)e_ItemType.ITEMTYPE_HELMET ||
 				property.ItemType == (int)e_ItemType.ITEMTYPE_ACCESSORY)
 		{
-			EquipItemInfoProperty eqinfo = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty((int)property.ID);
-			star_level	= (int)eqinfo.Star;
-			star_sprite = PetTable.GetStarSpriteName((int)eqinfo.Star);
+			EquipItemInfoProperty eqinfo = Table<EquipItemInfoTable, EquipItemInfoProperty>.GetProperty(property.ID);
+			star_level	= eqinfo.Star;
+			star_sprite = PetTable.GetStarSpriteName(eqinfo.Star);
             dest_star   = resultitem.m_ItemIcon.m_EquipItemUI.m_Star;
         }
 

@@ -60,13 +60,13 @@ public class SeizerAttackRecordSequence : GameSeqence
             // Trophies are stored under the NONE key, which the field comment says is the trophy
             // slot.
             AddResourceList(ref m_resourceList, SEIZER_RESOURCE_TYPE.NONE
-                                , (int)item.Trophy);
+                                , item.Trophy);
 
             // 골드 => 미스릴 = 미스릴
             if (item.ResourceId == 0)
             {
                 AddResourceList(ref m_resourceList, SEIZER_RESOURCE_TYPE.MITHRIL
-                                , (int)item.Mithril);
+                                , item.Mithril);
             }
             else
             {
@@ -75,7 +75,7 @@ public class SeizerAttackRecordSequence : GameSeqence
                 SEIZER_RESOURCE_TYPE resourceType = SingletonMonoBehaviour<SeizerManager>.Instance.GetResourceSeizerType( item.ResourceId );
 
                 AddResourceList(ref m_resourceList, resourceType
-                    , (int)item.Mithril);
+                    , item.Mithril);
             }
 
             SeizerTowerInfoProperty towerprop = SeizerTowerInfoTable.GetTowerInfoProerty(item.TowerID);
@@ -86,7 +86,7 @@ public class SeizerAttackRecordSequence : GameSeqence
             if(nproperty != null)
             {
                 AddResourceList(ref m_resourceList, towerprop.ResourceType
-                    , (int)(item.Resource / nproperty.ProductExchange ));
+                    , item.Resource / nproperty.ProductExchange);
             }
 
             // Only the first m_attackList.Count unseen logs get a row, but every unseen log still

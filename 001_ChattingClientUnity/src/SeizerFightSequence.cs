@@ -441,7 +441,7 @@ public class SeizerFightSequence : GameSeqence
 
         PKT_GetUserInfoResult userInfoResult = cPacketManager.Instance.GetUserInfoResult();
         SeizerMedalProperty prop2 = SeizerMedalTable.MedalList[userInfoResult.UserInfo2Seizer.MarkGrade];
-        m_FindUserLabel.text = GameUtil.GetColorLabel((int)prop2.PlunderMatchGold, (int)userInfoResult.Gold); // gold
+        m_FindUserLabel.text = GameUtil.GetColorLabel(prop2.PlunderMatchGold, (int)userInfoResult.Gold); // gold
 
         // A non-zero RevengeUserUid in the outgoing find request means this is a revenge match.
         // Searching for another target is then hidden and only exit is offered.

@@ -89,7 +89,7 @@ public class SeizerGuildSupportedSequence : GameSeqence {
 
 
 	void OnBtnClickSupported() {
-		cLinkManager.Instance.ReceiveGuildSeizerTowerDonate(new object[]{(int)0});
+		cLinkManager.Instance.ReceiveGuildSeizerTowerDonate(new object[]{0});
 	}
 
 

@@ -58,7 +58,7 @@ public class SeizerPartyPetIcon : MonoBehaviour
 
 	public void InitPet(SeizerPartyPet pet)
 	{
-		PetInfo petinfo = (pet as SeizerPartyPet).GetPetInfo();
+		PetInfo petinfo = pet.GetPetInfo();
 		m_PetIcon.SetUI(petinfo);
 	}
 

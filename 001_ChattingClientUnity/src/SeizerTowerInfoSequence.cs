@@ -833,16 +833,16 @@ public class SeizerTowerInfoSequence : GameSeqence
                 {
                     if ((fastProductPoint * 60 * 24) < m_oldpruductionProperty.ProductExchange)
                     {
-                        int value = (int)(fastProductPoint * 60 * 24);
-                        int  equipvalue = (int)(defaultFastProduction * 60 * 24);
+                        int value = fastProductPoint * 60 * 24;
+                        int  equipvalue = defaultFastProduction * 60 * 24;
                         m_DailyGauge.SetValue(value / m_oldpruductionProperty.ProductExchange,
                             0,
                             GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
                     }
                     else
                     {
-                        int value = (int)(fastProductPoint * 60);
-                        int equipvalue = (int)(defaultFastProduction * 60);
+                        int value = fastProductPoint * 60;
+                        int equipvalue = defaultFastProduction * 60;
                         m_DailyGauge.SetValue(value / m_oldpruductionProperty.ProductExchange,
                             0,
                             GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
@@ -853,8 +853,8 @@ public class SeizerTowerInfoSequence : GameSeqence
                 {
                     if ((fastProductPoint * 60) > m_oldpruductionProperty.ProductExchange)
                     {
-                        int value = (int)(fastProductPoint * 60);
-                        int equipvalue = (int)(defaultFastProduction * 60);
+                        int value = fastProductPoint * 60;
+                        int equipvalue = defaultFastProduction * 60;
                         m_DailyGauge.SetValue(value / m_oldpruductionProperty.ProductExchange,
                             0,
                             GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
@@ -2023,7 +2023,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
         bool isEquipAll = (property.Count == 1) ? false : true;
         int gold = m_MercenaryBtn[mSelectMercenary].BuyPrice;
         UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
-        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice) as UIPopupSeizerNotice;
+        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
         PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
         popup.InitMercenaryBuy(isEquipAll, result.CurrentTowerInfoProerty.Name, result.Level, gold);
         if (isEquipAll == true)
@@ -2045,7 +2045,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     {
         PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
         UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
-        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice) as UIPopupSeizerNotice;
+        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
         PetProperty property = Table<PetTable, PetProperty>.TableList.Find(x => x.ID == m_EquipPet[0].PetIndex);
         int gold = SingletonMonoBehaviour<SeizerManager>.Instance.GetTowerUnEquipMercenaryGold(property.Star);
         popup.InitMercenarySell(result.CurrentTowerInfoProerty.Name, result.Level, gold);
@@ -2072,7 +2072,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
         else
         {
             UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
-            UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice) as UIPopupSeizerNotice;
+            UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
             PKT_GetSeizerInfoResult result = cPacketManager.Instance.GetSeizerInfoResult();
 		    popup.Init(result.Level, result.CurrentTowerInfoProerty.Name, PetManager.ISEquipState.UNEQUIP, false);
 		    modal.callbackOnOk = SeizerUnEquip;
@@ -2164,7 +2164,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
     private void SeizerTowerEquipPetSendPopup()
     {
         UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SeizerNotice);
-        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice) as UIPopupSeizerNotice;
+        UIPopupSeizerNotice popup = modal.GetModalList<UIPopupSeizerNotice>(ModalType.ModalType_SeizerNotice);
         PetProperty prop = Table<PetTable, PetProperty>.GetProperty(PetManager.Instance.SelectPetInfo.PetIndex);
 		popup.Init(prop.Star, prop.Name, PetManager.ISEquipState.EQUIP_READY, false);
 		modal.callbackOnOk = SeizerEquipOK;
@@ -2213,7 +2213,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
         SeizerTowerControlProperty controlProperty = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, Level);
 
         int equippetcount = controlProperty.PetCount - GetEquipPetCount();
-        int equiptotalgold = SingletonMonoBehaviour<SeizerManager>.Instance.GetTowerEquipMercenaryGold((int)property.Star);
+        int equiptotalgold = SingletonMonoBehaviour<SeizerManager>.Instance.GetTowerEquipMercenaryGold(property.Star);
         if(equippetcount == 0)
         {
             equippetcount = 1;

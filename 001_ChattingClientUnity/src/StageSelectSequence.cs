@@ -516,7 +516,7 @@ public class StageSelectSequence : GameSeqence
     {
         if (ResourceManager.IsCreate())
         {
-            List<string> keylist = ((Dictionary<string, Texture>.KeyCollection)m_loadtextureList.Keys).ToList<string>();
+            List<string> keylist = m_loadtextureList.Keys.ToList<string>();
 
             for (int i = 0; i < keylist.Count; i++)
             {

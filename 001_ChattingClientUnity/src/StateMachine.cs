@@ -781,17 +781,17 @@ public class StateMachine : MonoBehaviour
         GameState findstate = GetState(StateGroupType.Game, stateType) as GameState;
         if (findstate == null)
         {
-            return (T)null;
+            return null;
         }
 
         if (findstate.MySequence == null)
         {
-            return (T)null;
+            return null;
         }
 
         if (!(findstate.MySequence is T))
         {
-            return (T)null;
+            return null;
         }
         return findstate.MySequence as T;
     }
