@@ -471,7 +471,7 @@ public class TopinfoPanel : GameSeqence
         {
             SoundManager.Instance.PlaySound(SOUND_FILE_ID.GOLD_UP_SOUND);
         }
-        ImageUINumber.GetImageUINumber(m_GameMoneyLabel.transform.parent.gameObject, m_GameMoneyLabel.transform, ref m_oldGold, (uint)value);
+        ImageUINumber.GetImageUINumber(m_GameMoneyLabel.transform.parent.gameObject, m_GameMoneyLabel.transform, ref m_oldGold, value);
 
         // Above 1,000,000 the value shows in thousands. Example: 1,234,567 shows as "1234K".
         if (value > GOLD_VIEW_MAX)
@@ -491,7 +491,7 @@ public class TopinfoPanel : GameSeqence
             SoundManager.Instance.PlaySound(SOUND_FILE_ID.GEM_UP_SOUND);
         }
 
-        ImageUINumber.GetImageUINumber(m_GameGemLabel.transform.parent.gameObject, m_GameGemLabel.transform, ref m_oldGem, (uint)value);
+        ImageUINumber.GetImageUINumber(m_GameGemLabel.transform.parent.gameObject, m_GameGemLabel.transform, ref m_oldGem, value);
 
         // Above 10,000 the value shows as thousands. Example: 12,345 shows as "12K".
         if (value > GEM_VIEW_MAX)
@@ -515,13 +515,13 @@ public class TopinfoPanel : GameSeqence
             SoundManager.Instance.PlaySound(SOUND_FILE_ID.HEART_SOUND);
         }
 
-        ImageUINumber.GetImageUINumber(m_HeartLabel[0].transform.parent.gameObject, m_HeartLabel[0].transform, ref m_oldHonor, (uint)value);
+        ImageUINumber.GetImageUINumber(m_HeartLabel[0].transform.parent.gameObject, m_HeartLabel[0].transform, ref m_oldHonor, value);
         m_HeartLabel[0].text = string.Format("{0}", value);
     }
 
     void SetMithrilCount(uint value)
     {
-        ImageUINumber.GetImageUINumber(m_MithrilLabel.transform.parent.gameObject, m_MithrilLabel.transform, ref m_oldMithril, (uint)value);
+        ImageUINumber.GetImageUINumber(m_MithrilLabel.transform.parent.gameObject, m_MithrilLabel.transform, ref m_oldMithril, value);
 
         // Above 99,999 the value shows as thousands. Example: 123,456 shows as "123K".
         if (value > MITHRIL_VIEW_MAX)

@@ -49,7 +49,7 @@ public class UIGameUtil : MonoBehaviour
             yield return null;
         }
 
-        t = new TimeSpan(0, 0, (int)finishvalue);
+        t = new TimeSpan(0, 0, finishvalue);
         label.text = string.Format("{0:D1}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
         yield break;
     }
@@ -80,7 +80,7 @@ public class UIGameUtil : MonoBehaviour
             yield return null;
         }
 
-        t = new TimeSpan(0, 0, (int)finishvalue);
+        t = new TimeSpan(0, 0, finishvalue);
         label.text = string.Format("{0:D1}:{1:D2}", t.Minutes, t.Seconds);
         yield break;
     }

@@ -148,7 +148,7 @@ public class UniqueUpgradeUI : UIAnimationResultUI
             string tempstr = string.Empty;
 
             //상급 아이템 변경전 강화 수치
-            int uniqueoldidx = (int)packet.uniqueCharacterInfo.OldCharacterInfo.GetUniqueRealStep(packet.UniqueType);
+            int uniqueoldidx = packet.uniqueCharacterInfo.OldCharacterInfo.GetUniqueRealStep(packet.UniqueType);
 
             //상급 아이템 변경전 아이템 데이터
             m_UniqueOldItemProperty = ItemTable.GetProperty(uniqueoldidx, packet.UniqueType, (int)packet.uniqueCharacterInfo.OldCharacterInfo.Index);

@@ -238,7 +238,7 @@ public class UserInfo2Inven
 	{
 		get
 		{
-			return (int)PlatformHelper.Instance.secLuckPoint.GetValue();
+			return PlatformHelper.Instance.secLuckPoint.GetValue();
 		}
 		set
 		{

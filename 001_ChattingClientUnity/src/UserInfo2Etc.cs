@@ -44,10 +44,10 @@ public class UserInfo2Etc
 
         m_RewardOfDays = protoinfo.rewardOfDays;
         m_RewardOfDaysCount = protoinfo.rewardOfDaysCount;
-        m_EventBit = (int)protoinfo.eventBit;
+        m_EventBit = protoinfo.eventBit;
         m_RewardOfEvent = protoinfo.rewardOfEvent;
-        m_SeasonInviteCount = (int)protoinfo.seasonInviteCount;
-        m_TutorialBit = (long)protoinfo.tutorialBit;
+        m_SeasonInviteCount = protoinfo.seasonInviteCount;
+        m_TutorialBit = protoinfo.tutorialBit;
         m_LastLoginTime = protoinfo.lastLoginTime;
 
         m_BuddyUpdateTime = protoinfo.buddyUpdateTime;

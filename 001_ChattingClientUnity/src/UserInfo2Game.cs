@@ -274,7 +274,7 @@ public class UserInfo2Game
         int MaxStage = (int)GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.MAX_STAGE);
         // Numbers run across themes in blocks of MaxStage starting at theme 1, e.g. MaxStage 10
         // and number 13 give theme 2.
-        int themeNo = (int)(((number - 1) / MaxStage) + 1);
+        int themeNo = ((number - 1) / MaxStage) + 1;
         byte stageNo = (byte)(((number - 1) % MaxStage) + 1);
   
         // A theme beyond the record yields true, unlike the quest checks, which return false
@@ -333,8 +333,8 @@ public class UserInfo2Game
         }
 
         int theme = m_QuestClearNo.Length;
-        int themeValue = (int)theme * 1000; //테마에 해당하는 값 (테마값 * 1000)
-        byte stageNo = m_QuestClearNo[(int)theme - 1]; //배열의 인덱스가 0부터 시작하므로 -1해준다.
+        int themeValue = theme * 1000; //테마에 해당하는 값 (테마값 * 1000)
+        byte stageNo = m_QuestClearNo[theme - 1]; //배열의 인덱스가 0부터 시작하므로 -1해준다.
 
         return (uint)(questID + themeValue + stageNo);
     }

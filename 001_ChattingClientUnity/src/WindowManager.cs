@@ -1689,7 +1689,7 @@ public class WindowManager : MonoBehaviour
     {
         PKT_GetUserInfoResult result = cPacketManager.Instance.GetUserInfoResult();
 
-        int iteminvensize = popuptype == UIPopupPetInvenExtend.PopupType.ITEM_INVEN ? (int)result.UserInfo2Inven.ItemInvenSize : (int)result.UserInfo2Inven.PetInvenSize;
+        int iteminvensize = popuptype == UIPopupPetInvenExtend.PopupType.ITEM_INVEN ? result.UserInfo2Inven.ItemInvenSize : result.UserInfo2Inven.PetInvenSize;
 
 		InvenExpantionTableProperty property = null;
         
@@ -1708,7 +1708,7 @@ public class WindowManager : MonoBehaviour
             return -1;
         }
 
-        return (int)iteminvensize;
+        return iteminvensize;
 
 
     }

@@ -668,7 +668,7 @@ public class cLinkManager : MonoBehaviour {
 	/// </summary>
 	public void TryFriendInfo(long targetUserUID)
 	{
-		_TryFriendInfo( (long)targetUserUID );
+		_TryFriendInfo( targetUserUID );
 	}
 	
 	/// <summary>

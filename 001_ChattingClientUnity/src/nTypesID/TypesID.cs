@@ -33,7 +33,7 @@ namespace nTypesID
         public const ushort MAX_CAHRACTER_SKILL_LEVEL = 999;
         // 캐릭터를 구별해주는 고유의 인덱스 번호.
         public const uint szCharacterIndex = 2;
-        public const UInt16 INVALID_CHARACTER_INDEX = (UInt16)0xFFFF;
+        public const UInt16 INVALID_CHARACTER_INDEX = 0xFFFF;
         // 캐릭터의 레벨 
         public const uint szCharacterLevel = 2;
         // 캐릭터의 경험치 
@@ -64,19 +64,19 @@ namespace nTypesID
         public const uint szSkillPoint = 2; // 스킬포인트 
         // UID에 대한 내용을 정의 8 Byte(=unsigned int 8)
         public const uint szUniqueID = 8;
-        public const UInt64 INVALID_UNIQ_ID = (UInt64)0xFFFFFFFFFFFFFFFF;
+        public const UInt64 INVALID_UNIQ_ID = 0xFFFFFFFFFFFFFFFF;
         // 권한 
         public const uint szAuthority = 1;
         // 직업에 대한 내용을 정의
         public const uint szCharacterJob = 1;
-        public const byte INVALID_CHARACTER_JOB = (byte)0xFF;
+        public const byte INVALID_CHARACTER_JOB = 0xFF;
 
         // User의 접속 상태를 정의 1 바이트
         public const uint szUserLoginStatus = 1;	// Login(Bit 1)/Lobby(Bit 2)/Room(Bit 4)/Game(Bit 8)
 
         // 결과 코드
         public const uint szResultCode = 1;
-        public const byte INVALID_RESULT_CODE = (byte)0xFF;
+        public const byte INVALID_RESULT_CODE = 0xFF;
 
         public const uint szIP = 4;
 
@@ -87,7 +87,7 @@ namespace nTypesID
 
         // 인스턴스 고유의 ID. 즉 0 이 아닌 ID로는 한 개의 인스턴스만 설정되어 있음 
         public const uint szInstanceID = 4;
-        public const uint INVALID_INSTANCE_ID = (uint)0xffffffff;
+        public const uint INVALID_INSTANCE_ID = 0xffffffff;
 
         public const uint szSnapshot = 128;
         
@@ -99,13 +99,13 @@ namespace nTypesID
 
         // 생성 할 수 있는 캐릭터의 개수에 대한 항목
         public const uint szCharacterSlotCount = 1;
-        public const byte INVALID_CHARACTER_SLOT_COUNT = (byte)0xFF;
+        public const byte INVALID_CHARACTER_SLOT_COUNT = 0xFF;
         public const byte DEFAULT_CHARACTER_SLOT_COUNT = 3;
         public const byte MAX_CHARACTER_COUNT = 8;
 
         // 인벤 개수 
         public const uint szInventoryCount = 1;
-        public const byte INVALID_INVENTORY_COUNT = (byte)0xFF;
+        public const byte INVALID_INVENTORY_COUNT = 0xFF;
         public const byte DEFAULT_INVENTORY_COUNT = 1;
         public const byte MAX_INVENTORY_COUNT = 4;
 
@@ -130,13 +130,13 @@ namespace nTypesID
         public const uint szItemType = 1;
         // 인벤토리 위치 
         public const uint szInvenPos = 1;
-        public const byte INVALID_INVEN_POS = (byte)0xFF;
+        public const byte INVALID_INVEN_POS = 0xFF;
         // UID
         public const uint szItemUID = 4;
         public const uint INVALID_ITEM_INDEX = 0xffffffff;
         // 강화
         public const uint szItemEnchant = 1;
-        public const byte INVALID_ITEM_ENCHANT = (byte)0xFF;
+        public const byte INVALID_ITEM_ENCHANT = 0xFF;
         public const byte MAX_ITEM_ENCHANT = 50;
         public const uint szInstanceItemNo = 1;
         public const uint szInstanceItem = 8;		// sizeof(stInstItem)
