@@ -175,7 +175,7 @@ namespace net.fenreto.dreamc.proto
         /// A null leaderCharacter is simply not written. Callers must handle null when the result
         /// code is a failure, or whenever the sender left the member unset.
         /// </summary>
-        [DefaultValue((string)null)]
+        [DefaultValue(null)]
         [ProtoMember(5, IsRequired = false, Name = "leaderCharacter", DataFormat = DataFormat.Default)]
         public CharacterInfo leaderCharacter
         {
