@@ -31,8 +31,8 @@ public class DamageConditionText : MonoBehaviour
 
 		// Maps the screen point to a 1280x720 space centred on the origin. On a 1920x1080 screen,
 		// (960, 540) becomes (640, 360) and then (0, 0).
-		tmp.x *= ((float)1280f/(float)Screen.width);
-        tmp.y *= ((float)720f/(float)Screen.height);
+		tmp.x *= (1280f/(float)Screen.width);
+        tmp.y *= (720f/(float)Screen.height);
         tmp.x -= 640;
         tmp.y -= 360;
 

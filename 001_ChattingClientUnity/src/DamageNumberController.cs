@@ -32,8 +32,8 @@ public class DamageNumberController : MonoBehaviour
     {
         // Same mapping to a centred 1280x720 space. On 1920x1080, (960, 540) becomes (0, 0).
         Vector3 tmp = Camera.main.WorldToScreenPoint(m_position);
-        tmp.x *= ((float)1280f / (float)Screen.width);
-        tmp.y *= ((float)720f / (float)Screen.height);
+        tmp.x *= (1280f / (float)Screen.width);
+        tmp.y *= (720f / (float)Screen.height);
         tmp.x -= 640;
         tmp.y -= 360;
         gameObject.transform.localPosition = tmp;
