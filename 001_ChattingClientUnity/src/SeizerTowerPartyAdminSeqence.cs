@@ -141,27 +141,27 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		for (int i = 0; i < 4; i++)
 		{
 			string key = string.Format("{0}_{1}_{2}", "Seizer_Formation", m_SelectCharacter, i);
-			int num = 0;
+			int characterSlot = 0;
 			for (int j = 0; j < 5; j++)
 			{
 				if (IsCharacter(m_FormationInfo[m_SelectCharacter][i][j]))
 				{
-					num = j;
+					characterSlot = j;
 					break;
 				}
 			}
 			// The sixth value marks a string as saved by this code. A load treats any string with
 			// five or fewer parts as unsaved and falls back to the defaults.
-			string[] array = string.Format("{0},{1},{2},{3},{4},{5}", new object[6]
+			string[] orders = string.Format("{0},{1},{2},{3},{4},{5}", new object[6]
 			{
 				m_PartyAdminFormation[i].GetOder(0),
 				m_PartyAdminFormation[i].GetOder(1),
 				m_PartyAdminFormation[i].GetOder(2),
 				m_PartyAdminFormation[i].GetOder(3),
 				m_PartyAdminFormation[i].GetOder(4),
-				m_PartyAdminFormation[i].GetOder(num)
+				m_PartyAdminFormation[i].GetOder(characterSlot)
 			}).Split(',');
-			PlayerPrefs.SetString(key, string.Join(",", array));
+			PlayerPrefs.SetString(key, string.Join(",", orders));
 		}
 	}
 
@@ -177,56 +177,56 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		PKT_GetSeizerInfoResult seizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 		for (int i = 0; i < 4; i++)
 		{
-			string text = string.Format("{0}_{1}_{2}", "Seizer_Formation", m_SelectCharacter, i);
-			string @string = PlayerPrefs.GetString(text);
-			string[] array = @string.Split(',');
+			string key = string.Format("{0}_{1}_{2}", "Seizer_Formation", m_SelectCharacter, i);
+			string saved = PlayerPrefs.GetString(key);
+			string[] orders = saved.Split(',');
 			// An empty or missing key splits to one element, so it also takes the defaults. The
 			// defaults put the character (value 0) at a different position in each formation, e.g.
 			// "4,1,2,3,0" places it last.
-			if (array.Length <= 5)
+			if (orders.Length <= 5)
 			{
-				Array.Clear(array, 0, array.Length);
+				Array.Clear(orders, 0, orders.Length);
 				if (i == 0)
 				{
-					array = string.Format("4,1,2,3,0,0").Split(',');
+					orders = string.Format("4,1,2,3,0,0").Split(',');
 				}
 				else if (i == 1)
 				{
-					array = string.Format("1,0,2,3,4,0").Split(',');
+					orders = string.Format("1,0,2,3,4,0").Split(',');
 				}
 				else if (i == 2)
 				{
-					array = string.Format("0,1,2,3,4,0").Split(',');
+					orders = string.Format("0,1,2,3,4,0").Split(',');
 				}
 				else if (i == 3)
 				{
-					array = string.Format("3,1,2,0,4,0").Split(',');
+					orders = string.Format("3,1,2,0,4,0").Split(',');
 				}
 			}
-			long[] array2 = new long[5];
+			long[] uids = new long[5];
 			// Character Index is encoded as (character + 1) * 100 + 1, e.g. character 1 -> 201.
 			// Find returns null if the user lacks that character, and the next line would then
 			// throw.
 			CharacterDataInfo characterDataInfo = userInfoResult.Characters.Find((CharacterDataInfo x) => x.Index == (m_SelectCharacter + 1) * 100 + 1);
-			array2[0] = characterDataInfo.CharacterUID;
+			uids[0] = characterDataInfo.CharacterUID;
 			if (seizerInfoResult.SeizerPartyPetList.ContainsKey(characterDataInfo.CharacterUID))
 			{
 				List<SeizerPartyPet> list = seizerInfoResult.SeizerPartyPetList[characterDataInfo.CharacterUID];
-				int num = 0;
+				int petIndex = 0;
 				for (int j = 0; j < list.Count; j++)
 				{
 					// Server ArrayIndex is 0-based among the pets, so it is shifted by one past
-					// the character slot. ArrayIndex 0 -> array2[1].
-					array2[list[num].ArrayIndex + 1] = list[num++].PetUID;
+					// the character slot. ArrayIndex 0 -> uids[1].
+					uids[list[petIndex].ArrayIndex + 1] = list[petIndex++].PetUID;
 				}
 			}
-			for (int k = 0; k < array2.Length; k++)
+			for (int k = 0; k < uids.Length; k++)
 			{
-				// array[k] is the slot position for logical entry k. The UID lands at its ordered
+				// orders[k] is the slot position for logical entry k. The UID lands at its ordered
 				// position rather than at k, and every value must parse as 0-4.
-				m_FormationInfo[m_SelectCharacter][i][int.Parse(array[k])] = array2[k];
+				m_FormationInfo[m_SelectCharacter][i][int.Parse(orders[k])] = uids[k];
 			}
-			m_PartyAdminFormation[i].SetOder(array);
+			m_PartyAdminFormation[i].SetOder(orders);
 			m_PartyAdminFormation[i].SetOderPosition();
 		}
 	}
@@ -259,42 +259,40 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		// 101/201/301 to 0/1/2.
 		CharacterDataInfo characterDataInfo = userInfoResult.Characters.Find((CharacterDataInfo x) => x.CharacterUID == seizerInfo.OldSelectCharacterUID);
 		m_SelectCharacter = characterDataInfo.Index / 100 - 1;
-		int num = 0;
-		Vector3[] array = new Vector3[3];
-		PartyAdminCharItem[] partyAdminCharItem = m_PartyAdminCharItem;
-		foreach (PartyAdminCharItem partyAdminCharItem2 in partyAdminCharItem)
+		int index = 0;
+		Vector3[] positions = new Vector3[3];
+		foreach (PartyAdminCharItem charItem in m_PartyAdminCharItem)
 		{
-			partyAdminCharItem2.Clear();
-			partyAdminCharItem2.Index = num;
-			partyAdminCharItem2.SetCharacterIndex(100 * (num + 1) + 1);
-			array[num] = partyAdminCharItem2.transform.localPosition;
-			num++;
+			charItem.Clear();
+			charItem.Index = index;
+			charItem.SetCharacterIndex(100 * (index + 1) + 1);
+			positions[index] = charItem.transform.localPosition;
+			index++;
 		}
 		foreach (CharacterDataInfo character in userInfoResult.Characters)
 		{
-			PartyAdminCharItem[] partyAdminCharItem3 = m_PartyAdminCharItem;
-			foreach (PartyAdminCharItem partyAdminCharItem4 in partyAdminCharItem3)
+			foreach (PartyAdminCharItem charItem in m_PartyAdminCharItem)
 			{
-				if (partyAdminCharItem4.CharacterIndex == character.Index)
+				if (charItem.CharacterIndex == character.Index)
 				{
-					partyAdminCharItem4.SetCharacter(character.CharacterUID);
+					charItem.SetCharacter(character.CharacterUID);
 					break;
 				}
 			}
 		}
 		// Character icons are reordered into the original positions: the selected one first, then
-		// owned characters, then unowned ones. array2 must end up holding exactly three distinct
+		// owned characters, then unowned ones. displayOrder must end up holding exactly three distinct
 		// item indices.
-		int num2 = 0;
-		int[] array2 = new int[3];
-		for (int num3 = 0; num3 < m_PartyAdminCharItem.Length; num3++)
+		int placed = 0;
+		int[] displayOrder = new int[3];
+		for (int i = 0; i < m_PartyAdminCharItem.Length; i++)
 		{
-			if (m_PartyAdminCharItem[num3].IsSelectCharacter())
+			if (m_PartyAdminCharItem[i].IsSelectCharacter())
 			{
-				array2[num2++] = num3;
+				displayOrder[placed++] = i;
 				// This overwrites the server-derived selection with the first item flagged as
 				// selected. If none is flagged, the earlier value stays but is not placed first.
-				m_SelectCharacter = num3;
+				m_SelectCharacter = i;
 				break;
 			}
 		}
@@ -302,25 +300,24 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		{
 			if (m_SelectCharacter != k && m_PartyAdminCharItem[k].CharInfo != null)
 			{
-				array2[num2++] = k;
+				displayOrder[placed++] = k;
 			}
 		}
 		for (int l = 0; l < m_PartyAdminCharItem.Length; l++)
 		{
 			if (m_PartyAdminCharItem[l].CharInfo == null)
 			{
-				array2[num2++] = l;
+				displayOrder[placed++] = l;
 			}
 		}
 		for (int m = 0; m < m_PartyAdminCharItem.Length; m++)
 		{
-			m_PartyAdminCharItem[array2[m]].transform.localPosition = array[m];
+			m_PartyAdminCharItem[displayOrder[m]].transform.localPosition = positions[m];
 		}
-		PartyAdminCharItem[] partyAdminCharItem5 = m_PartyAdminCharItem;
-		foreach (PartyAdminCharItem partyAdminCharItem6 in partyAdminCharItem5)
+		foreach (PartyAdminCharItem charItem in m_PartyAdminCharItem)
 		{
-			int num4 = partyAdminCharItem6.CharacterIndex / 100 - 1;
-			partyAdminCharItem6.SetSelectCharacter(num4 == m_SelectCharacter);
+			int charNo = charItem.CharacterIndex / 100 - 1;
+			charItem.SetSelectCharacter(charNo == m_SelectCharacter);
 		}
 		UpdateSelectCharacterIcon();
 	}
@@ -329,10 +326,9 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 	{
 		m_SelectFormation = PlayerPrefs.GetInt("Seizer_Select_Formation");
 		SetFormationToggleValue();
-		PartyAdminFormation[] partyAdminFormation = m_PartyAdminFormation;
-		foreach (PartyAdminFormation partyAdminFormation2 in partyAdminFormation)
+		foreach (PartyAdminFormation formation in m_PartyAdminFormation)
 		{
-			partyAdminFormation2.Clear();
+			formation.Clear();
 		}
 		for (int j = 0; j < m_PartyAdminFormation.Length; j++)
 		{
@@ -615,10 +611,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		{
 			// Plain two-value swap in the local data. The view is moved by MoveSlot, and
 			// SwapPetSlotEnd clears m_IsMoving when it finishes.
-			long num = m_FormationInfo[m_SelectCharacter][m_SelectFormation][nStart];
-			long num2 = m_FormationInfo[m_SelectCharacter][m_SelectFormation][nEnd];
-			m_FormationInfo[m_SelectCharacter][m_SelectFormation][nStart] = num2;
-			m_FormationInfo[m_SelectCharacter][m_SelectFormation][nEnd] = num;
+			long startUid = m_FormationInfo[m_SelectCharacter][m_SelectFormation][nStart];
+			long endUid = m_FormationInfo[m_SelectCharacter][m_SelectFormation][nEnd];
+			m_FormationInfo[m_SelectCharacter][m_SelectFormation][nStart] = endUid;
+			m_FormationInfo[m_SelectCharacter][m_SelectFormation][nEnd] = startUid;
 			EventDelegate onFinished = new EventDelegate(SwapPetSlotEnd);
 			m_PartyAdminFormation[m_SelectFormation].MoveSlot(nStart, nEnd, onFinished);
 			m_IsMoving = true;
@@ -704,17 +700,17 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 	/// </summary>
 	private void SeizerSend(bool ispartypet, int equipindex, long Uid)
 	{
-		int num = m_PartyAdminFormation[m_SelectFormation].GetIndexByIndex(equipindex);
-		if (num > 0)
+		int petIndex = m_PartyAdminFormation[m_SelectFormation].GetIndexByIndex(equipindex);
+		if (petIndex > 0)
 		{
-			num--;
+			petIndex--;
 		}
 		cLinkManager.Instance.SetSeizerPet(new object[7]
 		{
 			ispartypet,
 			(!ispartypet) ? cPacketManager.Instance.GetSeizerInfoResult().SelectTowerID : cPacketManager.Instance.GetSeizerInfoResult().OldSelectCharacterUID,
 			Uid,
-			num,
+			petIndex,
 			PetManager.Instance.SeizerPetInfo.HP,
 			PetManager.Instance.SeizerPetInfo.ATTACK,
 			PetManager.Instance.SeizerPetInfo.DEFENCE
@@ -723,33 +719,33 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnSetSeizerPetResult()
 	{
-		PKT_SetSeizerPetResult pKT_SetSeizerPetResult = cPacketManager.Instance.Allocate(6169u) as PKT_SetSeizerPetResult;
+		PKT_SetSeizerPetResult pktResult = cPacketManager.Instance.Allocate(6169u) as PKT_SetSeizerPetResult;
 		// A nonzero result code only shows a message, and local state stays unchanged.
-		if (pKT_SetSeizerPetResult.ResultCode != 0)
+		if (pktResult.ResultCode != 0)
 		{
-			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_SetSeizerPetResult));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pktResult));
 			return;
 		}
-		PKT_SetSeizerPet pKT_SetSeizerPet = cPacketManager.Instance.Allocate(6168u) as PKT_SetSeizerPet;
-		bool flag = true;
+		PKT_SetSeizerPet pkt = cPacketManager.Instance.Allocate(6168u) as PKT_SetSeizerPet;
+		bool isEquip = true;
 		// A PetUID of 0 in the request means the slot was emptied rather than filled.
-		if (pKT_SetSeizerPet.PetUID == 0)
+		if (pkt.PetUID == 0)
 		{
-			flag = false;
+			isEquip = false;
 		}
 		PKT_GetSeizerInfoResult seizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
 		PKT_GetUserInfoResult userInfoResult = cPacketManager.Instance.GetUserInfoResult();
-		if (flag)
+		if (isEquip)
 		{
 			// ArrayIndex + 1 skips the character slot. A pet already in that slot is removed from
 			// the cached party lists before the new one is added.
-			int oder = m_PartyAdminFormation[m_SelectFormation].GetOder(pKT_SetSeizerPetResult.ArrayIndex + 1);
+			int oder = m_PartyAdminFormation[m_SelectFormation].GetOder(pktResult.ArrayIndex + 1);
 			PetInfo invenPetInfoByIndex = GetInvenPetInfoByIndex(oder);
 			if (invenPetInfoByIndex != null)
 			{
 				if (seizerInfoResult.GetCurrentSelectPartyList != null)
 				{
-					SeizerPartyPet seizerPartyPet = seizerInfoResult.GetCurrentSelectPartyList.Find((SeizerPartyPet x) => x.ArrayIndex == pKT_SetSeizerPetResult.ArrayIndex);
+					SeizerPartyPet seizerPartyPet = seizerInfoResult.GetCurrentSelectPartyList.Find((SeizerPartyPet x) => x.ArrayIndex == pktResult.ArrayIndex);
 					if (seizerPartyPet != null)
 					{
 						seizerInfoResult.GetCurrentSelectPartyList.Remove(seizerPartyPet);
@@ -757,35 +753,35 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 				}
 				seizerInfoResult.DeleteSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, invenPetInfoByIndex.PetUID);
 			}
-			PetInfo petInfo = userInfoResult.PetInventory.Find((PetInfo x) => x.PetUID == pKT_SetSeizerPetResult.PetUID);
-			SetPetSlotByInven(pKT_SetSeizerPetResult.ArrayIndex + 1);
+			PetInfo petInfo = userInfoResult.PetInventory.Find((PetInfo x) => x.PetUID == pktResult.PetUID);
+			SetPetSlotByInven(pktResult.ArrayIndex + 1);
 			m_PartyAdminCharItem[m_SelectCharacter].UpdateActiveGage();
-			seizerInfoResult.AddSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, pKT_SetSeizerPetResult.ArrayIndex);
+			seizerInfoResult.AddSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, pktResult.ArrayIndex);
 			SoundManager.Instance.PlaySound(SOUND_FILE_ID.SEIZER_PET_EQUIP);
 			// The equipped pet becomes the seizer party header when the party has none yet.
 			PetManager.SendEquipHeader(seizerInfoResult.OldSelectCharacterUID, petInfo.PetUID, Proto_PetEquipHeader.HeaderPetPos.SEIZER_PARTY, false);
 		}
 		else
 		{
-			int oder2 = m_PartyAdminFormation[m_SelectFormation].GetOder(pKT_SetSeizerPetResult.ArrayIndex + 1);
-			PetInfo invenPetInfoByIndex2 = GetInvenPetInfoByIndex(oder2);
-			m_PartyAdminFormation[m_SelectFormation].SetPetList(0L, pKT_SetSeizerPetResult.ArrayIndex + 1);
+			int oder = m_PartyAdminFormation[m_SelectFormation].GetOder(pktResult.ArrayIndex + 1);
+			PetInfo invenPetInfoByIndex = GetInvenPetInfoByIndex(oder);
+			m_PartyAdminFormation[m_SelectFormation].SetPetList(0L, pktResult.ArrayIndex + 1);
 			for (int i = 0; i < m_FormationInfo[m_SelectCharacter].Count; i++)
 			{
-				int oder3 = m_PartyAdminFormation[i].GetOder(pKT_SetSeizerPetResult.ArrayIndex + 1);
-				m_FormationInfo[m_SelectCharacter][i][oder3] = 0L;
+				int formationOder = m_PartyAdminFormation[i].GetOder(pktResult.ArrayIndex + 1);
+				m_FormationInfo[m_SelectCharacter][i][formationOder] = 0L;
 			}
 			if (seizerInfoResult.GetCurrentSelectPartyList != null)
 			{
-				SeizerPartyPet seizerPartyPet2 = seizerInfoResult.GetCurrentSelectPartyList.Find((SeizerPartyPet x) => x.ArrayIndex == pKT_SetSeizerPetResult.ArrayIndex);
-				if (seizerPartyPet2 != null)
+				SeizerPartyPet seizerPartyPet = seizerInfoResult.GetCurrentSelectPartyList.Find((SeizerPartyPet x) => x.ArrayIndex == pktResult.ArrayIndex);
+				if (seizerPartyPet != null)
 				{
-					seizerInfoResult.GetCurrentSelectPartyList.Remove(seizerPartyPet2);
+					seizerInfoResult.GetCurrentSelectPartyList.Remove(seizerPartyPet);
 				}
 			}
 			// This assumes the emptied slot still held a pet. If it did not, the lookup returns
 			// null and this line throws.
-			seizerInfoResult.DeleteSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, invenPetInfoByIndex2.PetUID);
+			seizerInfoResult.DeleteSeizerPartyPetList(seizerInfoResult.OldSelectCharacterUID, invenPetInfoByIndex.PetUID);
 			SoundManager.Instance.PlaySound(SOUND_FILE_ID.SEIZER_PET_UNEQUIP);
 		}
 		SetSeizerMainCharacterUI();
@@ -796,10 +792,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnPetUnEquipResult()
 	{
-		PKT_PetUnEquipResult pKT_PetUnEquipResult = cPacketManager.Instance.Allocate(3507u) as PKT_PetUnEquipResult;
-		if (pKT_PetUnEquipResult.ResultCode != 0)
+		PKT_PetUnEquipResult pktResult = cPacketManager.Instance.Allocate(3507u) as PKT_PetUnEquipResult;
+		if (pktResult.ResultCode != 0)
 		{
-			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_PetUnEquipResult));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pktResult));
 			return;
 		}
 		PKT_PetUnEquip unEquip = cPacketManager.Instance.Allocate(3506u) as PKT_PetUnEquip;
@@ -811,8 +807,8 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		m_PartyAdminFormation[m_SelectFormation].SetPetList(0L, unEquip.Payload.partyArrayIndex + 1);
 		for (int i = 0; i < m_FormationInfo[m_SelectCharacter].Count; i++)
 		{
-			int oder2 = m_PartyAdminFormation[i].GetOder(unEquip.Payload.partyArrayIndex + 1);
-			m_FormationInfo[m_SelectCharacter][i][oder2] = 0L;
+			int formationOder = m_PartyAdminFormation[i].GetOder(unEquip.Payload.partyArrayIndex + 1);
+			m_FormationInfo[m_SelectCharacter][i][formationOder] = 0L;
 		}
 		if (seizerInfoResult.GetCurrentSelectPartyList != null)
 		{
@@ -833,10 +829,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void OnPetEquipHeaderResult()
 	{
-		PKT_PetEquipHeaderResult pKT_PetEquipHeaderResult = cPacketManager.Instance.Allocate(3515u) as PKT_PetEquipHeaderResult;
-		if (pKT_PetEquipHeaderResult.getResultCode() != 0)
+		PKT_PetEquipHeaderResult pktResult = cPacketManager.Instance.Allocate(3515u) as PKT_PetEquipHeaderResult;
+		if (pktResult.getResultCode() != 0)
 		{
-			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_PetEquipHeaderResult));
+			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pktResult));
 		}
 		else
 		{
@@ -871,11 +867,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		SetFormation();
 		SetHeaderPetEffect();
 		m_IsMoving = false;
-		PartyAdminCharItem[] partyAdminCharItem = m_PartyAdminCharItem;
-		foreach (PartyAdminCharItem partyAdminCharItem2 in partyAdminCharItem)
+		foreach (PartyAdminCharItem charItem in m_PartyAdminCharItem)
 		{
-			int num = partyAdminCharItem2.CharacterIndex / 100 - 1;
-			partyAdminCharItem2.SetSelectCharacter(num == m_SelectCharacter);
+			int charNo = charItem.CharacterIndex / 100 - 1;
+			charItem.SetSelectCharacter(charNo == m_SelectCharacter);
 		}
 		UpdateSelectCharacterIcon();
 	}
