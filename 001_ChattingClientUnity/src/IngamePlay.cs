@@ -295,15 +295,15 @@ public class IngamePlay : GameSeqence
                         // is requested again and the state is marked Retry.
                         if (seizerInfoResult.ResultCode == 1)
                         {
-                                long num = result.UserInfo2Seizer.SeizerBattleProtectLeftTime();
-                                if (num <= 0L)
+                                long leftTime = result.UserInfo2Seizer.SeizerBattleProtectLeftTime();
+                                if (leftTime <= 0L)
                                 {
                                         SingletonMonoBehaviour<SeizerManager>.Instance.IsRetryGetSeizerInfo = RetryGetSeizerInfoState.Retry;
                                         cLinkManager.Instance.GetSeizerInfo(new object[0]);
                                 }
                                 else
                                 {
-                                        string text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("SEIZER_BATTLE_PROTECT").text, GameUtil.GetTimeStr(num));
+                                        string text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("SEIZER_BATTLE_PROTECT").text, GameUtil.GetTimeStr(leftTime));
                                         WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, text, null, null, null);
                                 }
                         }
@@ -1331,13 +1331,13 @@ public class IngamePlay : GameSeqence
 
         public void GotoSmartPopup()
         {
-                GameObject obj2 = GameObjGenerator.Instance.GenerateObjectInMain("SmartPopup");
-                if ((obj2.transform.FindChild("Anchor") != null) && (obj2.transform.FindChild("Anchor").FindChild("SmartPopup") != null))
+                GameObject popupObject = GameObjGenerator.Instance.GenerateObjectInMain("SmartPopup");
+                if ((popupObject.transform.FindChild("Anchor") != null) && (popupObject.transform.FindChild("Anchor").FindChild("SmartPopup") != null))
                 {
-                        SingletonMonoBehaviour<GameUILabelManager>.Instance.ImportLabelChild(obj2);
-                        SmartPopup component = obj2.transform.FindChild("Anchor").FindChild("SmartPopup").gameObject.GetComponent<SmartPopup>();
+                        SingletonMonoBehaviour<GameUILabelManager>.Instance.ImportLabelChild(popupObject);
+                        SmartPopup component = popupObject.transform.FindChild("Anchor").FindChild("SmartPopup").gameObject.GetComponent<SmartPopup>();
                         component.SetInfo();
-                        HUDScale.SetModifyCamera(obj2.transform);
+                        HUDScale.SetModifyCamera(popupObject.transform);
                 }
         }
 
@@ -1602,8 +1602,8 @@ public class IngamePlay : GameSeqence
         private void OnReawardOfDaysExit()
         {
                 this.OnReturnBack();
-                GameObject obj2 = GameObject.Find("GameAPP");
-                this.m_main = obj2.GetComponent<Main>();
+                GameObject gameApp = GameObject.Find("GameAPP");
+                this.m_main = gameApp.GetComponent<Main>();
                 InGameState component = this.m_main.GetComponent<InGameState>();
                 component.OnReawardOfDaysExit();
         }
@@ -1907,13 +1907,13 @@ public class IngamePlay : GameSeqence
                                         // for the reward.
                                         if ((result.m_UserInfo2Event.m_EventBit & 1) == 0)
                                         {
-                                                int grobalVariable = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_THEME);
-                                                int num2 = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_CLEAR);
-                                                int num3 = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_THEME2);
-                                                int num4 = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_CLEAR2);
+                                                int questTheme = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_THEME);
+                                                int questClear = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_CLEAR);
+                                                int questTheme2 = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_THEME2);
+                                                int questClear2 = (int) GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.REVIEWEVENT_QUEST_CLEAR2);
                                                 // First clearing either configured theme and
                                                 // clear-count pair triggers the prompt.
-                                                if (result.UserInfo2Game.IsFirstClearQuest(grobalVariable, num2) || result.UserInfo2Game.IsFirstClearQuest(num3, num4))
+                                                if (result.UserInfo2Game.IsFirstClearQuest(questTheme, questClear) || result.UserInfo2Game.IsFirstClearQuest(questTheme2, questClear2))
                                                 {
                                                         this.IsReviewQuest = 0;
                                                         SingletonMonoBehaviour<SocialChannelManager>.Instance.OpenGameReviewView();
@@ -1968,25 +1968,25 @@ public class IngamePlay : GameSeqence
         {
                 // The panel shows level one above the value received; a received level of 0 is
                 // displayed as 1 and uses the base requirement of 200.
-                int num = levelA + 1;
-                this.m_Label_Level.text = num.ToString();
-                int num2 = (int) expA;
-                int num3 = 200;
+                int level = levelA + 1;
+                this.m_Label_Level.text = level.ToString();
+                int exp = (int) expA;
+                int requiredExp = 200;
                 // The requirement starts at 200 and grows by one percent (integer division) per
                 // level above the first, so the number of loop steps equals the displayed level
                 // minus one. Example: displayed level 3 gives 200 -> 202 -> 204.
-                for (int i = 1; i < num; i++)
+                for (int i = 1; i < level; i++)
                 {
-                        num3 = (num3 / 100) + num3;
+                        requiredExp = (requiredExp / 100) + requiredExp;
                 }
                 // The fill ratio is not clamped, so experience above the computed requirement
                 // gives a value over 1 on the slider.
-                float num4 = ((float) num2) / ((float) num3);
-                this.m_Slider_Exp.value = num4;
-                float num5 = ((((float) num2) / ((float) num3)) * 100f);
+                float ratio = ((float) exp) / ((float) requiredExp);
+                this.m_Slider_Exp.value = ratio;
+                float percent = ((((float) exp) / ((float) requiredExp)) * 100f);
                 // The percentage is truncated, not rounded. Example: 101 of 202 gives 50 %, and
                 // 203 of 204 gives 99 %.
-                this.m_Label_Exp.text = ((int) num5) + " %";
+                this.m_Label_Exp.text = ((int) percent) + " %";
         }
 
         public void SetMaxEXP(int val)
@@ -2016,8 +2016,8 @@ public class IngamePlay : GameSeqence
                 // The object persists across scene loads. Everything else here needs the GameAPP
                 // object and is skipped without it.
                 UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
-                GameObject obj2 = GameObject.Find("GameAPP");
-                if (obj2 != null)
+                GameObject gameApp = GameObject.Find("GameAPP");
+                if (gameApp != null)
                 {
                         SingletonMonoBehaviour<GameUILabelManager>.Instance.ImportLabelChild(base.gameObject);
                         this.GotoGameState();
@@ -2199,15 +2199,15 @@ public class IngamePlay : GameSeqence
                 {
                         if (m_instance == null)
                         {
-                                GameObject obj2 = GameObject.Find("IngamePlay");
-                                if (obj2 == null)
+                                GameObject ingamePlayObject = GameObject.Find("IngamePlay");
+                                if (ingamePlayObject == null)
                                 {
                                         return null;
                                 }
-                                m_instance = obj2.GetComponent<IngamePlay>();
+                                m_instance = ingamePlayObject.GetComponent<IngamePlay>();
                                 // The click panel is set only when the instance is first found.
                                 // OnDestroy clears the cache, so the next access searches again.
-                                UICamera.OnClickPanel = obj2;
+                                UICamera.OnClickPanel = ingamePlayObject;
                         }
                         return m_instance;
                 }
