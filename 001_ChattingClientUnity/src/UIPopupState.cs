@@ -55,19 +55,19 @@ public class UIPopupState : ModalPanel
 		this.m_lableList.Clear();
 		for (StatusType statusType = StatusType.HP; (int)statusType < this.LabelName.Length; statusType++)
 		{
-			List<UILabel> list2 = new List<UILabel>();
+			List<UILabel> statusLabels = new List<UILabel>();
 			for (int i = 0; i < this.LabelAddName.Length; i++)
 			{
 				string name = this.LabelName[(int)statusType] + this.LabelAddName[i];
 				// Labels missing from the hierarchy are skipped, so the list can be shorter than
 				// four and the indexes in Init would shift.
-				UILabel uILabel = list.Find((UILabel x) => x.name.Equals(name));
-				if (!(uILabel == null))
+				UILabel label = list.Find((UILabel x) => x.name.Equals(name));
+				if (!(label == null))
 				{
-					list2.Add(uILabel);
+					statusLabels.Add(label);
 				}
 			}
-			this.m_lableList.Add(statusType, list2);
+			this.m_lableList.Add(statusType, statusLabels);
 		}
 	}
 
@@ -77,23 +77,23 @@ public class UIPopupState : ModalPanel
 		for (StatusType statusType = StatusType.HP; (int)statusType < this.LabelName.Length; statusType++)
 		{
 			List<UILabel> list = this.m_lableList[statusType];
-			float num = 0f;
-			float num2 = 0f;
-			float num3 = 0f;
-			float num4 = 0f;
-			// Only the character and item parts are filled in; num4 stays 0, so the total is their
+			float total = 0f;
+			float charValue = 0f;
+			float itemValue = 0f;
+			float petValue = 0f;
+			// Only the character and item parts are filled in; petValue stays 0, so the total is their
 			// sum, e.g. 100 + 25 = 125.
-			mainCharacter.GetStatusValue(statusType, ref num2, ref num3);
-			num = num2 + num3 + num4;
-			bool flag = false;
+			mainCharacter.GetStatusValue(statusType, ref charValue, ref itemValue);
+			total = charValue + itemValue + petValue;
+			bool isPercent = false;
 			// Critical and agility are shown as percentages with one decimal place, e.g. 12.5%.
 			if (statusType == StatusType.CRITICAL || statusType == StatusType.AGILITY)
 			{
-				flag = true;
+				isPercent = true;
 			}
-			list[0].text = ((!flag) ? string.Format("{0}", num) : string.Format("{0:F1}%", num));
-			list[1].text = ((!flag) ? string.Format("{0}", num2) : string.Format("{0:F1}%", num2));
-			list[2].text = ((!flag) ? string.Format("{0}", num3) : string.Format("{0:F1}%", num3));
+			list[0].text = ((!isPercent) ? string.Format("{0}", total) : string.Format("{0:F1}%", total));
+			list[1].text = ((!isPercent) ? string.Format("{0}", charValue) : string.Format("{0:F1}%", charValue));
+			list[2].text = ((!isPercent) ? string.Format("{0}", itemValue) : string.Format("{0:F1}%", itemValue));
 		}
 	}
 
