@@ -113,7 +113,7 @@ public class PVPResultUISequence : GameSeqence
 		// cost.
 		ModalType modaltype = ModalType.ModalType_NewOKNO;
 
-		UIModal uIModal = WindowManager.Instance.DoModal(modaltype);
+		UIModal modal = WindowManager.Instance.DoModal(modaltype);
 		string text = null;
 		if (PartyManager.Instance.IsPvpMode())
 		{
@@ -124,10 +124,10 @@ public class PVPResultUISequence : GameSeqence
 			text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PVP_3v3_Start").text, GrobalVariableTable.GetGrobalVariable(GrobalVariableTable.ValueType.PVP_3vs3_START_ENERGY));
 		}
 
-		uIModal.SetModalText(modaltype, text, null, null, null);
-		uIModal.callbackOnOk = new Callback(this.StartPvpPlay);
+		modal.SetModalText(modaltype, text, null, null, null);
+		modal.callbackOnOk = new Callback(this.StartPvpPlay);
 		// Declining returns to the in-game state, the same as OnOK.
-		uIModal.callbackOnCancel = new Callback(this.OnOK);
+		modal.callbackOnCancel = new Callback(this.OnOK);
 	}
 
 	private void StartPvpPlay()
@@ -149,14 +149,14 @@ public class PVPResultUISequence : GameSeqence
 	private void FinishPvpResult()
 	{
 		// The answer to the finish decides which of the two results is shown.
-		PKT_FinishPvpResult pKT_FinishPvpResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
-		this.m_WinObjectInfo.m_Object.SetActive(pKT_FinishPvpResult.IsWin);
-		this.m_LoseObjectInfo.m_Object.SetActive(!pKT_FinishPvpResult.IsWin);
-		string streak = string.Format("{0}", pKT_FinishPvpResult.WinningStreak);
-		if (pKT_FinishPvpResult.IsWin)
+		PKT_FinishPvpResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishPvpResult) as PKT_FinishPvpResult;
+		this.m_WinObjectInfo.m_Object.SetActive(result.IsWin);
+		this.m_LoseObjectInfo.m_Object.SetActive(!result.IsWin);
+		string streak = string.Format("{0}", result.WinningStreak);
+		if (result.IsWin)
 		{
 			this.m_WinObjectInfo.m_WinLabel.text = streak;
-			this.m_WinObjectInfo.m_MaxWinLabel.text = string.Format("{0}", pKT_FinishPvpResult.MaxWinningStreak);
+			this.m_WinObjectInfo.m_MaxWinLabel.text = string.Format("{0}", result.MaxWinningStreak);
 		}
 		else
 		{
@@ -171,18 +171,18 @@ public class PVPResultUISequence : GameSeqence
 
 	private void StartPvpExResult()
 	{
-		PKT_StartPvpExResult pKT_StartPvpExResult = cPacketManager.Instance.Allocate(3205u) as PKT_StartPvpExResult;
-		if (pKT_StartPvpExResult.ResultCode != 0)
+		PKT_StartPvpExResult result = cPacketManager.Instance.Allocate(3205u) as PKT_StartPvpExResult;
+		if (result.ResultCode != 0)
 		{
 			// Result codes 3 and 5 restart the game once the message is dismissed; other nonzero
 			// codes only show the message.
-			if (pKT_StartPvpExResult.ResultCode == 3 || pKT_StartPvpExResult.ResultCode == 5)
+			if (result.ResultCode == 3 || result.ResultCode == 5)
 			{
-				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_StartPvpExResult, null), new Callback(PlatformHelper.Instance.RestartGame));
+				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null), new Callback(PlatformHelper.Instance.RestartGame));
 			}
 			else
 			{
-				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_StartPvpExResult, null));
+				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null));
 			}
 			return;
 		}
@@ -191,19 +191,19 @@ public class PVPResultUISequence : GameSeqence
 
 	private int PvpStartInfoClearResult(cPacket packet, string jsonpacket)
 	{
-		PKT_PvpStartInfoClearResult pKT_PvpStartInfoClearResult = (PKT_PvpStartInfoClearResult)packet;
-		if (pKT_PvpStartInfoClearResult.ResultCode != 0)
+		PKT_PvpStartInfoClearResult result = (PKT_PvpStartInfoClearResult)packet;
+		if (result.ResultCode != 0)
 		{
-			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, PacketResultMessageTable.Msg(pKT_PvpStartInfoClearResult, null), null);
+			WindowManager.Instance.MessageBox(ModalType.ModalType_OK, PacketResultMessageTable.Msg(result, null), null);
 			// Returns -1 on failure and 0 on success, the handler's status to the packet manager.
 			return -1;
 		}
 		ModalType modaltype = ModalType.ModalType_NewOKNO;
 
-		UIModal uIModal = WindowManager.Instance.DoModal(modaltype);
-		uIModal.SetModalText(modaltype, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_MESSAGE").text, null, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_OK").text, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_CANCEL").text);
-		uIModal.callbackOnOk = new Callback(this.OnGameStart);
-		uIModal.callbackOnCancel = new Callback(this.OnOK);
+		UIModal modal = WindowManager.Instance.DoModal(modaltype);
+		modal.SetModalText(modaltype, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_MESSAGE").text, null, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_OK").text, Table<InGameMessageTable, GameMessage>.GetProperty("PVP_CONTINUE_SUCCESS_CANCEL").text);
+		modal.callbackOnOk = new Callback(this.OnGameStart);
+		modal.callbackOnCancel = new Callback(this.OnOK);
 		return 0;
 	}
 }
