@@ -715,12 +715,12 @@ public class SeizerTowerInfoSequence : GameSeqence
                     TimeSpan normaltime = TimeSpan.FromMilliseconds(TimeSpan.TicksPerDay - SeizerTowerInfo.ProductFastDateEnd);
                     int normalproduct = normaltime.Minutes * SeizerTowerInfo.ProductionPoint + normaltime.Hours * SeizerTowerInfo.ProductionPoint * 60;
                     int value = fastproduct + normalproduct;
-                    int fastproduct2 = (int)(fastTime.Minutes * defaultFastProduction) + (int)(fastTime.Hours * defaultFastProduction *60);
-                    int normalproduct2 = normaltime.Minutes * m_oldpruductionProperty.ProductPoint + normaltime.Hours * m_oldpruductionProperty.ProductPoint * 60;
-                    int value2 = fastproduct2 + normalproduct2;
+                    int defaultfastproduct = (int)(fastTime.Minutes * defaultFastProduction) + (int)(fastTime.Hours * defaultFastProduction *60);
+                    int defaultnormalproduct = normaltime.Minutes * m_oldpruductionProperty.ProductPoint + normaltime.Hours * m_oldpruductionProperty.ProductPoint * 60;
+                    int equipvalue = defaultfastproduct + defaultnormalproduct;
                     m_DailyGauge.SetValue(value / m_oldpruductionProperty.ProductExchange,
                         0,
-                        GetIncreaseAddValueBySelectPetInfo(value2) / m_oldpruductionProperty.ProductExchange);
+                        GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
                 }
 
             }
@@ -731,16 +731,16 @@ public class SeizerTowerInfoSequence : GameSeqence
                 int fastproduct = (int)(fastTime.Minutes * fastProductPoint) ;
                 TimeSpan normaltime = TimeSpan.FromMilliseconds(TimeSpan.TicksPerHour - SeizerTowerInfo.ProductFastDateEnd);
                 int normalproduct = normaltime.Minutes * SeizerTowerInfo.ProductionPoint ;
-                int fastproduct2 = (int)(fastTime.Minutes * defaultFastProduction) ;
+                int defaultfastproduct = (int)(fastTime.Minutes * defaultFastProduction) ;
 
-                int normalproduct2 = normaltime.Minutes * m_oldpruductionProperty.ProductPoint ;
-                int value2 = fastproduct2 + normalproduct2;
+                int defaultnormalproduct = normaltime.Minutes * m_oldpruductionProperty.ProductPoint ;
+                int equipvalue = defaultfastproduct + defaultnormalproduct;
                 if(fastproduct+normalproduct > m_oldpruductionProperty.ProductExchange)
                 {
                     int value = (fastproduct+normalproduct) / m_oldpruductionProperty.ProductExchange;
                     m_DailyGauge.SetValue(value,
                         0,
-                        GetIncreaseAddValueBySelectPetInfo(value2) / m_oldpruductionProperty.ProductExchange);
+                        GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
                 }
                 else
                 {
@@ -748,10 +748,10 @@ public class SeizerTowerInfoSequence : GameSeqence
                     int value = (fastproduct+normalproduct) / m_oldpruductionProperty.ProductExchange;
 
 
-                    normalproduct2 += normaltime.Hours * m_oldpruductionProperty.ProductPoint *60;
+                    defaultnormalproduct += normaltime.Hours * m_oldpruductionProperty.ProductPoint *60;
                     m_DailyGauge.SetValue(value,
                         0,
-                        GetIncreaseAddValueBySelectPetInfo(fastproduct2+normalproduct2) / m_oldpruductionProperty.ProductExchange);
+                        GetIncreaseAddValueBySelectPetInfo(defaultfastproduct+defaultnormalproduct) / m_oldpruductionProperty.ProductExchange);
                 }
             }
 
@@ -865,12 +865,12 @@ public class SeizerTowerInfoSequence : GameSeqence
                         TimeSpan normaltime = TimeSpan.FromMilliseconds(TimeSpan.TicksPerDay - SeizerTowerInfo.ProductFastDateEnd);
                         int normalproduct = normaltime.Minutes * SeizerTowerInfo.ProductionPoint + normaltime.Hours * SeizerTowerInfo.ProductionPoint * 60;
                         int value = fastproduct + normalproduct;
-                        int fastproduct2 = (fastTime.Minutes * defaultFastProduction) + (fastTime.Hours * defaultFastProduction *60);
-                        int normalproduct2 = normaltime.Minutes * m_oldpruductionProperty.ProductPoint + normaltime.Hours * m_oldpruductionProperty.ProductPoint * 60;
-                        int value2 = fastproduct2 + normalproduct2;
+                        int defaultfastproduct = (fastTime.Minutes * defaultFastProduction) + (fastTime.Hours * defaultFastProduction *60);
+                        int defaultnormalproduct = normaltime.Minutes * m_oldpruductionProperty.ProductPoint + normaltime.Hours * m_oldpruductionProperty.ProductPoint * 60;
+                        int equipvalue = defaultfastproduct + defaultnormalproduct;
                         m_DailyGauge.SetValue(value / m_oldpruductionProperty.ProductExchange,
                             0,
-                            GetIncreaseAddValueBySelectPetInfo(value2) / m_oldpruductionProperty.ProductExchange);
+                            GetIncreaseAddValueBySelectPetInfo(equipvalue) / m_oldpruductionProperty.ProductExchange);
                     }
                 }
                 else
@@ -878,9 +878,9 @@ public class SeizerTowerInfoSequence : GameSeqence
                     int fastproduct = (fastTime.Minutes * fastProductPoint) ;
                     TimeSpan normaltime = TimeSpan.FromMilliseconds(TimeSpan.TicksPerHour - SeizerTowerInfo.ProductFastDateEnd);
                     int normalproduct = normaltime.Minutes * SeizerTowerInfo.ProductionPoint ;
-                    int fastproduct2 = (fastTime.Minutes * defaultFastProduction) ;
-                    int normalproduct2 = normaltime.Minutes * m_oldpruductionProperty.ProductPoint ;
-                    int value2 = fastproduct2 + normalproduct2;
+                    int defaultfastproduct = (fastTime.Minutes * defaultFastProduction) ;
+                    int defaultnormalproduct = normaltime.Minutes * m_oldpruductionProperty.ProductPoint ;
+                    int equipvalue = defaultfastproduct + defaultnormalproduct;
                     if (fastproduct + normalproduct > m_oldpruductionProperty.ProductExchange)
                     {
                         int value = (fastproduct + normalproduct) / m_oldpruductionProperty.ProductExchange;
@@ -888,7 +888,7 @@ public class SeizerTowerInfoSequence : GameSeqence
                         // exchange, unlike its siblings.
                         m_DailyGauge.SetValue(value,
                             0,
-                            GetIncreaseAddValueBySelectPetInfo(value2));
+                            GetIncreaseAddValueBySelectPetInfo(equipvalue));
                     }
                     else
                     {
@@ -896,10 +896,10 @@ public class SeizerTowerInfoSequence : GameSeqence
                         int value = (fastproduct + normalproduct) / m_oldpruductionProperty.ProductExchange;
 
 
-                        normalproduct2 += normaltime.Hours * m_oldpruductionProperty.ProductPoint *60;
+                        defaultnormalproduct += normaltime.Hours * m_oldpruductionProperty.ProductPoint *60;
                         m_DailyGauge.SetValue(value,
                             0,
-                            GetIncreaseAddValueBySelectPetInfo(fastproduct2+normalproduct2) / m_oldpruductionProperty.ProductExchange);
+                            GetIncreaseAddValueBySelectPetInfo(defaultfastproduct+defaultnormalproduct) / m_oldpruductionProperty.ProductExchange);
                     }
                 }
             }
@@ -999,46 +999,46 @@ public class SeizerTowerInfoSequence : GameSeqence
 
         m_upgradeObject.m_object.SetActive(true);
         SeizerProductionProperty productproperty = SeizerProductionTable.GetSeizerProductionProperty(TowerInfoProperty.ResourceType, TowerInfoProperty.TowerType, Level);
-        SeizerProductionProperty productproperty2 = SeizerProductionTable.GetSeizerProductionProperty(TowerInfoProperty.ResourceType, TowerInfoProperty.TowerType, Level + 1);
-        m_upgradeObject.m_activeLabel.text = GameUtil.GetTimeStr(productproperty2.UpgradeTime);
+        SeizerProductionProperty nextproductproperty = SeizerProductionTable.GetSeizerProductionProperty(TowerInfoProperty.ResourceType, TowerInfoProperty.TowerType, Level + 1);
+        m_upgradeObject.m_activeLabel.text = GameUtil.GetTimeStr(nextproductproperty.UpgradeTime);
 
         // The holding caps include the boost from the currently placed bosses at both levels, so
         // the delta reflects only the table change.
         int currenthold = GetIncreaseAddMaxByEquipPet(productproperty.ProductMax);
-        int nextholding = GetIncreaseAddMaxByEquipPet(productproperty2.ProductMax);
-        m_HoldingGauge.SetValue(currenthold / productproperty2.ProductExchange,
+        int nextholding = GetIncreaseAddMaxByEquipPet(nextproductproperty.ProductMax);
+        m_HoldingGauge.SetValue(currenthold / nextproductproperty.ProductExchange,
                                 0,
-                                (nextholding - currenthold) / productproperty2.ProductExchange);
+                                (nextholding - currenthold) / nextproductproperty.ProductExchange);
 
         int currentDaily = productproperty.ProductPoint * 60;
         // Uses the same day-versus-hour switch as the live gauge. Below one exchange per hour,
         // daily totals are compared and the label switches to the daily text.
         if (currentDaily < productproperty.ProductExchange)
         {
-            int currentDaily2 = productproperty.ProductPoint * 60 * 24;
-            int nextdailyholding = productproperty2.ProductPoint * 60 * 24;
-            int currentEquip = GetIncreaseAddValueByEquipPet(currentDaily2);
+            int currentdailyholding = productproperty.ProductPoint * 60 * 24;
+            int nextdailyholding = nextproductproperty.ProductPoint * 60 * 24;
+            int currentEquip = GetIncreaseAddValueByEquipPet(currentdailyholding);
             int nextEquip = GetIncreaseAddValueByEquipPet(nextdailyholding);
-            m_DailyGauge.SetValue(currentEquip / productproperty2.ProductExchange, 0, (nextEquip - currentEquip) / productproperty2.ProductExchange);
+            m_DailyGauge.SetValue(currentEquip / nextproductproperty.ProductExchange, 0, (nextEquip - currentEquip) / nextproductproperty.ProductExchange);
             m_LabelHoldingText.text = Table<InGameMessageTable, GameMessage>.GetProperty("SEIZER_PRODUCTION_DAY").text;
         }
         else
         {
-            int currentDaily2 = productproperty.ProductPoint * 60;
-            int nextdailyholding = productproperty2.ProductPoint * 60;
-            int currentEquip = GetIncreaseAddValueByEquipPet(currentDaily2);
+            int currentdailyholding = productproperty.ProductPoint * 60;
+            int nextdailyholding = nextproductproperty.ProductPoint * 60;
+            int currentEquip = GetIncreaseAddValueByEquipPet(currentdailyholding);
             int nextEquip = GetIncreaseAddValueByEquipPet(nextdailyholding);
-            m_DailyGauge.SetValue(currentEquip / productproperty2.ProductExchange, 0, (nextEquip - currentEquip) / productproperty2.ProductExchange);
+            m_DailyGauge.SetValue(currentEquip / nextproductproperty.ProductExchange, 0, (nextEquip - currentEquip) / nextproductproperty.ProductExchange);
         }
 
         SeizerTowerControlProperty controlproperty = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, Level);
-        SeizerTowerControlProperty controlproperty2 = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, Level+1);
-        SeizerTowerControlProperty controlproperty3 = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, TowerInfoProperty.MaxLevel);
-        m_PetGauge.SetValue(controlproperty.PetCount, 0, (controlproperty2.PetCount-controlproperty.PetCount));
+        SeizerTowerControlProperty nextcontrolproperty = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, Level+1);
+        SeizerTowerControlProperty maxcontrolproperty = SeizerTowerControlTable.GetTowerControlProperty((int)TowerInfoProperty.TowerType, TowerInfoProperty.MaxLevel);
+        m_PetGauge.SetValue(controlproperty.PetCount, 0, (nextcontrolproperty.PetCount-controlproperty.PetCount));
 
         // Slots unlocked by the next level pulse. The bound on the array length stops an
         // out-of-range index when the table allows more than the UI has.
-        for (int i = controlproperty.PetCount; i < controlproperty2.PetCount && i < m_normalObject.m_towerequipInfo.Length; ++i)
+        for (int i = controlproperty.PetCount; i < nextcontrolproperty.PetCount && i < m_normalObject.m_towerequipInfo.Length; ++i)
         {
             m_normalObject.m_towerequipInfo[i].SetTweenAlpha();
         }
@@ -1052,10 +1052,10 @@ public class SeizerTowerInfoSequence : GameSeqence
             m_Star.spriteName = string.Empty;
         }
 
-        int max = controlproperty2.PetCount;
+        int max = nextcontrolproperty.PetCount;
         // For slots still locked after this upgrade, shows the level that unlocks them. Slot i is
         // unlocked at the level whose PetCount is i+1.
-        for (int i = max; i < controlproperty3.PetCount; ++i)
+        for (int i = max; i < maxcontrolproperty.PetCount; ++i)
         {
             int level = GetUnlockLevelByPetCount(i+1);
             if (level != 0)
@@ -1065,7 +1065,7 @@ public class SeizerTowerInfoSequence : GameSeqence
         }
 
         PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
-        m_upgradeObject.m_costLabel.text = GameUtil.GetColorLabel(productproperty2.UpgradeMithril, (int)userinfo.UserInfo2Seizer.MithRil, false);
+        m_upgradeObject.m_costLabel.text = GameUtil.GetColorLabel(nextproductproperty.UpgradeMithril, (int)userinfo.UserInfo2Seizer.MithRil, false);
     }
 
     /// <summary>
