@@ -50,8 +50,8 @@ public class CharacterEqupInventory : MonoBehaviour
 		// Records the tab as visited before listing it, so closing the inventory later clears new
 		// markers on this tab's items.
 		this.ClickFirstTab(this.GetItemPos(type));
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
-		List<ItemInfo> list = pKT_GetUserInfoResult.ItemInven.FindAll((ItemInfo rx) => Table<ItemMasterTable, MasterItemsProperty>.GetProperty(rx.Index).ItemType == (int)type);
+		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
+		List<ItemInfo> list = userInfo.ItemInven.FindAll((ItemInfo rx) => Table<ItemMasterTable, MasterItemsProperty>.GetProperty(rx.Index).ItemType == (int)type);
 
 		list.Sort(delegate(ItemInfo x, ItemInfo y)
 		{
@@ -77,7 +77,7 @@ public class CharacterEqupInventory : MonoBehaviour
 		}
 		// Count shown is items of the current type only, against the total inventory size, e.g.
 		// "Inven : 12/100".
-		this.m_LabelInvenCount.text = string.Format("{0} : {1}/{2}", Table<InGameMessageTable, GameMessage>.GetProperty("Inven").text, this.m_EquipInvenScrollView.ItemInven.Count, pKT_GetUserInfoResult.UserInfo2Inven.ItemInvenSize);
+		this.m_LabelInvenCount.text = string.Format("{0} : {1}/{2}", Table<InGameMessageTable, GameMessage>.GetProperty("Inven").text, this.m_EquipInvenScrollView.ItemInven.Count, userInfo.UserInfo2Inven.ItemInvenSize);
 	}
 
 	public void SortGrade()
@@ -87,12 +87,12 @@ public class CharacterEqupInventory : MonoBehaviour
 
 	public void TabNewInit()
 	{
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
 		// i runs 1..4, one per equip slot; m_TabNew[i - 1] is the marker for slot i, so the array
 		// needs at least four entries.
 		for (int i = 1; i < 5; i++)
 		{
-			bool active = pKT_GetUserInfoResult.ItemInven.Exists((ItemInfo rx) =>
+			bool active = userInfo.ItemInven.Exists((ItemInfo rx) =>
 			{
 				MasterItemsProperty property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(rx.Index);
 				if (property.Equip == i && rx.eNew == e_New.New)
@@ -108,13 +108,13 @@ public class CharacterEqupInventory : MonoBehaviour
 
 	private void ItemNewSet()
 	{
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
 
 		// Clears the new flag only on items whose slot bit was set by ClickFirstTab, so tabs never
 		// opened keep their markers.
 		for (int i = 1; i < 5; i++)
 		{
-			List<ItemInfo> list = pKT_GetUserInfoResult.ItemInven.FindAll((ItemInfo rx) =>
+			List<ItemInfo> list = userInfo.ItemInven.FindAll((ItemInfo rx) =>
 			{
 				MasterItemsProperty property = Table<ItemMasterTable, MasterItemsProperty>.GetProperty(rx.Index);
 				if (property == null)
