@@ -51,19 +51,19 @@ public class UIPopupPetInvenExtend : MonoBehaviour
 		{
 			return;
 		}
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
 		int gold = this.m_Property.Gold;
 		int gem = this.m_Property.Gem;
 		// A gem price wins over a gold price; if both are zero, the price label and icon are left
 		// unchanged.
 		if (gem > 0)
 		{
-			this.m_LabelPrice.text = string.Format("{0:#,0}", GameUtil.GetColorLabel<int>(gem, (int)pKT_GetUserInfoResult.Gem, true, false));
+			this.m_LabelPrice.text = string.Format("{0:#,0}", GameUtil.GetColorLabel<int>(gem, (int)userInfo.Gem, true, false));
 			this.m_PriceIcon.spriteName = "Icon_Gem";
 		}
 		else if (gold > 0)
 		{
-			this.m_LabelPrice.text = string.Format("{0:#,0}", GameUtil.GetColorLabel<int>(gold, (int)pKT_GetUserInfoResult.Gold, true, false));
+			this.m_LabelPrice.text = string.Format("{0:#,0}", GameUtil.GetColorLabel<int>(gold, (int)userInfo.Gold, true, false));
 			this.m_PriceIcon.spriteName = "Icon_Gold";
 		}
 		// Repositions after the price text changes, because the text width moves the icon and
@@ -74,10 +74,10 @@ public class UIPopupPetInvenExtend : MonoBehaviour
 		// reads the same AddPetInven column.
 		this.m_LabelExtendInven.text = string.Format("{0}", this.m_Property.InvenSize + this.m_Property.AddPetInven);
 		this.m_LabelInvenDescription.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PetInvenExtend").text, this.m_Property.AddPetInven);
-		string text = (type != UIPopupPetInvenExtend.PopupType.PET_INVEN) ? Table<InGameMessageTable, GameMessage>.GetProperty("ITEM_INVENTORY_EXTENDSION").text : Table<InGameMessageTable, GameMessage>.GetProperty("PET_INVENTORY_EXTENDSION").text;
-		this.m_SubjectLabel.text = text;
-		string text2 = (type != UIPopupPetInvenExtend.PopupType.PET_INVEN) ? Table<InGameMessageTable, GameMessage>.GetProperty("ITEM_EXTENDSION").text : Table<InGameMessageTable, GameMessage>.GetProperty("PET_EXTENDSION").text;
-		this.m_ContentsLabel.text = string.Format(text2, this.m_Property.AddPetInven);
+		string subject = (type != UIPopupPetInvenExtend.PopupType.PET_INVEN) ? Table<InGameMessageTable, GameMessage>.GetProperty("ITEM_INVENTORY_EXTENDSION").text : Table<InGameMessageTable, GameMessage>.GetProperty("PET_INVENTORY_EXTENDSION").text;
+		this.m_SubjectLabel.text = subject;
+		string contentsFormat = (type != UIPopupPetInvenExtend.PopupType.PET_INVEN) ? Table<InGameMessageTable, GameMessage>.GetProperty("ITEM_EXTENDSION").text : Table<InGameMessageTable, GameMessage>.GetProperty("PET_EXTENDSION").text;
+		this.m_ContentsLabel.text = string.Format(contentsFormat, this.m_Property.AddPetInven);
 	}
 
 	private void OnBtnBuy()
