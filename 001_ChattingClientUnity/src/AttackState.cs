@@ -72,11 +72,11 @@ public class AttackState : CharacterState
 				this.m_oldSpeed = this.AnimController.GetcurAnimationSpeed();
 				// Final speed is old × default × (1 + attack-speed bonus), e.g. 1 × 1.5 × 1.2 =
 				// 1.8. The clip time is divided by it so the timer matches the faster playback.
-				float num = this.Owner.GetDamageConditonValue(DamageAction.ATT_SPEED);
-				float num2 = this.m_oldSpeed * this.m_defaultSpeed;
-				num2 *= 1f + num;
-				this.AnimController.SetCurAnimationSpeed(num2);
-				this.attacklength /= num2;
+				float attackSpeedBonus = this.Owner.GetDamageConditonValue(DamageAction.ATT_SPEED);
+				float speed = this.m_oldSpeed * this.m_defaultSpeed;
+				speed *= 1f + attackSpeedBonus;
+				this.AnimController.SetCurAnimationSpeed(speed);
+				this.attacklength /= speed;
 				this.Owner.AnimationKey = AnimationTable.GetAnimationKey(this.m_oldClip.name);
 			}
 			else
@@ -114,10 +114,10 @@ public class AttackState : CharacterState
             // Defence-tower mobs with no attacker go back to heading for the tower.
             if (WorldManager.Instance.IsBattleField(WorldManager.BattleMod.BattleMod_Quest_Defence) && this.Owner.DefenceTowerMob && this.Owner.Criminal == null)
 			{
-				AIGotoDefenceTowerState aIGotoDefenceTowerState = this.Machine.GetState(StateGroupType.AI, StateType.AI_GotoDefenceTowerState) as AIGotoDefenceTowerState;
-				if (aIGotoDefenceTowerState != null)
+				AIGotoDefenceTowerState gotoDefenceTowerState = this.Machine.GetState(StateGroupType.AI, StateType.AI_GotoDefenceTowerState) as AIGotoDefenceTowerState;
+				if (gotoDefenceTowerState != null)
 				{
-					aIGotoDefenceTowerState.EnableState();
+					gotoDefenceTowerState.EnableState();
 				}
 				return;
 			}
