@@ -47,7 +47,7 @@ public class FormationSlot : MonoBehaviour
 	{
 		this.SlotIndex = slotindex;
 		this.m_formation = formation;
-		PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
+		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
 		this.m_Parent.SetActive(true);
 		this.m_Title.spriteName = this.m_SpriteName[(int)formation];
 		this.m_PetIconItem.DefaultSprite = "cha_party_back";
@@ -55,9 +55,9 @@ public class FormationSlot : MonoBehaviour
 		switch (formation)
 		{
 		case e_QuestPartyFormation.Hero:
-			this.m_Hero.spriteName = pKT_GetUserInfoResult.GetLeaderCharacterProperty().IconName;
+			this.m_Hero.spriteName = userInfo.GetLeaderCharacterProperty().IconName;
 			this.m_Hero.gameObject.SetActive(true);
-			this.m_HeroLevel.text = string.Format("{0}", pKT_GetUserInfoResult.GetLeaderCharacterDataInfo().CharLevel);
+			this.m_HeroLevel.text = string.Format("{0}", userInfo.GetLeaderCharacterDataInfo().CharLevel);
 			this.m_HeroLevel.gameObject.SetActive(true);
 			this.m_PetIconItem.gameObject.SetActive(false);
 			this.m_Title.gameObject.SetActive(false);
@@ -67,7 +67,7 @@ public class FormationSlot : MonoBehaviour
 		case e_QuestPartyFormation.QuestPet3:
 			// Pet slots map to user pets 0..2 by subtracting one from the enum value, e.g.
 			// QuestPet2 gives pet index 1.
-			this.m_PetIconItem.SetUI(pKT_GetUserInfoResult.GetPetInfo((int)formation - 1));
+			this.m_PetIconItem.SetUI(userInfo.GetPetInfo((int)formation - 1));
 			this.m_PetIconItem.gameObject.SetActive(true);
 			this.m_Hero.gameObject.SetActive(false);
 			this.m_HeroLevel.gameObject.SetActive(false);

@@ -70,13 +70,13 @@ public class UIPopupPvpFriend : ModalPanel
 		// The level is shown one higher than m_Level, e.g. m_Level 0 displays as "Lv. 1".
 		this.m_LevelLabel.text = string.Format("Lv. {0}", info.m_Level + 1);
 		this.m_NickNameLabel.text = info.m_strName;
-		PKT_GetPetMercenary pKT_GetPetMercenary = cPacketManager.Instance.Allocate(3232u) as PKT_GetPetMercenary;
+		PKT_GetPetMercenary pkt = cPacketManager.Instance.Allocate(3232u) as PKT_GetPetMercenary;
 		// Mercenary_Kind 0 labels the rank as the total ranking; any other value labels it as the
 		// friend ranking.
-		if (pKT_GetPetMercenary.Mercenary_Kind == 0)
+		if (pkt.Mercenary_Kind == 0)
 		{
 			this.m_RankNameLabel.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("PETBATTLE_TOTAL_RANK").text, new object[0]);
-			PKT_GetPetPvpTotalRankingResult pKT_GetPetPvpTotalRankingResult = (PKT_GetPetPvpTotalRankingResult)cPacketManager.Instance.Allocate(3227u);
+			PKT_GetPetPvpTotalRankingResult result = (PKT_GetPetPvpTotalRankingResult)cPacketManager.Instance.Allocate(3227u);
 		}
 		else
 		{

@@ -29,11 +29,11 @@ public class UIPopupSkillinfo : ModalPanel
 	private string GetSkillInfo(SkillProperty property)
 	{
 		StringBuilder strbuilder = new StringBuilder();
-		string text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("SKILL_ATTACK").text, property.damage);
-		strbuilder.Append(text);
+		string damageText = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("SKILL_ATTACK").text, property.damage);
+		strbuilder.Append(damageText);
 		UIFont.EndLine(ref strbuilder);
-		string text2 = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("COOLTIME").text, property.cooltime);
-		strbuilder.Append(text2);
+		string cooltimeText = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty("COOLTIME").text, property.cooltime);
+		strbuilder.Append(cooltimeText);
 		UIFont.EndLine(ref strbuilder);
 		return strbuilder.ToString();
 	}
