@@ -88,19 +88,19 @@ public class FriendPetSelectItem : InfiniteObjectInfo
 		this.m_PetName.text = string.Format("{0}", this.m_PetProperty.Name);
 		this.m_FriendName.text = GameUtil.GetNameLimited(friend.Name, friend.UserUID);
 		SingletonMonoBehaviour<FriendManager>.Instance.SetKaoPicture(this.m_FriendPicture, this.m_PictureEmpty, friend.Snapshot, new Vector2(80f, 80f));
-		double num = 0.0;
+		double leftTime = 0.0;
 		// When UserUID equals PetIndex, the reuse times are refreshed from user info before
 		// computing the cooldown; other friends use their stored times.
 		if (friend.UserUID == friend.PetIndex)
 		{
-			PKT_GetUserInfoResult pKT_GetUserInfoResult = cPacketManager.Instance.GetUserInfoResult();
-			this.m_Friend.QuestReuseLeftTime = pKT_GetUserInfoResult.GetUpdateFriendUseLeftTime(friend.UserUID);
-			this.m_Friend.UseLeftSceneTime = pKT_GetUserInfoResult.GetUpdateFriendUseLeftSceneTime(friend.UserUID);
-			num = GameUtil.GetLeftTime(this.m_Friend.QuestReuseLeftTime, this.m_Friend.UseLeftSceneTime);
+			PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
+			this.m_Friend.QuestReuseLeftTime = userInfo.GetUpdateFriendUseLeftTime(friend.UserUID);
+			this.m_Friend.UseLeftSceneTime = userInfo.GetUpdateFriendUseLeftSceneTime(friend.UserUID);
+			leftTime = GameUtil.GetLeftTime(this.m_Friend.QuestReuseLeftTime, this.m_Friend.UseLeftSceneTime);
 		}
 		else
 		{
-			num = GameUtil.GetLeftTime(this.m_Friend.QuestReuseLeftTime, this.m_Friend.UseLeftSceneTime);
+			leftTime = GameUtil.GetLeftTime(this.m_Friend.QuestReuseLeftTime, this.m_Friend.UseLeftSceneTime);
 		}
 		// Marks this row as the friend currently chosen in the party state, which flips the label
 		// to unselect.
@@ -123,7 +123,7 @@ public class FriendPetSelectItem : InfiniteObjectInfo
 		this.m_UseBtnLabel.color = this.m_defaultColor;
 		this.m_UseBtn.isEnabled = true;
 		// An active cooldown shows the countdown instead of the select or unselect text.
-		if (num > 0.0)
+		if (leftTime > 0.0)
 		{
 			base.StartCoroutine("ShowTimer");
 		}

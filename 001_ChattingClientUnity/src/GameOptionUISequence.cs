@@ -233,10 +233,10 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
     {
         if (false == string.IsNullOrEmpty(strDisplayLanguage_))
         {
-            UILabel text = m_Tab1UI.changeLanguageBtn.GetComponentInChildren<UILabel>();
+            UILabel label = m_Tab1UI.changeLanguageBtn.GetComponentInChildren<UILabel>();
             
-            if (null != text)
-                text.text = strDisplayLanguage_;
+            if (null != label)
+                label.text = strDisplayLanguage_;
         }
 
         WindowManager.Instance.FallBack();
@@ -247,11 +247,11 @@ public class GameOptionUISequence : GameSeqence, PushNotificationListener
 	/// </summary>
 	void OnBtnApplyLanguage()
 	{
-        UILabel text = m_Tab1UI.changeLanguageBtn.GetComponentInChildren<UILabel>();
-        if (null == text)
+        UILabel label = m_Tab1UI.changeLanguageBtn.GetComponentInChildren<UILabel>();
+        if (null == label)
             return;
 
-        CDNConfig.LanguageInfo selectedInfo = PlatformHelper.GetLanguageInfoFromDisplayLanguage(text.text);
+        CDNConfig.LanguageInfo selectedInfo = PlatformHelper.GetLanguageInfoFromDisplayLanguage(label.text);
 
        // Choosing the language already in use does nothing, so there is no download and no
        // restart.

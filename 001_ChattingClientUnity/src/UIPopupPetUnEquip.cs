@@ -25,8 +25,8 @@ public class UIPopupPetUnEquip : MonoBehaviour
 	/// </summary>
 	public void SetModal(long PetUID, UIPopupPetUnEquip.UnEquipType type)
 	{
-		PKT_PetUnEquip pKT_PetUnEquip = cPacketManager.Instance.Allocate(3506u) as PKT_PetUnEquip;
-		this.m_LabelPetMode.text = pKT_PetUnEquip.GetPetMode(PetUID);
+		PKT_PetUnEquip pkt = cPacketManager.Instance.Allocate(3506u) as PKT_PetUnEquip;
+		this.m_LabelPetMode.text = pkt.GetPetMode(PetUID);
 		this.m_PetUID = PetUID;
 		this.m_LabelMessage.text = Table<InGameMessageTable, GameMessage>.GetProperty(string.Format("UIPOPUP_UNEQUIP_MESSAGE_{0}", type.ToString())).text;
 		this.m_LabelBtn.text = Table<InGameMessageTable, GameMessage>.GetProperty(string.Format("UIPOPUP_UNEQUIP_BTN_{0}", type.ToString())).text;
