@@ -178,8 +178,8 @@ public class IngamePlay : GameSeqence
                                                                 // The flag is set on the stage select state before
                                                                 // the callback runs. If that state does not exist
                                                                 // yet, this line dereferences null.
-                                                                StageSelectState state2 = Main.Instance.Machine.GetState2<StageSelectState>(StateGroupType.Game, StateType.Game_StageSelectUIState);
-                                                                state2.IsGetLast = false;
+                                                                StageSelectState stageSelectState = Main.Instance.Machine.GetState2<StageSelectState>(StateGroupType.Game, StateType.Game_StageSelectUIState);
+                                                                stageSelectState.IsGetLast = false;
                                                                 back = delegate {
                                                                         this.GotoStageSelectAlram();
                                                                 };
@@ -334,34 +334,34 @@ public class IngamePlay : GameSeqence
                         SeizerMainState state = Main.Instance.Machine.GetState2<SeizerMainState>(StateGroupType.Game, StateType.Game_SeizerMainState);
                         if (state != null)
                         {
-                                SeizerMainSequence uISequence = state.GetUISequence<SeizerMainSequence>();
-                                if (uISequence != null)
+                                SeizerMainSequence sequence = state.GetUISequence<SeizerMainSequence>();
+                                if (sequence != null)
                                 {
-                                        uISequence.UpdateSupportedIcon();
+                                        sequence.UpdateSupportedIcon();
                                 }
                         }
                 }
                 if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game).Statetype == StateType.Game_SeizerGuildSupport)
                 {
-                        SeizerGuildSupportState state2 = Main.Instance.Machine.GetState2<SeizerGuildSupportState>(StateGroupType.Game, StateType.Game_SeizerGuildSupport);
-                        if (state2 != null)
+                        SeizerGuildSupportState state = Main.Instance.Machine.GetState2<SeizerGuildSupportState>(StateGroupType.Game, StateType.Game_SeizerGuildSupport);
+                        if (state != null)
                         {
-                                SeizerGuildSupportSequence sequence2 = state2.GetUISequence<SeizerGuildSupportSequence>();
-                                if (sequence2 != null)
+                                SeizerGuildSupportSequence sequence = state.GetUISequence<SeizerGuildSupportSequence>();
+                                if (sequence != null)
                                 {
-                                        sequence2.Init();
+                                        sequence.Init();
                                 }
                         }
                 }
                 if (Main.Instance.Machine.GetCurrentState(StateGroupType.Game).Statetype == StateType.Game_SeizerGuildSupported)
                 {
-                        SeizerGuildSupportedState state3 = Main.Instance.Machine.GetState2<SeizerGuildSupportedState>(StateGroupType.Game, StateType.Game_SeizerGuildSupported);
-                        if (state3 != null)
+                        SeizerGuildSupportedState state = Main.Instance.Machine.GetState2<SeizerGuildSupportedState>(StateGroupType.Game, StateType.Game_SeizerGuildSupported);
+                        if (state != null)
                         {
-                                SeizerGuildSupportedSequence sequence3 = state3.GetUISequence<SeizerGuildSupportedSequence>();
-                                if (sequence3 != null)
+                                SeizerGuildSupportedSequence sequence = state.GetUISequence<SeizerGuildSupportedSequence>();
+                                if (sequence != null)
                                 {
-                                        sequence3.Init();
+                                        sequence.Init();
                                 }
                         }
                 }
@@ -1197,10 +1197,10 @@ public class IngamePlay : GameSeqence
                         SeizerMainState state = Main.Instance.Machine.GetState2<SeizerMainState>(StateGroupType.Game, StateType.Game_SeizerMainState);
                         if (state != null)
                         {
-                                SeizerMainSequence uISequence = state.GetUISequence<SeizerMainSequence>();
-                                if (uISequence != null)
+                                SeizerMainSequence sequence = state.GetUISequence<SeizerMainSequence>();
+                                if (sequence != null)
                                 {
-                                        uISequence.OnClickPlunder();
+                                        sequence.OnClickPlunder();
                                 }
                         }
                 }
@@ -1217,10 +1217,10 @@ public class IngamePlay : GameSeqence
                 SeizerMainState state = Main.Instance.Machine.GetState2<SeizerMainState>(StateGroupType.Game, StateType.Game_SeizerMainState);
                 if (state != null)
                 {
-                        SeizerMainSequence uISequence = state.GetUISequence<SeizerMainSequence>();
-                        if (uISequence != null)
+                        SeizerMainSequence sequence = state.GetUISequence<SeizerMainSequence>();
+                        if (sequence != null)
                         {
-                                uISequence.InitProtectTime();
+                                sequence.InitProtectTime();
                         }
                 }
         }
@@ -1304,9 +1304,9 @@ public class IngamePlay : GameSeqence
                 // state is pushed.
                 if (currentState.Statetype == StateType.Game_shopstate)
                 {
-                        ShopState state2 = currentState as ShopState;
-                        state2.TabType = type;
-                        state2.ChangeTab();
+                        ShopState state = currentState as ShopState;
+                        state.TabType = type;
+                        state.ChangeTab();
                 }
                 else
                 {

@@ -880,10 +880,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		SeizerMainState seizerMainState = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_SeizerMainState) as SeizerMainState;
 		if (!(seizerMainState == null))
 		{
-			SeizerMainSequence uISequence = seizerMainState.GetUISequence<SeizerMainSequence>();
-			if (!(uISequence == null))
+			SeizerMainSequence sequence = seizerMainState.GetUISequence<SeizerMainSequence>();
+			if (!(sequence == null))
 			{
-				uISequence.ClickCharacter(m_PartyAdminCharItem[m_SelectCharacter].CharInfo.CharacterUID);
+				sequence.ClickCharacter(m_PartyAdminCharItem[m_SelectCharacter].CharInfo.CharacterUID);
 			}
 		}
 	}
@@ -893,10 +893,10 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 		SeizerMainState seizerMainState = Main.Instance.Machine.GetState(StateGroupType.Game, StateType.Game_SeizerMainState) as SeizerMainState;
 		if (!(seizerMainState == null))
 		{
-			SeizerMainSequence uISequence = seizerMainState.GetUISequence<SeizerMainSequence>();
-			if (!(uISequence == null))
+			SeizerMainSequence sequence = seizerMainState.GetUISequence<SeizerMainSequence>();
+			if (!(sequence == null))
 			{
-				uISequence.UpdateActiveGauge();
+				sequence.UpdateActiveGauge();
 			}
 		}
 	}
