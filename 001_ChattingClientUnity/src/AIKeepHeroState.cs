@@ -15,8 +15,8 @@ public class AIKeepHeroState : AIState
 	/// </summary>
 	public static bool ConditionCheck(Character owner, ref float range)
 	{
-		AIpartyFormationState aIpartyFormationState = owner.Machine.GetState(global::StateGroupType.AI, StateType.AI_partyformation) as AIpartyFormationState;
-		if (aIpartyFormationState == null || aIpartyFormationState.m_aiBehavior == null || aIpartyFormationState.enabled)
+		AIpartyFormationState partyState = owner.Machine.GetState(global::StateGroupType.AI, StateType.AI_partyformation) as AIpartyFormationState;
+		if (partyState == null || partyState.m_aiBehavior == null || partyState.enabled)
 		{
 			return false;
 		}
@@ -108,8 +108,8 @@ public class AIKeepHeroState : AIState
 	private void Update()
 	{
 		this.Machine.Owner.Target = null;
-		AIpartyFormationState aIpartyFormationState = this.Machine.GetState(StateGroupType.AI, StateType.AI_partyformation) as AIpartyFormationState;
-		aIpartyFormationState.EnableState();
+		AIpartyFormationState partyState = this.Machine.GetState(StateGroupType.AI, StateType.AI_partyformation) as AIpartyFormationState;
+		partyState.EnableState();
 	}
 
 	/// <summary>
@@ -123,17 +123,17 @@ public class AIKeepHeroState : AIState
 		{
 			return;
 		}
-		AIBehaviors aIBehaviors = component.AIBehaviors;
+		AIBehaviors behaviors = component.AIBehaviors;
 		AIBehaviorData data = new AIBehaviorData
 		{
 			name = "KeepHero",
 			probablity = 1f
 		};
 		AIProperty property = Table<AITable, AIProperty>.GetProperty("KeepHero");
-		AIBehavior addstate = new AIBehavior(aIBehaviors, data, property);
-		if (aIBehaviors != null)
+		AIBehavior addstate = new AIBehavior(behaviors, data, property);
+		if (behaviors != null)
 		{
-			aIBehaviors.AddCondition(addstate);
+			behaviors.AddCondition(addstate);
 		}
 		else
 		{

@@ -53,17 +53,17 @@ public class AISuicideState : AIState
 		{
 			return;
 		}
-		AIBehaviors aIBehaviors = component.AIBehaviors;
+		AIBehaviors behaviors = component.AIBehaviors;
 		AIBehaviorData data = new AIBehaviorData
 		{
 			name = "Suicide",
 			probablity = 1f
 		};
 		AIProperty property = Table<AITable, AIProperty>.GetProperty("Suicide");
-		AIBehavior addstate = new AIBehavior(aIBehaviors, data, property);
-		if (aIBehaviors != null)
+		AIBehavior addstate = new AIBehavior(behaviors, data, property);
+		if (behaviors != null)
 		{
-			aIBehaviors.AddCondition(addstate);
+			behaviors.AddCondition(addstate);
 		}
 		else
 		{

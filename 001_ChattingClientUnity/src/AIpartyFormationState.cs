@@ -102,8 +102,8 @@ public class AIpartyFormationState : AIState
 		this.CheckSpeed();
 		this.m_oldtargetPosition = this.target.MyTransform.position;
 		this.movemachine.FollowObject(this.target);
-		AIControlState aIControlState = this.Machine.GetState(StateGroupType.AI, StateType.AI_Control) as AIControlState;
-		aIControlState.SetNewTarget(this.m_aiBehavior.AIBehaviors);
+		AIControlState control = this.Machine.GetState(StateGroupType.AI, StateType.AI_Control) as AIControlState;
+		control.SetNewTarget(this.m_aiBehavior.AIBehaviors);
 	}
 
 	/// <summary>
@@ -116,8 +116,8 @@ public class AIpartyFormationState : AIState
 		{
 			return;
 		}
-		float num = Vector3.Distance(this.owner.MyTransform.position, this.target.MyTransform.position);
-		if ((double)num > 2.0)
+		float distance = Vector3.Distance(this.owner.MyTransform.position, this.target.MyTransform.position);
+		if ((double)distance > 2.0)
 		{
 			if (this.m_runState != null)
 			{
@@ -172,17 +172,17 @@ public class AIpartyFormationState : AIState
 		{
 			return;
 		}
-		AIBehaviors aIBehaviors = component.AIBehaviors;
+		AIBehaviors behaviors = component.AIBehaviors;
 		AIBehaviorData data = new AIBehaviorData
 		{
 			name = "partyFormation",
 			probablity = 1f
 		};
 		AIProperty property = Table<AITable, AIProperty>.GetProperty("partyFormation");
-		AIBehavior addstate = new AIBehavior(aIBehaviors, data, property);
-		if (aIBehaviors != null)
+		AIBehavior addstate = new AIBehavior(behaviors, data, property);
+		if (behaviors != null)
 		{
-			aIBehaviors.AddCondition(addstate);
+			behaviors.AddCondition(addstate);
 		}
 		else
 		{
