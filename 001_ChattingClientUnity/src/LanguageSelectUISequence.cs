@@ -40,8 +40,8 @@ public class LanguageSelectUISequence : GameSeqence
 
     void OnBtnChanageLanguage()
     {
-        UIModal uIModal = WindowManager.Instance.DoModal(ModalType.ModalType_SelectLanguage);
-        UIModalSelectLanguage oModalList = uIModal.GetModalList<UIModalSelectLanguage>(ModalType.ModalType_SelectLanguage);
+        UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_SelectLanguage);
+        UIModalSelectLanguage oModalList = modal.GetModalList<UIModalSelectLanguage>(ModalType.ModalType_SelectLanguage);
 
         if (null != oModalList)
         {

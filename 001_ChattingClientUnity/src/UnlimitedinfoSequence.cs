@@ -299,8 +299,8 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 		if (rankInfo == null)
 			return;
 
-		UIModal uIModal = WindowManager.Instance.DoModal(ModalType.ModalType_USERINFO_Unlimited);
-		PopupUnlimitedUserInfo popupuser = uIModal.GetModalList<PopupUnlimitedUserInfo>(ModalType.ModalType_USERINFO_Unlimited);
+		UIModal modal = WindowManager.Instance.DoModal(ModalType.ModalType_USERINFO_Unlimited);
+		PopupUnlimitedUserInfo popupuser = modal.GetModalList<PopupUnlimitedUserInfo>(ModalType.ModalType_USERINFO_Unlimited);
 		popupuser.Init(rankInfo);
 	}
 
