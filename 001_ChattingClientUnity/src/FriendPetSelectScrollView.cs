@@ -60,18 +60,18 @@ public class FriendPetSelectScrollView : CustomInfiniteScrollViewMono<FriendPetS
 
 	protected override void InitDataInfinite()
 	{
-		int num = 0;
+		int rowCount = 0;
 		// One extra invite row is added while non-self friends are below the friend cap; at the
 		// cap the row count equals the friend count.
 		if (this.m_Friends.FindAll((BuddyInfo rx) => rx.UserUID != rx.PetIndex).Count >= FriendManagementTable.GetVariable(FriendManagementTable.e_ValueType.FRIEND_MAXCOUNT))
 		{
-			num = this.m_Friends.Count;
+			rowCount = this.m_Friends.Count;
 		}
 		else
 		{
-			num = this.m_Friends.Count + 1;
+			rowCount = this.m_Friends.Count + 1;
 		}
-		this.ScrollView.DataNum = num;
+		this.ScrollView.DataNum = rowCount;
 		this.ScrollView.Init();
 		// With no friends the empty message appears, though an invite row may still be shown.
 		if (this.m_Friends.Count == 0)

@@ -406,13 +406,13 @@ public class cLinkManager : MonoBehaviour {
 
 		QuestProperty questprop = Table<QuestTable, QuestProperty>.GetProperty(QuestManager.Instance.selectedquest.ID);
 
-		int num = 0;
+		int position = 0;
 		// Party member UIDs are written by position 0, 1, 2 and so on, in the same order as
 		// QuestMemberList.
 		foreach( BuddyInfo buddyInfo in PartyManager.Instance.QuestMemberList )
 		{
-			pkt.PartyUID( num, buddyInfo.UserUID );
-			num++;
+			pkt.PartyUID( position, buddyInfo.UserUID );
+			position++;
 		}
 
 		// The party and dummy time default to zero. They are overwritten only when a party member
