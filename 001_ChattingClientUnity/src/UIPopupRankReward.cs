@@ -42,11 +42,10 @@ public class UIPopupRankReward : MonoBehaviour
 	{
 		// Tabs and tab pages are stored in hierarchy order, and TABTYPE values index both lists,
 		// so RANK must come first and JOIN second.
-		UIToggle[] componentsInChildren = this.m_TabParent.GetComponentsInChildren<UIToggle>(true);
-		UIToggle[] array = componentsInChildren;
-		for (int i = 0; i < array.Length; i++)
+		UIToggle[] toggles = this.m_TabParent.GetComponentsInChildren<UIToggle>(true);
+		for (int i = 0; i < toggles.Length; i++)
 		{
-			UIToggle item = array[i];
+			UIToggle item = toggles[i];
 			this.m_Tabs.Add(item);
 		}
 		for (int j = 0; j < this.m_TabUIParent.transform.childCount; j++)
