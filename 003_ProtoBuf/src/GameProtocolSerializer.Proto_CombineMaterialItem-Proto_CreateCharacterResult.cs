@@ -9,13 +9,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         // Field 1 is always written, even when it is zero. It uses zigzag (SignedVariant)
         // encoding, so small negative indexes stay short: -1 encodes as 1 and 1 encodes as 2.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         num = __typedInstance.combineCount;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         // Unknown fields kept from an earlier Read are emitted after the known fields. This lets a
         // message pass through unchanged even if it came from a newer schema.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     /// <summary>
     /// The instance is created lazily on the first field. An empty payload still returns a new,
@@ -40,7 +40,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItem(), reader);
                 // Unrecognised field numbers are stored as extension data, not skipped, so Write
                 // can reproduce them.
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         // This covers a stream with no fields at all. The caller always gets an object, never
@@ -56,7 +56,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         // enum writer below. Its wire form therefore differs from that writer's Variant encoding.
         num = __typedInstance.resultCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         var __pseudo_list_local_notifyList = __typedInstance.notifyList;
         // A null list writes nothing. An empty list also writes nothing, so the reader cannot tell
         // the two apart.
@@ -72,7 +72,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 Write(obj0, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
         } }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult Read(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -103,7 +103,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult(), reader);
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult(), reader);
@@ -115,14 +115,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode value, ProtoBuf.ProtoWriter dest) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-        if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_HAVE_NOT_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_ITEM_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_ITEM) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_COUNT) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_HAVE_NOT_ITEM) ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_ITEM_INDEX) ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_ITEM) ProtoBuf.ProtoWriter.WriteInt32(3, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_INVALID_COMBINE_COUNT) ProtoBuf.ProtoWriter.WriteInt32(4, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_INVENTORY) ProtoBuf.ProtoWriter.WriteInt32(5, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32(6, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32(7, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
     /// <summary>
@@ -153,14 +153,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         // Both fields are always written, including zero values.
         num = __typedInstance.itemType;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         long num2;
         // token is 64-bit and zigzag encoded. The reader must use ReadInt64 with a SignedVariant
         // hint to match.
         num2 = __typedInstance.token;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt64((long)num2, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(num2, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItem Read(net.fenreto.dreamc.proto.Proto_ConsumeItem instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -179,7 +179,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItem(), reader);
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItem(), reader);
@@ -191,7 +191,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         int num;
         num = __typedInstance.resultCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         // The same list rules apply as for the combine result: null or empty writes no field 2
         // entries.
         var __pseudo_list_local_notifyList = __typedInstance.notifyList;
@@ -203,7 +203,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 Write(obj0, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
         } }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItemResult Read(net.fenreto.dreamc.proto.Proto_ConsumeItemResult instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -230,7 +230,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult(), reader);
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult(), reader);
@@ -240,10 +240,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         // Wire numbers 0 to 3 follow member order. The mapping must stay in step with the Read
         // switch below.
-        if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_START_PET_PVP) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_NOT_START_PET_PVP) ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_ConsumeItemResult.ResultCode value, ProtoBuf.ProtoReader source) {
@@ -266,8 +266,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         num = __typedInstance.characterIndex;
         // characterIndex is always sent, even when it is 0.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_CreateCharacter Read(net.fenreto.dreamc.proto.Proto_CreateCharacter instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -280,7 +280,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacter(), reader);
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacter(), reader);
@@ -293,7 +293,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         num = __typedInstance.resultCode;
         // resultCode is always written, unlike characterUID below.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt32((int)num, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         var __pseudo_list_local_notifyList = __typedInstance.notifyList;
         // A null or empty notifyList produces no field 2 entries.
         if(__pseudo_list_local_notifyList != null) {
@@ -308,8 +308,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         // characterUID is skipped when it is 0. A reader then sees no field 3 and keeps the
         // constructor's value for it. This stays correct only while that value is also 0.
         if((num2 = __typedInstance.characterUID) != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
-            ProtoBuf.ProtoWriter.WriteInt64((long)num2, writer); }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)__typedInstance, writer);
+            ProtoBuf.ProtoWriter.WriteInt64(num2, writer); }
+        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
     }
     /// <summary>
     /// Fields may arrive in any order. Each case creates the instance first if none exists yet.
@@ -348,7 +348,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult(), reader);
                 // Unknown fields are kept for re-emission by Write.
-                reader.AppendExtensionData((ProtoBuf.IExtensible)instance);
+                reader.AppendExtensionData(instance);
                 break; }
         } }
         // An empty stream still yields an object with default values, never null.
@@ -361,18 +361,18 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         // Twelve members map to 0 through 11 in the listed order. Inserting a member in the middle
         // would shift every later number.
-        if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32((int)0, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS_ITEM_CREATE) ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_INDEX) ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_ALREADY_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_CONFIRM_ERROR) ProtoBuf.ProtoWriter.WriteInt32((int)5, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32((int)6, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32((int)7, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_REQUIRED_CHARACTER) ProtoBuf.ProtoWriter.WriteInt32((int)8, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_CONDITION) ProtoBuf.ProtoWriter.WriteInt32((int)9, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_USER_DATA_NOT_LOADED) ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
-        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32((int)11, dest);
+        if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS) ProtoBuf.ProtoWriter.WriteInt32(0, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.SUCCESS_ITEM_CREATE) ProtoBuf.ProtoWriter.WriteInt32(1, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_INDEX) ProtoBuf.ProtoWriter.WriteInt32(2, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32(3, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_ALREADY_SLOT_NO) ProtoBuf.ProtoWriter.WriteInt32(4, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_CONFIRM_ERROR) ProtoBuf.ProtoWriter.WriteInt32(5, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GEM) ProtoBuf.ProtoWriter.WriteInt32(6, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_NOT_ENOUGH_GOLD) ProtoBuf.ProtoWriter.WriteInt32(7, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_REQUIRED_CHARACTER) ProtoBuf.ProtoWriter.WriteInt32(8, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_INVALID_CONDITION) ProtoBuf.ProtoWriter.WriteInt32(9, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_USER_DATA_NOT_LOADED) ProtoBuf.ProtoWriter.WriteInt32(10, dest);
+        else if(value == global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult.ResultCode.FAILURE_UNKNOWN) ProtoBuf.ProtoWriter.WriteInt32(11, dest);
         else ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
     }
 }

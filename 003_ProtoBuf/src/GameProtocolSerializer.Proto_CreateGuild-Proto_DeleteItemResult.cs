@@ -69,9 +69,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     {
         // Only the exact type is accepted. A derived instance would carry fields this writer knows
         // nothing about, so it is rejected instead of being silently truncated.
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuild))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuild))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuild), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuild), obj.GetType());
         }
 
         string guildName = obj.guildName;
@@ -101,7 +101,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
 
         // Unknown fields go out last, after the known ones. This keeps fields from a newer schema
         // intact when the message is relayed.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>
@@ -190,9 +190,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateGuildResult), obj.GetType());
         }
 
         // resultCode is an int here, not the ResultCode enum, so a code this side does not know
@@ -234,7 +234,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             global::ProtoBuf.ProtoWriter.WriteInt64(rejoinLeftSec, dest);
         }
 
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>
@@ -373,7 +373,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             default:
                 // A value cast from an undefined integer throws here instead of writing an
                 // undefined code.
-                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)obj);
+                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                 break;
         }
     }
@@ -431,9 +431,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_CreateNickName obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickName))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickName))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickName), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickName), obj.GetType());
         }
 
         string nickName = obj.nickName;
@@ -443,7 +443,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             global::ProtoBuf.ProtoWriter.WriteString(nickName, dest);
         }
 
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>
@@ -498,9 +498,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_CreateNickNameResult obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickNameResult))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickNameResult))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickNameResult), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateNickNameResult), obj.GetType());
         }
 
         int resultCode = obj.resultCode;
@@ -518,7 +518,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             }
         }
 
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>
@@ -607,7 +607,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             default:
-                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)obj);
+                global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, obj);
                 break;
         }
     }
@@ -650,15 +650,15 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_DeleteItem obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItem))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItem))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItem), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItem), obj.GetType());
         }
 
         long itemUid = obj.itemUid;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(itemUid, dest);
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>
@@ -709,9 +709,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_DeleteItemResult obj, global::ProtoBuf.ProtoWriter dest)
     {
-        if ((object)((global::ProtoBuf.IExtensible)obj).GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItemResult))
+        if ((object)obj.GetType() != (object)typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItemResult))
         {
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItemResult), ((global::ProtoBuf.IExtensible)obj).GetType());
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_DeleteItemResult), obj.GetType());
         }
 
         int resultCode = obj.resultCode;
@@ -737,7 +737,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             global::ProtoBuf.ProtoWriter.WriteInt32(sellGold, dest);
         }
 
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)obj, dest);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
     /// <summary>

@@ -24,7 +24,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult resultCode = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) resultCode, source);
+            global::ProtoBuf.ProtoReader.NoteObject(resultCode, source);
             value = resultCode;
           }
           // The int fields in these messages are written zigzag-encoded (SignedVariant). Without
@@ -38,13 +38,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           // Each run of field 2 builds a fresh list and assigns it to notifyList. If the same
           // field appears again later, after other fields, the later run replaces the earlier list
           // rather than adding to it.
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = (List<global::net.fenreto.dreamc.proto.NotifyInfo>) null;
+          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = null;
           if (notifyInfoList == null)
             notifyInfoList = new List<global::net.fenreto.dreamc.proto.NotifyInfo>();
           // The field number is remembered so that TryReadFieldHeader keeps consuming only
@@ -73,7 +73,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           // Bools are plain varints and need no signed hint.
@@ -84,7 +84,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -95,7 +95,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -108,7 +108,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -119,7 +119,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -130,7 +130,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           bool flag2 = source.ReadBoolean();
@@ -140,10 +140,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
-          List<int> intList1 = (List<int>) null;
+          List<int> intList1 = null;
           if (intList1 == null)
             intList1 = new List<int>();
           // Repeated ints may arrive unpacked, as one varint per field header, or packed, as a
@@ -189,10 +189,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
-          List<int> intList4 = (List<int>) null;
+          List<int> intList4 = null;
           if (intList4 == null)
             intList4 = new List<int>();
           if (source.WireType != WireType.String)
@@ -230,12 +230,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
           // Unknown field numbers are kept in the object's extension data, so AppendExtensionData
           // can write them out again later instead of dropping them.
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
       }
     // Reached when the input had no fields at all. An empty message still produces a registered,
@@ -243,7 +243,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-      global::ProtoBuf.ProtoReader.NoteObject((object) pvpResult, source);
+      global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
       value = pvpResult;
     }
     return value;
@@ -265,7 +265,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult.ResultCode.FAILURE_ALREADY_RESULT)
       global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
     else
-      global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) value);
+      global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
   }
 
   /// <summary>
@@ -304,8 +304,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
   {
     // Only the exact type is handled. A derived instance is rejected, because its extra members
     // would be silently lost.
-    if (((object) value).GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer), ((object) value).GetType());
+    if (value.GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer), value.GetType());
     long token = value.token;
     // The token is a 64-bit zigzag varint, and the reader must use ReadInt64 with the same hint.
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
@@ -329,7 +329,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     global::ProtoBuf.ProtoWriter.WriteInt32(dummyUseSec, dest);
     // Extension data collected on read is written after the known fields, so unknown fields
     // survive a read-then-write round trip.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) value, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -346,7 +346,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
@@ -358,7 +358,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           bool flag = source.ReadBoolean();
@@ -368,7 +368,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
@@ -379,7 +379,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
@@ -390,7 +390,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
@@ -401,7 +401,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
@@ -412,17 +412,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-            global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+            global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
             value = plunderSeizer;
           }
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
       }
     // A message with no fields still returns a new default instance.
     if (value == null)
     {
       global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer plunderSeizer = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizer();
-      global::ProtoBuf.ProtoReader.NoteObject((object) plunderSeizer, source);
+      global::ProtoBuf.ProtoReader.NoteObject(plunderSeizer, source);
       value = plunderSeizer;
     }
     return value;
@@ -434,8 +434,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
   /// </summary>
   private static void Write(global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult value, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) value).GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult), ((object) value).GetType());
+    if (value.GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult), value.GetType());
     int resultCode = value.resultCode;
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
@@ -450,7 +450,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
         // StartSubItem reserves the length prefix, and EndSubItem fills it in after the nested
         // Write, so the two calls must stay paired around it.
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) instance, dest);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(instance, dest);
         GameProtocolSerializer.Write(instance, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
@@ -463,7 +463,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.SignedVariant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(resource, dest);
     }
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) value, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -480,7 +480,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult seizerResult = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) seizerResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(seizerResult, source);
             value = seizerResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -491,12 +491,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult seizerResult = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) seizerResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(seizerResult, source);
             value = seizerResult;
           }
           // Each run of field 2 assigns a new list, so a later, separate run replaces the earlier
           // notifyList.
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = (List<global::net.fenreto.dreamc.proto.NotifyInfo>) null;
+          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = null;
           if (notifyInfoList == null)
             notifyInfoList = new List<global::net.fenreto.dreamc.proto.NotifyInfo>();
           int fieldNumber = source.FieldNumber;
@@ -520,7 +520,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult seizerResult = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) seizerResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(seizerResult, source);
             value = seizerResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -531,16 +531,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult seizerResult = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) seizerResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(seizerResult, source);
             value = seizerResult;
           }
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
       }
     if (value == null)
     {
       global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult seizerResult = new global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult();
-      global::ProtoBuf.ProtoReader.NoteObject((object) seizerResult, source);
+      global::ProtoBuf.ProtoReader.NoteObject(seizerResult, source);
       value = seizerResult;
     }
     return value;
@@ -562,7 +562,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     else if (value == global::net.fenreto.dreamc.proto.Proto_FinishPlunderSeizerResult.ResultCode.FAILURE_UNKNOWN)
       global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
     else
-      global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object) value);
+      global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, value);
   }
 
   /// <summary>
@@ -598,8 +598,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
   private static void Write(global::net.fenreto.dreamc.proto.Proto_FinishPvp value, global::ProtoBuf.ProtoWriter dest)
   {
     // Derived types are rejected, so that no members are silently dropped.
-    if (((object) value).GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvp))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvp), ((object) value).GetType());
+    if (value.GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvp))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvp), value.GetType());
     bool win = value.win;
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     global::ProtoBuf.ProtoWriter.WriteBoolean(win, dest);
@@ -608,7 +608,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     // ReadInt64.
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt64(token, dest);
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) value, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -625,7 +625,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvp finishPvp = new global::net.fenreto.dreamc.proto.Proto_FinishPvp();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvp, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvp, source);
             value = finishPvp;
           }
           bool flag = source.ReadBoolean();
@@ -635,7 +635,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvp finishPvp = new global::net.fenreto.dreamc.proto.Proto_FinishPvp();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvp, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvp, source);
             value = finishPvp;
           }
           source.Hint(WireType.SignedVariant);
@@ -646,17 +646,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvp finishPvp = new global::net.fenreto.dreamc.proto.Proto_FinishPvp();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvp, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvp, source);
             value = finishPvp;
           }
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
       }
     // A message with no fields still yields a new instance, with win false and token 0.
     if (value == null)
     {
       global::net.fenreto.dreamc.proto.Proto_FinishPvp finishPvp = new global::net.fenreto.dreamc.proto.Proto_FinishPvp();
-      global::ProtoBuf.ProtoReader.NoteObject((object) finishPvp, source);
+      global::ProtoBuf.ProtoReader.NoteObject(finishPvp, source);
       value = finishPvp;
     }
     return value;
@@ -668,8 +668,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
   /// </summary>
   private static void Write(global::net.fenreto.dreamc.proto.Proto_FinishPvpResult value, global::ProtoBuf.ProtoWriter dest)
   {
-    if (((object) value).GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvpResult))
-      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvpResult), ((object) value).GetType());
+    if (value.GetType() != typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvpResult))
+      global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::net.fenreto.dreamc.proto.Proto_FinishPvpResult), value.GetType());
     int resultCode = value.resultCode;
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
     global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
@@ -681,7 +681,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       foreach (global::net.fenreto.dreamc.proto.NotifyInfo instance in notifyList)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) instance, dest);
+        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(instance, dest);
         GameProtocolSerializer.Write(instance, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
@@ -708,7 +708,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       global::ProtoBuf.ProtoWriter.WriteBoolean(win, dest);
     }
     // Unknown fields kept from an earlier read are written last, after all known fields.
-    global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) value, dest);
+    global::ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -725,7 +725,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -736,12 +736,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
           // Each run of field 2 assigns a new list, and a later, separate run replaces the earlier
           // notifyList.
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = (List<global::net.fenreto.dreamc.proto.NotifyInfo>) null;
+          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList = null;
           if (notifyInfoList == null)
             notifyInfoList = new List<global::net.fenreto.dreamc.proto.NotifyInfo>();
           int fieldNumber = source.FieldNumber;
@@ -763,7 +763,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -774,7 +774,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
@@ -785,7 +785,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
           // Field 5 only appears when win was true. Its absence leaves win at the default.
@@ -796,17 +796,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+            global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
             value = finishPvpResult;
           }
-          source.AppendExtensionData((global::ProtoBuf.IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
       }
     // A message with no fields still produces a registered default instance, never null.
     if (value == null)
     {
       global::net.fenreto.dreamc.proto.Proto_FinishPvpResult finishPvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPvpResult();
-      global::ProtoBuf.ProtoReader.NoteObject((object) finishPvpResult, source);
+      global::ProtoBuf.ProtoReader.NoteObject(finishPvpResult, source);
       value = finishPvpResult;
     }
     return value;

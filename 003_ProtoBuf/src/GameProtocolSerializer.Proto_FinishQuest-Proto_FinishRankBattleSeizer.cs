@@ -77,7 +77,7 @@ ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
 ProtoWriter.WriteBoolean(isIntrusionKill, dest);
 // Unknown fields captured on read are written back after the known ones, so they survive a
 // read-then-write round trip.
-ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+ProtoWriter.AppendExtensionData(instance, dest);
 }
 /// <summary>
 /// Reads fields in any order until the end of the message. A later duplicate of a scalar field
@@ -195,7 +195,7 @@ default: {
     if (instance == null) {
 ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_FinishQuest(), source);
 }
-source.AppendExtensionData((IExtensible)instance);
+source.AppendExtensionData(instance);
 break;
 }
 }}
@@ -292,7 +292,7 @@ Write(petBookComplete, dest);
 ProtoWriter.EndSubItem(subItemToken, dest);
 }}
 // Preserved unknown fields come last, after all known fields.
-ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+ProtoWriter.AppendExtensionData(instance, dest);
 }
 private static net.fenreto.dreamc.proto.Proto_FinishQuestResult Read(net.fenreto.dreamc.proto.Proto_FinishQuestResult instance, ProtoBuf.ProtoReader source) {
 int fieldNumber;
@@ -446,7 +446,7 @@ default: {
     if (instance == null) {
 ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_FinishQuestResult(), source);
 }
-source.AppendExtensionData((IExtensible)instance);
+source.AppendExtensionData(instance);
 break;
 }
 }}
@@ -514,6 +514,6 @@ ProtoWriter.WriteInt32(formPetLiveState, dest);
 long position = instance.position;
 ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, dest);
 ProtoWriter.WriteInt64(position, dest);
-ProtoWriter.AppendExtensionData((IExtensible)instance, dest);
+ProtoWriter.AppendExtensionData(instance, dest);
 }
 }
