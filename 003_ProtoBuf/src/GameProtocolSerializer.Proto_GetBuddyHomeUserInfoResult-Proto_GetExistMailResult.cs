@@ -109,16 +109,16 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(value)
 		{
 			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.SUCCESS:
-				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND:
-				ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case net.fenreto.dreamc.proto.Proto_GetBuddyHomeUserInfoResult.ResultCode.FAILURE_CANNOT_FOUND_CHARACTER:
-				ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			default:
-				ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)value);
+				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
 		}
 	}
@@ -285,10 +285,10 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(value)
 		{
 			case net.fenreto.dreamc.proto.Proto_GetEnergyMailListResult.ResultCode.SUCCESS:
-				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			default:
-				ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)value);
+				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
 		}
 	}
@@ -364,7 +364,7 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		if(instance.buffIndex != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32((int)instance.buffIndex, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(instance.buffIndex, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -418,19 +418,19 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(value)
 		{
 			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.SUCCESS:
-				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_COOLTIME:
-				ProtoBuf.ProtoWriter.WriteInt32((int)1, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 				break;
 			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_BUFFINOF:
-				ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 				break;
 			case net.fenreto.dreamc.proto.Proto_GetEventBuffResult.ResultCode.FAILURE_UNKNOWN:
-				ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 				break;
 			default:
-				ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)value);
+				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
 		}
 	}
@@ -486,12 +486,12 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		if(instance.mailCount != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32((int)instance.mailCount, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(instance.mailCount, dest);
 		}
 		if(instance.energyMailCount != 0)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, dest);
-			ProtoBuf.ProtoWriter.WriteInt32((int)instance.energyMailCount, dest);
+			ProtoBuf.ProtoWriter.WriteInt32(instance.energyMailCount, dest);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -553,10 +553,10 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 		switch(value)
 		{
 			case net.fenreto.dreamc.proto.Proto_GetExistMailResult.ResultCode.SUCCESS:
-				ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
+				ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 				break;
 			default:
-				ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)value);
+				ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
 				break;
 		}
 	}

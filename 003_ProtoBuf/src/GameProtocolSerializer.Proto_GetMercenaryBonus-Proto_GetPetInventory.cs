@@ -35,8 +35,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult a, ProtoBuf.ProtoWriter b) {
 		// Only the exact type is accepted. A derived instance throws here, because its extra
 		// members would have no field numbers in this layout.
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetMercenaryBonusResult), a.GetType());
 		}
 		int resultCode = a.resultCode;
 		// SignedVariant is zigzag encoding, which keeps small negative codes short. For example, 0
@@ -185,8 +185,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	/// zigzag-encoded the same way: -1 becomes 1.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetNotifyNew a, ProtoBuf.ProtoWriter b) {
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNew)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNew), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNew)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNew), a.GetType());
 		}
 		long guildUid = a.guildUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, b);
@@ -229,8 +229,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	/// value the same way.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult a, ProtoBuf.ProtoWriter b) {
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetNotifyNewResult), a.GetType());
 		}
 		int resultCode = a.resultCode;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, b);
@@ -446,8 +446,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	/// The pet-book request carries only userUid, and it is always written, even when 0.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetPetBook a, ProtoBuf.ProtoWriter b) {
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetBook)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetBook), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetBook)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetBook), a.GetType());
 		}
 		long userUid = a.userUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, b);
@@ -488,8 +488,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	/// under field 3.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetPetBookResult a, ProtoBuf.ProtoWriter b) {
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetBookResult), a.GetType());
 		}
 		int resultCode = a.resultCode;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, b);
@@ -624,8 +624,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 	/// is always written and zigzag-encoded.
 	/// </summary>
 	private static void Write(net.fenreto.dreamc.proto.Proto_GetPetInventory a, ProtoBuf.ProtoWriter b) {
-		if (((object)a).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetInventory)) {
-			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetInventory), ((object)a).GetType());
+		if (a.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetPetInventory)) {
+			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetPetInventory), a.GetType());
 		}
 		long userUid = a.userUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, b);

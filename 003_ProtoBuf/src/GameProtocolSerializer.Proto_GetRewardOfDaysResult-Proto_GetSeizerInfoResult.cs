@@ -18,7 +18,7 @@ using net.fenreto.dreamc.proto;
                         // NoteObject registers it with the reader before its contents are read.
                         // The same pattern repeats in every branch so that whichever field comes
                         // first creates the object.
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp2, source);
@@ -33,7 +33,7 @@ using net.fenreto.dreamc.proto;
                         obj.resultCode = num3;
                         break;
                     case 2:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp5, source);
@@ -67,7 +67,7 @@ using net.fenreto.dreamc.proto;
                             obj.notifyList = list6;
                         break;
                     case 3:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp8, source);
@@ -79,7 +79,7 @@ using net.fenreto.dreamc.proto;
                         obj.rewardCount = num11;
                         break;
                     case 4:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp13 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp13, source);
@@ -107,7 +107,7 @@ using net.fenreto.dreamc.proto;
                     // dropped. The matching Write calls AppendExtensionData, so such fields
                     // round-trip through an older client.
                     default:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp16 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp16, source);
@@ -121,7 +121,7 @@ using net.fenreto.dreamc.proto;
 
             // An empty payload produces no fields, and this makes sure the caller still gets an
             // instance with default values rather than null.
-            if(((object)obj) == null)
+            if(obj == null)
             {
                 net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp24 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
                 ProtoBuf.ProtoReader.NoteObject(tmp24, source);
@@ -192,8 +192,8 @@ using net.fenreto.dreamc.proto;
         {
             // Only the exact type is accepted. A subclass would carry members this serializer does
             // not know how to write, so it is rejected instead of being silently truncated.
-            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking))
-                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking), ((object)obj).GetType());
+            if(((object)obj.GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking), obj.GetType());
 
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -209,7 +209,7 @@ using net.fenreto.dreamc.proto;
                 switch(field)
                 {
                     default:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
                             ProtoBuf.ProtoReader.NoteObject(tmp2, source);
@@ -223,7 +223,7 @@ using net.fenreto.dreamc.proto;
 
             // An empty message, which is the normal case for this request, still yields a new
             // instance.
-            if(((object)obj) == null)
+            if(obj == null)
             {
                 net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
                 ProtoBuf.ProtoReader.NoteObject(tmp3, source);
@@ -235,8 +235,8 @@ using net.fenreto.dreamc.proto;
 
         static void Write(Proto_GetSeizerGuildTotalRankingResult obj, ProtoBuf.ProtoWriter dest)
         {
-            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult))
-                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult), ((object)obj).GetType());
+            if(((object)obj.GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult), obj.GetType());
 
             // resultCode is an int field and is always written, even when it is 0. Its enum
             // counterpart below uses a different encoding, so the two are not interchangeable on
@@ -285,7 +285,7 @@ using net.fenreto.dreamc.proto;
                 switch(field)
                 {
                     case 1:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp2, source);
@@ -299,7 +299,7 @@ using net.fenreto.dreamc.proto;
                         obj.resultCode = num3;
                         break;
                     case 2:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp5, source);
@@ -326,7 +326,7 @@ using net.fenreto.dreamc.proto;
                             obj.notifyList = list6;
                         break;
                     case 3:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp8, source);
@@ -353,7 +353,7 @@ using net.fenreto.dreamc.proto;
                             obj.rankerList = list9;
                         break;
                     default:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp11 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
                             ProtoBuf.ProtoReader.NoteObject(tmp11, source);
@@ -366,7 +366,7 @@ using net.fenreto.dreamc.proto;
             }
 
             // A message with no fields at all still returns a new instance here.
-            if(((object)obj) == null)
+            if(obj == null)
             {
                 net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp19 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
                 ProtoBuf.ProtoReader.NoteObject(tmp19, source);
@@ -429,8 +429,8 @@ using net.fenreto.dreamc.proto;
         static void Write(Proto_GetSeizerInfo obj, ProtoBuf.ProtoWriter dest)
         {
             // The exact-type check rejects subclasses before anything is written.
-            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo))
-                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo), ((object)obj).GetType());
+            if(((object)obj.GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfo), obj.GetType());
 
             ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
         }
@@ -443,7 +443,7 @@ using net.fenreto.dreamc.proto;
                 switch(field)
                 {
                     default:
-                        if(((object)obj) == null)
+                        if(obj == null)
                         {
                             net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
                             ProtoBuf.ProtoReader.NoteObject(tmp2, source);
@@ -455,7 +455,7 @@ using net.fenreto.dreamc.proto;
                 }
             }
 
-            if(((object)obj) == null)
+            if(obj == null)
             {
                 net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
                 ProtoBuf.ProtoReader.NoteObject(tmp3, source);
@@ -467,8 +467,8 @@ using net.fenreto.dreamc.proto;
 
         static void Write(Proto_GetSeizerInfoResult obj, ProtoBuf.ProtoWriter dest)
         {
-            if(((object)((object)obj).GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult))
-                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult), ((object)obj).GetType());
+            if(((object)obj.GetType()) != typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult))
+                ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetSeizerInfoResult), obj.GetType());
 
             // resultCode goes first as field 1 and is zigzag-encoded, matching the reader's
             // SignedVariant hint.

@@ -114,7 +114,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     {
         // Only the exact type is accepted. A subclass instance throws here because its extra
         // members would not be written.
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetUserInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfo), obj.GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetUserInfo)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfo), obj.GetType());
         var locale = obj.locale;
         // A null locale is omitted entirely, and Read then leaves locale at whatever the new
         // object holds.
@@ -166,7 +166,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_GetUserInfoResult obj, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult), obj.GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_GetUserInfoResult), obj.GetType());
         // One token is reused for every nested message. This works because each StartSubItem is
         // closed by its own EndSubItem before the next one opens.
         global::ProtoBuf.SubItemToken token;
