@@ -20,15 +20,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.SUCCESS:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
+                { ProtoWriter.WriteInt32(0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_ALREADY_SEND:
-                { ProtoWriter.WriteInt32((int)1, dest); break; }
+                { ProtoWriter.WriteInt32(1, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_MAX_MAIL:
-                { ProtoWriter.WriteInt32((int)2, dest); break; }
+                { ProtoWriter.WriteInt32(2, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_INVALID_UID:
-                { ProtoWriter.WriteInt32((int)3, dest); break; }
+                { ProtoWriter.WriteInt32(3, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendEnergyMailResult.ResultCode.FAILURE_UNKNOWN:
-                { ProtoWriter.WriteInt32((int)4, dest); break; }
+                { ProtoWriter.WriteInt32(4, dest); break; }
         }
     }
     /// <summary>
@@ -277,19 +277,19 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.SUCCESS:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
+                { ProtoWriter.WriteInt32(0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_JOIN_GUILD:
-                { ProtoWriter.WriteInt32((int)1, dest); break; }
+                { ProtoWriter.WriteInt32(1, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_FOUND_DONATE_USER:
-                { ProtoWriter.WriteInt32((int)2, dest); break; }
+                { ProtoWriter.WriteInt32(2, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_FINISH_UPGRADE_TOWER:
-                { ProtoWriter.WriteInt32((int)3, dest); break; }
+                { ProtoWriter.WriteInt32(3, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_ALREADY_DONATE:
-                { ProtoWriter.WriteInt32((int)4, dest); break; }
+                { ProtoWriter.WriteInt32(4, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_NOT_ENOUGH_HEART:
-                { ProtoWriter.WriteInt32((int)5, dest); break; }
+                { ProtoWriter.WriteInt32(5, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SendGuildSeizerTowerDonateResult.ResultCode.FAILURE_UNKNOWN:
-                { ProtoWriter.WriteInt32((int)6, dest); break; }
+                { ProtoWriter.WriteInt32(6, dest); break; }
         }
     }
     /// <summary>
@@ -444,11 +444,11 @@ public sealed partial class GameProtocolSerializer : TypeModel
                 ProtoWriter.ThrowEnumException(dest, value);
                 break;
             case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.SUCCESS:
-                { ProtoWriter.WriteInt32((int)0, dest); break; }
+                { ProtoWriter.WriteInt32(0, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_CONFIRM_ERROR:
-                { ProtoWriter.WriteInt32((int)1, dest); break; }
+                { ProtoWriter.WriteInt32(1, dest); break; }
             case net.fenreto.dreamc.proto.Proto_SetMemoResult.ResultCode.FAILURE_UNKNOWN:
-                { ProtoWriter.WriteInt32((int)2, dest); break; }
+                { ProtoWriter.WriteInt32(2, dest); break; }
         }
     }
     /// <summary>

@@ -25,18 +25,18 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // Unknown field numbers are kept as extension data rather than dropped. Write appends
           // them again at the end, so fields from a newer schema survive a read and write round
           // trip.
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // The hint must match the SignedVariant wire type the writer uses. The field is zigzag
           // encoded, so -1 is stored as 1 and 1 is stored as 2, which keeps small negative values
@@ -48,7 +48,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -78,7 +78,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -87,7 +87,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -96,7 +96,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petPvpHeaderPetUid = source.ReadInt64();
@@ -108,7 +108,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPetPvpResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -139,7 +139,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         break;
       default:
         // Any value outside the five named codes throws instead of writing an arbitrary number.
-        ProtoWriter.ThrowEnumException(dest, (object) value);
+        ProtoWriter.ThrowEnumException(dest, value);
         break;
     }
   }
@@ -193,7 +193,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
     ProtoWriter.WriteInt64(petUid, dest);
     // Extension data goes last, after the known fields in ascending field order.
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -211,15 +211,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // Uses zigzag to match the writer's SignedVariant header.
           source.Hint(WireType.SignedVariant);
@@ -229,7 +229,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -239,7 +239,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPvp();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -267,7 +267,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         // Each NotifyInfo is written as its own length-delimited field 2 entry, which the reader's
         // repeat loop collects.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem((object) t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(t, dest);
         GameProtocolSerializer.Write(t, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
@@ -290,7 +290,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, dest);
       ProtoWriter.WriteInt64(petPvpHeaderPetUid, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -307,15 +307,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.resultCode = source.ReadInt32();
@@ -324,7 +324,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -350,7 +350,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -359,7 +359,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -368,7 +368,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petPvpHeaderPetUid = source.ReadInt64();
@@ -378,7 +378,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPvpResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -409,7 +409,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         break;
       default:
         // Values outside the named codes throw.
-        ProtoWriter.ThrowEnumException(dest, (object) value);
+        ProtoWriter.ThrowEnumException(dest, value);
         break;
     }
   }
@@ -467,7 +467,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     int arrayIndex = value.arrayIndex;
     ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, dest);
     ProtoWriter.WriteInt32(arrayIndex, dest);
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -485,15 +485,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.characterUid = source.ReadInt64();
@@ -502,7 +502,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.towerId = source.ReadInt32();
@@ -511,7 +511,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -520,7 +520,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -530,7 +530,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetSeizerPet();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -556,7 +556,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         // Uses the same length-delimited repeat layout as the other result messages, so NotifyInfo
         // is read the same way.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem((object) t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(t, dest);
         GameProtocolSerializer.Write(t, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
@@ -591,7 +591,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(7, WireType.SignedVariant, dest);
       ProtoWriter.WriteInt64(seizerPartyPetUid, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -609,15 +609,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.resultCode = source.ReadInt32();
@@ -626,7 +626,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -652,7 +652,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.characterUid = source.ReadInt64();
@@ -661,7 +661,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.towerId = source.ReadInt32();
@@ -670,7 +670,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -679,7 +679,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -688,7 +688,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.seizerPartyPetUid = source.ReadInt64();
@@ -699,7 +699,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetSeizerPetResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }

@@ -125,7 +125,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// so it is rejected up front.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetTutorial obj, global::ProtoBuf.ProtoWriter dest) {
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorial)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorial), ((object)obj).GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorial)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorial), obj.GetType());
         ;
         // A null list and an empty list both write nothing, so after a round trip a null list
         // comes back as null, not empty.
@@ -233,7 +233,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// overload, and it is always written even when it is 0.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetTutorialResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult), ((object)obj).GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult), obj.GetType());
         ;
         int val10 = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
@@ -405,7 +405,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// ten.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizer obj, global::ProtoBuf.ProtoWriter dest) {
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer), ((object)obj).GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer), obj.GetType());
         ;
         long val19 = obj.characterUid;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
@@ -493,7 +493,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// token and an optional pet added.
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult obj, global::ProtoBuf.ProtoWriter dest) {
-        if (((object)obj).GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult), ((object)obj).GetType());
+        if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult), obj.GetType());
         ;
         int val43 = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
@@ -514,7 +514,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         }
         net.fenreto.dreamc.proto.Pet val46 = obj.partyPet;
         // A null pet writes no field 4 at all, and the reader then leaves partyPet untouched.
-        if ((object)val46 != null) {
+        if (val46 != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
             var tmp49 = global::ProtoBuf.ProtoWriter.StartSubItem(val46, dest);
             Write(val46, dest);

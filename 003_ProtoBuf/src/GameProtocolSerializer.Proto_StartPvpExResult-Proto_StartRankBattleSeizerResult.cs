@@ -64,10 +64,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     // merges into the existing object rather than replacing it.
                     global::net.fenreto.dreamc.proto.PvpInfo __member5 = instance.opponent;
                     global::ProtoBuf.SubItemToken __token6 = ProtoReader.StartSubItem(reader);
-                    var __value7 = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.PvpInfo)__member5, reader);
+                    var __value7 = GameProtocolSerializer.Read(__member5, reader);
                     ProtoReader.EndSubItem(__token6, reader);
                     {
-                        global::net.fenreto.dreamc.proto.PvpInfo __val8 = (global::net.fenreto.dreamc.proto.PvpInfo)__value7;
+                        global::net.fenreto.dreamc.proto.PvpInfo __val8 = __value7;
                         // A null result leaves the existing opponent untouched.
                         if (__val8 != null)
                         {
@@ -94,12 +94,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT) { global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT) { global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -112,12 +112,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN;
+            case 0: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.SUCCESS;
+            case 1: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_ALREADY_BEFORE_START_INFO;
+            case 2: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_NOT_ENOUGH_CHALLENGE_COUNT;
+            case 3: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_CONFIRM_ERROR;
+            case 4: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_EMPTY_OPPONENT;
+            case 5: return global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode.FAILURE_UNKNOWN;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartPvpExResult.ResultCode);
         }
     }
@@ -128,8 +128,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is accepted. A subclass throws, because this layout has no way to
         // record which subtype was written.
-        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest), ((object)value).GetType());
+        if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest), value.GetType());
 
         int writeVal1 = value.questIndex;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
@@ -141,7 +141,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(writeVal3, writer);
         // Writes back any unknown fields kept from an earlier Read, after the known fields.
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
     /// Reads Proto_StartQuest with the same loop, lazy-creation and extension rules as the reader
@@ -184,8 +184,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuestResult value, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult), ((object)value).GetType());
+        if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult), value.GetType());
 
         int writeVal1 = value.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
@@ -237,7 +237,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
             GameProtocolSerializer.Write(writeVal7, writer);
             global::ProtoBuf.ProtoWriter.EndSubItem(__value8, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
     /// Reads Proto_StartQuestResult. Fields 4 to 6 may be missing because the writer skips default
@@ -291,10 +291,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     // one object.
                     global::net.fenreto.dreamc.proto.Pet __member13 = instance.partyPet;
                     global::ProtoBuf.SubItemToken __token14 = ProtoReader.StartSubItem(reader);
-                    var __value15 = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.Pet)__member13, reader);
+                    var __value15 = GameProtocolSerializer.Read(__member13, reader);
                     ProtoReader.EndSubItem(__token14, reader);
                     {
-                        global::net.fenreto.dreamc.proto.Pet __val16 = (global::net.fenreto.dreamc.proto.Pet)__value15;
+                        global::net.fenreto.dreamc.proto.Pet __val16 = __value15;
                         // A null result keeps the previous partyPet.
                         if (__val16 != null)
                         {
@@ -319,13 +319,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME) { global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST) { global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR) { global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX) { global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY) { global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME) { global::ProtoBuf.ProtoWriter.WriteInt32(6, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -336,13 +336,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN;
-            case (int)6: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME;
+            case 0: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.SUCCESS;
+            case 1: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CAN_NOT_BE_QUEST;
+            case 2: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_CONFIRM_ERROR;
+            case 3: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_EXIST_INDEX;
+            case 4: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_ENOUGH_ACTIVITY;
+            case 5: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_UNKNOWN;
+            case 6: return global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode.FAILURE_NOT_BUDDY_USER_USE_PET_TIME;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartQuestResult.ResultCode);
         }
     }
@@ -352,13 +352,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer value, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer), ((object)value).GetType());
+        if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer), value.GetType());
 
         long writeVal1 = value.token;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt64(writeVal1, writer);
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
     /// Reads Proto_StartRankBattleSeizer. Any field other than 1 goes to extension data.
@@ -389,8 +389,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult value, global::ProtoBuf.ProtoWriter writer)
     {
-        if (((object)value).GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult))
-            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult), ((object)value).GetType());
+        if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult))
+            global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult), value.GetType());
 
         int writeVal1 = value.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
@@ -412,7 +412,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
             global::ProtoBuf.ProtoWriter.WriteInt64(writeVal4, writer);
         }
-        global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible)value, writer);
+        global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
     /// Reads Proto_StartRankBattleSeizerResult with the same rules as the quest result reader.
@@ -463,12 +463,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode value, global::ProtoBuf.ProtoWriter writer)
     {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
-        if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER) { global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY) { global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT) { global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); }
-        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); }
+        if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteInt32(0, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO) { global::ProtoBuf.ProtoWriter.WriteInt32(1, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER) { global::ProtoBuf.ProtoWriter.WriteInt32(2, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY) { global::ProtoBuf.ProtoWriter.WriteInt32(3, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT) { global::ProtoBuf.ProtoWriter.WriteInt32(4, writer); }
+        else if (value == global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteInt32(5, writer); }
         else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
     }
     /// <summary>
@@ -479,12 +479,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         int readValue = source.ReadInt32();
         switch (readValue)
         {
-            case (int)0: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS;
-            case (int)1: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO;
-            case (int)2: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER;
-            case (int)3: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY;
-            case (int)4: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT;
-            case (int)5: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN;
+            case 0: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.SUCCESS;
+            case 1: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_MATCH_USER_INFO;
+            case 2: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_FOUND_CHARACTER;
+            case 3: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_ENOUGH_ENERGY;
+            case 4: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_NOT_SEIZER_INIT;
+            case 5: return global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode.FAILURE_UNKNOWN;
             default: source.ThrowEnumException(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode), readValue); return default(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult.ResultCode);
         }
     }

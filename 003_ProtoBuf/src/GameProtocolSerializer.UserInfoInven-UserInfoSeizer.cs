@@ -9,8 +9,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	{
 		// Only the exact type is accepted; a derived instance throws here, because this writer
 		// emits only these fields and would silently drop any subclass state.
-		if (((object)_instance).GetType() != typeof(UserInfoInven))
-			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoInven), ((object)_instance).GetType());
+		if (_instance.GetType() != typeof(UserInfoInven))
+			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoInven), _instance.GetType());
 		// Fields are written in ascending tag order, 1 through 16. Every scalar is emitted even
 		// when zero, so a reader always sees each field and zero is sent explicitly rather than
 		// left to a default.
@@ -250,7 +250,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					// AppendBytes with a null seed returns a new array holding just this field's
 					// bytes. The null check keeps an existing array rather than overwriting it
 					// with null.
-					byte[] lotteryGrade = ProtoReader.AppendBytes((byte[])null, protoReader);
+					byte[] lotteryGrade = ProtoReader.AppendBytes(null, protoReader);
 					if (lotteryGrade != null)
 					{
 						_instance.lotteryGrade = lotteryGrade;
@@ -309,8 +309,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	/// </summary>
 	private static void Write(UserInfoPetBook _instance, ProtoWriter protoWriter)
 	{
-		if (((object)_instance).GetType() != typeof(UserInfoPetBook))
-			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPetBook), ((object)_instance).GetType());
+		if (_instance.GetType() != typeof(UserInfoPetBook))
+			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPetBook), _instance.GetType());
 		// userUid is always written, even when it is 0.
 		long userUid = _instance.userUid;
 		ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, protoWriter);
@@ -355,7 +355,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						ProtoReader.NoteObject(instance, protoReader);
 						_instance = instance;
 					}
-					byte[] collectInfo = ProtoReader.AppendBytes((byte[])null, protoReader);
+					byte[] collectInfo = ProtoReader.AppendBytes(null, protoReader);
 					if (collectInfo != null)
 					{
 						_instance.collectInfo = collectInfo;
@@ -387,8 +387,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	/// </summary>
 	private static void Write(UserInfoPetSetReward _instance, ProtoWriter protoWriter)
 	{
-		if (((object)_instance).GetType() != typeof(UserInfoPetSetReward))
-			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPetSetReward), ((object)_instance).GetType());
+		if (_instance.GetType() != typeof(UserInfoPetSetReward))
+			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPetSetReward), _instance.GetType());
 		byte[] collectInfo = _instance.collectInfo;
 		if (collectInfo != null)
 		{
@@ -416,7 +416,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						ProtoReader.NoteObject(instance, protoReader);
 						_instance = instance;
 					}
-					byte[] collectInfo = ProtoReader.AppendBytes((byte[])null, protoReader);
+					byte[] collectInfo = ProtoReader.AppendBytes(null, protoReader);
 					if (collectInfo != null)
 					{
 						_instance.collectInfo = collectInfo;
@@ -449,8 +449,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	/// </summary>
 	private static void Write(UserInfoPurchase _instance, ProtoWriter protoWriter)
 	{
-		if (((object)_instance).GetType() != typeof(UserInfoPurchase))
-			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPurchase), ((object)_instance).GetType());
+		if (_instance.GetType() != typeof(UserInfoPurchase))
+			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoPurchase), _instance.GetType());
 		int flatRateIndex = _instance.flatRateIndex;
 		ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, protoWriter);
 		ProtoWriter.WriteInt32(flatRateIndex, protoWriter);
@@ -619,8 +619,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 	/// </summary>
 	private static void Write(UserInfoSeizer _instance, ProtoWriter protoWriter)
 	{
-		if (((object)_instance).GetType() != typeof(UserInfoSeizer))
-			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoSeizer), ((object)_instance).GetType());
+		if (_instance.GetType() != typeof(UserInfoSeizer))
+			TypeModel.ThrowUnexpectedSubtype(typeof(UserInfoSeizer), _instance.GetType());
 		int mithril = _instance.mithril;
 		ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, protoWriter);
 		ProtoWriter.WriteInt32(mithril, protoWriter);
