@@ -5,107 +5,107 @@ using ProtoBuf.Meta;
 
 public sealed partial class GameProtocolSerializer: TypeModel
 {
-    private static void Write(NotifyModifyPet a, ProtoWriter b)
+    private static void Write(NotifyModifyPet obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyModifyPet))
+        if (obj.GetType() != typeof(NotifyModifyPet))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyModifyPet), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyModifyPet), obj.GetType());
         }
         // A null pet writes nothing for field 1, so the reader sees the field as absent and leaves
         // pet at whatever it already was.
-        if (a.pet == null)
+        if (obj.pet == null)
         {
         }
         else
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
             // The pet goes out as a length-delimited sub-message; StartSubItem and EndSubItem must
             // bracket the nested Write so the length prefix matches the bytes written.
-            SubItemToken c = ProtoWriter.StartSubItem(a.pet, b);
-            GameProtocolSerializer.Write(a.pet, b);
-            ProtoWriter.EndSubItem(c, b);
+            SubItemToken token = ProtoWriter.StartSubItem(obj.pet, writer);
+            GameProtocolSerializer.Write(obj.pet, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
         // Unknown fields captured on read are written back here, after the known fields, so a
         // round trip keeps data this model does not understand.
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
     /// Reads into an existing instance when one is passed, otherwise creates one lazily; an empty
     /// stream still returns a new, empty NotifyModifyPet, never null.
     /// </summary>
-    private static NotifyModifyPet Read(NotifyModifyPet a, ProtoReader b)
+    private static NotifyModifyPet Read(NotifyModifyPet obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyModifyPet();
+                    obj = new NotifyModifyPet();
                     // NoteObject registers the new instance with the reader straight after
                     // creation so reference tracking sees it before any nested data is read.
-                    ProtoReader.NoteObject(a, b);
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                Pet pet = a.pet;
+                Pet pet = obj.pet;
                 // The existing pet is passed in so a repeated field 1 merges into the same object
                 // instead of replacing it.
-                SubItemToken d = ProtoReader.StartSubItem(b);
-                Pet pet2 = GameProtocolSerializer.Read(pet, b);
-                ProtoReader.EndSubItem(d, b);
+                SubItemToken token = ProtoReader.StartSubItem(reader);
+                Pet pet2 = GameProtocolSerializer.Read(pet, reader);
+                ProtoReader.EndSubItem(token, reader);
                 Pet pet1 = pet2;
                 // The old pet is kept if the nested read yields null.
                 if (pet1 != null)
                 {
-                    a.pet = pet1;
+                    obj.pet = pet1;
                 }
                 continue;
             }
             // Any field other than 1 is kept as extension data rather than dropped, so it can be
             // written back out unchanged.
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyModifyPet();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyModifyPet();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyModifyPet();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyModifyPet();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(NotifyPetBookComplete a, ProtoWriter b)
+    private static void Write(NotifyPetBookComplete obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyPetBookComplete))
+        if (obj.GetType() != typeof(NotifyPetBookComplete))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetBookComplete), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetBookComplete), obj.GetType());
         }
         // Both fields are always written, even when zero, so the message never comes out empty.
-        int bookNumber = a.bookNumber;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(bookNumber, b);
-        int gem = a.gem;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-        ProtoWriter.WriteInt32(gem, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        int bookNumber = obj.bookNumber;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(bookNumber, writer);
+        int gem = obj.gem;
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(gem, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
     /// <summary>
     /// A missing field leaves its value unchanged; a field that occurs twice keeps the last value
     /// read.
     /// </summary>
-    private static NotifyPetBookComplete Read(NotifyPetBookComplete a, ProtoReader b)
+    private static NotifyPetBookComplete Read(NotifyPetBookComplete obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             int num;
             if (field != 1)
@@ -113,16 +113,16 @@ public sealed partial class GameProtocolSerializer: TypeModel
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyPetBookComplete();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyPetBookComplete();
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // Hint tells the reader to decode the next value as a plain varint; without it the
                 // value would not be read as the Int32 expected here.
-                b.Hint(WireType.Variant);
-                num = b.ReadInt32();
-                a.bookNumber = num;
+                reader.Hint(WireType.Variant);
+                num = reader.ReadInt32();
+                obj.bookNumber = num;
                 continue;
             }
             if (field != 2)
@@ -130,104 +130,104 @@ public sealed partial class GameProtocolSerializer: TypeModel
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyPetBookComplete();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyPetBookComplete();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                num = b.ReadInt32();
-                a.gem = num;
+                reader.Hint(WireType.Variant);
+                num = reader.ReadInt32();
+                obj.gem = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyPetBookComplete();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyPetBookComplete();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyPetBookComplete();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyPetBookComplete();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
     /// <summary>
     /// Same layout as NotifyPetBookComplete without the gem field: bookNumber alone in field 1.
     /// </summary>
-    private static void Write(NotifyPetBookNew a, ProtoWriter b)
+    private static void Write(NotifyPetBookNew obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyPetBookNew))
+        if (obj.GetType() != typeof(NotifyPetBookNew))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetBookNew), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetBookNew), obj.GetType());
         }
-        int bookNumber = a.bookNumber;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(bookNumber, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        int bookNumber = obj.bookNumber;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(bookNumber, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifyPetBookNew Read(NotifyPetBookNew a, ProtoReader b)
+    private static NotifyPetBookNew Read(NotifyPetBookNew obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyPetBookNew();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyPetBookNew();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                int num = b.ReadInt32();
-                a.bookNumber = num;
+                reader.Hint(WireType.Variant);
+                int num = reader.ReadInt32();
+                obj.bookNumber = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyPetBookNew();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyPetBookNew();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyPetBookNew();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyPetBookNew();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
     /// <summary>
     /// itemIndex goes in field 1 and itemCount in field 2; both are plain Int32 varints, so a
     /// negative value takes ten bytes on the wire.
     /// </summary>
-    private static void Write(NotifyPetMaterialItem a, ProtoWriter b)
+    private static void Write(NotifyPetMaterialItem obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyPetMaterialItem))
+        if (obj.GetType() != typeof(NotifyPetMaterialItem))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetMaterialItem), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyPetMaterialItem), obj.GetType());
         }
-        int itemIndex = a.itemIndex;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(itemIndex, b);
-        int itemCount = a.itemCount;
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-        ProtoWriter.WriteInt32(itemCount, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        int itemIndex = obj.itemIndex;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(itemIndex, writer);
+        int itemCount = obj.itemCount;
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(itemCount, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifyPetMaterialItem Read(NotifyPetMaterialItem a, ProtoReader b)
+    private static NotifyPetMaterialItem Read(NotifyPetMaterialItem obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             int num;
             if (field != 1)
@@ -235,14 +235,14 @@ public sealed partial class GameProtocolSerializer: TypeModel
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyPetMaterialItem();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyPetMaterialItem();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                num = b.ReadInt32();
-                a.itemIndex = num;
+                reader.Hint(WireType.Variant);
+                num = reader.ReadInt32();
+                obj.itemIndex = num;
                 continue;
             }
             if (field != 2)
@@ -250,464 +250,464 @@ public sealed partial class GameProtocolSerializer: TypeModel
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyPetMaterialItem();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyPetMaterialItem();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                num = b.ReadInt32();
-                a.itemCount = num;
+                reader.Hint(WireType.Variant);
+                num = reader.ReadInt32();
+                obj.itemCount = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyPetMaterialItem();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyPetMaterialItem();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyPetMaterialItem();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyPetMaterialItem();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(NotifyRemoveAchieve a, ProtoWriter b)
+    private static void Write(NotifyRemoveAchieve obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyRemoveAchieve))
+        if (obj.GetType() != typeof(NotifyRemoveAchieve))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemoveAchieve), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemoveAchieve), obj.GetType());
         }
-        int achieveId = a.achieveId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(achieveId, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        int achieveId = obj.achieveId;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(achieveId, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifyRemoveAchieve Read(NotifyRemoveAchieve a, ProtoReader b)
+    private static NotifyRemoveAchieve Read(NotifyRemoveAchieve obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyRemoveAchieve();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyRemoveAchieve();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                int num = b.ReadInt32();
-                a.achieveId = num;
+                reader.Hint(WireType.Variant);
+                int num = reader.ReadInt32();
+                obj.achieveId = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyRemoveAchieve();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyRemoveAchieve();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyRemoveAchieve();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyRemoveAchieve();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
     /// <summary>
     /// itemUid is a 64-bit id, written with WriteInt64 so values above the Int32 range survive.
     /// </summary>
-    private static void Write(NotifyRemoveItem a, ProtoWriter b)
+    private static void Write(NotifyRemoveItem obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyRemoveItem))
+        if (obj.GetType() != typeof(NotifyRemoveItem))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemoveItem), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemoveItem), obj.GetType());
         }
-        long itemUid = a.itemUid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt64(itemUid, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        long itemUid = obj.itemUid;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(itemUid, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifyRemoveItem Read(NotifyRemoveItem a, ProtoReader b)
+    private static NotifyRemoveItem Read(NotifyRemoveItem obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyRemoveItem();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyRemoveItem();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
+                reader.Hint(WireType.Variant);
                 // Must stay ReadInt64 to match the writer; reading as Int32 would fail or cut off
                 // large ids.
-                long num = b.ReadInt64();
-                a.itemUid = num;
+                long num = reader.ReadInt64();
+                obj.itemUid = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyRemoveItem();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyRemoveItem();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyRemoveItem();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyRemoveItem();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(NotifyRemovePet a, ProtoWriter b)
+    private static void Write(NotifyRemovePet obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifyRemovePet))
+        if (obj.GetType() != typeof(NotifyRemovePet))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemovePet), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifyRemovePet), obj.GetType());
         }
         // petUID is 64-bit, like itemUid in NotifyRemoveItem.
-        long petUID = a.petUID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt64(petUID, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        long petUID = obj.petUID;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt64(petUID, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifyRemovePet Read(NotifyRemovePet a, ProtoReader b)
+    private static NotifyRemovePet Read(NotifyRemovePet obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifyRemovePet();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifyRemovePet();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                long num = b.ReadInt64();
-                a.petUID = num;
+                reader.Hint(WireType.Variant);
+                long num = reader.ReadInt64();
+                obj.petUID = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifyRemovePet();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifyRemovePet();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifyRemovePet();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifyRemovePet();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(NotifySeizerRank a, ProtoWriter b)
+    private static void Write(NotifySeizerRank obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifySeizerRank))
+        if (obj.GetType() != typeof(NotifySeizerRank))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifySeizerRank), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifySeizerRank), obj.GetType());
         }
-        int rank = a.rank;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(rank, b);
-        ProtoWriter.AppendExtensionData(a, b);
+        int rank = obj.rank;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(rank, writer);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifySeizerRank Read(NotifySeizerRank a, ProtoReader b)
+    private static NotifySeizerRank Read(NotifySeizerRank obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifySeizerRank();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifySeizerRank();
+                    ProtoReader.NoteObject(obj, reader);
                 }
-                b.Hint(WireType.Variant);
-                int num = b.ReadInt32();
-                a.rank = num;
+                reader.Hint(WireType.Variant);
+                int num = reader.ReadInt32();
+                obj.rank = num;
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifySeizerRank();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifySeizerRank();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifySeizerRank();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifySeizerRank();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
-    private static void Write(NotifySeizerRankTower a, ProtoWriter b)
+    private static void Write(NotifySeizerRankTower obj, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(NotifySeizerRankTower))
+        if (obj.GetType() != typeof(NotifySeizerRankTower))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(NotifySeizerRankTower), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(NotifySeizerRankTower), obj.GetType());
         }
         // Like pet in NotifyModifyPet, a null rankTowerInfo is left out of the stream entirely.
-        if (a.rankTowerInfo == null)
+        if (obj.rankTowerInfo == null)
         {
         }
         else
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-            SubItemToken c = ProtoWriter.StartSubItem(a.rankTowerInfo, b);
-            GameProtocolSerializer.Write(a.rankTowerInfo, b);
-            ProtoWriter.EndSubItem(c, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token = ProtoWriter.StartSubItem(obj.rankTowerInfo, writer);
+            GameProtocolSerializer.Write(obj.rankTowerInfo, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
-        ProtoWriter.AppendExtensionData(a, b);
+        ProtoWriter.AppendExtensionData(obj, writer);
     }
 
-    private static NotifySeizerRankTower Read(NotifySeizerRankTower a, ProtoReader b)
+    private static NotifySeizerRankTower Read(NotifySeizerRankTower obj, ProtoReader reader)
     {
         int field;
-        while ((field = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
             if (field != 1)
             {
             }
             else
             {
-                if (a == null)
+                if (obj == null)
                 {
-                    a = new NotifySeizerRankTower();
-                    ProtoReader.NoteObject(a, b);
+                    obj = new NotifySeizerRankTower();
+                    ProtoReader.NoteObject(obj, reader);
                 }
                 // Passing the current rankTowerInfo lets repeated field 1 occurrences merge into
                 // one SeizerRankTower.
-                SeizerRankTower seizerRankTower = a.rankTowerInfo;
-                SubItemToken d = ProtoReader.StartSubItem(b);
-                SeizerRankTower seizerRankTower2 = GameProtocolSerializer.Read(seizerRankTower, b);
-                ProtoReader.EndSubItem(d, b);
+                SeizerRankTower seizerRankTower = obj.rankTowerInfo;
+                SubItemToken token = ProtoReader.StartSubItem(reader);
+                SeizerRankTower seizerRankTower2 = GameProtocolSerializer.Read(seizerRankTower, reader);
+                ProtoReader.EndSubItem(token, reader);
                 SeizerRankTower seizerRankTower1 = seizerRankTower2;
                 if (seizerRankTower1 != null)
                 {
-                    a.rankTowerInfo = seizerRankTower1;
+                    obj.rankTowerInfo = seizerRankTower1;
                 }
                 continue;
             }
-            if (a == null)
+            if (obj == null)
             {
-                a = new NotifySeizerRankTower();
-                ProtoReader.NoteObject(a, b);
+                obj = new NotifySeizerRankTower();
+                ProtoReader.NoteObject(obj, reader);
             }
-            b.AppendExtensionData(a);
+            reader.AppendExtensionData(obj);
         }
-        if (a == null)
+        if (obj == null)
         {
-            a = new NotifySeizerRankTower();
-            ProtoReader.NoteObject(a, b);
+            obj = new NotifySeizerRankTower();
+            ProtoReader.NoteObject(obj, reader);
         }
-        return a;
+        return obj;
     }
 
     /// <summary>
     /// Maps each NotifyType member to a fixed wire number from 1 to 33; the numbers are the
     /// contract with the other side, so reordering the enum in code must not change them.
     /// </summary>
-    private static void Write(NotifyType a, ProtoWriter b)
+    private static void Write(NotifyType obj, ProtoWriter writer)
     {
         // The field header is written before the value is known to be valid, so an undefined enum
         // value throws below after the header is already in the stream.
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        if (a == NotifyType.INVEN)
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        if (obj == NotifyType.INVEN)
         {
-            ProtoWriter.WriteInt32(1, b);
+            ProtoWriter.WriteInt32(1, writer);
             return;
         }
-        if (a == NotifyType.WALLET)
+        if (obj == NotifyType.WALLET)
         {
-            ProtoWriter.WriteInt32(2, b);
+            ProtoWriter.WriteInt32(2, writer);
             return;
         }
-        if (a == NotifyType.CHARACTER_INFO)
+        if (obj == NotifyType.CHARACTER_INFO)
         {
-            ProtoWriter.WriteInt32(3, b);
+            ProtoWriter.WriteInt32(3, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_PET)
+        if (obj == NotifyType.MODIFY_PET)
         {
-            ProtoWriter.WriteInt32(4, b);
+            ProtoWriter.WriteInt32(4, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_ITEM)
+        if (obj == NotifyType.MODIFY_ITEM)
         {
-            ProtoWriter.WriteInt32(5, b);
+            ProtoWriter.WriteInt32(5, writer);
             return;
         }
-        if (a == NotifyType.GAME)
+        if (obj == NotifyType.GAME)
         {
-            ProtoWriter.WriteInt32(6, b);
+            ProtoWriter.WriteInt32(6, writer);
             return;
         }
-        if (a == NotifyType.REMOVE_ITEM)
+        if (obj == NotifyType.REMOVE_ITEM)
         {
-            ProtoWriter.WriteInt32(7, b);
+            ProtoWriter.WriteInt32(7, writer);
             return;
         }
-        if (a == NotifyType.PETBOOK_MASTER)
+        if (obj == NotifyType.PETBOOK_MASTER)
         {
-            ProtoWriter.WriteInt32(8, b);
+            ProtoWriter.WriteInt32(8, writer);
             return;
         }
-        if (a == NotifyType.REMOVE_PET)
+        if (obj == NotifyType.REMOVE_PET)
         {
-            ProtoWriter.WriteInt32(9, b);
+            ProtoWriter.WriteInt32(9, writer);
             return;
         }
-        if (a == NotifyType.ADD_ACHIEVE)
+        if (obj == NotifyType.ADD_ACHIEVE)
         {
-            ProtoWriter.WriteInt32(10, b);
+            ProtoWriter.WriteInt32(10, writer);
             return;
         }
-        if (a == NotifyType.REMOVE_ACHIEVE)
+        if (obj == NotifyType.REMOVE_ACHIEVE)
         {
-            ProtoWriter.WriteInt32(11, b);
+            ProtoWriter.WriteInt32(11, writer);
             return;
         }
-        if (a == NotifyType.UPDATE_ACHIEVE)
+        if (obj == NotifyType.UPDATE_ACHIEVE)
         {
-            ProtoWriter.WriteInt32(12, b);
+            ProtoWriter.WriteInt32(12, writer);
             return;
         }
-        if (a == NotifyType.PETBOOK_NEW)
+        if (obj == NotifyType.PETBOOK_NEW)
         {
-            ProtoWriter.WriteInt32(13, b);
+            ProtoWriter.WriteInt32(13, writer);
             return;
         }
-        if (a == NotifyType.ADD_BUDDY)
+        if (obj == NotifyType.ADD_BUDDY)
         {
-            ProtoWriter.WriteInt32(14, b);
+            ProtoWriter.WriteInt32(14, writer);
             return;
         }
-        if (a == NotifyType.ADD_MATERIAL_ITEM)
+        if (obj == NotifyType.ADD_MATERIAL_ITEM)
         {
-            ProtoWriter.WriteInt32(15, b);
+            ProtoWriter.WriteInt32(15, writer);
             return;
         }
-        if (a == NotifyType.REMOVE_MATERIAL_ITEM)
+        if (obj == NotifyType.REMOVE_MATERIAL_ITEM)
         {
-            ProtoWriter.WriteInt32(16, b);
+            ProtoWriter.WriteInt32(16, writer);
             return;
         }
-        if (a == NotifyType.ADD_EQUIP_ITEM)
+        if (obj == NotifyType.ADD_EQUIP_ITEM)
         {
-            ProtoWriter.WriteInt32(17, b);
+            ProtoWriter.WriteInt32(17, writer);
             return;
         }
-        if (a == NotifyType.BUFF_INFO)
+        if (obj == NotifyType.BUFF_INFO)
         {
-            ProtoWriter.WriteInt32(18, b);
+            ProtoWriter.WriteInt32(18, writer);
             return;
         }
-        if (a == NotifyType.LUCK_POINT)
+        if (obj == NotifyType.LUCK_POINT)
         {
-            ProtoWriter.WriteInt32(19, b);
+            ProtoWriter.WriteInt32(19, writer);
             return;
         }
-        if (a == NotifyType.ADD_SEIZER_TOWER)
+        if (obj == NotifyType.ADD_SEIZER_TOWER)
         {
-            ProtoWriter.WriteInt32(20, b);
+            ProtoWriter.WriteInt32(20, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_GUILD)
+        if (obj == NotifyType.MODIFY_GUILD)
         {
-            ProtoWriter.WriteInt32(21, b);
+            ProtoWriter.WriteInt32(21, writer);
             return;
         }
-        if (a == NotifyType.GUILD_HEART)
+        if (obj == NotifyType.GUILD_HEART)
         {
-            ProtoWriter.WriteInt32(22, b);
+            ProtoWriter.WriteInt32(22, writer);
             return;
         }
-        if (a == NotifyType.GUILD_MEMBER)
+        if (obj == NotifyType.GUILD_MEMBER)
         {
-            ProtoWriter.WriteInt32(23, b);
+            ProtoWriter.WriteInt32(23, writer);
             return;
         }
-        if (a == NotifyType.UNIQUE_ITEM)
+        if (obj == NotifyType.UNIQUE_ITEM)
         {
-            ProtoWriter.WriteInt32(24, b);
+            ProtoWriter.WriteInt32(24, writer);
             return;
         }
-        if (a == NotifyType.SEIZER_RANK_TOWER)
+        if (obj == NotifyType.SEIZER_RANK_TOWER)
         {
-            ProtoWriter.WriteInt32(25, b);
+            ProtoWriter.WriteInt32(25, writer);
             return;
         }
-        if (a == NotifyType.ADD_PET_MATERIAL_ITEM)
+        if (obj == NotifyType.ADD_PET_MATERIAL_ITEM)
         {
-            ProtoWriter.WriteInt32(26, b);
+            ProtoWriter.WriteInt32(26, writer);
             return;
         }
-        if (a == NotifyType.REMOVE_PET_MATERIAL_ITEM)
+        if (obj == NotifyType.REMOVE_PET_MATERIAL_ITEM)
         {
-            ProtoWriter.WriteInt32(27, b);
+            ProtoWriter.WriteInt32(27, writer);
             return;
         }
-        if (a == NotifyType.LOTTERY_GRADE)
+        if (obj == NotifyType.LOTTERY_GRADE)
         {
-            ProtoWriter.WriteInt32(28, b);
+            ProtoWriter.WriteInt32(28, writer);
             return;
         }
-        if (a == NotifyType.SEIZER)
+        if (obj == NotifyType.SEIZER)
         {
-            ProtoWriter.WriteInt32(29, b);
+            ProtoWriter.WriteInt32(29, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_CHARACTER_ITEM)
+        if (obj == NotifyType.MODIFY_CHARACTER_ITEM)
         {
-            ProtoWriter.WriteInt32(30, b);
+            ProtoWriter.WriteInt32(30, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_PET_ITEM)
+        if (obj == NotifyType.MODIFY_PET_ITEM)
         {
-            ProtoWriter.WriteInt32(31, b);
+            ProtoWriter.WriteInt32(31, writer);
             return;
         }
-        if (a == NotifyType.MODIFY_PURCHASE)
+        if (obj == NotifyType.MODIFY_PURCHASE)
         {
-            ProtoWriter.WriteInt32(32, b);
+            ProtoWriter.WriteInt32(32, writer);
             return;
         }
-        if (a == NotifyType.SEIZER_RANK)
+        if (obj == NotifyType.SEIZER_RANK)
         {
-            ProtoWriter.WriteInt32(33, b);
+            ProtoWriter.WriteInt32(33, writer);
             return;
         }
         // Any value not listed above, including one added to NotifyType later without a matching
         // branch here, ends up here and throws instead of writing a number.
-        ProtoWriter.ThrowEnumException(b, a);
+        ProtoWriter.ThrowEnumException(writer, obj);
     }
 }
