@@ -57,11 +57,10 @@ public sealed partial class GameProtocolSerializer: TypeModel
                 SubItemToken token = ProtoReader.StartSubItem(reader);
                 Pet pet2 = GameProtocolSerializer.Read(pet, reader);
                 ProtoReader.EndSubItem(token, reader);
-                Pet pet1 = pet2;
                 // The old pet is kept if the nested read yields null.
-                if (pet1 != null)
+                if (pet2 != null)
                 {
-                    obj.pet = pet1;
+                    obj.pet = pet2;
                 }
                 continue;
             }
@@ -510,10 +509,9 @@ public sealed partial class GameProtocolSerializer: TypeModel
                 SubItemToken token = ProtoReader.StartSubItem(reader);
                 SeizerRankTower seizerRankTower2 = GameProtocolSerializer.Read(seizerRankTower, reader);
                 ProtoReader.EndSubItem(token, reader);
-                SeizerRankTower seizerRankTower1 = seizerRankTower2;
-                if (seizerRankTower1 != null)
+                if (seizerRankTower2 != null)
                 {
-                    obj.rankTowerInfo = seizerRankTower1;
+                    obj.rankTowerInfo = seizerRankTower2;
                 }
                 continue;
             }

@@ -249,11 +249,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 // EndSubItem must follow the nested Read so the reader returns to the outer
                 // message boundary before the next header is read.
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                net.fenreto.dreamc.proto.UserInfoGame userGame = read;
                 // The assignment happens only when the nested read returns non-null, so an
                 // existing value is never cleared.
-                if ((userGame != null)) {
-                    notify.userGame = userGame;
+                if ((read != null)) {
+                    notify.userGame = read;
                 }
             }
             else {
@@ -309,9 +308,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                 net.fenreto.dreamc.proto.UserInfoInven read = Read(existing, reader);
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                net.fenreto.dreamc.proto.UserInfoInven userInven = read;
-                if ((userInven != null)) {
-                    notify.userInven = userInven;
+                if ((read != null)) {
+                    notify.userInven = read;
                 }
             }
             else {
@@ -366,9 +364,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                 net.fenreto.dreamc.proto.UserInfoPurchase read = Read(existing, reader);
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                net.fenreto.dreamc.proto.UserInfoPurchase userPurchase = read;
-                if ((userPurchase != null)) {
-                    notify.userPurchase = userPurchase;
+                if ((read != null)) {
+                    notify.userPurchase = read;
                 }
             }
             else {
@@ -423,9 +420,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                 net.fenreto.dreamc.proto.UserInfoSeizer read = Read(existing, reader);
                 ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                net.fenreto.dreamc.proto.UserInfoSeizer userSeizer = read;
-                if ((userSeizer != null)) {
-                    notify.userSeizer = userSeizer;
+                if ((read != null)) {
+                    notify.userSeizer = read;
                 }
             }
             else {

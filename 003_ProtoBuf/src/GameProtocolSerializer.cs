@@ -609,10 +609,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
 							net.fenreto.dreamc.proto.BuddyInfo x2 = Read(x1, source);
 							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							net.fenreto.dreamc.proto.BuddyInfo x3 = x2;
-							if (x3 != null)
+							if (x2 != null)
 							{
-								value.buddy = x3;
+								value.buddy = x2;
 							}
 
 						}
@@ -684,10 +683,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
 							net.fenreto.dreamc.proto.SeizerTower x2 = Read(x1, source);
 							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							net.fenreto.dreamc.proto.SeizerTower x3 = x2;
-							if (x3 != null)
+							if (x2 != null)
 							{
-								value.towerInfo = x3;
+								value.towerInfo = x2;
 							}
 
 						}
@@ -759,10 +757,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
 							net.fenreto.dreamc.proto.UserInfoBuff x2 = Read(x1, source);
 							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							net.fenreto.dreamc.proto.UserInfoBuff x3 = x2;
-							if (x3 != null)
+							if (x2 != null)
 							{
-								value.buffInfo = x3;
+								value.buffInfo = x2;
 							}
 
 						}
@@ -834,10 +831,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
 							net.fenreto.dreamc.proto.CharacterInfo x2 = Read(x1, source);
 							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							net.fenreto.dreamc.proto.CharacterInfo x3 = x2;
-							if (x3 != null)
+							if (x2 != null)
 							{
-								value.characterInfo = x3;
+								value.characterInfo = x2;
 							}
 
 						}
