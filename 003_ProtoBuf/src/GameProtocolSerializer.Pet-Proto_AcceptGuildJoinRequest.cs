@@ -681,7 +681,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					// is left for the outer loop.
 					do
 					{
-						global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.Pet> list = val;
 						global::net.fenreto.dreamc.proto.Pet i;
 						// Each pet is read into a fresh object (null seed), so entries never share
 						// or merge state.
@@ -691,7 +690,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						ProtoBuf.SubItemToken local0 = ProtoBuf.ProtoReader.StartSubItem(dest);
 						i = Read(val2, dest);
 						ProtoBuf.ProtoReader.EndSubItem(local0, dest);
-						list.Add(i);
+						val.Add(i);
 					}
 					while(dest.TryReadFieldHeader(num2));
 					val = (val);
@@ -784,9 +783,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						global::System.Int32 num2 = dest.FieldNumber;
 						do
 						{
-							global::System.Collections.Generic.List<long> list = val;
 							dest.Hint(ProtoBuf.WireType.SignedVariant);
-							list.Add(dest.ReadInt64());
+							val.Add(dest.ReadInt64());
 						}
 						while(dest.TryReadFieldHeader(num2));
 					}
@@ -798,9 +796,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						// empty one.
 						while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.SignedVariant, dest))
 						{
-							global::System.Collections.Generic.List<long> list = val;
 							dest.Hint(ProtoBuf.WireType.SignedVariant);
-							list.Add(dest.ReadInt64());
+							val.Add(dest.ReadInt64());
 						}
 						ProtoBuf.ProtoReader.EndSubItem(token, dest);
 					}

@@ -1,21 +1,20 @@
 public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
     private static void Write(net.fenreto.dreamc.proto.Proto_CombineMaterialItem instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         // Only the exact type is accepted. A subclass would lose its extra members on the wire, so
         // it throws here instead of writing a partial message.
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_CombineMaterialItem)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CombineMaterialItem), instance.GetType());
         int num;
-        num = __typedInstance.itemIndex;
+        num = instance.itemIndex;
         // Field 1 is always written, even when it is zero. It uses zigzag (SignedVariant)
         // encoding, so small negative indexes stay short: -1 encodes as 1 and 1 encodes as 2.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        num = __typedInstance.combineCount;
+        num = instance.combineCount;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         // Unknown fields kept from an earlier Read are emitted after the known fields. This lets a
         // message pass through unchanged even if it came from a newer schema.
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     /// <summary>
     /// The instance is created lazily on the first field. An empty payload still returns a new,
@@ -49,15 +48,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return instance;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult), instance.GetType());
         int num;
         // resultCode is written as a plain zigzag int under field 1, not through the ResultCode
         // enum writer below. Its wire form therefore differs from that writer's Variant encoding.
-        num = __typedInstance.resultCode;
+        num = instance.resultCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        var __pseudo_list_local_notifyList = __typedInstance.notifyList;
+        var __pseudo_list_local_notifyList = instance.notifyList;
         // A null list writes nothing. An empty list also writes nothing, so the reader cannot tell
         // the two apart.
         if(__pseudo_list_local_notifyList != null) {
@@ -72,7 +70,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 Write(obj0, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
         } }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult Read(net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -96,10 +94,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
                     __pseudo_list_tmp_notifyList.Add(item); }
                 while(reader.TryReadFieldHeader(fieldNumber2));
-                var __pseudo_list_local_notifyList = __pseudo_list_tmp_notifyList;
                 // The list is never null at this point, so the assignment always happens once at
                 // least one element has been read.
-                if(__pseudo_list_local_notifyList != null) { instance.notifyList = __pseudo_list_local_notifyList; }
+                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult(), reader);
@@ -147,20 +144,19 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return value;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_ConsumeItem instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_ConsumeItem)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_ConsumeItem), instance.GetType());
         int num;
         // Both fields are always written, including zero values.
-        num = __typedInstance.itemType;
+        num = instance.itemType;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         long num2;
         // token is 64-bit and zigzag encoded. The reader must use ReadInt64 with a SignedVariant
         // hint to match.
-        num2 = __typedInstance.token;
+        num2 = instance.token;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(num2, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItem Read(net.fenreto.dreamc.proto.Proto_ConsumeItem instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -186,15 +182,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return instance;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_ConsumeItemResult instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult), instance.GetType());
         int num;
-        num = __typedInstance.resultCode;
+        num = instance.resultCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         // The same list rules apply as for the combine result: null or empty writes no field 2
         // entries.
-        var __pseudo_list_local_notifyList = __typedInstance.notifyList;
+        var __pseudo_list_local_notifyList = instance.notifyList;
         if(__pseudo_list_local_notifyList != null) {
             var __pseudo_list_iter_notifyList = __pseudo_list_local_notifyList.GetEnumerator();
             while(__pseudo_list_iter_notifyList.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo obj0 = __pseudo_list_iter_notifyList.Current;
@@ -203,7 +198,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 Write(obj0, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
         } }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItemResult Read(net.fenreto.dreamc.proto.Proto_ConsumeItemResult instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -225,8 +220,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
                     __pseudo_list_tmp_notifyList.Add(item); }
                 while(reader.TryReadFieldHeader(fieldNumber2));
-                var __pseudo_list_local_notifyList = __pseudo_list_tmp_notifyList;
-                if(__pseudo_list_local_notifyList != null) { instance.notifyList = __pseudo_list_local_notifyList; }
+                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult(), reader);
@@ -259,15 +253,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return value;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_CreateCharacter instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         // Subclasses are rejected so no derived data is silently dropped.
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_CreateCharacter)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateCharacter), instance.GetType());
         int num;
-        num = __typedInstance.characterIndex;
+        num = instance.characterIndex;
         // characterIndex is always sent, even when it is 0.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_CreateCharacter Read(net.fenreto.dreamc.proto.Proto_CreateCharacter instance, ProtoBuf.ProtoReader reader) {
         int fieldNumber;
@@ -287,14 +280,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         return instance;
     }
     private static void Write(net.fenreto.dreamc.proto.Proto_CreateCharacterResult instance, ProtoBuf.ProtoWriter writer) {
-        var __typedInstance = instance;
         if(instance.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult)) ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult), instance.GetType());
         int num;
-        num = __typedInstance.resultCode;
+        num = instance.resultCode;
         // resultCode is always written, unlike characterUID below.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        var __pseudo_list_local_notifyList = __typedInstance.notifyList;
+        var __pseudo_list_local_notifyList = instance.notifyList;
         // A null or empty notifyList produces no field 2 entries.
         if(__pseudo_list_local_notifyList != null) {
             var __pseudo_list_iter_notifyList = __pseudo_list_local_notifyList.GetEnumerator();
@@ -307,9 +299,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         long num2;
         // characterUID is skipped when it is 0. A reader then sees no field 3 and keeps the
         // constructor's value for it. This stays correct only while that value is also 0.
-        if((num2 = __typedInstance.characterUID) != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
+        if((num2 = instance.characterUID) != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
             ProtoBuf.ProtoWriter.WriteInt64(num2, writer); }
-        ProtoBuf.ProtoWriter.AppendExtensionData(__typedInstance, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     /// <summary>
     /// Fields may arrive in any order. Each case creates the instance first if none exists yet.
@@ -335,8 +327,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
                     __pseudo_list_tmp_notifyList.Add(item); }
                 while(reader.TryReadFieldHeader(fieldNumber2));
-                var __pseudo_list_local_notifyList = __pseudo_list_tmp_notifyList;
-                if(__pseudo_list_local_notifyList != null) { instance.notifyList = __pseudo_list_local_notifyList; }
+                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
                 break; }
             case 3: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult(), reader);

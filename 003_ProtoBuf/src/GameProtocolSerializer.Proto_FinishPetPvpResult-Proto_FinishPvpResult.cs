@@ -53,7 +53,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int fieldNumber1 = source.FieldNumber;
           do
           {
-            List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList1 = notifyInfoList;
             // StartSubItem and EndSubItem bound the nested message by its length prefix. Without
             // them the nested Read would run past its end and swallow the fields that follow.
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
@@ -61,13 +60,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
             // fields therefore still adds a non-null element.
             global::net.fenreto.dreamc.proto.NotifyInfo notifyInfo = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo) null, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-            notifyInfoList1.Add(notifyInfo);
+            notifyInfoList.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(fieldNumber1));
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfos = notifyInfoList;
-          if (notifyInfos == null)
+          if (notifyInfoList == null)
             continue;
-          value.notifyList = notifyInfos;
+          value.notifyList = notifyInfoList;
           continue;
         case 3:
           if (value == null)
@@ -156,10 +154,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
             int fieldNumber2 = source.FieldNumber;
             do
             {
-              List<int> intList2 = intList1;
               source.Hint(WireType.SignedVariant);
               int num6 = source.ReadInt32();
-              intList2.Add(num6);
+              intList1.Add(num6);
             }
             while (source.TryReadFieldHeader(fieldNumber2));
           }
@@ -171,19 +168,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
             while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.SignedVariant, source))
             {
-              List<int> intList2 = intList1;
               source.Hint(WireType.SignedVariant);
               int num6 = source.ReadInt32();
-              intList2.Add(num6);
+              intList1.Add(num6);
             }
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
-          List<int> intList3 = intList1;
-          if (intList3 == null)
+          if (intList1 == null)
             continue;
           // As with notifyList, each occurrence assigns a new list, so a later occurrence replaces
           // joinRewardItemId rather than extending it.
-          value.joinRewardItemId = intList3;
+          value.joinRewardItemId = intList1;
           continue;
         case 10:
           if (value == null)
@@ -200,10 +195,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
             int fieldNumber2 = source.FieldNumber;
             do
             {
-              List<int> intList2 = intList4;
               source.Hint(WireType.SignedVariant);
               int num6 = source.ReadInt32();
-              intList2.Add(num6);
+              intList4.Add(num6);
             }
             while (source.TryReadFieldHeader(fieldNumber2));
           }
@@ -212,19 +206,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
             while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.SignedVariant, source))
             {
-              List<int> intList2 = intList4;
               source.Hint(WireType.SignedVariant);
               int num6 = source.ReadInt32();
-              intList2.Add(num6);
+              intList4.Add(num6);
             }
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
-          List<int> intList5 = intList4;
-          if (intList5 == null)
+          if (intList4 == null)
             continue;
           // joinRewardItemCount is decoded independently of joinRewardItemId. Nothing here checks
           // that the two lists have the same length.
-          value.joinRewardItemCount = intList5;
+          value.joinRewardItemCount = intList4;
           continue;
         default:
           if (value == null)
@@ -502,19 +494,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int fieldNumber = source.FieldNumber;
           do
           {
-            List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList1 = notifyInfoList;
             // The nested NotifyInfo is bounded by its length prefix. EndSubItem must follow the
             // nested Read to restore the outer message's limit.
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
             global::net.fenreto.dreamc.proto.NotifyInfo notifyInfo = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo) null, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-            notifyInfoList1.Add(notifyInfo);
+            notifyInfoList.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(fieldNumber));
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfos = notifyInfoList;
-          if (notifyInfos == null)
+          if (notifyInfoList == null)
             continue;
-          value.notifyList = notifyInfos;
+          value.notifyList = notifyInfoList;
           continue;
         case 3:
           if (value == null)
@@ -747,17 +737,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int fieldNumber = source.FieldNumber;
           do
           {
-            List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfoList1 = notifyInfoList;
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
             global::net.fenreto.dreamc.proto.NotifyInfo notifyInfo = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo) null, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-            notifyInfoList1.Add(notifyInfo);
+            notifyInfoList.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(fieldNumber));
-          List<global::net.fenreto.dreamc.proto.NotifyInfo> notifyInfos = notifyInfoList;
-          if (notifyInfos == null)
+          if (notifyInfoList == null)
             continue;
-          value.notifyList = notifyInfos;
+          value.notifyList = notifyInfoList;
           continue;
         case 3:
           if (value == null)
