@@ -48,8 +48,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		// A null list and an empty list both write nothing, so the reader cannot tell them apart.
 		// After reading, notifyList keeps whatever value the instance was created with.
 		if (notifyList != null) {
-			List<net.fenreto.dreamc.proto.NotifyInfo> list = notifyList;
-			foreach (net.fenreto.dreamc.proto.NotifyInfo item in list) {
+			foreach (net.fenreto.dreamc.proto.NotifyInfo item in notifyList) {
 				// The list is not packed. Each element gets its own field-2 header and a
 				// length-prefixed body, so the header must be written again for every item.
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
@@ -237,8 +236,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteInt32(resultCode, writer);
 		List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = value.notifyList;
 		if (notifyList != null) {
-			List<net.fenreto.dreamc.proto.NotifyInfo> list = notifyList;
-			foreach (net.fenreto.dreamc.proto.NotifyInfo item in list) {
+			foreach (net.fenreto.dreamc.proto.NotifyInfo item in notifyList) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
 				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				GameProtocolSerializer.Write(item, writer);
@@ -496,8 +494,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteInt32(resultCode, writer);
 		List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = value.notifyList;
 		if (notifyList != null) {
-			List<net.fenreto.dreamc.proto.NotifyInfo> list = notifyList;
-			foreach (net.fenreto.dreamc.proto.NotifyInfo item in list) {
+			foreach (net.fenreto.dreamc.proto.NotifyInfo item in notifyList) {
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
 				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
 				GameProtocolSerializer.Write(item, writer);

@@ -58,8 +58,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						}
 						// Unknown fields are stored, not skipped, so writing the object again
 						// re-emits them and fields from a newer schema survive a round trip.
-						global::ProtoBuf.IExtensible extensible = instance;
-						source.AppendExtensionData(extensible);
+						source.AppendExtensionData(instance);
 						// Goes straight to the next header, because the field has already been
 						// consumed as extension data.
 						continue;
@@ -180,8 +179,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				global::ProtoBuf.ProtoReader.NoteObject(proto_GetPetSetReward, reader);
 				instance = proto_GetPetSetReward;
 			}
-			global::ProtoBuf.IExtensible extensible = instance;
-			reader.AppendExtensionData(extensible);
+			reader.AppendExtensionData(instance);
 		}
 		if (instance == null)
 		{
@@ -232,8 +230,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			Write(petSetReward, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		}
-		global::ProtoBuf.IExtensible extensible = instance;
-		global::ProtoBuf.ProtoWriter.AppendExtensionData(extensible, writer);
+		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static net.fenreto.dreamc.proto.Proto_GetPetSetRewardResult Read(net.fenreto.dreamc.proto.Proto_GetPetSetRewardResult instance, global::ProtoBuf.ProtoReader source)
@@ -273,8 +270,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 							global::ProtoBuf.ProtoReader.NoteObject(proto_GetPetSetRewardResult4, source);
 							instance = proto_GetPetSetRewardResult4;
 						}
-						global::ProtoBuf.IExtensible extensible = instance;
-						source.AppendExtensionData(extensible);
+						source.AppendExtensionData(instance);
 						continue;
 					}
 					if (instance == null)
@@ -289,12 +285,11 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
 					net.fenreto.dreamc.proto.UserInfoPetSetReward userInfoPetSetReward = Read(petSetReward, source);
 					global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-					net.fenreto.dreamc.proto.UserInfoPetSetReward userInfoPetSetReward2 = userInfoPetSetReward;
 					// The field is assigned only when Read returns an object. A null result leaves
 					// the current value untouched.
-					if (userInfoPetSetReward2 != null)
+					if (userInfoPetSetReward != null)
 					{
-						instance.petSetReward = userInfoPetSetReward2;
+						instance.petSetReward = userInfoPetSetReward;
 					}
 				}
 			}
@@ -383,8 +378,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				global::ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 			}
 		}
-		global::ProtoBuf.IExtensible extensible = instance;
-		global::ProtoBuf.ProtoWriter.AppendExtensionData(extensible, writer);
+		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	/// <summary>
@@ -404,8 +398,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					global::ProtoBuf.ProtoReader.NoteObject(proto_GetPurchaseCount, source);
 					instance = proto_GetPurchaseCount;
 				}
-				global::ProtoBuf.IExtensible extensible = instance;
-				source.AppendExtensionData(extensible);
+				source.AppendExtensionData(instance);
 			}
 			else
 			{
@@ -504,8 +497,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
 			}
 		}
-		global::ProtoBuf.IExtensible extensible = instance;
-		global::ProtoBuf.ProtoWriter.AppendExtensionData(extensible, writer);
+		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	/// <summary>
@@ -552,8 +544,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
 								global::ProtoBuf.ProtoReader.NoteObject(proto_GetPurchaseCountResult5, source);
 								instance = proto_GetPurchaseCountResult5;
 							}
-							global::ProtoBuf.IExtensible extensible = instance;
-							source.AppendExtensionData(extensible);
+							source.AppendExtensionData(instance);
 							continue;
 						}
 						if (instance == null)
@@ -746,7 +737,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			Write(battleInfo, writer);
 			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		}
-		global::ProtoBuf.IExtensible extensible = instance;
-		global::ProtoBuf.ProtoWriter.AppendExtensionData(extensible, writer);
+		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
 	}
 }

@@ -181,10 +181,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated notifyList entries
-                var items = list;
                 // Each entry gets its own field-2 header and length prefix, in list order. This is
                 // exactly the run of repeated headers the do-while reading loop expects.
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -264,8 +263,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated characters entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -279,8 +277,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated petInventory entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -294,8 +291,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated itemInven entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -309,8 +305,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated materialItemInven entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -324,8 +319,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated petMaterialItemInven entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
@@ -342,8 +336,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated petPvpPet entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
                     global::ProtoBuf.ProtoWriter.WriteInt64(item, writer);
@@ -355,8 +348,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
             if (list != null)
             {
                 // repeated usePet entries
-                var items = list;
-                foreach (var item in items)
+                foreach (var item in list)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, writer);
                     token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);

@@ -109,10 +109,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					// adjacent entries therefore fills one list. If field 2 entries are split by
 					// another field, a new list is started and replaces the earlier one in
 					// notifyList.
-					do { List<net.fenreto.dreamc.proto.NotifyInfo> target = items; global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); target.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
-					List<net.fenreto.dreamc.proto.NotifyInfo> list = items;
-					if (list != null)
-						obj.notifyList = list;
+					do { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); items.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
+					if (items != null)
+						obj.notifyList = items;
 					break;
 				case 3:
 					if (obj == null)
@@ -255,10 +254,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						items = new List<net.fenreto.dreamc.proto.NotifyInfo>();
 					}
 					int fieldNumber = reader.FieldNumber;
-					do { List<net.fenreto.dreamc.proto.NotifyInfo> target = items; global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); target.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
-					List<net.fenreto.dreamc.proto.NotifyInfo> list = items;
-					if (list != null)
-						obj.notifyList = list;
+					do { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); items.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
+					if (items != null)
+						obj.notifyList = items;
 					break;
 			}
 		if (obj == null) { obj = new net.fenreto.dreamc.proto.Proto_LeaveGuildResult(); ProtoReader.NoteObject(obj, reader); }
@@ -514,10 +512,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					int fieldNumber = reader.FieldNumber;
 					// Same run-of-adjacent-entries rule as in the other result messages. Entries
 					// from split runs are not merged.
-					do { List<net.fenreto.dreamc.proto.NotifyInfo> target = items; global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); target.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
-					List<net.fenreto.dreamc.proto.NotifyInfo> list = items;
-					if (list != null)
-						obj.notifyList = list;
+					do { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo) null, reader); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); items.Add(item); } while (reader.TryReadFieldHeader(fieldNumber));
+					if (items != null)
+						obj.notifyList = items;
 					break;
 				case 3:
 					if (obj == null)

@@ -66,8 +66,8 @@
            // A null list writes nothing and an empty list also writes nothing, so the reader
            // cannot tell them apart; after a round trip both come back as a null list.
            var schemaNotifyList = value.notifyList;
-            if (schemaNotifyList!=null) { var reuse97 = schemaNotifyList;
-            foreach (var schemaNotifyList_item in reuse97)
+            if (schemaNotifyList!=null) {
+            foreach (var schemaNotifyList_item in schemaNotifyList)
             {
                  // Each notice is its own repeated field 2 entry, length-prefixed, rather than one
                  // packed block; this is what the do/while in Read relies on to gather consecutive
@@ -137,11 +137,10 @@
                         // TryReadFieldHeader leaves the stream untouched when the next field
                         // number differs, so the outer loop sees it next.
                         do {
-                        List<net.fenreto.dreamc.proto.NotifyInfo> tmp164 = reuse160;
                         var tmp165 = ProtoReader.StartSubItem(source);
                         var tmp163 = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
                         ProtoReader.EndSubItem(tmp165, source);
-                        tmp164.Add(tmp163);
+                        reuse160.Add(tmp163);
                         } while (source.TryReadFieldHeader(fieldNumber162));
                         reuse160 = reuse160;
                         if (reuse160!=null) value.notifyList = reuse160;break; }
@@ -270,8 +269,8 @@
              ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
              ProtoWriter.WriteInt32(schemaResultCode, dest);
            var schemaNotifyList = value.notifyList;
-            if (schemaNotifyList!=null) { var reuse202 = schemaNotifyList;
-            foreach (var schemaNotifyList_item in reuse202)
+            if (schemaNotifyList!=null) {
+            foreach (var schemaNotifyList_item in schemaNotifyList)
             {
                  ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
                 var tmp204 = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
@@ -312,11 +311,10 @@
                         if (reuse217 == null) reuse217 = new List<net.fenreto.dreamc.proto.NotifyInfo>();
                         int fieldNumber219 = source.FieldNumber;
                         do {
-                        List<net.fenreto.dreamc.proto.NotifyInfo> tmp221 = reuse217;
                         var tmp222 = ProtoReader.StartSubItem(source);
                         var tmp220 = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
                         ProtoReader.EndSubItem(tmp222, source);
-                        tmp221.Add(tmp220);
+                        reuse217.Add(tmp220);
                         } while (source.TryReadFieldHeader(fieldNumber219));
                         reuse217 = reuse217;
                         if (reuse217!=null) value.notifyList = reuse217;break; }
@@ -429,8 +427,8 @@
              ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
              ProtoWriter.WriteInt32(schemaResultCode, dest);
            var schemaNotifyList = value.notifyList;
-            if (schemaNotifyList!=null) { var reuse244 = schemaNotifyList;
-            foreach (var schemaNotifyList_item in reuse244)
+            if (schemaNotifyList!=null) {
+            foreach (var schemaNotifyList_item in schemaNotifyList)
             {
                  ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
                 var tmp246 = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
