@@ -59,13 +59,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             // Each NotifyInfo is a length-prefixed sub-message. EndSubItem must pair with this
             // token so the reader resumes exactly after the nested bytes.
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)
@@ -333,11 +332,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)
@@ -635,11 +633,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)

@@ -586,9 +586,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                 var tmp63 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                 net.fenreto.dreamc.proto.Pet tmp64 = Read(tmp62, source);
                 global::ProtoBuf.ProtoReader.EndSubItem(tmp63, source);
-                net.fenreto.dreamc.proto.Pet tmp61 = tmp64;
-                if (tmp61 != null) {
-                    obj.partyPet = tmp61;
+                if (tmp64 != null) {
+                    obj.partyPet = tmp64;
                 }
             }
                 continue;

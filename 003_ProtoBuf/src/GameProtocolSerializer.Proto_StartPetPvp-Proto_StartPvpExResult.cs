@@ -229,19 +229,17 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				int fieldNumber = proto.FieldNumber;
 				do
 				{
-					List<net.fenreto.dreamc.proto.NotifyInfo> obj = list;
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 					// Each notification is read into a new object (null target), so no entries are
 					// shared with an existing list.
 					net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo)null, proto);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, proto);
-					obj.Add(item);
+					list.Add(item);
 				}
 				while (proto.TryReadFieldHeader(fieldNumber));
-				List<net.fenreto.dreamc.proto.NotifyInfo> list2 = list;
-				if (list2 != null)
+				if (list != null)
 				{
-					value.notifyList = list2;
+					value.notifyList = list;
 				}
 			}
 			else if (num == 3)
@@ -270,12 +268,11 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 				net.fenreto.dreamc.proto.PetPvpInfo petPvpInfo = Read(opponent, proto);
 				global::ProtoBuf.ProtoReader.EndSubItem(token3, proto);
-				net.fenreto.dreamc.proto.PetPvpInfo petPvpInfo2 = petPvpInfo;
 				// This assignment only stores a newly created opponent; a merged one is already
 				// the same reference.
-				if (petPvpInfo2 != null)
+				if (petPvpInfo != null)
 				{
-					value.opponent = petPvpInfo2;
+					value.opponent = petPvpInfo;
 				}
 			}
 			else
@@ -543,17 +540,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				int fieldNumber = proto.FieldNumber;
 				do
 				{
-					List<net.fenreto.dreamc.proto.NotifyInfo> obj = list;
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 					net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo)null, proto);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, proto);
-					obj.Add(item);
+					list.Add(item);
 				}
 				while (proto.TryReadFieldHeader(fieldNumber));
-				List<net.fenreto.dreamc.proto.NotifyInfo> list2 = list;
-				if (list2 != null)
+				if (list != null)
 				{
-					value.notifyList = list2;
+					value.notifyList = list;
 				}
 			}
 			else if (num == 3)
@@ -581,10 +576,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 				net.fenreto.dreamc.proto.Pet pet = Read(partyPet, proto);
 				global::ProtoBuf.ProtoReader.EndSubItem(token3, proto);
-				net.fenreto.dreamc.proto.Pet pet2 = pet;
-				if (pet2 != null)
+				if (pet != null)
 				{
-					value.partyPet = pet2;
+					value.partyPet = pet;
 				}
 			}
 			else

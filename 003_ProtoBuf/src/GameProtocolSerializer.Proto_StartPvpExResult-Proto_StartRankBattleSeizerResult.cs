@@ -67,11 +67,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     var __value7 = GameProtocolSerializer.Read(__member5, reader);
                     ProtoReader.EndSubItem(__token6, reader);
                     {
-                        global::net.fenreto.dreamc.proto.PvpInfo __val8 = __value7;
                         // A null result leaves the existing opponent untouched.
-                        if (__val8 != null)
+                        if (__value7 != null)
                         {
-                            instance.opponent = __val8;
+                            instance.opponent = __value7;
                         }
                     }
                     continue;
@@ -294,11 +293,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     var __value15 = GameProtocolSerializer.Read(__member13, reader);
                     ProtoReader.EndSubItem(__token14, reader);
                     {
-                        global::net.fenreto.dreamc.proto.Pet __val16 = __value15;
                         // A null result keeps the previous partyPet.
-                        if (__val16 != null)
+                        if (__value15 != null)
                         {
-                            instance.partyPet = __val16;
+                            instance.partyPet = __value15;
                         }
                     }
                     continue;

@@ -199,13 +199,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<NotifyInfo> list = notifyList;
                         SubItemToken _token = ProtoReader.StartSubItem(source);
                         // Passing null makes the nested reader create a new NotifyInfo for each
                         // element instead of reusing one.
                         NotifyInfo item = Read((NotifyInfo)null, source);
                         ProtoReader.EndSubItem(_token, source);
-                        list.Add(item);
+                        notifyList.Add(item);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     instance.notifyList = notifyList;
@@ -482,11 +481,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<NotifyInfo> list = notifyList;
                         SubItemToken _token = ProtoReader.StartSubItem(source);
                         NotifyInfo item = Read((NotifyInfo)null, source);
                         ProtoReader.EndSubItem(_token, source);
-                        list.Add(item);
+                        notifyList.Add(item);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     instance.notifyList = notifyList;
@@ -712,11 +710,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<NotifyInfo> list = notifyList;
                         SubItemToken _token = ProtoReader.StartSubItem(source);
                         NotifyInfo item = Read((NotifyInfo)null, source);
                         ProtoReader.EndSubItem(_token, source);
-                        list.Add(item);
+                        notifyList.Add(item);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     instance.notifyList = notifyList;

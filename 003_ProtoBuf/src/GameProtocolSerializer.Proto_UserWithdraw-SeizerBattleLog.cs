@@ -80,13 +80,12 @@ public  sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 					// outer loop.
 					fieldNumber = reader.FieldNumber;
 					do {
-						List<global::net.fenreto.dreamc.proto.NotifyInfo> to = list;
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each entry is read into a fresh object, because null is passed in, and
 						// only inside its own length-delimited bounds.
 						global::net.fenreto.dreamc.proto.NotifyInfo value = Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
-						to.Add(value);
+						list.Add(value);
 					} while(reader.TryReadFieldHeader(fieldNumber));
 					if(list != null) { obj.notifyList = list; }
 					break;
@@ -348,9 +347,8 @@ public  sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 						// For the unpacked form, consecutive headers with number 4 are taken as
 						// one run. A later, separate run replaces this list, as with notifyList.
 						do {
-                            List<int> to = equipItems;
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            to.Add(reader.ReadInt32());
+                            equipItems.Add(reader.ReadInt32());
                         } while(reader.TryReadFieldHeader(fieldNumber));
 					}
 					else {
@@ -358,9 +356,8 @@ public  sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 						// For the packed form, values are read until the block's length is used
 						// up. An empty block gives an empty list, which is still assigned.
 						while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.SignedVariant, reader)) {
-                            List<int> to = equipItems;
                             reader.Hint(ProtoBuf.WireType.SignedVariant);
-                            to.Add(reader.ReadInt32());
+                            equipItems.Add(reader.ReadInt32());
                         }
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					}
@@ -374,11 +371,10 @@ public  sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 					if(petInfo == null) { petInfo = new List<global::net.fenreto.dreamc.proto.Pet>(); }
 					fieldNumber = reader.FieldNumber;
 					do {
-						List<global::net.fenreto.dreamc.proto.Pet> to = petInfo;
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						global::net.fenreto.dreamc.proto.Pet value = Read((global::net.fenreto.dreamc.proto.Pet)null, reader);
 						ProtoBuf.ProtoReader.EndSubItem(token, reader);
-						to.Add(value);
+						petInfo.Add(value);
 					} while(reader.TryReadFieldHeader(fieldNumber));
 					if(petInfo != null) { obj.petInfo = petInfo; }
 					break;
