@@ -132,24 +132,24 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Item), value.GetType());
 		}
 
-		long ia = value.itemUid;
+		long itemUid = value.itemUid;
 		// SignedVariant is protobuf's zigzag encoding, so small negative numbers stay short on the
 		// wire. For example, -1 encodes as 1 and 1 encodes as 2. The matching Read must hint the
 		// same wire type or it will decode different numbers.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(ia, dest);
-		int ib = value.index;
+		ProtoBuf.ProtoWriter.WriteInt64(itemUid, dest);
+		int index = value.index;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ib, dest);
-		int ic = value.enchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(index, dest);
+		int enchantPoint = value.enchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ic, dest);
-		int id = value.option1;
+		ProtoBuf.ProtoWriter.WriteInt32(enchantPoint, dest);
+		int option1 = value.option1;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(id, dest);
-		int ie = value.option2;
+		ProtoBuf.ProtoWriter.WriteInt32(option1, dest);
+		int option2 = value.option2;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ie, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(option2, dest);
 		// Re-emits the fields that Read stored through AppendExtensionData. This lets a message
 		// from a newer peer round-trip without losing data. It must come after the known fields so
 		// that their order is preserved.
@@ -253,36 +253,36 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.MailInfo), value.GetType());
 		}
 
-		long ia = value.mailIdx;
+		long mailIdx = value.mailIdx;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(ia, dest);
-		long ib = value.fromUUID;
+		ProtoBuf.ProtoWriter.WriteInt64(mailIdx, dest);
+		long fromUUID = value.fromUUID;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(ib, dest);
-		string ic = value.fromName;
+		ProtoBuf.ProtoWriter.WriteInt64(fromUUID, dest);
+		string fromName = value.fromName;
 		// A null string has no wire form. Skipping the field means a reader keeps its own default
 		// value for fromName.
-		if (ic != null)
+		if (fromName != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-			ProtoBuf.ProtoWriter.WriteString(ic, dest);
+			ProtoBuf.ProtoWriter.WriteString(fromName, dest);
 		}
 
-		long id = value.sendPassSec;
+		long sendPassSec = value.sendPassSec;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(id, dest);
-		int ie = value.index;
+		ProtoBuf.ProtoWriter.WriteInt64(sendPassSec, dest);
+		int index = value.index;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ie, dest);
-		int io = value.count;
+		ProtoBuf.ProtoWriter.WriteInt32(index, dest);
+		int count = value.count;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(io, dest);
-		int ip = value.mailType;
+		ProtoBuf.ProtoWriter.WriteInt32(count, dest);
+		int mailType = value.mailType;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ip, dest);
-		int iq = value.expireMin;
+		ProtoBuf.ProtoWriter.WriteInt32(mailType, dest);
+		int expireMin = value.expireMin;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(iq, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(expireMin, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
 
@@ -419,12 +419,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.MaterialItem), value.GetType());
 		}
 
-		int ia = value.index;
+		int index = value.index;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ia, dest);
-		int ib = value.count;
+		ProtoBuf.ProtoWriter.WriteInt32(index, dest);
+		int count = value.count;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ib, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(count, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
 
@@ -490,12 +490,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyAddAchieve), value.GetType());
 		}
 
-		int ia = value.achieveId;
+		int achieveId = value.achieveId;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ia, dest);
-		int ib = value.count;
+		ProtoBuf.ProtoWriter.WriteInt32(achieveId, dest);
+		int count = value.count;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(ib, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(count, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
 	}
 
@@ -563,18 +563,18 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyAddBuddy), value.GetType());
 		}
 
-		net.fenreto.dreamc.proto.BuddyInfo ia = value.buddy;
+		net.fenreto.dreamc.proto.BuddyInfo buddy = value.buddy;
 		// A null buddy is omitted entirely. The message then carries only its extension data, if
 		// it has any.
-		if (ia != null)
+		if (buddy != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
 			// StartSubItem and EndSubItem must always be paired. EndSubItem fills in the length
 			// prefix of the sub-message, so leaving either call out corrupts everything written
 			// after it.
-			ProtoBuf.SubItemToken ib = ProtoBuf.ProtoWriter.StartSubItem(ia, dest);
-			Write(ia, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(ib, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(buddy, dest);
+			Write(buddy, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -602,16 +602,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
 
 							// The existing buddy is passed into the nested Read, so a repeated
 							// field 1 merges into the same object instead of replacing it.
-							net.fenreto.dreamc.proto.BuddyInfo x1 = value.buddy;
+							net.fenreto.dreamc.proto.BuddyInfo existing = value.buddy;
 							// This limits the reader to the sub-message's length. The nested Read
 							// therefore stops at its end rather than consuming the parent's
 							// fields. EndSubItem then restores the outer limit.
-							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
-							net.fenreto.dreamc.proto.BuddyInfo x2 = Read(x1, source);
-							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							if (x2 != null)
+							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+							net.fenreto.dreamc.proto.BuddyInfo read = Read(existing, source);
+							ProtoBuf.ProtoReader.EndSubItem(token, source);
+							if (read != null)
 							{
-								value.buddy = x2;
+								value.buddy = read;
 							}
 
 						}
@@ -647,13 +647,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyAddSeizerTowerInfo), value.GetType());
 		}
 
-		net.fenreto.dreamc.proto.SeizerTower ia = value.towerInfo;
-		if (ia != null)
+		net.fenreto.dreamc.proto.SeizerTower towerInfo = value.towerInfo;
+		if (towerInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken ib = ProtoBuf.ProtoWriter.StartSubItem(ia, dest);
-			Write(ia, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(ib, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(towerInfo, dest);
+			Write(towerInfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -679,13 +679,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						}
 						{
 
-							net.fenreto.dreamc.proto.SeizerTower x1 = value.towerInfo;
-							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
-							net.fenreto.dreamc.proto.SeizerTower x2 = Read(x1, source);
-							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							if (x2 != null)
+							net.fenreto.dreamc.proto.SeizerTower existing = value.towerInfo;
+							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+							net.fenreto.dreamc.proto.SeizerTower read = Read(existing, source);
+							ProtoBuf.ProtoReader.EndSubItem(token, source);
+							if (read != null)
 							{
-								value.towerInfo = x2;
+								value.towerInfo = read;
 							}
 
 						}
@@ -721,13 +721,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyBuffInfo), value.GetType());
 		}
 
-		net.fenreto.dreamc.proto.UserInfoBuff ia = value.buffInfo;
-		if (ia != null)
+		net.fenreto.dreamc.proto.UserInfoBuff buffInfo = value.buffInfo;
+		if (buffInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken ib = ProtoBuf.ProtoWriter.StartSubItem(ia, dest);
-			Write(ia, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(ib, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(buffInfo, dest);
+			Write(buffInfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -753,13 +753,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						}
 						{
 
-							net.fenreto.dreamc.proto.UserInfoBuff x1 = value.buffInfo;
-							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
-							net.fenreto.dreamc.proto.UserInfoBuff x2 = Read(x1, source);
-							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							if (x2 != null)
+							net.fenreto.dreamc.proto.UserInfoBuff existing = value.buffInfo;
+							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+							net.fenreto.dreamc.proto.UserInfoBuff read = Read(existing, source);
+							ProtoBuf.ProtoReader.EndSubItem(token, source);
+							if (read != null)
 							{
-								value.buffInfo = x2;
+								value.buffInfo = read;
 							}
 
 						}
@@ -795,13 +795,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyCharacterInfo), value.GetType());
 		}
 
-		net.fenreto.dreamc.proto.CharacterInfo ia = value.characterInfo;
-		if (ia != null)
+		net.fenreto.dreamc.proto.CharacterInfo characterInfo = value.characterInfo;
+		if (characterInfo != null)
 		{
 			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken ib = ProtoBuf.ProtoWriter.StartSubItem(ia, dest);
-			Write(ia, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(ib, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(characterInfo, dest);
+			Write(characterInfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
@@ -827,13 +827,13 @@ public sealed partial class GameProtocolSerializer : TypeModel
 						}
 						{
 
-							net.fenreto.dreamc.proto.CharacterInfo x1 = value.characterInfo;
-							ProtoBuf.SubItemToken x0 = ProtoBuf.ProtoReader.StartSubItem(source);
-							net.fenreto.dreamc.proto.CharacterInfo x2 = Read(x1, source);
-							ProtoBuf.ProtoReader.EndSubItem(x0, source);
-							if (x2 != null)
+							net.fenreto.dreamc.proto.CharacterInfo existing = value.characterInfo;
+							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+							net.fenreto.dreamc.proto.CharacterInfo read = Read(existing, source);
+							ProtoBuf.ProtoReader.EndSubItem(token, source);
+							if (read != null)
 							{
-								value.characterInfo = x2;
+								value.characterInfo = read;
 							}
 
 						}
@@ -869,18 +869,18 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.NotifyEquipItem), value.GetType());
 		}
 
-		long ia = value.uid;
+		long uid = value.uid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(ia, dest);
-		net.fenreto.dreamc.proto.Item ib = value.iteminfo;
-		if (ib != null)
+		ProtoBuf.ProtoWriter.WriteInt64(uid, dest);
+		net.fenreto.dreamc.proto.Item iteminfo = value.iteminfo;
+		if (iteminfo != null)
 		{
 			// The String wire type here means length-delimited, which is how embedded messages are
 			// framed. It has nothing to do with text.
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-			ProtoBuf.SubItemToken ic = ProtoBuf.ProtoWriter.StartSubItem(ib, dest);
-			Write(ib, dest);
-			ProtoBuf.ProtoWriter.EndSubItem(ic, dest);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(iteminfo, dest);
+			Write(iteminfo, dest);
+			ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 		}
 
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, dest);
