@@ -11,87 +11,87 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		
 		// Numeric fields are always written, even when zero, so a zero value costs a header and
 		// one byte rather than being skipped.
-		long local0 = obj.@petUID;
+		long petUID = obj.@petUID;
 		// Every numeric field is written as SignedVariant, which protobuf-net treats as zigzag
 		// encoding, so small negative values stay short. Reading them as plain Variant would
 		// decode wrong numbers, so the Hint calls in Read must keep the same wire type.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local0, dest);
-		int local1 = obj.@petIndex;
+		ProtoBuf.ProtoWriter.WriteInt64(petUID, dest);
+		int petIndex = obj.@petIndex;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local1, dest);
-		int local2 = obj.@level;
+		ProtoBuf.ProtoWriter.WriteInt32(petIndex, dest);
+		int level = obj.@level;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local2, dest);
-		int local3 = obj.@exp;
+		ProtoBuf.ProtoWriter.WriteInt32(level, dest);
+		int exp = obj.@exp;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local3, dest);
-		long local4 = obj.@equipWeaponUid;
+		ProtoBuf.ProtoWriter.WriteInt32(exp, dest);
+		long equipWeaponUid = obj.@equipWeaponUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local4, dest);
-		int local5 = obj.@equipWeaponIndex;
+		ProtoBuf.ProtoWriter.WriteInt64(equipWeaponUid, dest);
+		int equipWeaponIndex = obj.@equipWeaponIndex;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local5, dest);
-		int local6 = obj.@equipWeaponEnchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(equipWeaponIndex, dest);
+		int equipWeaponEnchantPoint = obj.@equipWeaponEnchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local6, dest);
-		int local7 = obj.@equipWeaponOption1;
+		ProtoBuf.ProtoWriter.WriteInt32(equipWeaponEnchantPoint, dest);
+		int equipWeaponOption1 = obj.@equipWeaponOption1;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local7, dest);
-		int local8 = obj.@equipWeaponOption2;
+		ProtoBuf.ProtoWriter.WriteInt32(equipWeaponOption1, dest);
+		int equipWeaponOption2 = obj.@equipWeaponOption2;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local8, dest);
-		long local9 = obj.@equipArmorUid;
+		ProtoBuf.ProtoWriter.WriteInt32(equipWeaponOption2, dest);
+		long equipArmorUid = obj.@equipArmorUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local9, dest);
-		int local10 = obj.@equipArmorIndex;
+		ProtoBuf.ProtoWriter.WriteInt64(equipArmorUid, dest);
+		int equipArmorIndex = obj.@equipArmorIndex;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local10, dest);
-		int local11 = obj.@equipArmorEnchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(equipArmorIndex, dest);
+		int equipArmorEnchantPoint = obj.@equipArmorEnchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local11, dest);
-		int local12 = obj.@equipArmorOption1;
+		ProtoBuf.ProtoWriter.WriteInt32(equipArmorEnchantPoint, dest);
+		int equipArmorOption1 = obj.@equipArmorOption1;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(13, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local12, dest);
-		int local13 = obj.@equipArmorOption2;
+		ProtoBuf.ProtoWriter.WriteInt32(equipArmorOption1, dest);
+		int equipArmorOption2 = obj.@equipArmorOption2;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local13, dest);
-		long local14 = obj.@equipAccessoriesUid;
+		ProtoBuf.ProtoWriter.WriteInt32(equipArmorOption2, dest);
+		long equipAccessoriesUid = obj.@equipAccessoriesUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local14, dest);
-		int local15 = obj.@equipAccessoriesIndex;
+		ProtoBuf.ProtoWriter.WriteInt64(equipAccessoriesUid, dest);
+		int equipAccessoriesIndex = obj.@equipAccessoriesIndex;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local15, dest);
-		int local16 = obj.@equipAccessoriesEnchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(equipAccessoriesIndex, dest);
+		int equipAccessoriesEnchantPoint = obj.@equipAccessoriesEnchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local16, dest);
-		int local17 = obj.@equipAccessoriesOption1;
+		ProtoBuf.ProtoWriter.WriteInt32(equipAccessoriesEnchantPoint, dest);
+		int equipAccessoriesOption1 = obj.@equipAccessoriesOption1;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local17, dest);
-		int local18 = obj.@equipAccessoriesOption2;
+		ProtoBuf.ProtoWriter.WriteInt32(equipAccessoriesOption1, dest);
+		int equipAccessoriesOption2 = obj.@equipAccessoriesOption2;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local18, dest);
-		long local19 = obj.@equipHelmetUid;
+		ProtoBuf.ProtoWriter.WriteInt32(equipAccessoriesOption2, dest);
+		long equipHelmetUid = obj.@equipHelmetUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local19, dest);
-		int local20 = obj.@equipHelmetIndex;
+		ProtoBuf.ProtoWriter.WriteInt64(equipHelmetUid, dest);
+		int equipHelmetIndex = obj.@equipHelmetIndex;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local20, dest);
-		int local21 = obj.@equipHelmetEnchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(equipHelmetIndex, dest);
+		int equipHelmetEnchantPoint = obj.@equipHelmetEnchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(22, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local21, dest);
-		int local22 = obj.@equipHelmetOption1;
+		ProtoBuf.ProtoWriter.WriteInt32(equipHelmetEnchantPoint, dest);
+		int equipHelmetOption1 = obj.@equipHelmetOption1;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(23, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local22, dest);
-		int local23 = obj.@equipHelmetOption2;
+		ProtoBuf.ProtoWriter.WriteInt32(equipHelmetOption1, dest);
+		int equipHelmetOption2 = obj.@equipHelmetOption2;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(24, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local23, dest);
-		int local24 = obj.@enchantLevel;
+		ProtoBuf.ProtoWriter.WriteInt32(equipHelmetOption2, dest);
+		int enchantLevel = obj.@enchantLevel;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(25, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local24, dest);
-		int local25 = obj.@enchantPoint;
+		ProtoBuf.ProtoWriter.WriteInt32(enchantLevel, dest);
+		int enchantPoint = obj.@enchantPoint;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(26, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local25, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(enchantPoint, dest);
 		// A null skillLevel is omitted from the stream. An empty array is not null and is still
 		// written as a zero-length field.
 		if(obj.@skillLevel != default(global::System.Byte[]))
@@ -103,13 +103,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		// they survive a read and write round trip.
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
-	private static global::net.fenreto.dreamc.proto.Pet Read(global::net.fenreto.dreamc.proto.Pet obj, ProtoBuf.ProtoReader dest)
+	private static global::net.fenreto.dreamc.proto.Pet Read(global::net.fenreto.dreamc.proto.Pet obj, ProtoBuf.ProtoReader source)
 	{
 		int num;
 		// ReadFieldHeader returns 0 at the end of the message or sub-message, which ends the loop.
 		// Fields may arrive in any order, and a repeated field number overwrites the earlier
 		// value.
-		while((num = dest.ReadFieldHeader()) > 0)
+		while((num = source.ReadFieldHeader()) > 0)
 		{
 			switch(num)
 			{
@@ -122,11 +122,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						obj = new global::net.fenreto.dreamc.proto.Pet();
 						// NoteObject registers the new instance with the reader as soon as it
 						// exists, before any of its fields are filled.
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@petUID = val;
 					continue;
 				}
@@ -135,11 +135,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@petIndex = val;
 					continue;
 				}
@@ -148,11 +148,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@level = val;
 					continue;
 				}
@@ -161,11 +161,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@exp = val;
 					continue;
 				}
@@ -174,11 +174,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@equipWeaponUid = val;
 					continue;
 				}
@@ -187,11 +187,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipWeaponIndex = val;
 					continue;
 				}
@@ -200,11 +200,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipWeaponEnchantPoint = val;
 					continue;
 				}
@@ -213,11 +213,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipWeaponOption1 = val;
 					continue;
 				}
@@ -226,11 +226,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipWeaponOption2 = val;
 					continue;
 				}
@@ -239,11 +239,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@equipArmorUid = val;
 					continue;
 				}
@@ -252,11 +252,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipArmorIndex = val;
 					continue;
 				}
@@ -265,11 +265,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipArmorEnchantPoint = val;
 					continue;
 				}
@@ -278,11 +278,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipArmorOption1 = val;
 					continue;
 				}
@@ -291,11 +291,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipArmorOption2 = val;
 					continue;
 				}
@@ -304,11 +304,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@equipAccessoriesUid = val;
 					continue;
 				}
@@ -317,11 +317,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipAccessoriesIndex = val;
 					continue;
 				}
@@ -330,11 +330,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipAccessoriesEnchantPoint = val;
 					continue;
 				}
@@ -343,11 +343,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipAccessoriesOption1 = val;
 					continue;
 				}
@@ -356,11 +356,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipAccessoriesOption2 = val;
 					continue;
 				}
@@ -369,11 +369,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@equipHelmetUid = val;
 					continue;
 				}
@@ -382,11 +382,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipHelmetIndex = val;
 					continue;
 				}
@@ -395,11 +395,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipHelmetEnchantPoint = val;
 					continue;
 				}
@@ -408,11 +408,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipHelmetOption1 = val;
 					continue;
 				}
@@ -421,11 +421,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@equipHelmetOption2 = val;
 					continue;
 				}
@@ -434,11 +434,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@enchantLevel = val;
 					continue;
 				}
@@ -447,11 +447,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@enchantPoint = val;
 					continue;
 				}
@@ -460,12 +460,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Pet();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
 					global::System.Byte[] val = default(global::System.Byte[]);
 					// AppendBytes with null always starts a new array, so the bytes are not added
 					// to a skillLevel already on the object. They replace it instead.
-					val = ProtoBuf.ProtoReader.AppendBytes(null, dest);
+					val = ProtoBuf.ProtoReader.AppendBytes(null, source);
 					// The null check only guards the assignment; a present but empty field still
 					// replaces skillLevel with an empty array.
 					if(val != null)
@@ -480,16 +480,16 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			if(obj == null)
 			{
 				obj = new global::net.fenreto.dreamc.proto.Pet();
-				ProtoBuf.ProtoReader.NoteObject(obj, dest);
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
 			}
-			dest.AppendExtensionData(obj);
+			source.AppendExtensionData(obj);
 		}
 		// An empty message, one with no fields at all, still returns a default Pet rather than
 		// null.
 		if(obj == null)
 		{
 			obj = new global::net.fenreto.dreamc.proto.Pet();
-			ProtoBuf.ProtoReader.NoteObject(obj, dest);
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
 		}
 		return obj;
 	}
@@ -501,19 +501,19 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.PetMaterialItem), obj.GetType());
 		}
 		
-		int local0 = obj.@index;
+		int index = obj.@index;
 		// Field 1 is index and field 2 is count. Both are always written, zero included.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local0, dest);
-		int local1 = obj.@count;
+		ProtoBuf.ProtoWriter.WriteInt32(index, dest);
+		int count = obj.@count;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local1, dest);
+		ProtoBuf.ProtoWriter.WriteInt32(count, dest);
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
-	private static global::net.fenreto.dreamc.proto.PetMaterialItem Read(global::net.fenreto.dreamc.proto.PetMaterialItem obj, ProtoBuf.ProtoReader dest)
+	private static global::net.fenreto.dreamc.proto.PetMaterialItem Read(global::net.fenreto.dreamc.proto.PetMaterialItem obj, ProtoBuf.ProtoReader source)
 	{
 		int num;
-		while((num = dest.ReadFieldHeader()) > 0)
+		while((num = source.ReadFieldHeader()) > 0)
 		{
 			switch(num)
 			{
@@ -522,11 +522,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetMaterialItem();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@index = val;
 					continue;
 				}
@@ -535,11 +535,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetMaterialItem();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@count = val;
 					continue;
 				}
@@ -547,14 +547,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			if(obj == null)
 			{
 				obj = new global::net.fenreto.dreamc.proto.PetMaterialItem();
-				ProtoBuf.ProtoReader.NoteObject(obj, dest);
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
 			}
-			dest.AppendExtensionData(obj);
+			source.AppendExtensionData(obj);
 		}
 		if(obj == null)
 		{
 			obj = new global::net.fenreto.dreamc.proto.PetMaterialItem();
-			ProtoBuf.ProtoReader.NoteObject(obj, dest);
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
 		}
 		return obj;
 	}
@@ -565,9 +565,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.PetPvpInfo), obj.GetType());
 		}
 		
-		long local0 = obj.@userId;
+		long userId = obj.@userId;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local0, dest);
+		ProtoBuf.ProtoWriter.WriteInt64(userId, dest);
 		// A null name is left out, and the reader then keeps whatever name the target already had.
 		// An empty string is written as a zero-length field.
 		if(obj.@name != default(global::System.String))
@@ -575,34 +575,34 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 			ProtoBuf.ProtoWriter.WriteString(obj.@name, dest);
 		}
-		int local1 = obj.@seizerMark;
+		int seizerMark = obj.@seizerMark;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt32(local1, dest);
-		long local2 = obj.@headerPetUid;
+		ProtoBuf.ProtoWriter.WriteInt32(seizerMark, dest);
+		long headerPetUid = obj.@headerPetUid;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, dest);
-		ProtoBuf.ProtoWriter.WriteInt64(local2, dest);
+		ProtoBuf.ProtoWriter.WriteInt64(headerPetUid, dest);
 		// A null list writes nothing, while an empty list also writes nothing. The two cannot be
 		// told apart on the wire.
 		if(obj.@petInfo != default(global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.Pet>))
 		{
 			global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.Pet> list = obj.@petInfo;
-			foreach(global::net.fenreto.dreamc.proto.Pet i in list)
+			foreach(global::net.fenreto.dreamc.proto.Pet pet in list)
 			{
 				// Each pet is written as its own length-delimited field 5 entry rather than
 				// packed. StartSubItem and EndSubItem fill in the length prefix, so the Write call
 				// must stay between them.
 				ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(i, dest);
-				Write(i, dest);
+				ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(pet, dest);
+				Write(pet, dest);
 				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
-	private static global::net.fenreto.dreamc.proto.PetPvpInfo Read(global::net.fenreto.dreamc.proto.PetPvpInfo obj, ProtoBuf.ProtoReader dest)
+	private static global::net.fenreto.dreamc.proto.PetPvpInfo Read(global::net.fenreto.dreamc.proto.PetPvpInfo obj, ProtoBuf.ProtoReader source)
 	{
 		int num;
-		while((num = dest.ReadFieldHeader()) > 0)
+		while((num = source.ReadFieldHeader()) > 0)
 		{
 			switch(num)
 			{
@@ -611,11 +611,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@userId = val;
 					continue;
 				}
@@ -624,10 +624,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
 					global::System.String val = default(global::System.String);
-					val = dest.ReadString();
+					val = source.ReadString();
 					if(val != null)
 					{
 						obj.@name = val;
@@ -639,11 +639,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int32 val = default(global::System.Int32);
-					val = dest.ReadInt32();
+					val = source.ReadInt32();
 					obj.@seizerMark = val;
 					continue;
 				}
@@ -652,11 +652,11 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
-					dest.Hint(ProtoBuf.WireType.SignedVariant);
+					source.Hint(ProtoBuf.WireType.SignedVariant);
 					global::System.Int64 val = default(global::System.Int64);
-					val = dest.ReadInt64();
+					val = source.ReadInt64();
 					obj.@headerPetUid = val;
 					continue;
 				}
@@ -665,7 +665,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
 					// A new list is always made for this run of field 5 entries, so a merge
 					// replaces petInfo instead of adding to it. If the entries are split by other
@@ -675,24 +675,24 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					{
 						val = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.Pet>();
 					}
-					int num2 = dest.FieldNumber;
+					int num2 = source.FieldNumber;
 					// Consecutive field 5 entries are read in one pass. TryReadFieldHeader
 					// consumes the next header only when it is field 5 again, so any other field
 					// is left for the outer loop.
 					do
 					{
-						global::net.fenreto.dreamc.proto.Pet i;
+						global::net.fenreto.dreamc.proto.Pet pet;
 						// Each pet is read into a fresh object (null seed), so entries never share
 						// or merge state.
 						global::net.fenreto.dreamc.proto.Pet val2 = null;
 						// StartSubItem limits the reader to this entry's length, so Read(Pet)
 						// stops at the end of this pet and does not run into the next field.
-						ProtoBuf.SubItemToken local0 = ProtoBuf.ProtoReader.StartSubItem(dest);
-						i = Read(val2, dest);
-						ProtoBuf.ProtoReader.EndSubItem(local0, dest);
-						val.Add(i);
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
+						pet = Read(val2, source);
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
+						val.Add(pet);
 					}
-					while(dest.TryReadFieldHeader(num2));
+					while(source.TryReadFieldHeader(num2));
 					val = (val);
 					if(val != null)
 					{
@@ -704,14 +704,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			if(obj == null)
 			{
 				obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-				ProtoBuf.ProtoReader.NoteObject(obj, dest);
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
 			}
-			dest.AppendExtensionData(obj);
+			source.AppendExtensionData(obj);
 		}
 		if(obj == null)
 		{
 			obj = new global::net.fenreto.dreamc.proto.PetPvpInfo();
-			ProtoBuf.ProtoReader.NoteObject(obj, dest);
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
 		}
 		return obj;
 	}
@@ -722,30 +722,30 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest), obj.GetType());
 		}
 		
-		bool local0 = obj.@isAccept;
+		bool isAccept = obj.@isAccept;
 		// isAccept uses plain Variant because booleans are encoded as 0 or 1 with no zigzag step.
 		// It is always written, false included.
 		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
-		ProtoBuf.ProtoWriter.WriteBoolean(local0, dest);
+		ProtoBuf.ProtoWriter.WriteBoolean(isAccept, dest);
 		// Like petInfo, a null userUidList and an empty one both produce no bytes. After a read,
 		// the property then stays as it was.
 		if(obj.@userUidList != default(global::System.Collections.Generic.List<long>))
 		{
 			global::System.Collections.Generic.List<long> list = obj.@userUidList;
-			foreach(long i in list)
+			foreach(long userUid in list)
 			{
 				// Ids are written unpacked, one header per value. The reader below accepts both
 				// this form and a packed one.
 				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, dest);
-				ProtoBuf.ProtoWriter.WriteInt64(i, dest);
+				ProtoBuf.ProtoWriter.WriteInt64(userUid, dest);
 			}
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
 	}
-	private static global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest Read(global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest obj, ProtoBuf.ProtoReader dest)
+	private static global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest Read(global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest obj, ProtoBuf.ProtoReader source)
 	{
 		int num;
-		while((num = dest.ReadFieldHeader()) > 0)
+		while((num = source.ReadFieldHeader()) > 0)
 		{
 			switch(num)
 			{
@@ -754,10 +754,10 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
 					global::System.Boolean val = default(global::System.Boolean);
-					val = dest.ReadBoolean();
+					val = source.ReadBoolean();
 					obj.@isAccept = val;
 					continue;
 				}
@@ -766,7 +766,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					if(obj == null)
 					{
 						obj = new global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest();
-						ProtoBuf.ProtoReader.NoteObject(obj, dest);
+						ProtoBuf.ProtoReader.NoteObject(obj, source);
 					}
 					// As with petInfo, a fresh list is built per run, so an incoming list replaces
 					// the existing userUidList rather than extending it.
@@ -778,28 +778,28 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					// A String wire type on field 2 means a packed block of varints. Any other
 					// wire type is a single unpacked value, followed possibly by more of the same
 					// field.
-					if(dest.WireType != ProtoBuf.WireType.String)
+					if(source.WireType != ProtoBuf.WireType.String)
 					{
-						global::System.Int32 num2 = dest.FieldNumber;
+						global::System.Int32 num2 = source.FieldNumber;
 						do
 						{
-							dest.Hint(ProtoBuf.WireType.SignedVariant);
-							val.Add(dest.ReadInt64());
+							source.Hint(ProtoBuf.WireType.SignedVariant);
+							val.Add(source.ReadInt64());
 						}
-						while(dest.TryReadFieldHeader(num2));
+						while(source.TryReadFieldHeader(num2));
 					}
 					else
 					{
-						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(dest);
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 						// HasSubValue reads until the packed block's length is used up. A
 						// zero-length block adds no ids, but it still replaces the list with an
 						// empty one.
-						while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.SignedVariant, dest))
+						while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.SignedVariant, source))
 						{
-							dest.Hint(ProtoBuf.WireType.SignedVariant);
-							val.Add(dest.ReadInt64());
+							source.Hint(ProtoBuf.WireType.SignedVariant);
+							val.Add(source.ReadInt64());
 						}
-						ProtoBuf.ProtoReader.EndSubItem(token, dest);
+						ProtoBuf.ProtoReader.EndSubItem(token, source);
 					}
 					val = (val);
 					if(val != null)
@@ -812,14 +812,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			if(obj == null)
 			{
 				obj = new global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest();
-				ProtoBuf.ProtoReader.NoteObject(obj, dest);
+				ProtoBuf.ProtoReader.NoteObject(obj, source);
 			}
-			dest.AppendExtensionData(obj);
+			source.AppendExtensionData(obj);
 		}
 		if(obj == null)
 		{
 			obj = new global::net.fenreto.dreamc.proto.Proto_AcceptGuildJoinRequest();
-			ProtoBuf.ProtoReader.NoteObject(obj, dest);
+			ProtoBuf.ProtoReader.NoteObject(obj, source);
 		}
 		return obj;
 	}
