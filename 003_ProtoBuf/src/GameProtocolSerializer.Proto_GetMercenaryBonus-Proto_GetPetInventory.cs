@@ -555,14 +555,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 				// The existing petBook is passed in, so a later field-3 occurrence merges into the
 				// object already read instead of replacing it, as protocol buffers expect for
 				// embedded messages.
-				net.fenreto.dreamc.proto.UserInfoPetBook obj = value.petBook;
+				net.fenreto.dreamc.proto.UserInfoPetBook petBook = value.petBook;
 				ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
-				net.fenreto.dreamc.proto.UserInfoPetBook obj2 = GameProtocolSerializer.Read(obj, reader);
+				net.fenreto.dreamc.proto.UserInfoPetBook petBook2 = GameProtocolSerializer.Read(petBook, reader);
 				ProtoBuf.ProtoReader.EndSubItem(token2, reader);
 				// Assigned only on a non-null result, so a previous petBook is never cleared by
 				// this path.
-				if (obj2 != null) {
-					value.petBook = obj2;
+				if (petBook2 != null) {
+					value.petBook = petBook2;
 				}
 				continue;
 			}

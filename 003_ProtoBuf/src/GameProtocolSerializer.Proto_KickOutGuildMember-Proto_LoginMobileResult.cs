@@ -313,9 +313,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (obj.GetType() != typeof (net.fenreto.dreamc.proto.Proto_Login)) TypeModel.ThrowUnexpectedSubtype(typeof (net.fenreto.dreamc.proto.Proto_Login), obj.GetType());
 		// All three fields are always written, even when they are zero. A default Login is
 		// therefore never an empty message.
-		long n = obj.userID;
+		long userId = obj.userID;
 		ProtoWriter.WriteFieldHeader(1, WireType.SignedVariant, dest);
-		ProtoWriter.WriteInt64(n, dest);
+		ProtoWriter.WriteInt64(userId, dest);
 		int version = obj.version;
 		ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
 		ProtoWriter.WriteInt32(version, dest);

@@ -262,12 +262,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
       List<NotifyInfo>.Enumerator enumerator = notifyList.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        NotifyInfo t = enumerator.Current;
+        NotifyInfo notifyInfo = enumerator.Current;
         // Each NotifyInfo is written as its own length-delimited field 2 entry, which the reader's
         // repeat loop collects.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem(t, dest);
-        GameProtocolSerializer.Write(t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(notifyInfo, dest);
+        GameProtocolSerializer.Write(notifyInfo, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -550,12 +550,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
       List<NotifyInfo>.Enumerator enumerator = notifyList.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        NotifyInfo t = enumerator.Current;
+        NotifyInfo notifyInfo = enumerator.Current;
         // Uses the same length-delimited repeat layout as the other result messages, so NotifyInfo
         // is read the same way.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem(t, dest);
-        GameProtocolSerializer.Write(t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(notifyInfo, dest);
+        GameProtocolSerializer.Write(notifyInfo, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
     }
