@@ -25,18 +25,18 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // Unknown field numbers are kept as extension data rather than dropped. Write appends
           // them again at the end, so fields from a newer schema survive a read and write round
           // trip.
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // The hint must match the SignedVariant wire type the writer uses. The field is zigzag
           // encoded, so -1 is stored as 1 and 1 is stored as 2, which keeps small negative values
@@ -48,7 +48,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -59,13 +59,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             // Each NotifyInfo is a length-prefixed sub-message. EndSubItem must pair with this
             // token so the reader resumes exactly after the nested bytes.
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)
@@ -78,7 +77,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -87,7 +86,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -96,7 +95,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petPvpHeaderPetUid = source.ReadInt64();
@@ -108,7 +107,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPetPvpResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -139,7 +138,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         break;
       default:
         // Any value outside the five named codes throws instead of writing an arbitrary number.
-        ProtoWriter.ThrowEnumException(dest, (object) value);
+        ProtoWriter.ThrowEnumException(dest, value);
         break;
     }
   }
@@ -193,7 +192,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     ProtoWriter.WriteFieldHeader(2, WireType.SignedVariant, dest);
     ProtoWriter.WriteInt64(petUid, dest);
     // Extension data goes last, after the known fields in ascending field order.
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -211,15 +210,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           // Uses zigzag to match the writer's SignedVariant header.
           source.Hint(WireType.SignedVariant);
@@ -229,7 +228,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvp();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -239,7 +238,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPvp();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -263,12 +262,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
       List<NotifyInfo>.Enumerator enumerator = notifyList.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        NotifyInfo t = enumerator.Current;
+        NotifyInfo notifyInfo = enumerator.Current;
         // Each NotifyInfo is written as its own length-delimited field 2 entry, which the reader's
         // repeat loop collects.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem((object) t, dest);
-        GameProtocolSerializer.Write(t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(notifyInfo, dest);
+        GameProtocolSerializer.Write(notifyInfo, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -290,7 +289,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(5, WireType.SignedVariant, dest);
       ProtoWriter.WriteInt64(petPvpHeaderPetUid, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -307,15 +306,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.resultCode = source.ReadInt32();
@@ -324,7 +323,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -333,11 +332,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)
@@ -350,7 +348,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -359,7 +357,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -368,7 +366,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetPvpResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petPvpHeaderPetUid = source.ReadInt64();
@@ -378,7 +376,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetPvpResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -409,7 +407,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
         break;
       default:
         // Values outside the named codes throw.
-        ProtoWriter.ThrowEnumException(dest, (object) value);
+        ProtoWriter.ThrowEnumException(dest, value);
         break;
     }
   }
@@ -467,7 +465,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     int arrayIndex = value.arrayIndex;
     ProtoWriter.WriteFieldHeader(4, WireType.SignedVariant, dest);
     ProtoWriter.WriteInt32(arrayIndex, dest);
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -485,15 +483,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.characterUid = source.ReadInt64();
@@ -502,7 +500,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.towerId = source.ReadInt32();
@@ -511,7 +509,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -520,7 +518,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPet();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -530,7 +528,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetSeizerPet();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
@@ -552,12 +550,12 @@ public sealed partial class GameProtocolSerializer : TypeModel
       List<NotifyInfo>.Enumerator enumerator = notifyList.GetEnumerator();
       while (enumerator.MoveNext())
       {
-        NotifyInfo t = enumerator.Current;
+        NotifyInfo notifyInfo = enumerator.Current;
         // Uses the same length-delimited repeat layout as the other result messages, so NotifyInfo
         // is read the same way.
         ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem((object) t, dest);
-        GameProtocolSerializer.Write(t, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(notifyInfo, dest);
+        GameProtocolSerializer.Write(notifyInfo, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
     }
@@ -591,7 +589,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(7, WireType.SignedVariant, dest);
       ProtoWriter.WriteInt64(seizerPartyPetUid, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) value, dest);
+    ProtoWriter.AppendExtensionData(value, dest);
   }
 
   /// <summary>
@@ -609,15 +607,15 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
-          source.AppendExtensionData((IExtensible) value);
+          source.AppendExtensionData(value);
           continue;
         case 1:
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.resultCode = source.ReadInt32();
@@ -626,7 +624,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           List<NotifyInfo> list = null;
           if (list == null)
@@ -635,11 +633,10 @@ public sealed partial class GameProtocolSerializer : TypeModel
           int num = source.FieldNumber;
           do
           {
-            List<NotifyInfo> local = list;
             SubItemToken token = ProtoReader.StartSubItem(source);
             NotifyInfo notifyInfo = GameProtocolSerializer.Read((NotifyInfo) null, source);
             ProtoReader.EndSubItem(token, source);
-            local.Add(notifyInfo);
+            list.Add(notifyInfo);
           }
           while (source.TryReadFieldHeader(num));
           if (list != null)
@@ -652,7 +649,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.characterUid = source.ReadInt64();
@@ -661,7 +658,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.towerId = source.ReadInt32();
@@ -670,7 +667,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.arrayIndex = source.ReadInt32();
@@ -679,7 +676,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.petUid = source.ReadInt64();
@@ -688,7 +685,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           if (value == null)
           {
             value = new Proto_SetSeizerPetResult();
-            ProtoReader.NoteObject((object) value, source);
+            ProtoReader.NoteObject(value, source);
           }
           source.Hint(WireType.SignedVariant);
           value.seizerPartyPetUid = source.ReadInt64();
@@ -699,7 +696,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
     if (value == null)
     {
       value = new Proto_SetSeizerPetResult();
-      ProtoReader.NoteObject((object) value, source);
+      ProtoReader.NoteObject(value, source);
     }
     return value;
   }
