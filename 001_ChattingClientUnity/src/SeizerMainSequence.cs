@@ -1913,9 +1913,9 @@ public class SeizerMainSequence : GameSeqence
     int StartBattleSeizerResult(cPacket packet, string jsonpacket)
 	{
 		PKT_StartBattleSeizerResult result = (PKT_StartBattleSeizerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_StartBattleSeizerResult.e_ResultCode.SUCCESS)
 		{
-			if (result.ResultCode == 7)
+			if (result.ResultCode == (int)PKT_StartBattleSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -1948,9 +1948,9 @@ public class SeizerMainSequence : GameSeqence
 	int StartUnderAttackSeizerResult(cPacket packet, string jsonpacket)
 	{
 		PKT_StartUnderAttackSeizerResult result = (PKT_StartUnderAttackSeizerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_StartUnderAttackSeizerResult.e_ResultCode.SUCCESS)
 		{
-			if (result.ResultCode == 7)
+			if (result.ResultCode == (int)PKT_StartUnderAttackSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -1982,9 +1982,9 @@ public class SeizerMainSequence : GameSeqence
 	int GetSeizerTowerProductResult(cPacket packet, string jsonpacket)
 	{
 		PKT_GetSeizerTowerProductResult result = (PKT_GetSeizerTowerProductResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_GetSeizerTowerProductResult.e_ResultCode.SUCCESS)
 		{
-			if (result.ResultCode == 6)
+			if (result.ResultCode == (int)PKT_GetSeizerTowerProductResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -2134,9 +2134,9 @@ public class SeizerMainSequence : GameSeqence
 	int UpgradeSeizerTowerResult(cPacket packet, string jsonpacket)
 	{
 		PKT_UpgradeSeizerTowerResult result = (PKT_UpgradeSeizerTowerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_UpgradeSeizerTowerResult.e_ResultCode.SUCCESS)
 		{
-			if (result.ResultCode == 9)
+			if (result.ResultCode == (int)PKT_UpgradeSeizerTowerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -2216,9 +2216,9 @@ public class SeizerMainSequence : GameSeqence
 	int ProductFastSeizerTowerResult(cPacket packet, string jsonpacket)
 	{
 		PKT_ProductFastSeizerTowerResult result = (PKT_ProductFastSeizerTowerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_ProductFastSeizerTowerResult.e_ResultCode.SUCCESS)
 		{
-			if (result.ResultCode == 6)
+			if (result.ResultCode == (int)PKT_ProductFastSeizerTowerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -2243,10 +2243,10 @@ public class SeizerMainSequence : GameSeqence
 	int HealSeizerTowerPetResult(cPacket packet, string jsonpacket)
 	{
 		PKT_HealSeizerTowerPetResult result = (PKT_HealSeizerTowerPetResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_HealSeizerTowerPetResult.e_ResultCode.SUCCESS)
 		{
 
-			if (result.ResultCode == 6)
+			if (result.ResultCode == (int)PKT_HealSeizerTowerPetResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), new Callback(OnReturnBackTownWindow));
 			}
@@ -2269,10 +2269,10 @@ public class SeizerMainSequence : GameSeqence
 			return -1;
 
 		PKT_FindPlunderSeizerResult result = (PKT_FindPlunderSeizerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_FindPlunderSeizerResult.e_ResultCode.SUCCESS)
 		{
 
-			if (result.ResultCode == 10)
+			if (result.ResultCode == (int)PKT_FindPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
@@ -2297,10 +2297,10 @@ public class SeizerMainSequence : GameSeqence
 	int BuySeizerTowerGuardResult(cPacket packet, string jsonpacket)
 	{
 		PKT_BuySeizerTowerGuardResult result = (PKT_BuySeizerTowerGuardResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_BuySeizerTowerGuardResult.e_ResultCode.SUCCESS)
 		{
 
-			if (result.ResultCode == 6)
+			if (result.ResultCode == (int)PKT_BuySeizerTowerGuardResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), new Callback(OnReturnBackTownWindow));
 			}
@@ -2318,10 +2318,10 @@ public class SeizerMainSequence : GameSeqence
 	int FindRankBattleSeizerResult(cPacket packet, string jsonpacket)
 	{
 		PKT_FindRankBattleSeizerResult result = (PKT_FindRankBattleSeizerResult)packet;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_FindRankBattleSeizerResult.e_ResultCode.SUCCESS)
 		{
 
-			if (result.ResultCode == 9)
+			if (result.ResultCode == (int)PKT_FindRankBattleSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if (NewTutorialManager.Instance.isTutorial())
 				{
