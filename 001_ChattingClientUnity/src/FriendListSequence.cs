@@ -451,12 +451,12 @@ public class FriendListSequence : GameSeqence
 		PKT_RequestBuddyResult recv = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestBuddyResult) as PKT_RequestBuddyResult;
 		// Result code 3 shows its message but still updates the lists as if the request succeeded;
 		// any other non-zero code stops here.
-		if(recv.ResultCode != 0 && recv.ResultCode != 3)
+		if(recv.ResultCode != (int)PKT_RequestBuddyResult.e_ResultCode.SUCCESS && recv.ResultCode != (int)PKT_RequestBuddyResult.e_ResultCode.FAILURE_ALREADY_REQUEST)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv));	
 			return;
 		}
-		else if(recv.ResultCode == 3)
+		else if(recv.ResultCode == (int)PKT_RequestBuddyResult.e_ResultCode.FAILURE_ALREADY_REQUEST)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recv)); 
 		}
