@@ -333,9 +333,9 @@ public class SeizerMedalSequence : GameSeqence
 
 		// Result code 1 sends the player back to town, or during the tutorial hands control to the
 		// tutorial failure callback; other codes only show the message.
-		if (tmpPacket.ResultCode != 0)
+		if (tmpPacket.ResultCode != (int)PKT_GetSeizerTotalRankingResult.e_ResultCode.SUCCESS)
 		{
-			if(tmpPacket.ResultCode == 1)
+			if(tmpPacket.ResultCode == (int)PKT_GetSeizerTotalRankingResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				if(NewTutorialManager.Instance.isTutorial() )
 				{
@@ -372,9 +372,9 @@ public class SeizerMedalSequence : GameSeqence
 	{
 		PKT_GetSeizerGuildTotalRankingResult tmpPacket = packet as PKT_GetSeizerGuildTotalRankingResult;
 
-		if (tmpPacket.ResultCode != 0)
+		if (tmpPacket.ResultCode != (int)PKT_GetSeizerGuildTotalRankingResult.e_ResultCode.SUCCESS)
 		{
-			if(tmpPacket.ResultCode == 1)
+			if(tmpPacket.ResultCode == (int)PKT_GetSeizerGuildTotalRankingResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
 			{
 				WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK,
 					PacketResultMessageTable.Msg(tmpPacket),
