@@ -1629,7 +1629,7 @@ public class QuestManager : MonoBehaviour
 
         PKT_FinishBattleSeizer clearPacket = (PKT_FinishBattleSeizer)cPacketManager.Instance.Allocate((uint)ePacketID.PKT_FinishBattleSeizer);
 
-        if (recvPacket.ResultCode == 0 && PartyManager.Instance.SeizerMemberList.Count > 0 && QuestManager.Instance.IsFriendPetUse)
+        if (recvPacket.ResultCode == (int)PKT_FinishBattleSeizerResult.e_ResultCode.SUCCESS && PartyManager.Instance.SeizerMemberList.Count > 0 && QuestManager.Instance.IsFriendPetUse)
         {
             long petUID = PartyManager.Instance.SeizerMemberList[0].UserUID;
             PKT_GetUserInfoResult temperoryResult = cPacketManager.Instance.GetUserInfoResult();
@@ -1642,13 +1642,13 @@ public class QuestManager : MonoBehaviour
         }
 
         StopWaitForPacket();
-        if (recvPacket.ResultCode != 0)
+        if (recvPacket.ResultCode != (int)PKT_FinishBattleSeizerResult.e_ResultCode.SUCCESS)
         {
             // Result code 4 here, 6 for UnderAttack and 3 for Plunder all lead to the same branch.
             // In the tutorial it shows a tutorial-specific message; otherwise it sends the player
             // back to town with a Seizer info retry reserved. Any other non-zero code returns to
             // the Seizer main screen.
-            if (recvPacket.ResultCode == 4)
+            if (recvPacket.ResultCode == (int)PKT_FinishBattleSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -1727,9 +1727,9 @@ public class QuestManager : MonoBehaviour
         StopWaitForPacket();
         PKT_FinishUnderAttackSeizerResult recvPacket = (PKT_FinishUnderAttackSeizerResult)packet;
 
-        if (recvPacket.ResultCode != 0)
+        if (recvPacket.ResultCode != (int)PKT_FinishUnderAttackSeizerResult.e_ResultCode.SUCCESS)
         {
-            if (recvPacket.ResultCode == 6)
+            if (recvPacket.ResultCode == (int)PKT_FinishUnderAttackSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -1768,9 +1768,9 @@ public class QuestManager : MonoBehaviour
         StopWaitForPacket();
         PKT_FinishPlunderSeizerResult recvPacket = (PKT_FinishPlunderSeizerResult)packet;
 
-        if (recvPacket.ResultCode != 0)
+        if (recvPacket.ResultCode != (int)PKT_FinishPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
-            if (recvPacket.ResultCode == 3)
+            if (recvPacket.ResultCode == (int)PKT_FinishPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -1817,12 +1817,12 @@ public class QuestManager : MonoBehaviour
         PKT_FinishUnlimitedResult recvPacket = (PKT_FinishUnlimitedResult)packet;
         // Codes 1 and 2 restart the game. Other non-zero codes only show the message and leave the
         // player where they are.
-        if (recvPacket.ResultCode == 2 || recvPacket.ResultCode == 1)
+        if (recvPacket.ResultCode == (int)PKT_FinishUnlimitedResult.e_ResultCode.FAILURE_MAX_GOLD_ERROR || recvPacket.ResultCode == (int)PKT_FinishUnlimitedResult.e_ResultCode.FAILURE_MAX_POINT_ERROR)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket, null), PlatformHelper.Instance.RestartGame);
             return -1;
         }
-        if (recvPacket.ResultCode != 0)
+        if (recvPacket.ResultCode != (int)PKT_FinishUnlimitedResult.e_ResultCode.SUCCESS)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket, null));
             return -1;
@@ -1854,22 +1854,22 @@ public class QuestManager : MonoBehaviour
 
         // Code 2 restarts the game. Code 3 and other errors return to the in-game menu. Code 6 is
         // accepted silently, with no result screen. Only 0 goes on to the result stage.
-        if (recvPacket.ResultCode == 2)
+        if (recvPacket.ResultCode == (int)PKT_FinishQuestResult.e_ResultCode.FAILURE_CONFIRM_ERROR)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket, null), PlatformHelper.Instance.RestartGame);
             return 0;
         }
-        if (recvPacket.ResultCode == 3)
+        if (recvPacket.ResultCode == (int)PKT_FinishQuestResult.e_ResultCode.FAILURE_UNKNOWN)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket, null), Main.Instance.GotoInGame);
             return 0;
         }
-        if (recvPacket.ResultCode != 0 && recvPacket.ResultCode != 6)
+        if (recvPacket.ResultCode != (int)PKT_FinishQuestResult.e_ResultCode.SUCCESS && recvPacket.ResultCode != (int)PKT_FinishQuestResult.e_ResultCode.FAILURE_QUEST_CLEAR)
         {
             WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(recvPacket, null), Main.Instance.GotoInGame);
             return 0;
         }
-        if (recvPacket.ResultCode == 6)
+        if (recvPacket.ResultCode == (int)PKT_FinishQuestResult.e_ResultCode.FAILURE_QUEST_CLEAR)
         {
             return 0;
         }
