@@ -112,9 +112,9 @@ public class PKT_StartUnlimitedResult : cPacket
 	public static int HTTPHandle(cPacket packet, string jsonpacket)
 	{
 		PKT_StartUnlimitedResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartUnlimitedResult) as PKT_StartUnlimitedResult;
-		if (result.m_ResultCode != 0)
+		if (result.m_ResultCode != (int)e_ResultCode.SUCCESS)
 		{
-			if (result.m_ResultCode == 2)
+			if (result.m_ResultCode == (int)e_ResultCode.FAILURE_UNKNOWN)
 			{
 				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null), new Callback(PlatformHelper.Instance.RestartGame));
 			}
@@ -162,7 +162,7 @@ public class PKT_StartUnlimitedResult : cPacket
 	/// </summary>
 	public override bool SetMarbleLog(ref Dictionary<string, object> list)
 	{
-		if (ResultCode != 0)
+		if (ResultCode != (int)e_ResultCode.SUCCESS)
 			return false;
 
 		PKT_GetUserInfoResult userInfo = cPacketManager.Instance.GetUserInfoResult();
