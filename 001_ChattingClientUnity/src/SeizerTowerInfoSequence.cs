@@ -1811,7 +1811,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
         if(result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
 
-            if (result.ResultCode == 11)
+            if (result.ResultCode == (int)PKT_SetSeizerPetResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
@@ -2267,7 +2267,7 @@ private void SetVisibleSelectAbleSlot(bool bVisible)
         PKT_BuySeizerHirePetResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_BuySeizerHirePetResult) as PKT_BuySeizerHirePetResult;
         if (result.ResultCode != (int)cPacket.CoreResultCode.OK)
         {
-            if (result.ResultCode == 8)
+            if (result.ResultCode == (int)PKT_BuySeizerHirePetResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 if (NewTutorialManager.Instance.isTutorial())
                 {
