@@ -41,9 +41,9 @@ public class PvpPacketSequence : GameSeqence
 
         // A nonzero result shows an error. Code 2 goes on to the result path, and any other code
         // returns to the in-game state.
-        if(pkt.m_ResultCode != 0)
+        if(pkt.m_ResultCode != (int)PKT_FinishPetPvpResult.e_ResultCode.SUCCESS)
         {
-            if(pkt.ResultCode == 2)
+            if(pkt.ResultCode == (int)PKT_FinishPetPvpResult.e_ResultCode.FAILURE_SESSION_FINISH)
             {
                 WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt), GotoResult);
             }
