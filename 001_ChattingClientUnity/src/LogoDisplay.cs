@@ -370,22 +370,22 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
 	{
 		PKT_LoginResult loginResult = (PKT_LoginResult)packet;
 
-		if ( loginResult.ResultCode == 0 )
+		if ( loginResult.ResultCode == (int)PKT_LoginResult.e_ResultCode.SUCCESS )
 		{
             LoginSuccessed(loginResult.UserUID, loginResult.KaoNickName);
 		}
-		else if ( 6 == loginResult.ResultCode )
+		else if ( (int)PKT_LoginResult.e_ResultCode.FAILURE_WITHDRAW == loginResult.ResultCode )
 		{
             ChangeSequence( LogoDisplaySequence.UserWithDrawCancel );
 		}
 		else
 		{
-            if ( 8 == loginResult.ResultCode )
+            if ( (int)PKT_LoginResult.e_ResultCode.FAILURE_WITHDRAW_SUCCESS == loginResult.ResultCode )
             {
                 PlatformHelper.Instance.WithdrawGame(true);
             }
 
-            ProcessLoginFail( loginResult, 7 == loginResult.ResultCode );
+            ProcessLoginFail( loginResult, (int)PKT_LoginResult.e_ResultCode.FAILURE_SERVERNOTREADY == loginResult.ResultCode );
 		}
         ServerNoticeCDNConfigJSON.Instance.ClearAllData();
         return (0);
@@ -492,18 +492,18 @@ public class LogoDisplay : MonoBehaviour, NoticeViewListener, PromotionViewListe
             tempNickName = loginResult.payLoad.nickName;                        
             RequestAppCertToken();
         }
-        else if ( 6 == loginResult.ResultCode )
+        else if ( (int)PKT_LoginMobileResult.e_ResultCode.FAILURE_WITHDRAW == loginResult.ResultCode )
         {
             ChangeSequence(LogoDisplaySequence.UserWithDrawCancel);
         }
         else
         {
-            if ( 8 == loginResult.ResultCode )
+            if ( (int)PKT_LoginMobileResult.e_ResultCode.FAILURE_WITHDRAW_SUCCESS == loginResult.ResultCode )
             {
                 PlatformHelper.Instance.WithdrawGame(true);
             }
 
-            ProcessLoginFail( loginResult, 7 == loginResult.ResultCode );
+            ProcessLoginFail( loginResult, (int)PKT_LoginMobileResult.e_ResultCode.FAILURE_SERVERNOTREADY == loginResult.ResultCode );
         }
         ServerNoticeCDNConfigJSON.Instance.ClearAllData();
         return (0);
