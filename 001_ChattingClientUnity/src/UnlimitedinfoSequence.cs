@@ -275,7 +275,7 @@ public class UnlimitedinfoSequence : PetBattleModeSequence {
 	{
 		PKT_GetUnlimitedInfoResult result = packet as PKT_GetUnlimitedInfoResult;
 		// Only result code 1 shows a message and returns; other non-zero codes go on like success.
-		if(result.ResultCode == 1)
+		if(result.ResultCode == (int)PKT_GetUnlimitedInfoResult.e_ResultCode.FAILURE_UNKNOWN)
 		{
 			WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result), OnReturnBack);
 			return -1;
