@@ -248,21 +248,21 @@ public class GuildInfoSequence : GameSeqence
 		var pkt_res = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_RequestJoinGuildResult) as PKT_RequestJoinGuildResult;
 
 		// Codes 0, 2 and 8 are handled below; every other code only shows the server message.
-		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 2 && pkt_res.ResultCode != 8)
+		if (pkt_res.ResultCode != (int)PKT_RequestJoinGuildResult.e_ResultCode.SUCCESS && pkt_res.ResultCode != (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_ALREADY_GUILD && pkt_res.ResultCode != (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
 		// Code 8 fills the message with the remaining rejoin wait, formatted from RejoinLeftSec.
-		if (pkt_res.ResultCode == 8)
+		if (pkt_res.ResultCode == (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
 		}
 
 		// Code 2 sends the player to the guild after OK.
-		if (pkt_res.ResultCode == 2)
+		if (pkt_res.ResultCode == (int)PKT_RequestJoinGuildResult.e_ResultCode.FAILURE_ALREADY_GUILD)
 		{
 			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt_res), new Callback(GuildManager.Instance.GotoGuild));
 			return;
@@ -306,13 +306,13 @@ public class GuildInfoSequence : GameSeqence
 		var pkt_res = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_JoinGuildImmadiatelyResult) as PKT_JoinGuildImmadiatelyResult;
 
 		// Code 4 carries a rejoin wait time; any other non-zero code only shows the message.
-		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 4)
+		if (pkt_res.ResultCode != (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.SUCCESS && pkt_res.ResultCode != (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
-		if (pkt_res.ResultCode == 4)
+		if (pkt_res.ResultCode == (int)PKT_JoinGuildImmadiatelyResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
@@ -351,19 +351,19 @@ public class GuildInfoSequence : GameSeqence
 
 		// Code 4 shows the rejoin wait; code 3 goes to the guild after OK; other non-zero codes
 		// only show the message.
-		if (pkt_res.ResultCode != 0 && pkt_res.ResultCode != 3 && pkt_res.ResultCode != 4)
+		if (pkt_res.ResultCode != (int)PKT_AcceptInviteGuildResult.e_ResultCode.SUCCESS && pkt_res.ResultCode != (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_ALREADY_GUILD && pkt_res.ResultCode != (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res));
 			return;
 		}
 
-		if (pkt_res.ResultCode == 4)
+		if (pkt_res.ResultCode == (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pkt_res, GameUtil.GetTimeStr(pkt_res.RejoinLeftSec)));
 			return;
 		}
 
-		if (pkt_res.ResultCode == 3)
+		if (pkt_res.ResultCode == (int)PKT_AcceptInviteGuildResult.e_ResultCode.FAILURE_ALREADY_GUILD)
 		{
 			WindowManager.Instance.DoModal(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt_res), new Callback(GuildManager.Instance.GotoGuild));
 			return;

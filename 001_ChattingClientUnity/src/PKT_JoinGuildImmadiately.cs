@@ -124,7 +124,7 @@ public class PKT_JoinGuildImmadiatelyResult : cPacket
 
 		// Code 4 is a forced join despite the re-join limit, so the name and re-join timer are
 		// still read to show the message.
-		if (m_ResultCode != 0 && m_ResultCode != 4 )  // 갱생의 가입제한 실패도  강재로 가입된것이므로..  문구 보여줌..   
+		if (m_ResultCode != (int)e_ResultCode.SUCCESS && m_ResultCode != (int)e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD )  // 갱생의 가입제한 실패도  강재로 가입된것이므로..  문구 보여줌..   
 		{
 			return;
 		}

@@ -126,7 +126,7 @@ public class PKT_RequestJoinGuildResult : cPacket
 
 		// Code 8, the daily re-join limit, still reads the fields so the remaining wait time can
 		// be shown.
-		if (m_ResultCode != 0 && m_ResultCode != 8)
+		if (m_ResultCode != (int)e_ResultCode.SUCCESS && m_ResultCode != (int)e_ResultCode.FAILURE_DAILY_RE_JOIN_GUILD)
 		{
 			return;
 		}
