@@ -362,7 +362,7 @@ public class PetBattleModeSequence : PvpBattleModeSequence
 
         // Result code 2 shows a message and sends the player back; the cached data is not marked
         // as sent in that case.
-        if (pkt.ResultCode == 2)
+        if (pkt.ResultCode == (int)PKT_GetPetPvpInfoResult.e_ResultCode.FAILURE_UNKNOWN)
         {
             WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(pkt), OnReturnBack);
             return -1;
