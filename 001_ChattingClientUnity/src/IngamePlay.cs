@@ -288,12 +288,12 @@ public class IngamePlay : GameSeqence
                 }
                 PKT_GetUserInfoResult result = cPacketManager.Instance.GetUserInfoResult();
                 PKT_GetSeizerInfoResult seizerInfoResult = cPacketManager.Instance.GetSeizerInfoResult();
-                if (seizerInfoResult.ResultCode != 0)
+                if (seizerInfoResult.ResultCode != (int)PKT_GetSeizerInfoResult.e_ResultCode.SUCCESS)
                 {
                         // Result code 1 with protection time left only shows the remaining time.
                         // With no protection time left, or with any other nonzero code, the info
                         // is requested again and the state is marked Retry.
-                        if (seizerInfoResult.ResultCode == 1)
+                        if (seizerInfoResult.ResultCode == (int)PKT_GetSeizerInfoResult.e_ResultCode.FAILURE_BATTLE_TIME_ERROR)
                         {
                                 long num = result.UserInfo2Seizer.SeizerBattleProtectLeftTime();
                                 if (num <= 0L)
@@ -445,7 +445,7 @@ public class IngamePlay : GameSeqence
                 // whether this reply answers a retry sent from GotoSeizerMainState or
                 // CheckSeizerPossible.
                 RetryGetSeizerInfoState retryState = SingletonMonoBehaviour<SeizerManager>.Instance.IsRetryGetSeizerInfo;
-                if (seizerInfoResult.ResultCode == 0)
+                if (seizerInfoResult.ResultCode == (int)PKT_GetSeizerInfoResult.e_ResultCode.SUCCESS)
                 {
                         this.CheckOnClick();
                         SingletonMonoBehaviour<SeizerManager>.Instance.IsRetryGetSeizerInfo = RetryGetSeizerInfoState.None;
