@@ -225,7 +225,7 @@ public class SeizerFightSequence : GameSeqence
         if (result.ResultCode != (int)PKT_StartPlunderSeizerResult.e_ResultCode.SUCCESS)
         {
             // 타워 존재하지 않음
-            if (result.ResultCode == 4)
+            if (result.ResultCode == (int)PKT_StartPlunderSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result)
                                                            , new Callback(OnReturnBackTownWindow));
@@ -301,7 +301,7 @@ public class SeizerFightSequence : GameSeqence
         if (result.ResultCode != (int)PKT_StartRankBattleSeizerResult.e_ResultCode.SUCCESS)
         {
             // 타워 존재하지 않음
-            if (result.ResultCode == 4)
+            if (result.ResultCode == (int)PKT_StartRankBattleSeizerResult.e_ResultCode.FAILURE_NOT_SEIZER_INIT)
             {
                 WindowManager.Instance.MessageBox(ModalType.ModalType_NewOK, PacketResultMessageTable.Msg(result)
                                                            , new Callback(OnReturnBackTownWindow));
