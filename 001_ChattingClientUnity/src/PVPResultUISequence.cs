@@ -172,11 +172,11 @@ public class PVPResultUISequence : GameSeqence
 	private void StartPvpExResult()
 	{
 		PKT_StartPvpExResult pKT_StartPvpExResult = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPvpExResult) as PKT_StartPvpExResult;
-		if (pKT_StartPvpExResult.ResultCode != 0)
+		if (pKT_StartPvpExResult.ResultCode != (int)PKT_StartPvpExResult.e_ResultCode.SUCCESS)
 		{
 			// Result codes 3 and 5 restart the game once the message is dismissed; other nonzero
 			// codes only show the message.
-			if (pKT_StartPvpExResult.ResultCode == 3 || pKT_StartPvpExResult.ResultCode == 5)
+			if (pKT_StartPvpExResult.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_CONFIRM_ERROR || pKT_StartPvpExResult.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_UNKNOWN)
 			{
 				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(pKT_StartPvpExResult, null), new Callback(PlatformHelper.Instance.RestartGame));
 			}

@@ -313,10 +313,10 @@ public class PvpBattleModeSequence : GameSeqence
 
         // Codes 3 and 5 restart the game once the message is closed; any other non-zero code only
         // shows the message.
-        if (resultPkt.ResultCode != 0)
+        if (resultPkt.ResultCode != (int)PKT_StartPvpExResult.e_ResultCode.SUCCESS)
         {
-            if (resultPkt.ResultCode == 3 ||
-                resultPkt.ResultCode == 5)
+            if (resultPkt.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_CONFIRM_ERROR ||
+                resultPkt.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_UNKNOWN)
             {
                 WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(resultPkt), () =>
                 {
