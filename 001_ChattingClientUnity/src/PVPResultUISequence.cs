@@ -172,11 +172,11 @@ public class PVPResultUISequence : GameSeqence
 	private void StartPvpExResult()
 	{
 		PKT_StartPvpExResult result = cPacketManager.Instance.Allocate((uint)ePacketID.PKT_StartPvpExResult) as PKT_StartPvpExResult;
-		if (result.ResultCode != 0)
+		if (result.ResultCode != (int)PKT_StartPvpExResult.e_ResultCode.SUCCESS)
 		{
 			// Result codes 3 and 5 restart the game once the message is dismissed; other nonzero
 			// codes only show the message.
-			if (result.ResultCode == 3 || result.ResultCode == 5)
+			if (result.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_CONFIRM_ERROR || result.ResultCode == (int)PKT_StartPvpExResult.e_ResultCode.FAILURE_UNKNOWN)
 			{
 				WindowManager.Instance.MessageBox(PacketResultMessageTable.Msg(result, null), new Callback(PlatformHelper.Instance.RestartGame));
 			}
