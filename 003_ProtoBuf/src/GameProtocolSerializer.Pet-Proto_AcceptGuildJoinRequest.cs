@@ -693,7 +693,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						val.Add(pet);
 					}
 					while(source.TryReadFieldHeader(num2));
-					val = (val);
 					if(val != null)
 					{
 						obj.@petInfo = val;
@@ -801,7 +800,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						}
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 					}
-					val = (val);
 					if(val != null)
 					{
 						obj.@userUidList = val;

@@ -107,7 +107,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					list.Add(item);
 				} while (reader.TryReadFieldHeader(num));
-				list = list;
 				if (list != null) {
 					value.notifyList = list;
 				}
@@ -315,7 +314,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					list.Add(item);
 				} while (reader.TryReadFieldHeader(num));
-				list = list;
 				if (list != null) {
 					value.notifyList = list;
 				}
@@ -541,7 +539,6 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					list.Add(item);
 				} while (reader.TryReadFieldHeader(num));
-				list = list;
 				if (list != null) {
 					value.notifyList = list;
 				}

@@ -62,7 +62,6 @@ using net.fenreto.dreamc.proto;
                             list6.Add(tmp7);
                         }
                         while(source.TryReadFieldHeader(num6));
-                        list6 = list6;
                         if(list6 != null)
                             obj.notifyList = list6;
                         break;
@@ -99,7 +98,6 @@ using net.fenreto.dreamc.proto;
                             list14.Add(tmp15);
                         }
                         while(source.TryReadFieldHeader(num14));
-                        list14 = list14;
                         if(list14 != null)
                             obj.itemList = list14;
                         break;
@@ -321,7 +319,6 @@ using net.fenreto.dreamc.proto;
                             list6.Add(tmp7);
                         }
                         while(source.TryReadFieldHeader(num6));
-                        list6 = list6;
                         if(list6 != null)
                             obj.notifyList = list6;
                         break;
@@ -348,7 +345,6 @@ using net.fenreto.dreamc.proto;
                             list9.Add(tmp10);
                         }
                         while(source.TryReadFieldHeader(num9));
-                        list9 = list9;
                         if(list9 != null)
                             obj.rankerList = list9;
                         break;

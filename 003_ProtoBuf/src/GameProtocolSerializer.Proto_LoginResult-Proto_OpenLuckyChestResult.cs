@@ -142,7 +142,6 @@
                         ProtoReader.EndSubItem(tmp165, source);
                         reuse160.Add(tmp163);
                         } while (source.TryReadFieldHeader(fieldNumber162));
-                        reuse160 = reuse160;
                         if (reuse160!=null) value.notifyList = reuse160;break; }
                     case 3: {
                    long tmp167;
@@ -316,7 +315,6 @@
                         ProtoReader.EndSubItem(tmp222, source);
                         reuse217.Add(tmp220);
                         } while (source.TryReadFieldHeader(fieldNumber219));
-                        reuse217 = reuse217;
                         if (reuse217!=null) value.notifyList = reuse217;break; }
                     case 3: {
                    int tmp224;

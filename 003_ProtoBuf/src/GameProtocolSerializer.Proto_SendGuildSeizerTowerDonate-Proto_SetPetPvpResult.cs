@@ -142,7 +142,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
                             }
                             ProtoReader.EndSubItem(range, source);
                         }
-                        list = list;
                         if (list != null) { obj.donateUserId = list; }
                         break;
                     }
@@ -238,7 +237,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
                             ProtoReader.EndSubItem(tmpSubItemToken, source);
                             list.Add(valueTypeInList);
                         } while (source.TryReadFieldHeader(arrayFieldNum));
-                        list = list;
                         if (list != null) { obj.notifyList = list; }
                         break;
                     }
@@ -255,7 +253,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
                             ProtoReader.EndSubItem(tmpSubItemToken, source);
                             list.Add(valueTypeInList);
                         } while (source.TryReadFieldHeader(arrayFieldNum));
-                        list = list;
                         if (list != null) { obj.donateMemberInfo = list; }
                         break;
                     }
@@ -423,7 +420,6 @@ public sealed partial class GameProtocolSerializer : TypeModel
                             ProtoReader.EndSubItem(tmpSubItemToken, source);
                             list.Add(valueTypeInList);
                         } while (source.TryReadFieldHeader(arrayFieldNum));
-                        list = list;
                         if (list != null) { obj.notifyList = list; }
                         break;
                     }

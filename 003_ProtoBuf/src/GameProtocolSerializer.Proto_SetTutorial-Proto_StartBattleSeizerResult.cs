@@ -126,7 +126,6 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetTutorial obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorial)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorial), obj.GetType());
-        ;
         // A null list and an empty list both write nothing, so after a round trip a null list
         // comes back as null, not empty.
         if (obj.completeStep != null) {
@@ -185,7 +184,6 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                         continue;
                     } while (source.TryReadFieldHeader(tmp10));
                 }
-                tmp7 = tmp7;
                 if (tmp7 != null) {
                     // The list from this occurrence replaces completeStep rather than extending
                     // it. If field 1 shows up again after some other field, only its last run
@@ -234,7 +232,6 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetTutorialResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult), obj.GetType());
-        ;
         int val10 = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val10, dest);
@@ -298,11 +295,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     var tmp22 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                     net.fenreto.dreamc.proto.NotifyInfo tmp23 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
                     global::ProtoBuf.ProtoReader.EndSubItem(tmp22, source);
-                    ;
                     tmp18.Add(tmp23);
                     continue;
                 } while (source.TryReadFieldHeader(tmp21));
-                tmp18 = tmp18;
                 if (tmp18 != null) {
                     obj.notifyList = tmp18;
                 }
@@ -406,7 +401,6 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizer obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer), obj.GetType());
-        ;
         long val19 = obj.characterUid;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt64(val19, dest);
@@ -494,7 +488,6 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult), obj.GetType());
-        ;
         int val43 = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(val43, dest);
@@ -552,11 +545,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     var tmp58 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                     net.fenreto.dreamc.proto.NotifyInfo tmp59 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
                     global::ProtoBuf.ProtoReader.EndSubItem(tmp58, source);
-                    ;
                     tmp54.Add(tmp59);
                     continue;
                 } while (source.TryReadFieldHeader(tmp57));
-                tmp54 = tmp54;
                 if (tmp54 != null) {
                     obj.notifyList = tmp54;
                 }
