@@ -1,7 +1,6 @@
 using JsonFx.Json;
 using LitJson;
 using net.fenreto.dreamc.proto;
-using net.fenreto.dreamc.proto;
 using System;
 using System.Collections;
 using System.Collections.Generic;
