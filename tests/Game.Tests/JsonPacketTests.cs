@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 
 // Packets without a protobuf payload travel as JSON (their HTTPMarshall / HTTPUnmarshall) beside the
-// protobuf ones; each job runs from its screen, built as its prefab holds it, against the game-server
+// protobuf ones; each runs from its screen, built as its prefab holds it, against the game-server
 // stand-in, with the answers the stand-in does not make given by the test.
 [Collection("Program")]
 public class JsonPacketTests : IDisposable

@@ -263,7 +263,7 @@ public class ProgressTests : IDisposable
 		RunFrames(1);
 	}
 
-	// The game scene's objects these jobs reach: IngamePlay and the top bar (their own start-up is the
+	// The game scene's objects these tests reach: IngamePlay and the top bar (their own start-up is the
 	// game's entry, so they stay switched off), and the tutorial's manager and panel.
 	IngamePlay GameScene()
 	{
