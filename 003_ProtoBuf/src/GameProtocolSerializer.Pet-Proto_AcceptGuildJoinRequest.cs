@@ -675,7 +675,7 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					{
 						val = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.Pet>();
 					}
-					int num2 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					// Consecutive field 5 entries are read in one pass. TryReadFieldHeader
 					// consumes the next header only when it is field 5 again, so any other field
 					// is left for the outer loop.
@@ -684,15 +684,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						global::net.fenreto.dreamc.proto.Pet pet;
 						// Each pet is read into a fresh object (null seed), so entries never share
 						// or merge state.
-						global::net.fenreto.dreamc.proto.Pet val2 = null;
+						global::net.fenreto.dreamc.proto.Pet seed = null;
 						// StartSubItem limits the reader to this entry's length, so Read(Pet)
 						// stops at the end of this pet and does not run into the next field.
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-						pet = Read(val2, source);
+						pet = Read(seed, source);
 						ProtoBuf.ProtoReader.EndSubItem(token, source);
 						val.Add(pet);
 					}
-					while(source.TryReadFieldHeader(num2));
+					while(source.TryReadFieldHeader(fieldNumber));
 					if(val != null)
 					{
 						obj.@petInfo = val;
@@ -779,13 +779,13 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					// field.
 					if(source.WireType != ProtoBuf.WireType.String)
 					{
-						global::System.Int32 num2 = source.FieldNumber;
+						global::System.Int32 fieldNumber = source.FieldNumber;
 						do
 						{
 							source.Hint(ProtoBuf.WireType.SignedVariant);
 							val.Add(source.ReadInt64());
 						}
-						while(source.TryReadFieldHeader(num2));
+						while(source.TryReadFieldHeader(fieldNumber));
 					}
 					else
 					{

@@ -411,9 +411,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				case 2:
 					if (obj == null)
 						ProtoReader.NoteObject(obj = new net.fenreto.dreamc.proto.Proto_LoginMobile(), reader);
-					string val2 = reader.ReadString();
-					if (val2 != null)
-						obj.playerToken = val2;
+					string playerToken = reader.ReadString();
+					if (playerToken != null)
+						obj.playerToken = playerToken;
 					break;
 				case 3:
 					if (obj == null)
