@@ -216,9 +216,9 @@ public sealed partial class GameProtocolSerializer : TypeModel {
 			foreach(net.fenreto.dreamc.proto.EnergyMailInfo item2 in energyMailList)
 			{
 				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-				var token2 = ProtoBuf.ProtoWriter.StartSubItem(item2, dest);
+				var token = ProtoBuf.ProtoWriter.StartSubItem(item2, dest);
 				Write(item2, dest);
-				ProtoBuf.ProtoWriter.EndSubItem(token2, dest);
+				ProtoBuf.ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);

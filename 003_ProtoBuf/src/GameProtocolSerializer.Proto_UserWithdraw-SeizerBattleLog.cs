@@ -401,9 +401,9 @@ public  sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 
-		int num2 = obj.point;
+		int point = obj.point;
 		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.SignedVariant, writer);
-		ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
+		ProtoBuf.ProtoWriter.WriteInt32(point, writer);
 
 		// rankTime is a 64-bit zigzag value, which keeps the full long range. Writing it with
 		// WriteInt32 would cut off the upper bits.
