@@ -502,9 +502,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 		net.fenreto.dreamc.proto.UserInfoPetBook petBook = value.petBook;
 		if (petBook != null) {
 			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-			ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(petBook, writer);
+			ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(petBook, writer);
 			GameProtocolSerializer.Write(petBook, writer);
-			ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+			ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 		}
 		ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
 	}
@@ -553,9 +553,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
 				// object already read instead of replacing it, as protocol buffers expect for
 				// embedded messages.
 				net.fenreto.dreamc.proto.UserInfoPetBook petBook = value.petBook;
-				ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
+				ProtoBuf.SubItemToken petBookToken = ProtoBuf.ProtoReader.StartSubItem(reader);
 				net.fenreto.dreamc.proto.UserInfoPetBook petBook2 = GameProtocolSerializer.Read(petBook, reader);
-				ProtoBuf.ProtoReader.EndSubItem(token2, reader);
+				ProtoBuf.ProtoReader.EndSubItem(petBookToken, reader);
 				// Assigned only on a non-null result, so a previous petBook is never cleared by
 				// this path.
 				if (petBook2 != null) {

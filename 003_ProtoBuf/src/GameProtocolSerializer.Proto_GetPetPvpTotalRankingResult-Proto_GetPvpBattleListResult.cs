@@ -282,9 +282,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					// The existing reward is passed in, so a repeated field 3 merges into the same
 					// object instead of replacing it.
 					net.fenreto.dreamc.proto.UserInfoPetSetReward petSetReward = instance.petSetReward;
-					global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
 					net.fenreto.dreamc.proto.UserInfoPetSetReward userInfoPetSetReward = Read(petSetReward, source);
-					global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, source);
 					// The field is assigned only when Read returns an object. A null result leaves
 					// the current value untouched.
 					if (userInfoPetSetReward != null)
@@ -480,9 +480,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			global::System.Collections.Generic.List<int>.Enumerator enumerator2 = itemID.GetEnumerator();
 			while (enumerator2.MoveNext())
 			{
-				int num2 = enumerator2.Current;
+				int id = enumerator2.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-				global::ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
+				global::ProtoBuf.ProtoWriter.WriteInt32(id, writer);
 			}
 		}
 		// Counts use field 4 with the same zigzag encoding, so a count of -1 is stored as 1.
@@ -492,9 +492,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 			global::System.Collections.Generic.List<int>.Enumerator enumerator3 = itemCount.GetEnumerator();
 			while (enumerator3.MoveNext())
 			{
-				int num3 = enumerator3.Current;
+				int count = enumerator3.Current;
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, writer);
-				global::ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
+				global::ProtoBuf.ProtoWriter.WriteInt32(count, writer);
 			}
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
