@@ -379,11 +379,11 @@ case 8: {
     if (instance == null) {
 ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_FinishQuestResult(), source);
 }
-ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(source);
+ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 // The existing rewardItem is passed in, so a repeated field 8 merges into the same object instead
 // of replacing it. This is the usual protobuf rule for singular message fields.
 net.fenreto.dreamc.proto.SimpleItem rewardItem = Read(instance.rewardItem, source);
-ProtoBuf.ProtoReader.EndSubItem(token2, source);
+ProtoBuf.ProtoReader.EndSubItem(token, source);
 // The result is only assigned when it is non-null, so an existing value is never cleared by this
 // read.
 if (rewardItem != null) {
@@ -395,9 +395,9 @@ case 9: {
     if (instance == null) {
 ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_FinishQuestResult(), source);
 }
-ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(source);
+ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 net.fenreto.dreamc.proto.SimpleItem intrusionReward = Read(instance.intrusionReward, source);
-ProtoBuf.ProtoReader.EndSubItem(token3, source);
+ProtoBuf.ProtoReader.EndSubItem(token, source);
 if (intrusionReward != null) {
 instance.intrusionReward = intrusionReward;
 }
@@ -410,9 +410,9 @@ ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_Fi
 List<net.fenreto.dreamc.proto.SimpleItem> firstClearReward = new List<net.fenreto.dreamc.proto.SimpleItem>();
 int rewardField = source.FieldNumber;
 do {
-ProtoBuf.SubItemToken token5 = ProtoBuf.ProtoReader.StartSubItem(source);
+ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 net.fenreto.dreamc.proto.SimpleItem rewardEntry = Read((net.fenreto.dreamc.proto.SimpleItem)null, source);
-ProtoBuf.ProtoReader.EndSubItem(token5, source);
+ProtoBuf.ProtoReader.EndSubItem(token, source);
 firstClearReward.Add(rewardEntry);
 } while (source.TryReadFieldHeader(rewardField));
 instance.firstClearReward = firstClearReward;
@@ -434,9 +434,9 @@ ProtoBuf.ProtoReader.NoteObject(instance = new net.fenreto.dreamc.proto.Proto_Fi
 List<net.fenreto.dreamc.proto.NotifyPetBookComplete> completePetBookList = new List<net.fenreto.dreamc.proto.NotifyPetBookComplete>();
 int petBookField = source.FieldNumber;
 do {
-ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoReader.StartSubItem(source);
+ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 net.fenreto.dreamc.proto.NotifyPetBookComplete petBookComplete = Read((net.fenreto.dreamc.proto.NotifyPetBookComplete)null, source);
-ProtoBuf.ProtoReader.EndSubItem(token7, source);
+ProtoBuf.ProtoReader.EndSubItem(token, source);
 completePetBookList.Add(petBookComplete);
 } while (source.TryReadFieldHeader(petBookField));
 instance.completePetBookList = completePetBookList;
