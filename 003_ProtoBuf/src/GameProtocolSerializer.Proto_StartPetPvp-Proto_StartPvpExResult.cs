@@ -181,9 +181,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (opponent != null)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, proto);
-			global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(opponent, proto);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(opponent, proto);
 			Write(opponent, proto);
-			global::ProtoBuf.ProtoWriter.EndSubItem(token2, proto);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, proto);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, proto);
 	}
@@ -251,8 +251,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					value = proto_StartPetPvpResult3;
 				}
 				proto.Hint(global::ProtoBuf.WireType.SignedVariant);
-				long token2 = proto.ReadInt64();
-				value.token = token2;
+				long token = proto.ReadInt64();
+				value.token = token;
 			}
 			else if (num == 4)
 			{
@@ -265,9 +265,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				// The existing opponent is passed in, so incoming opponent fields merge into it
 				// instead of replacing the whole object.
 				net.fenreto.dreamc.proto.PetPvpInfo opponent = value.opponent;
-				global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(proto);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 				net.fenreto.dreamc.proto.PetPvpInfo petPvpInfo = Read(opponent, proto);
-				global::ProtoBuf.ProtoReader.EndSubItem(token3, proto);
+				global::ProtoBuf.ProtoReader.EndSubItem(token, proto);
 				// This assignment only stores a newly created opponent; a merged one is already
 				// the same reference.
 				if (petPvpInfo != null)
@@ -498,9 +498,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (partyPet != null)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, proto);
-			global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(partyPet, proto);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(partyPet, proto);
 			Write(partyPet, proto);
-			global::ProtoBuf.ProtoWriter.EndSubItem(token2, proto);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, proto);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, proto);
 	}
@@ -560,8 +560,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
 					value = proto_StartPlunderSeizerResult3;
 				}
 				proto.Hint(global::ProtoBuf.WireType.SignedVariant);
-				long token2 = proto.ReadInt64();
-				value.token = token2;
+				long token = proto.ReadInt64();
+				value.token = token;
 			}
 			else if (num == 4)
 			{
@@ -573,9 +573,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 				}
 				// Incoming pet data is merged into the existing partyPet when there is one.
 				net.fenreto.dreamc.proto.Pet partyPet = value.partyPet;
-				global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoReader.StartSubItem(proto);
+				global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(proto);
 				net.fenreto.dreamc.proto.Pet pet = Read(partyPet, proto);
-				global::ProtoBuf.ProtoReader.EndSubItem(token3, proto);
+				global::ProtoBuf.ProtoReader.EndSubItem(token, proto);
 				if (pet != null)
 				{
 					value.partyPet = pet;
@@ -792,9 +792,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
 		if (opponent != null)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, proto);
-			global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(opponent, proto);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(opponent, proto);
 			Write(opponent, proto);
-			global::ProtoBuf.ProtoWriter.EndSubItem(token2, proto);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, proto);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, proto);
 	}
