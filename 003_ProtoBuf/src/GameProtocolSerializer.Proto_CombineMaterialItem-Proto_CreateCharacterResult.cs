@@ -55,20 +55,20 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         num = instance.resultCode;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        var __pseudo_list_local_notifyList = instance.notifyList;
+        var notifyList = instance.notifyList;
         // A null list writes nothing. An empty list also writes nothing, so the reader cannot tell
         // the two apart.
-        if(__pseudo_list_local_notifyList != null) {
-            var __pseudo_list_iter_notifyList = __pseudo_list_local_notifyList.GetEnumerator();
-            while(__pseudo_list_iter_notifyList.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo obj0 = __pseudo_list_iter_notifyList.Current;
+        if(notifyList != null) {
+            var enumerator = notifyList.GetEnumerator();
+            while(enumerator.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo notifyInfo = enumerator.Current;
                 // Each element gets its own field 2 header and a length prefix (WireType.String).
                 // Elements are not packed into one block.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
                 // StartSubItem and EndSubItem must be paired around the nested write so the length
                 // prefix covers exactly one NotifyInfo.
-                ProtoBuf.SubItemToken token_obj0 = ProtoBuf.ProtoWriter.StartSubItem(obj0, writer);
-                Write(obj0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, writer);
+                Write(notifyInfo, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         } }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
@@ -84,19 +84,19 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult(), reader);
                 // A new list is made every time field 2 is met. If field 2 entries are split by
                 // another field, the later run replaces the earlier list rather than adding to it.
-                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> __pseudo_list_tmp_notifyList = null;
-                if(__pseudo_list_tmp_notifyList == null) __pseudo_list_tmp_notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                if(notifyList == null) notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
                 // The current field number is captured so the loop below only consumes directly
                 // following entries with the same number.
-                int fieldNumber2 = reader.FieldNumber;
-                do { ProtoBuf.SubItemToken token_item = ProtoBuf.ProtoReader.StartSubItem(reader);
+                int notifyListField = reader.FieldNumber;
+                do { ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-                    ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
-                    __pseudo_list_tmp_notifyList.Add(item); }
-                while(reader.TryReadFieldHeader(fieldNumber2));
+                    ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    notifyList.Add(item); }
+                while(reader.TryReadFieldHeader(notifyListField));
                 // The list is never null at this point, so the assignment always happens once at
                 // least one element has been read.
-                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
+                if(notifyList != null) { instance.notifyList = notifyList; }
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CombineMaterialItemResult(), reader);
@@ -150,12 +150,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         num = instance.itemType;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        long num2;
+        long token;
         // token is 64-bit and zigzag encoded. The reader must use ReadInt64 with a SignedVariant
         // hint to match.
-        num2 = instance.token;
+        token = instance.token;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.SignedVariant, writer);
-        ProtoBuf.ProtoWriter.WriteInt64(num2, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(token, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     private static net.fenreto.dreamc.proto.Proto_ConsumeItem Read(net.fenreto.dreamc.proto.Proto_ConsumeItem instance, ProtoBuf.ProtoReader reader) {
@@ -189,14 +189,14 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
         // The same list rules apply as for the combine result: null or empty writes no field 2
         // entries.
-        var __pseudo_list_local_notifyList = instance.notifyList;
-        if(__pseudo_list_local_notifyList != null) {
-            var __pseudo_list_iter_notifyList = __pseudo_list_local_notifyList.GetEnumerator();
-            while(__pseudo_list_iter_notifyList.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo obj0 = __pseudo_list_iter_notifyList.Current;
+        var notifyList = instance.notifyList;
+        if(notifyList != null) {
+            var enumerator = notifyList.GetEnumerator();
+            while(enumerator.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo notifyInfo = enumerator.Current;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                ProtoBuf.SubItemToken token_obj0 = ProtoBuf.ProtoWriter.StartSubItem(obj0, writer);
-                Write(obj0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, writer);
+                Write(notifyInfo, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         } }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
@@ -212,15 +212,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult(), reader);
                 // Each separate run of field 2 entries starts a fresh list, so only the last run
                 // survives.
-                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> __pseudo_list_tmp_notifyList = null;
-                if(__pseudo_list_tmp_notifyList == null) __pseudo_list_tmp_notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
-                int fieldNumber2 = reader.FieldNumber;
-                do { ProtoBuf.SubItemToken token_item = ProtoBuf.ProtoReader.StartSubItem(reader);
+                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                if(notifyList == null) notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                int notifyListField = reader.FieldNumber;
+                do { ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-                    ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
-                    __pseudo_list_tmp_notifyList.Add(item); }
-                while(reader.TryReadFieldHeader(fieldNumber2));
-                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
+                    ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    notifyList.Add(item); }
+                while(reader.TryReadFieldHeader(notifyListField));
+                if(notifyList != null) { instance.notifyList = notifyList; }
                 break; }
             default: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_ConsumeItemResult(), reader);
@@ -286,21 +286,21 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
         // resultCode is always written, unlike characterUID below.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(num, writer);
-        var __pseudo_list_local_notifyList = instance.notifyList;
+        var notifyList = instance.notifyList;
         // A null or empty notifyList produces no field 2 entries.
-        if(__pseudo_list_local_notifyList != null) {
-            var __pseudo_list_iter_notifyList = __pseudo_list_local_notifyList.GetEnumerator();
-            while(__pseudo_list_iter_notifyList.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo obj0 = __pseudo_list_iter_notifyList.Current;
+        if(notifyList != null) {
+            var enumerator = notifyList.GetEnumerator();
+            while(enumerator.MoveNext()) { net.fenreto.dreamc.proto.NotifyInfo notifyInfo = enumerator.Current;
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
-                ProtoBuf.SubItemToken token_obj0 = ProtoBuf.ProtoWriter.StartSubItem(obj0, writer);
-                Write(obj0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(token_obj0, writer);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, writer);
+                Write(notifyInfo, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         } }
-        long num2;
+        long characterUID;
         // characterUID is skipped when it is 0. A reader then sees no field 3 and keeps the
         // constructor's value for it. This stays correct only while that value is also 0.
-        if((num2 = instance.characterUID) != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
-            ProtoBuf.ProtoWriter.WriteInt64(num2, writer); }
+        if((characterUID = instance.characterUID) != default(long)) { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.SignedVariant, writer);
+            ProtoBuf.ProtoWriter.WriteInt64(characterUID, writer); }
         ProtoBuf.ProtoWriter.AppendExtensionData(instance, writer);
     }
     /// <summary>
@@ -318,16 +318,16 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult(), reader);
                 // Each run of field 2 entries builds a new list, replacing any list set by an
                 // earlier run.
-                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> __pseudo_list_tmp_notifyList = null;
-                if(__pseudo_list_tmp_notifyList == null) __pseudo_list_tmp_notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                if(notifyList == null) notifyList = new global::System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
                 // Only consecutive entries with this same number are gathered into this list.
-                int fieldNumber2 = reader.FieldNumber;
-                do { ProtoBuf.SubItemToken token_item = ProtoBuf.ProtoReader.StartSubItem(reader);
+                int notifyListField = reader.FieldNumber;
+                do { ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     net.fenreto.dreamc.proto.NotifyInfo item = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-                    ProtoBuf.ProtoReader.EndSubItem(token_item, reader);
-                    __pseudo_list_tmp_notifyList.Add(item); }
-                while(reader.TryReadFieldHeader(fieldNumber2));
-                if(__pseudo_list_tmp_notifyList != null) { instance.notifyList = __pseudo_list_tmp_notifyList; }
+                    ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    notifyList.Add(item); }
+                while(reader.TryReadFieldHeader(notifyListField));
+                if(notifyList != null) { instance.notifyList = notifyList; }
                 break; }
             case 3: {
                 if (instance == null) ProtoBuf.ProtoReader.NoteObject(instance = new global::net.fenreto.dreamc.proto.Proto_CreateCharacterResult(), reader);
