@@ -23,16 +23,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
           // object that is returned.
           if (value == null)
           {
-            global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult resultCode = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
-            global::ProtoBuf.ProtoReader.NoteObject(resultCode, source);
-            value = resultCode;
+            global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult pvpResult = new global::net.fenreto.dreamc.proto.Proto_FinishPetPvpResult();
+            global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
+            value = pvpResult;
           }
           // The int fields in these messages are written zigzag-encoded (SignedVariant). Without
           // this hint a plain varint would be decoded, and negative or odd values would come out
           // wrong. Writer and reader must keep the same encoding per field.
           source.Hint(WireType.SignedVariant);
-          int num1 = source.ReadInt32();
-          value.resultCode = num1;
+          int resultCode = source.ReadInt32();
+          value.resultCode = resultCode;
           continue;
         case 2:
           if (value == null)
@@ -50,7 +50,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
           // The field number is remembered so that TryReadFieldHeader keeps consuming only
           // directly following entries with the same number. Each entry is one length-prefixed
           // NotifyInfo.
-          int fieldNumber1 = source.FieldNumber;
+          int fieldNumber = source.FieldNumber;
           do
           {
             // StartSubItem and EndSubItem bound the nested message by its length prefix. Without
@@ -62,7 +62,7 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
             notifyInfoList.Add(notifyInfo);
           }
-          while (source.TryReadFieldHeader(fieldNumber1));
+          while (source.TryReadFieldHeader(fieldNumber));
           if (notifyInfoList == null)
             continue;
           value.notifyList = notifyInfoList;
@@ -75,8 +75,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = pvpResult;
           }
           // Bools are plain varints and need no signed hint.
-          bool flag1 = source.ReadBoolean();
-          value.win = flag1;
+          bool win = source.ReadBoolean();
+          value.win = win;
           continue;
         case 4:
           if (value == null)
@@ -86,8 +86,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num2 = source.ReadInt32();
-          value.totalCount = num2;
+          int totalCount = source.ReadInt32();
+          value.totalCount = totalCount;
           continue;
         case 5:
           if (value == null)
@@ -99,8 +99,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
           source.Hint(WireType.SignedVariant);
           // totalPoint is the only 64-bit field here. Reading it with ReadInt32 would fail or
           // truncate for values outside the int range.
-          long num3 = source.ReadInt64();
-          value.totalPoint = num3;
+          long totalPoint = source.ReadInt64();
+          value.totalPoint = totalPoint;
           continue;
         case 6:
           if (value == null)
@@ -110,8 +110,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num4 = source.ReadInt32();
-          value.totalRanking = num4;
+          int totalRanking = source.ReadInt32();
+          value.totalRanking = totalRanking;
           continue;
         case 7:
           if (value == null)
@@ -121,8 +121,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = pvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num5 = source.ReadInt32();
-          value.totalRatio = num5;
+          int totalRatio = source.ReadInt32();
+          value.totalRatio = totalRatio;
           continue;
         case 8:
           if (value == null)
@@ -131,8 +131,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
-          bool flag2 = source.ReadBoolean();
-          value.isSeasonClear = flag2;
+          bool isSeasonClear = source.ReadBoolean();
+          value.isSeasonClear = isSeasonClear;
           continue;
         case 9:
           if (value == null)
@@ -141,9 +141,9 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
-          List<int> intList1 = null;
-          if (intList1 == null)
-            intList1 = new List<int>();
+          List<int> joinRewardItemId = null;
+          if (joinRewardItemId == null)
+            joinRewardItemId = new List<int>();
           // Repeated ints may arrive unpacked, as one varint per field header, or packed, as a
           // single length-delimited block. Both forms must be accepted, because the writer's
           // choice decides the wire form.
@@ -151,14 +151,14 @@ public sealed partial class GameProtocolSerializer : TypeModel
           {
             // In the unpacked form, consecutive entries with the same field number are collected,
             // for example three headers for field 9 giving a list of three ints.
-            int fieldNumber2 = source.FieldNumber;
+            int itemIdField = source.FieldNumber;
             do
             {
               source.Hint(WireType.SignedVariant);
-              int num6 = source.ReadInt32();
-              intList1.Add(num6);
+              int itemId = source.ReadInt32();
+              joinRewardItemId.Add(itemId);
             }
-            while (source.TryReadFieldHeader(fieldNumber2));
+            while (source.TryReadFieldHeader(itemIdField));
           }
           else
           {
@@ -169,16 +169,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
             while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.SignedVariant, source))
             {
               source.Hint(WireType.SignedVariant);
-              int num6 = source.ReadInt32();
-              intList1.Add(num6);
+              int itemId = source.ReadInt32();
+              joinRewardItemId.Add(itemId);
             }
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
-          if (intList1 == null)
+          if (joinRewardItemId == null)
             continue;
           // As with notifyList, each occurrence assigns a new list, so a later occurrence replaces
           // joinRewardItemId rather than extending it.
-          value.joinRewardItemId = intList1;
+          value.joinRewardItemId = joinRewardItemId;
           continue;
         case 10:
           if (value == null)
@@ -187,19 +187,19 @@ public sealed partial class GameProtocolSerializer : TypeModel
             global::ProtoBuf.ProtoReader.NoteObject(pvpResult, source);
             value = pvpResult;
           }
-          List<int> intList4 = null;
-          if (intList4 == null)
-            intList4 = new List<int>();
+          List<int> joinRewardItemCount = null;
+          if (joinRewardItemCount == null)
+            joinRewardItemCount = new List<int>();
           if (source.WireType != WireType.String)
           {
-            int fieldNumber2 = source.FieldNumber;
+            int itemCountField = source.FieldNumber;
             do
             {
               source.Hint(WireType.SignedVariant);
-              int num6 = source.ReadInt32();
-              intList4.Add(num6);
+              int itemCount = source.ReadInt32();
+              joinRewardItemCount.Add(itemCount);
             }
-            while (source.TryReadFieldHeader(fieldNumber2));
+            while (source.TryReadFieldHeader(itemCountField));
           }
           else
           {
@@ -207,16 +207,16 @@ public sealed partial class GameProtocolSerializer : TypeModel
             while (global::ProtoBuf.ProtoReader.HasSubValue(WireType.SignedVariant, source))
             {
               source.Hint(WireType.SignedVariant);
-              int num6 = source.ReadInt32();
-              intList4.Add(num6);
+              int itemCount = source.ReadInt32();
+              joinRewardItemCount.Add(itemCount);
             }
             global::ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
-          if (intList4 == null)
+          if (joinRewardItemCount == null)
             continue;
           // joinRewardItemCount is decoded independently of joinRewardItemId. Nothing here checks
           // that the two lists have the same length.
-          value.joinRewardItemCount = intList4;
+          value.joinRewardItemCount = joinRewardItemCount;
           continue;
         default:
           if (value == null)
@@ -343,8 +343,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
           }
           source.Hint(WireType.SignedVariant);
           // A 64-bit read matches the WriteInt64 used for field 1.
-          long num1 = source.ReadInt64();
-          value.token = num1;
+          long token = source.ReadInt64();
+          value.token = token;
           continue;
         case 2:
           if (value == null)
@@ -364,8 +364,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
-          long num2 = source.ReadInt64();
-          value.toPetLiveState = num2;
+          long toPetLiveState = source.ReadInt64();
+          value.toPetLiveState = toPetLiveState;
           continue;
         case 4:
           if (value == null)
@@ -375,8 +375,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
-          int num3 = source.ReadInt32();
-          value.formPetLiveState = num3;
+          int formPetLiveState = source.ReadInt32();
+          value.formPetLiveState = formPetLiveState;
           continue;
         case 5:
           if (value == null)
@@ -386,8 +386,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
-          long num4 = source.ReadInt64();
-          value.party = num4;
+          long party = source.ReadInt64();
+          value.party = party;
           continue;
         case 6:
           if (value == null)
@@ -397,8 +397,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = plunderSeizer;
           }
           source.Hint(WireType.SignedVariant);
-          int num5 = source.ReadInt32();
-          value.dummyUseSec = num5;
+          int dummyUseSec = source.ReadInt32();
+          value.dummyUseSec = dummyUseSec;
           continue;
         default:
           if (value == null)
@@ -476,8 +476,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = seizerResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num1 = source.ReadInt32();
-          value.resultCode = num1;
+          int resultCode = source.ReadInt32();
+          value.resultCode = resultCode;
           continue;
         case 2:
           if (value == null)
@@ -514,8 +514,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = seizerResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num2 = source.ReadInt32();
-          value.resource = num2;
+          int resource = source.ReadInt32();
+          value.resource = resource;
           continue;
         default:
           if (value == null)
@@ -629,8 +629,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = finishPvp;
           }
           source.Hint(WireType.SignedVariant);
-          long num1 = source.ReadInt64();
-          value.token = num1;
+          long token = source.ReadInt64();
+          value.token = token;
           continue;
         default:
           if (value == null)
@@ -719,8 +719,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num1 = source.ReadInt32();
-          value.resultCode = num1;
+          int resultCode = source.ReadInt32();
+          value.resultCode = resultCode;
           continue;
         case 2:
           if (value == null)
@@ -755,8 +755,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num2 = source.ReadInt32();
-          value.maxWinningStreak = num2;
+          int maxWinningStreak = source.ReadInt32();
+          value.maxWinningStreak = maxWinningStreak;
           continue;
         case 4:
           if (value == null)
@@ -766,8 +766,8 @@ public sealed partial class GameProtocolSerializer : TypeModel
             value = finishPvpResult;
           }
           source.Hint(WireType.SignedVariant);
-          int num3 = source.ReadInt32();
-          value.winningStreak = num3;
+          int winningStreak = source.ReadInt32();
+          value.winningStreak = winningStreak;
           continue;
         case 5:
           if (value == null)
