@@ -29,15 +29,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			}
 		}
 		{
-			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> list2 = Obj.buddyList;
-			if (list2 != null)
+			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> buddyList = Obj.buddyList;
+			if (buddyList != null)
 			{
-				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current2 in list2)
+				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current2 in buddyList)
 				{
 					ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-					ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
 					Write(current2, writer);
-					ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+					ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
@@ -111,23 +111,23 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 					}
 					// Same replace-per-run rule as the buddy list: a second, non-adjacent run of
 					// field 2 overwrites notifyList instead of appending to it.
-					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list2 = null;
-					if (list2 == null)
+					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+					if (notifyList == null)
 					{
-						list2 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+						notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
 					}
-					int fieldNumber2 = reader.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						net.fenreto.dreamc.proto.NotifyInfo item2 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-						ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-						list2.Add(item2);
+						ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						notifyList.Add(item2);
 					}
-					while (reader.TryReadFieldHeader(fieldNumber2));
-					if (list2 != null)
+					while (reader.TryReadFieldHeader(fieldNumber));
+					if (notifyList != null)
 					{
-						Obj.notifyList = list2;
+						Obj.notifyList = notifyList;
 					}
 				}
 			}
@@ -277,15 +277,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 			}
 		}
 		{
-			System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSimpleInfo> list2 = Obj.list;
-			if (list2 != null)
+			System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSimpleInfo> guildList = Obj.list;
+			if (guildList != null)
 			{
-				foreach (net.fenreto.dreamc.proto.GuildSimpleInfo current2 in list2)
+				foreach (net.fenreto.dreamc.proto.GuildSimpleInfo current2 in guildList)
 				{
 					ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-					ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
 					Write(current2, writer);
-					ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+					ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
@@ -347,23 +347,23 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						ProtoBuf.ProtoReader.NoteObject(Obj, reader);
 					}
 					// The notify list is rebuilt per run in the same way, and the last run wins.
-					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list2 = null;
-					if (list2 == null)
+					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+					if (notifyList == null)
 					{
-						list2 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+						notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
 					}
-					int fieldNumber2 = reader.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						net.fenreto.dreamc.proto.NotifyInfo item2 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-						ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-						list2.Add(item2);
+						ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						notifyList.Add(item2);
 					}
-					while (reader.TryReadFieldHeader(fieldNumber2));
-					if (list2 != null)
+					while (reader.TryReadFieldHeader(fieldNumber));
+					if (notifyList != null)
 					{
-						Obj.notifyList = list2;
+						Obj.notifyList = notifyList;
 					}
 				}
 			}
@@ -483,26 +483,26 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 		{
 			// receiveBuddyList and requestBuddyList share an element type but use separate field
 			// numbers, 3 and 4. Swapping the numbers would silently exchange the two lists.
-			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> list2 = Obj.receiveBuddyList;
-			if (list2 != null)
+			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> receiveBuddyList = Obj.receiveBuddyList;
+			if (receiveBuddyList != null)
 			{
-				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current2 in list2)
+				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current2 in receiveBuddyList)
 				{
 					ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-					ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
 					Write(current2, writer);
-					ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+					ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
-			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> list3 = Obj.requestBuddyList;
-			if (list3 != null)
+			System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> requestBuddyList = Obj.requestBuddyList;
+			if (requestBuddyList != null)
 			{
-				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current3 in list3)
+				foreach (net.fenreto.dreamc.proto.SimpleBuddyInfo current3 in requestBuddyList)
 				{
 					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-					ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoWriter.StartSubItem(current3, writer);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current3, writer);
 					Write(current3, writer);
-					ProtoBuf.ProtoWriter.EndSubItem(token3, writer);
+					ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 			// AppendExtensionData sits inside the inner block here, but it still runs once after
@@ -569,23 +569,23 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 							ProtoBuf.ProtoReader.NoteObject(Obj, reader);
 						}
 						// Field 3 fills receiveBuddyList, and it is replaced per run.
-						System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> list2 = null;
-						if (list2 == null)
+						System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo> receiveBuddyList = null;
+						if (receiveBuddyList == null)
 						{
-							list2 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo>();
+							receiveBuddyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleBuddyInfo>();
 						}
-						int fieldNumber2 = reader.FieldNumber;
+						int fieldNumber = reader.FieldNumber;
 						do
 						{
-							ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
+							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							net.fenreto.dreamc.proto.SimpleBuddyInfo item2 = Read((net.fenreto.dreamc.proto.SimpleBuddyInfo)null, reader);
-							ProtoBuf.ProtoReader.EndSubItem(token2, reader);
-							list2.Add(item2);
+							ProtoBuf.ProtoReader.EndSubItem(token, reader);
+							receiveBuddyList.Add(item2);
 						}
-						while (reader.TryReadFieldHeader(fieldNumber2));
-						if (list2 != null)
+						while (reader.TryReadFieldHeader(fieldNumber));
+						if (receiveBuddyList != null)
 						{
-							Obj.receiveBuddyList = list2;
+							Obj.receiveBuddyList = receiveBuddyList;
 						}
 					}
 				}
@@ -597,23 +597,23 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 						ProtoBuf.ProtoReader.NoteObject(Obj, reader);
 					}
 					// notifyList for field 2 is rebuilt on each run.
-					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list3 = null;
-					if (list3 == null)
+					System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+					if (notifyList == null)
 					{
-						list3 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+						notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
 					}
-					int fieldNumber3 = reader.FieldNumber;
+					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(reader);
+						ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 						net.fenreto.dreamc.proto.NotifyInfo item3 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, reader);
-						ProtoBuf.ProtoReader.EndSubItem(token3, reader);
-						list3.Add(item3);
+						ProtoBuf.ProtoReader.EndSubItem(token, reader);
+						notifyList.Add(item3);
 					}
-					while (reader.TryReadFieldHeader(fieldNumber3));
-					if (list3 != null)
+					while (reader.TryReadFieldHeader(fieldNumber));
+					if (notifyList != null)
 					{
-						Obj.notifyList = list3;
+						Obj.notifyList = notifyList;
 					}
 				}
 			}
@@ -747,9 +747,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
 				foreach (net.fenreto.dreamc.proto.SimpleItem current2 in itemList)
 				{
 					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-					ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
+					ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(current2, writer);
 					Write(current2, writer);
-					ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+					ProtoBuf.ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
