@@ -20,30 +20,30 @@ using net.fenreto.dreamc.proto;
                         // first creates the object.
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
-                            obj = tmp2;
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         // resultCode is zigzag-encoded (SignedVariant) on the wire, so the reader
                         // must use the same hint. For example, -1 encodes as 1 and 1 encodes as 2.
                         // Reading it as a plain varint would return the wrong numbers.
                         source.Hint(ProtoBuf.WireType.SignedVariant);
-                        int num3 = source.ReadInt32();
-                        obj.resultCode = num3;
+                        int resultCode = source.ReadInt32();
+                        obj.resultCode = resultCode;
                         break;
                     case 2:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp5, source);
-                            obj = tmp5;
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
-                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list6 = null;
-                        if(list6 == null)
-                            list6 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                        if(notifyList == null)
+                            notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
 
-                        int num6 = source.FieldNumber;
+                        int notifyListField = source.FieldNumber;
                         // A do/while is used because the header for the first element has already
                         // been read by the outer loop. TryReadFieldHeader consumes the next header
                         // only when it has the same field number. Otherwise it leaves the header
@@ -57,49 +57,49 @@ using net.fenreto.dreamc.proto;
                             token = ProtoBuf.ProtoReader.StartSubItem(source);
                             // Passing null makes the nested reader create a new element instance
                             // instead of filling an existing one.
-                            net.fenreto.dreamc.proto.NotifyInfo tmp7 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                            net.fenreto.dreamc.proto.NotifyInfo notifyInfo = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
                             ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            list6.Add(tmp7);
+                            notifyList.Add(notifyInfo);
                         }
-                        while(source.TryReadFieldHeader(num6));
-                        if(list6 != null)
-                            obj.notifyList = list6;
+                        while(source.TryReadFieldHeader(notifyListField));
+                        if(notifyList != null)
+                            obj.notifyList = notifyList;
                         break;
                     case 3:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp8, source);
-                            obj = tmp8;
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         source.Hint(ProtoBuf.WireType.SignedVariant);
-                        int num11 = source.ReadInt32();
-                        obj.rewardCount = num11;
+                        int rewardCount = source.ReadInt32();
+                        obj.rewardCount = rewardCount;
                         break;
                     case 4:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp13 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp13, source);
-                            obj = tmp13;
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
-                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem> list14 = null;
-                        if(list14 == null)
-                            list14 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem>();
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem> itemList = null;
+                        if(itemList == null)
+                            itemList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SimpleItem>();
 
-                        int num14 = source.FieldNumber;
+                        int itemListField = source.FieldNumber;
                         do
                         {
 
                             token = ProtoBuf.ProtoReader.StartSubItem(source);
-                            net.fenreto.dreamc.proto.SimpleItem tmp15 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SimpleItem)null, source);
+                            net.fenreto.dreamc.proto.SimpleItem item = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SimpleItem)null, source);
                             ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            list14.Add(tmp15);
+                            itemList.Add(item);
                         }
-                        while(source.TryReadFieldHeader(num14));
-                        if(list14 != null)
-                            obj.itemList = list14;
+                        while(source.TryReadFieldHeader(itemListField));
+                        if(itemList != null)
+                            obj.itemList = itemList;
                         break;
                     // Unknown field numbers are stored as extension data on the object rather than
                     // dropped. The matching Write calls AppendExtensionData, so such fields
@@ -107,9 +107,9 @@ using net.fenreto.dreamc.proto;
                     default:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp16 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp16, source);
-                            obj = tmp16;
+                            net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         source.AppendExtensionData(obj);
@@ -121,9 +121,9 @@ using net.fenreto.dreamc.proto;
             // instance with default values rather than null.
             if(obj == null)
             {
-                net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult tmp24 = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
-                ProtoBuf.ProtoReader.NoteObject(tmp24, source);
-                obj = tmp24;
+                net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult created = new net.fenreto.dreamc.proto.Proto_GetRewardOfDaysResult();
+                ProtoBuf.ProtoReader.NoteObject(created, source);
+                obj = created;
             }
 
             return obj;
@@ -209,9 +209,9 @@ using net.fenreto.dreamc.proto;
                     default:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
-                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
-                            obj = tmp2;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         source.AppendExtensionData(obj);
@@ -223,9 +223,9 @@ using net.fenreto.dreamc.proto;
             // instance.
             if(obj == null)
             {
-                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
-                ProtoBuf.ProtoReader.NoteObject(tmp3, source);
-                obj = tmp3;
+                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRanking();
+                ProtoBuf.ProtoReader.NoteObject(created, source);
+                obj = created;
             }
 
             return obj;
@@ -239,35 +239,35 @@ using net.fenreto.dreamc.proto;
             // resultCode is an int field and is always written, even when it is 0. Its enum
             // counterpart below uses a different encoding, so the two are not interchangeable on
             // the wire.
-            int num2 = obj.resultCode;
+            int resultCode = obj.resultCode;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
 
-            ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list3 = obj.notifyList;
+            ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = obj.notifyList;
             // A null list writes nothing for field 2, and so does an empty list. The reader cannot
             // tell the two apart, and in both cases it leaves notifyList as the constructor set
             // it.
-            if(list3 != null)
-                foreach(net.fenreto.dreamc.proto.NotifyInfo tmp6 in list3)
+            if(notifyList != null)
+                foreach(net.fenreto.dreamc.proto.NotifyInfo notifyInfo in notifyList)
                 {
                     // Elements of a repeated message field are written one by one, each with its
                     // own field header and a length-delimited (String wire type) body. They are
                     // not packed.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoWriter.StartSubItem(tmp6, dest);
-                    GameProtocolSerializer.Write(tmp6, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token7, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, dest);
+                    GameProtocolSerializer.Write(notifyInfo, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             // Fields are written in ascending field-number order: 1 first, then each repeated
             // field 2 and 3, then extension data last.
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> list8 = obj.rankerList;
-            if(list8 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo tmp10 in list8)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> rankerList = obj.rankerList;
+            if(rankerList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo rankerInfo in rankerList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token11 = ProtoBuf.ProtoWriter.StartSubItem(tmp10, dest);
-                    GameProtocolSerializer.Write(tmp10, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token11, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(rankerInfo, dest);
+                    GameProtocolSerializer.Write(rankerInfo, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             // Extension data kept from an earlier read is appended after the known fields, so
             // unknown fields survive a read–write round trip.
@@ -285,75 +285,75 @@ using net.fenreto.dreamc.proto;
                     case 1:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
-                            obj = tmp2;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         // This field must be read as SignedVariant to match how Write encodes
                         // resultCode.
                         source.Hint(ProtoBuf.WireType.SignedVariant);
-                        int num3 = source.ReadInt32();
-                        obj.resultCode = num3;
+                        int resultCode = source.ReadInt32();
+                        obj.resultCode = resultCode;
                         break;
                     case 2:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp5 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp5, source);
-                            obj = tmp5;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
-                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list6 = null;
-                        if(list6 == null)
-                            list6 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                        if(notifyList == null)
+                            notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
 
                         // The field number is captured so that TryReadFieldHeader keeps reading
                         // only consecutive elements of this same repeated field.
-                        int num6 = source.FieldNumber;
+                        int notifyListField = source.FieldNumber;
                         do
                         {
 
                             token = ProtoBuf.ProtoReader.StartSubItem(source);
-                            net.fenreto.dreamc.proto.NotifyInfo tmp7 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                            net.fenreto.dreamc.proto.NotifyInfo notifyInfo = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
                             ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            list6.Add(tmp7);
+                            notifyList.Add(notifyInfo);
                         }
-                        while(source.TryReadFieldHeader(num6));
-                        if(list6 != null)
-                            obj.notifyList = list6;
+                        while(source.TryReadFieldHeader(notifyListField));
+                        if(notifyList != null)
+                            obj.notifyList = notifyList;
                         break;
                     case 3:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp8 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp8, source);
-                            obj = tmp8;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
-                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> list9 = null;
-                        if(list9 == null)
-                            list9 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo>();
+                        System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo> rankerList = null;
+                        if(rankerList == null)
+                            rankerList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo>();
 
                         // As with field 2, each contiguous run of field 3 replaces rankerList with
                         // a new list rather than appending to it.
-                        int num9 = source.FieldNumber;
+                        int rankerListField = source.FieldNumber;
                         do
                         {
 
                             token = ProtoBuf.ProtoReader.StartSubItem(source);
-                            net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo tmp10 = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo)null, source);
+                            net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo rankerInfo = GameProtocolSerializer.Read((net.fenreto.dreamc.proto.SeizerMarkGuildRankerInfo)null, source);
                             ProtoBuf.ProtoReader.EndSubItem(token, source);
-                            list9.Add(tmp10);
+                            rankerList.Add(rankerInfo);
                         }
-                        while(source.TryReadFieldHeader(num9));
-                        if(list9 != null)
-                            obj.rankerList = list9;
+                        while(source.TryReadFieldHeader(rankerListField));
+                        if(rankerList != null)
+                            obj.rankerList = rankerList;
                         break;
                     default:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp11 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
-                            ProtoBuf.ProtoReader.NoteObject(tmp11, source);
-                            obj = tmp11;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         source.AppendExtensionData(obj);
@@ -364,9 +364,9 @@ using net.fenreto.dreamc.proto;
             // A message with no fields at all still returns a new instance here.
             if(obj == null)
             {
-                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult tmp19 = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
-                ProtoBuf.ProtoReader.NoteObject(tmp19, source);
-                obj = tmp19;
+                net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult created = new net.fenreto.dreamc.proto.Proto_GetSeizerGuildTotalRankingResult();
+                ProtoBuf.ProtoReader.NoteObject(created, source);
+                obj = created;
             }
 
             return obj;
@@ -441,9 +441,9 @@ using net.fenreto.dreamc.proto;
                     default:
                         if(obj == null)
                         {
-                            net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp2 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
-                            ProtoBuf.ProtoReader.NoteObject(tmp2, source);
-                            obj = tmp2;
+                            net.fenreto.dreamc.proto.Proto_GetSeizerInfo created = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
+                            ProtoBuf.ProtoReader.NoteObject(created, source);
+                            obj = created;
                         }
 
                         source.AppendExtensionData(obj);
@@ -453,9 +453,9 @@ using net.fenreto.dreamc.proto;
 
             if(obj == null)
             {
-                net.fenreto.dreamc.proto.Proto_GetSeizerInfo tmp3 = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
-                ProtoBuf.ProtoReader.NoteObject(tmp3, source);
-                obj = tmp3;
+                net.fenreto.dreamc.proto.Proto_GetSeizerInfo created = new net.fenreto.dreamc.proto.Proto_GetSeizerInfo();
+                ProtoBuf.ProtoReader.NoteObject(created, source);
+                obj = created;
             }
 
             return obj;
@@ -468,96 +468,96 @@ using net.fenreto.dreamc.proto;
 
             // resultCode goes first as field 1 and is zigzag-encoded, matching the reader's
             // SignedVariant hint.
-            int num2 = obj.resultCode;
+            int resultCode = obj.resultCode;
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.SignedVariant, dest);
 
-            ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
+            ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
             // Nine repeated message fields follow, numbered 2 to 10 in declaration order. Each
             // null list is skipped entirely, and each element is written as its own
             // length-delimited entry.
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> list3 = obj.notifyList;
-            if(list3 != null)
-                foreach(net.fenreto.dreamc.proto.NotifyInfo tmp6 in list3)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = obj.notifyList;
+            if(notifyList != null)
+                foreach(net.fenreto.dreamc.proto.NotifyInfo notifyInfo in notifyList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token7 = ProtoBuf.ProtoWriter.StartSubItem(tmp6, dest);
-                    GameProtocolSerializer.Write(tmp6, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token7, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, dest);
+                    GameProtocolSerializer.Write(notifyInfo, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTower> list8 = obj.towerInfoList;
-            if(list8 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerTower tmp10 in list8)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTower> towerInfoList = obj.towerInfoList;
+            if(towerInfoList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerTower towerInfo in towerInfoList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token11 = ProtoBuf.ProtoWriter.StartSubItem(tmp10, dest);
-                    GameProtocolSerializer.Write(tmp10, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token11, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(towerInfo, dest);
+                    GameProtocolSerializer.Write(towerInfo, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerRankTower> list12 = obj.rankTowerInfoList;
-            if(list12 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerRankTower tmp14 in list12)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerRankTower> rankTowerInfoList = obj.rankTowerInfoList;
+            if(rankTowerInfoList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerRankTower rankTowerInfo in rankTowerInfoList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token15 = ProtoBuf.ProtoWriter.StartSubItem(tmp14, dest);
-                    GameProtocolSerializer.Write(tmp14, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token15, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(rankTowerInfo, dest);
+                    GameProtocolSerializer.Write(rankTowerInfo, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerPartyPet> list16 = obj.seizerPartyPetList;
-            if(list16 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerPartyPet tmp18 in list16)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerPartyPet> seizerPartyPetList = obj.seizerPartyPetList;
+            if(seizerPartyPetList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerPartyPet partyPet in seizerPartyPetList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token19 = ProtoBuf.ProtoWriter.StartSubItem(tmp18, dest);
-                    GameProtocolSerializer.Write(tmp18, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token19, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(partyPet, dest);
+                    GameProtocolSerializer.Write(partyPet, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTowerPet> list20 = obj.seizerTowerPetList;
-            if(list20 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerTowerPet tmp22 in list20)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerTowerPet> seizerTowerPetList = obj.seizerTowerPetList;
+            if(seizerTowerPetList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerTowerPet towerPet in seizerTowerPetList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token23 = ProtoBuf.ProtoWriter.StartSubItem(tmp22, dest);
-                    GameProtocolSerializer.Write(tmp22, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token23, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(towerPet, dest);
+                    GameProtocolSerializer.Write(towerPet, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerBattleLog> list24 = obj.battleLogList;
-            if(list24 != null)
-                foreach(net.fenreto.dreamc.proto.SeizerBattleLog tmp26 in list24)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.SeizerBattleLog> battleLogList = obj.battleLogList;
+            if(battleLogList != null)
+                foreach(net.fenreto.dreamc.proto.SeizerBattleLog battleLog in battleLogList)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token27 = ProtoBuf.ProtoWriter.StartSubItem(tmp26, dest);
-                    GameProtocolSerializer.Write(tmp26, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token27, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(battleLog, dest);
+                    GameProtocolSerializer.Write(battleLog, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonate> list28 = obj.towerDonate;
-            if(list28 != null)
-                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonate tmp30 in list28)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonate> towerDonate = obj.towerDonate;
+            if(towerDonate != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonate donate in towerDonate)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token31 = ProtoBuf.ProtoWriter.StartSubItem(tmp30, dest);
-                    GameProtocolSerializer.Write(tmp30, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token31, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(donate, dest);
+                    GameProtocolSerializer.Write(donate, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             // Fields 9 and 10 share the element type GuildSeizerTowerDonateMember. Only the field
             // number separates myTowerDonateMember from otherTowerDonateMember, so swapping the
             // numbers would swap the lists on the receiving side.
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> list32 = obj.myTowerDonateMember;
-            if(list32 != null)
-                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember tmp34 in list32)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> myTowerDonateMember = obj.myTowerDonateMember;
+            if(myTowerDonateMember != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember donateMember in myTowerDonateMember)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token35 = ProtoBuf.ProtoWriter.StartSubItem(tmp34, dest);
-                    GameProtocolSerializer.Write(tmp34, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token35, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(donateMember, dest);
+                    GameProtocolSerializer.Write(donateMember, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
-            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> list36 = obj.otherTowerDonateMember;
-            if(list36 != null)
-                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember tmp38 in list36)
+            System.Collections.Generic.List<net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember> otherTowerDonateMember = obj.otherTowerDonateMember;
+            if(otherTowerDonateMember != null)
+                foreach(net.fenreto.dreamc.proto.GuildSeizerTowerDonateMember donateMember in otherTowerDonateMember)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, dest);
-                    ProtoBuf.SubItemToken token39 = ProtoBuf.ProtoWriter.StartSubItem(tmp38, dest);
-                    GameProtocolSerializer.Write(tmp38, dest);
-                    ProtoBuf.ProtoWriter.EndSubItem(token39, dest);
+                    ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(donateMember, dest);
+                    GameProtocolSerializer.Write(donateMember, dest);
+                    ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             // Extension data is written after field 10, which keeps fields the serializer does not
             // know about.
