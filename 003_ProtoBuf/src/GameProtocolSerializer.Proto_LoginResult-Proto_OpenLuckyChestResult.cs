@@ -73,9 +73,9 @@
                  // packed block; this is what the do/while in Read relies on to gather consecutive
                  // entries.
                  ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                var tmp101 = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
+                var token = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
                 Write(schemaNotifyList_item, dest);
-                 ProtoWriter.EndSubItem(tmp101, dest);
+                 ProtoWriter.EndSubItem(token, dest);
             }}
            long schemaUserUID = value.userUID;
             if(schemaUserUID != default(long)) {
@@ -116,65 +116,65 @@
                 switch (field)
                 {
                     case 1: {
-                   int tmp103;
+                   int resultCode;
                     // NoteObject registers the new instance with the reader before its fields are
                     // filled, which the library needs for reference tracking.
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp104 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp104, source); value = tmp104; }
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                     // Hint tells the reader the field is zigzag encoded, matching SignedVariant on
                     // the write side; without it a negative value written by Write would decode
                     // wrongly.
                     source.Hint(WireType.SignedVariant);
-                    tmp103 = source.ReadInt32();
-                    value.resultCode = tmp103;break; }
+                    resultCode = source.ReadInt32();
+                    value.resultCode = resultCode;break; }
                     case 2: {
-                     if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp107 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp107, source); value = tmp107; }
+                     if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                         // A fresh list is built on each entry to this case, so if field 2 entries
                         // are split by other fields, only the last run survives in notifyList.
-                        List<net.fenreto.dreamc.proto.NotifyInfo> reuse160 = default(List<net.fenreto.dreamc.proto.NotifyInfo>);
-                        if (reuse160 == null) reuse160 = new List<net.fenreto.dreamc.proto.NotifyInfo>();
-                        int fieldNumber162 = source.FieldNumber;
+                        List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = default(List<net.fenreto.dreamc.proto.NotifyInfo>);
+                        if (notifyList == null) notifyList = new List<net.fenreto.dreamc.proto.NotifyInfo>();
+                        int fieldNumber = source.FieldNumber;
                         // Consumes every immediately repeated field 2 header in one pass;
                         // TryReadFieldHeader leaves the stream untouched when the next field
                         // number differs, so the outer loop sees it next.
                         do {
-                        var tmp165 = ProtoReader.StartSubItem(source);
-                        var tmp163 = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
-                        ProtoReader.EndSubItem(tmp165, source);
-                        reuse160.Add(tmp163);
-                        } while (source.TryReadFieldHeader(fieldNumber162));
-                        if (reuse160!=null) value.notifyList = reuse160;break; }
+                        var token = ProtoReader.StartSubItem(source);
+                        var notifyInfo = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
+                        ProtoReader.EndSubItem(token, source);
+                        notifyList.Add(notifyInfo);
+                        } while (source.TryReadFieldHeader(fieldNumber));
+                        if (notifyList!=null) value.notifyList = notifyList;break; }
                     case 3: {
-                   long tmp167;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp168 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp168, source); value = tmp168; }
+                   long userUID;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp167 = source.ReadInt64();
-                    value.userUID = tmp167;break; }
+                    userUID = source.ReadInt64();
+                    value.userUID = userUID;break; }
                     case 4: {
-                     if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp169 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp169, source); value = tmp169; }
-                    var tmp170 = source.ReadString();
+                     if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
+                    var nickName = source.ReadString();
                     // A null string from the reader leaves the existing nickname in place rather
                     // than overwriting it.
-                    if (tmp170!=null) value.nickName = tmp170;break; }
+                    if (nickName!=null) value.nickName = nickName;break; }
                     case 5: {
-                   int tmp172;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp173 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp173, source); value = tmp173; }
+                   int authority;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp172 = source.ReadInt32();
-                    value.authority = tmp172;break; }
+                    authority = source.ReadInt32();
+                    value.authority = authority;break; }
                     case 6: {
-                   long tmp175;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp176 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp176, source); value = tmp176; }
+                   long remainWithDraw;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp175 = source.ReadInt64();
-                    value.remainWithDraw = tmp175;break; }
+                    remainWithDraw = source.ReadInt64();
+                    value.remainWithDraw = remainWithDraw;break; }
                     // Unrecognised field numbers are stored as extension data rather than skipped,
                     // so Write can send them back out unchanged.
                     default: {
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp177 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp177, source); value = tmp177; }
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.AppendExtensionData(value);break; }
                 }
             }
-            if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var tmp178 = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(tmp178, source); value = tmp178; }
+            if(value == default(net.fenreto.dreamc.proto.Proto_LoginResult)) { var created = new net.fenreto.dreamc.proto.Proto_LoginResult(); ProtoReader.NoteObject(created, source); value = created; }
             return value;
         }
         /// <summary>
@@ -239,23 +239,23 @@
                 switch (field)
                 {
                     case 1: {
-                   int tmp180;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var tmp181 = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(tmp181, source); value = tmp181; }
+                   int itemIndex;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var created = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp180 = source.ReadInt32();
-                    value.itemIndex = tmp180;break; }
+                    itemIndex = source.ReadInt32();
+                    value.itemIndex = itemIndex;break; }
                     case 2: {
-                   int tmp183;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var tmp184 = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(tmp184, source); value = tmp184; }
+                   int count;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var created = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp183 = source.ReadInt32();
-                    value.count = tmp183;break; }
+                    count = source.ReadInt32();
+                    value.count = count;break; }
                     default: {
-                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var tmp185 = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(tmp185, source); value = tmp185; }
+                    if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var created = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(created, source); value = created; }
                     source.AppendExtensionData(value);break; }
                 }
             }
-            if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var tmp186 = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(tmp186, source); value = tmp186; }
+            if(value == default(net.fenreto.dreamc.proto.Proto_Lottery)) { var created = new net.fenreto.dreamc.proto.Proto_Lottery(); ProtoReader.NoteObject(created, source); value = created; }
             return value;
         }
         /// <summary>
@@ -272,9 +272,9 @@
             foreach (var schemaNotifyList_item in schemaNotifyList)
             {
                  ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                var tmp204 = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
+                var token = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
                 Write(schemaNotifyList_item, dest);
-                 ProtoWriter.EndSubItem(tmp204, dest);
+                 ProtoWriter.EndSubItem(token, dest);
             }}
            int schemaItemIndex = value.itemIndex;
             if(schemaItemIndex != default(int)) {
@@ -299,41 +299,41 @@
                 switch (field)
                 {
                     case 1: {
-                   int tmp187;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp188 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp188, source); value = tmp188; }
+                   int resultCode;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp187 = source.ReadInt32();
-                    value.resultCode = tmp187;break; }
+                    resultCode = source.ReadInt32();
+                    value.resultCode = resultCode;break; }
                     case 2: {
-                     if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp190 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp190, source); value = tmp190; }
-                        List<net.fenreto.dreamc.proto.NotifyInfo> reuse217 = default(List<net.fenreto.dreamc.proto.NotifyInfo>);
-                        if (reuse217 == null) reuse217 = new List<net.fenreto.dreamc.proto.NotifyInfo>();
-                        int fieldNumber219 = source.FieldNumber;
+                     if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
+                        List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = default(List<net.fenreto.dreamc.proto.NotifyInfo>);
+                        if (notifyList == null) notifyList = new List<net.fenreto.dreamc.proto.NotifyInfo>();
+                        int fieldNumber = source.FieldNumber;
                         do {
-                        var tmp222 = ProtoReader.StartSubItem(source);
-                        var tmp220 = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
-                        ProtoReader.EndSubItem(tmp222, source);
-                        reuse217.Add(tmp220);
-                        } while (source.TryReadFieldHeader(fieldNumber219));
-                        if (reuse217!=null) value.notifyList = reuse217;break; }
+                        var token = ProtoReader.StartSubItem(source);
+                        var notifyInfo = Read(default(net.fenreto.dreamc.proto.NotifyInfo), source);
+                        ProtoReader.EndSubItem(token, source);
+                        notifyList.Add(notifyInfo);
+                        } while (source.TryReadFieldHeader(fieldNumber));
+                        if (notifyList!=null) value.notifyList = notifyList;break; }
                     case 3: {
-                   int tmp224;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp225 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp225, source); value = tmp225; }
+                   int itemIndex;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp224 = source.ReadInt32();
-                    value.itemIndex = tmp224;break; }
+                    itemIndex = source.ReadInt32();
+                    value.itemIndex = itemIndex;break; }
                     case 4: {
-                   int tmp227;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp228 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp228, source); value = tmp228; }
+                   int itemCount;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp227 = source.ReadInt32();
-                    value.itemCount = tmp227;break; }
+                    itemCount = source.ReadInt32();
+                    value.itemCount = itemCount;break; }
                     default: {
-                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp229 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp229, source); value = tmp229; }
+                    if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
                     source.AppendExtensionData(value);break; }
                 }
             }
-            if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var tmp230 = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(tmp230, source); value = tmp230; }
+            if(value == default(net.fenreto.dreamc.proto.Proto_LotteryResult)) { var created = new net.fenreto.dreamc.proto.Proto_LotteryResult(); ProtoReader.NoteObject(created, source); value = created; }
             return value;
         }
         /// <summary>
@@ -398,21 +398,21 @@
                 switch (field)
                 {
                     case 1: {
-                     if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var tmp238 = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(tmp238, source); value = tmp238; }
-                   bool tmp237 = source.ReadBoolean();
-                    value.isGem = tmp237;break; }
+                     if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var created = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(created, source); value = created; }
+                   bool isGem = source.ReadBoolean();
+                    value.isGem = isGem;break; }
                     case 2: {
-                   int tmp240;
-                    if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var tmp241 = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(tmp241, source); value = tmp241; }
+                   int index;
+                    if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var created = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(created, source); value = created; }
                     source.Hint(WireType.SignedVariant);
-                    tmp240 = source.ReadInt32();
-                    value.index = tmp240;break; }
+                    index = source.ReadInt32();
+                    value.index = index;break; }
                     default: {
-                    if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var tmp242 = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(tmp242, source); value = tmp242; }
+                    if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var created = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(created, source); value = created; }
                     source.AppendExtensionData(value);break; }
                 }
             }
-            if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var tmp243 = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(tmp243, source); value = tmp243; }
+            if(value == default(net.fenreto.dreamc.proto.Proto_OpenLuckyChest)) { var created = new net.fenreto.dreamc.proto.Proto_OpenLuckyChest(); ProtoReader.NoteObject(created, source); value = created; }
             return value;
         }
         /// <summary>
@@ -429,9 +429,9 @@
             foreach (var schemaNotifyList_item in schemaNotifyList)
             {
                  ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                var tmp246 = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
+                var token = ProtoWriter.StartSubItem(schemaNotifyList_item, dest);
                 Write(schemaNotifyList_item, dest);
-                 ProtoWriter.EndSubItem(tmp246, dest);
+                 ProtoWriter.EndSubItem(token, dest);
             }}
            int schemaItemIndex = value.itemIndex;
             if(schemaItemIndex != default(int)) {
