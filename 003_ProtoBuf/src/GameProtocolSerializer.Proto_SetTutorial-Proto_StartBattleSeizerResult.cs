@@ -131,16 +131,16 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
         if (obj.completeStep != null) {
             // Each step is written with its own field-1 header, in unpacked form, zigzag-encoded.
             // For example, the step 3 takes one byte and the step -1 also takes one.
-            foreach (int val3 in obj.completeStep) {
+            foreach (int step in obj.completeStep) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
-                global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
+                global::ProtoBuf.ProtoWriter.WriteInt32(step, dest);
             }
         }
         // isCancel is always written, even when false. The result message skips false values, but
         // this request does not.
-        bool val4 = obj.isCancel;
+        bool isCancel = obj.isCancel;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
-        global::ProtoBuf.ProtoWriter.WriteBoolean(val4, dest);
+        global::ProtoBuf.ProtoWriter.WriteBoolean(isCancel, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -156,9 +156,9 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                     obj = tmp;
                 }
-                System.Collections.Generic.List<int> tmp7 = null;
-                if (tmp7 == null) {
-                    tmp7 = new System.Collections.Generic.List<int>();
+                System.Collections.Generic.List<int> completeStep = null;
+                if (completeStep == null) {
+                    completeStep = new System.Collections.Generic.List<int>();
                 }
                 // Field 1 is accepted in both packed form (one length-delimited block) and
                 // unpacked form (one header per value). The writer emits unpacked form, but a
@@ -169,7 +169,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     // SignedVariant that the writer uses for each element.
                     while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.SignedVariant, source)) {
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        tmp7.Add(source.ReadInt32());
+                        completeStep.Add(source.ReadInt32());
                         continue;
                     }
                     global::ProtoBuf.ProtoReader.EndSubItem(subToken, source);
@@ -177,18 +177,18 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     // In the unpacked case, consecutive entries of field 1 are gathered here in
                     // one pass. TryReadFieldHeader consumes the next header only when it matches
                     // this field number, so any other field is left for the outer loop.
-                    int tmp10 = source.FieldNumber;
+                    int completeStepField = source.FieldNumber;
                     do {
                         source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                        tmp7.Add(source.ReadInt32());
+                        completeStep.Add(source.ReadInt32());
                         continue;
-                    } while (source.TryReadFieldHeader(tmp10));
+                    } while (source.TryReadFieldHeader(completeStepField));
                 }
-                if (tmp7 != null) {
+                if (completeStep != null) {
                     // The list from this occurrence replaces completeStep rather than extending
                     // it. If field 1 shows up again after some other field, only its last run
                     // survives.
-                    obj.completeStep = tmp7;
+                    obj.completeStep = completeStep;
                 }
             }
                 continue;
@@ -198,8 +198,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                     obj = tmp;
                 }
-                bool tmp13 = source.ReadBoolean();
-                obj.isCancel = tmp13;
+                bool isCancel = source.ReadBoolean();
+                obj.isCancel = isCancel;
             }
                 continue;
             default: {
@@ -232,33 +232,33 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_SetTutorialResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult), obj.GetType());
-        int val10 = obj.resultCode;
+        int resultCode = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val10, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
         // Each NotifyInfo is written as a length-prefixed sub-item under field 2. StartSubItem and
         // EndSubItem must stay paired around the nested Write so that the length is patched in.
         if (obj.notifyList != null) {
-            foreach (net.fenreto.dreamc.proto.NotifyInfo val11 in obj.notifyList) {
+            foreach (net.fenreto.dreamc.proto.NotifyInfo notifyInfo in obj.notifyList) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-                var tmp13 = global::ProtoBuf.ProtoWriter.StartSubItem(val11, dest);
-                Write(val11, dest);
-                global::ProtoBuf.ProtoWriter.EndSubItem(tmp13, dest);
+                var token = global::ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, dest);
+                Write(notifyInfo, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
         }
-        long val12 = obj.tutorialBit;
+        long tutorialBit = obj.tutorialBit;
         // A tutorialBit of 0 is skipped. The reader then leaves the default in place, so 0 and an
         // absent field decode the same way.
-        if (val12 != default(long)) {
+        if (tutorialBit != default(long)) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(val12, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt64(tutorialBit, dest);
         }
-        bool val13 = obj.isCancel;
+        bool isCancel = obj.isCancel;
         // A false value is skipped for the same reason: the default false is what the reader
         // already holds.
-        if (val13)
+        if (isCancel)
  {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(val13, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(isCancel, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -273,8 +273,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                int tmp16 = source.ReadInt32();
-                obj.resultCode = tmp16;
+                int resultCode = source.ReadInt32();
+                obj.resultCode = resultCode;
             }
                 continue;
             case 2: {
@@ -283,23 +283,23 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                     obj = tmp;
                 }
-                System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> tmp18 = null;
-                if (tmp18 == null) {
-                    tmp18 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                if (notifyList == null) {
+                    notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
                 }
                 // Consecutive field-2 entries are read as separate sub-items. Read receives null
                 // each time, so every entry is a new NotifyInfo. A later run of field 2 replaces
                 // the list instead of appending to it.
-                int tmp21 = source.FieldNumber;
+                int notifyListField = source.FieldNumber;
                 do {
-                    var tmp22 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    net.fenreto.dreamc.proto.NotifyInfo tmp23 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
-                    global::ProtoBuf.ProtoReader.EndSubItem(tmp22, source);
-                    tmp18.Add(tmp23);
+                    var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    net.fenreto.dreamc.proto.NotifyInfo notifyInfo = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    notifyList.Add(notifyInfo);
                     continue;
-                } while (source.TryReadFieldHeader(tmp21));
-                if (tmp18 != null) {
-                    obj.notifyList = tmp18;
+                } while (source.TryReadFieldHeader(notifyListField));
+                if (notifyList != null) {
+                    obj.notifyList = notifyList;
                 }
             }
                 continue;
@@ -310,8 +310,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                long tmp24 = source.ReadInt64();
-                obj.tutorialBit = tmp24;
+                long tutorialBit = source.ReadInt64();
+                obj.tutorialBit = tutorialBit;
             }
                 continue;
             case 4: {
@@ -320,8 +320,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                     obj = tmp;
                 }
-                bool tmp27 = source.ReadBoolean();
-                obj.isCancel = tmp27;
+                bool isCancel = source.ReadBoolean();
+                obj.isCancel = isCancel;
             }
                 continue;
             default: {
@@ -401,18 +401,18 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizer obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizer), obj.GetType());
-        long val19 = obj.characterUid;
+        long characterUid = obj.characterUid;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt64(val19, dest);
-        int val20 = obj.towerId;
+        global::ProtoBuf.ProtoWriter.WriteInt64(characterUid, dest);
+        int towerId = obj.towerId;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val20, dest);
-        long val21 = obj.party;
+        global::ProtoBuf.ProtoWriter.WriteInt32(towerId, dest);
+        long party = obj.party;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt64(val21, dest);
-        int val22 = obj.dummyUseSec;
+        global::ProtoBuf.ProtoWriter.WriteInt64(party, dest);
+        int dummyUseSec = obj.dummyUseSec;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val22, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(dummyUseSec, dest);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -426,8 +426,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                long tmp33 = source.ReadInt64();
-                obj.characterUid = tmp33;
+                long characterUid = source.ReadInt64();
+                obj.characterUid = characterUid;
             }
                 continue;
             case 2: {
@@ -437,8 +437,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                int tmp36 = source.ReadInt32();
-                obj.towerId = tmp36;
+                int towerId = source.ReadInt32();
+                obj.towerId = towerId;
             }
                 continue;
             case 3: {
@@ -448,8 +448,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                long tmp39 = source.ReadInt64();
-                obj.party = tmp39;
+                long party = source.ReadInt64();
+                obj.party = party;
             }
                 continue;
             case 4: {
@@ -459,8 +459,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                int tmp42 = source.ReadInt32();
-                obj.dummyUseSec = tmp42;
+                int dummyUseSec = source.ReadInt32();
+                obj.dummyUseSec = dummyUseSec;
             }
                 continue;
             default: {
@@ -488,30 +488,30 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static void Write(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult obj, global::ProtoBuf.ProtoWriter dest) {
         if (obj.GetType() != typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(net.fenreto.dreamc.proto.Proto_StartBattleSeizerResult), obj.GetType());
-        int val43 = obj.resultCode;
+        int resultCode = obj.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, dest);
-        global::ProtoBuf.ProtoWriter.WriteInt32(val43, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, dest);
         if (obj.notifyList != null) {
-            foreach (net.fenreto.dreamc.proto.NotifyInfo val44 in obj.notifyList) {
+            foreach (net.fenreto.dreamc.proto.NotifyInfo notifyInfo in obj.notifyList) {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-                var tmp47 = global::ProtoBuf.ProtoWriter.StartSubItem(val44, dest);
-                Write(val44, dest);
-                global::ProtoBuf.ProtoWriter.EndSubItem(tmp47, dest);
+                var notifyInfoToken = global::ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, dest);
+                Write(notifyInfo, dest);
+                global::ProtoBuf.ProtoWriter.EndSubItem(notifyInfoToken, dest);
             }
         }
-        long val45 = obj.token;
+        long token = obj.token;
         // A token of 0 is omitted, so the receiver cannot tell "0" apart from "not sent".
-        if (val45 != default(long)) {
+        if (token != default(long)) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt64(val45, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt64(token, dest);
         }
-        net.fenreto.dreamc.proto.Pet val46 = obj.partyPet;
+        net.fenreto.dreamc.proto.Pet partyPet = obj.partyPet;
         // A null pet writes no field 4 at all, and the reader then leaves partyPet untouched.
-        if (val46 != null) {
+        if (partyPet != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, dest);
-            var tmp49 = global::ProtoBuf.ProtoWriter.StartSubItem(val46, dest);
-            Write(val46, dest);
-            global::ProtoBuf.ProtoWriter.EndSubItem(tmp49, dest);
+            var partyPetToken = global::ProtoBuf.ProtoWriter.StartSubItem(partyPet, dest);
+            Write(partyPet, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(partyPetToken, dest);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
@@ -526,8 +526,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                int tmp52 = source.ReadInt32();
-                obj.resultCode = tmp52;
+                int resultCode = source.ReadInt32();
+                obj.resultCode = resultCode;
             }
                 continue;
             case 2: {
@@ -536,20 +536,20 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     global::ProtoBuf.ProtoReader.NoteObject(tmp, source);
                     obj = tmp;
                 }
-                System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> tmp54 = null;
-                if (tmp54 == null) {
-                    tmp54 = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
+                System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo> notifyList = null;
+                if (notifyList == null) {
+                    notifyList = new System.Collections.Generic.List<net.fenreto.dreamc.proto.NotifyInfo>();
                 }
-                int tmp57 = source.FieldNumber;
+                int notifyListField = source.FieldNumber;
                 do {
-                    var tmp58 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    net.fenreto.dreamc.proto.NotifyInfo tmp59 = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
-                    global::ProtoBuf.ProtoReader.EndSubItem(tmp58, source);
-                    tmp54.Add(tmp59);
+                    var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    net.fenreto.dreamc.proto.NotifyInfo notifyInfo = Read((net.fenreto.dreamc.proto.NotifyInfo)null, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    notifyList.Add(notifyInfo);
                     continue;
-                } while (source.TryReadFieldHeader(tmp57));
-                if (tmp54 != null) {
-                    obj.notifyList = tmp54;
+                } while (source.TryReadFieldHeader(notifyListField));
+                if (notifyList != null) {
+                    obj.notifyList = notifyList;
                 }
             }
                 continue;
@@ -560,8 +560,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                     obj = tmp;
                 }
                 source.Hint(global::ProtoBuf.WireType.SignedVariant);
-                long tmp60 = source.ReadInt64();
-                obj.token = tmp60;
+                long token = source.ReadInt64();
+                obj.token = token;
             }
                 continue;
             case 4: {
@@ -573,12 +573,12 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                 // The existing partyPet is passed into Read, so a second field 4 merges into the
                 // same Pet instead of replacing it. This is the standard protobuf merge rule for a
                 // sub-message.
-                net.fenreto.dreamc.proto.Pet tmp62 = obj.partyPet;
-                var tmp63 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                net.fenreto.dreamc.proto.Pet tmp64 = Read(tmp62, source);
-                global::ProtoBuf.ProtoReader.EndSubItem(tmp63, source);
-                if (tmp64 != null) {
-                    obj.partyPet = tmp64;
+                net.fenreto.dreamc.proto.Pet partyPet = obj.partyPet;
+                var token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                net.fenreto.dreamc.proto.Pet pet = Read(partyPet, source);
+                global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                if (pet != null) {
+                    obj.partyPet = pet;
                 }
             }
                 continue;
