@@ -36,8 +36,8 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     // Each run of consecutive field-2 entries builds a new list and replaces
                     // notifyList. If field 2 appears again after another field, the later run
                     // replaces the earlier items instead of adding to them.
-                    var __vector1 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
-                    var __key2 = reader.FieldNumber;
+                    var notifyList = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var notifyListField = reader.FieldNumber;
                     // The loop runs at least once because the header for the first item has
                     // already been read. TryReadFieldHeader consumes the next header only if it
                     // has the same field number, so any other field falls back to the outer loop.
@@ -46,12 +46,12 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                         // Each NotifyInfo is a length-prefixed sub-item. StartSubItem and
                         // EndSubItem must pair, or the reader's position in the outer message is
                         // lost.
-                        global::ProtoBuf.SubItemToken __token4 = ProtoReader.StartSubItem(reader), __token = __token4;
+                        global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader), __token = token;
                         var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
                         ProtoReader.EndSubItem(__token, reader);
-                        __vector1.Add(item);
-                    } while (reader.TryReadFieldHeader(__key2));
-                    instance.notifyList = __vector1;
+                        notifyList.Add(item);
+                    } while (reader.TryReadFieldHeader(notifyListField));
+                    instance.notifyList = notifyList;
                     continue;
                 case 3:
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
@@ -62,15 +62,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartPvpExResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
                     // The current opponent is passed in so that a second occurrence of field 4
                     // merges into the existing object rather than replacing it.
-                    global::net.fenreto.dreamc.proto.PvpInfo __member5 = instance.opponent;
-                    global::ProtoBuf.SubItemToken __token6 = ProtoReader.StartSubItem(reader);
-                    var __value7 = GameProtocolSerializer.Read(__member5, reader);
-                    ProtoReader.EndSubItem(__token6, reader);
+                    global::net.fenreto.dreamc.proto.PvpInfo opponent = instance.opponent;
+                    global::ProtoBuf.SubItemToken opponentToken = ProtoReader.StartSubItem(reader);
+                    var pvpInfo = GameProtocolSerializer.Read(opponent, reader);
+                    ProtoReader.EndSubItem(opponentToken, reader);
                     {
                         // A null result leaves the existing opponent untouched.
-                        if (__value7 != null)
+                        if (pvpInfo != null)
                         {
-                            instance.opponent = __value7;
+                            instance.opponent = pvpInfo;
                         }
                     }
                     continue;
@@ -130,15 +130,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest))
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuest), value.GetType());
 
-        int writeVal1 = value.questIndex;
+        int questIndex = value.questIndex;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
-        long writeVal2 = value.party;
+        global::ProtoBuf.ProtoWriter.WriteInt32(questIndex, writer);
+        long party = value.party;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(writeVal2, writer);
-        int writeVal3 = value.dummyUseSec;
+        global::ProtoBuf.ProtoWriter.WriteInt64(party, writer);
+        int dummyUseSec = value.dummyUseSec;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal3, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(dummyUseSec, writer);
         // Writes back any unknown fields kept from an earlier Read, after the known fields.
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
@@ -186,55 +186,55 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult))
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartQuestResult), value.GetType());
 
-        int writeVal1 = value.resultCode;
+        int resultCode = value.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, writer);
         // A null list and an empty list both write nothing. On reading, notifyList is then left as
         // it was on the instance, which is null for a newly created one.
         if (value.notifyList != null) for (int i = 0; i < value.notifyList.Count; i++)
             {
-                global::net.fenreto.dreamc.proto.NotifyInfo writeVal2 = value.notifyList[i];
+                global::net.fenreto.dreamc.proto.NotifyInfo notifyInfo = value.notifyList[i];
                 // Each list item is written as its own field-2 entry with a length prefix, not as
                 // a single packed block. The reader's do/while loop expects exactly this layout.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
-                GameProtocolSerializer.Write(writeVal2, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
+                global::ProtoBuf.SubItemToken notifyInfoToken = global::ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, writer);
+                GameProtocolSerializer.Write(notifyInfo, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(notifyInfoToken, writer);
             }
-        long writeVal4 = value.token;
+        long token = value.token;
         // A token of 0 is not written. The reader therefore leaves token at its current value,
         // which is 0 only for a newly created instance, not for an instance passed in to merge.
-        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(writeVal4, default(long)) == false)
+        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(token, default(long)) == false)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt64(writeVal4, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt64(token, writer);
         }
-        int writeVal5 = value.questIndex;
+        int questIndex = value.questIndex;
         // A questIndex of 0 is skipped in the same way as the token.
-        if (global::System.Collections.Generic.EqualityComparer<int>.Default.Equals(writeVal5, default(int)) == false)
+        if (global::System.Collections.Generic.EqualityComparer<int>.Default.Equals(questIndex, default(int)) == false)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt32(writeVal5, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(questIndex, writer);
         }
-        bool writeVal6 = value.isIntrusion;
+        bool isIntrusion = value.isIntrusion;
         // False is not written, so isIntrusion is only set to true on reading when the flag is
         // present.
-        if (writeVal6 != default(bool))
+        if (isIntrusion != default(bool))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(writeVal6, writer);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(isIntrusion, writer);
         }
-        global::net.fenreto.dreamc.proto.Pet writeVal7 = value.partyPet;
+        global::net.fenreto.dreamc.proto.Pet partyPet = value.partyPet;
         // A null partyPet writes no field 6, and the reader keeps whatever partyPet it already
         // had.
-        if (writeVal7 != null)
+        if (partyPet != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
             // The sub-item token must be closed by EndSubItem so the length prefix can be filled
             // in.
-            global::ProtoBuf.SubItemToken __value8 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal7, writer);
-            GameProtocolSerializer.Write(writeVal7, writer);
-            global::ProtoBuf.ProtoWriter.EndSubItem(__value8, writer);
+            global::ProtoBuf.SubItemToken partyPetToken = global::ProtoBuf.ProtoWriter.StartSubItem(partyPet, writer);
+            GameProtocolSerializer.Write(partyPet, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(partyPetToken, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
@@ -257,16 +257,16 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
                     // As with the PvP result, each contiguous run of field 2 replaces notifyList
                     // with a new list.
-                    var __vector9 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
-                    var __key10 = reader.FieldNumber;
+                    var notifyList = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var notifyListField = reader.FieldNumber;
                     do
                     {
-                        global::ProtoBuf.SubItemToken __token12 = ProtoReader.StartSubItem(reader), __token = __token12;
+                        global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader), __token = token;
                         var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
                         ProtoReader.EndSubItem(__token, reader);
-                        __vector9.Add(item);
-                    } while (reader.TryReadFieldHeader(__key10));
-                    instance.notifyList = __vector9;
+                        notifyList.Add(item);
+                    } while (reader.TryReadFieldHeader(notifyListField));
+                    instance.notifyList = notifyList;
                     continue;
                 case 3:
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
@@ -288,15 +288,15 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartQuestResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
                     // The existing pet is passed in so repeated occurrences of field 6 merge into
                     // one object.
-                    global::net.fenreto.dreamc.proto.Pet __member13 = instance.partyPet;
-                    global::ProtoBuf.SubItemToken __token14 = ProtoReader.StartSubItem(reader);
-                    var __value15 = GameProtocolSerializer.Read(__member13, reader);
-                    ProtoReader.EndSubItem(__token14, reader);
+                    global::net.fenreto.dreamc.proto.Pet partyPet = instance.partyPet;
+                    global::ProtoBuf.SubItemToken partyPetToken = ProtoReader.StartSubItem(reader);
+                    var pet = GameProtocolSerializer.Read(partyPet, reader);
+                    ProtoReader.EndSubItem(partyPetToken, reader);
                     {
                         // A null result keeps the previous partyPet.
-                        if (__value15 != null)
+                        if (pet != null)
                         {
-                            instance.partyPet = __value15;
+                            instance.partyPet = pet;
                         }
                     }
                     continue;
@@ -353,9 +353,9 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer))
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizer), value.GetType());
 
-        long writeVal1 = value.token;
+        long token = value.token;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt64(writeVal1, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt64(token, writer);
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
@@ -390,25 +390,25 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
         if (value.GetType() != typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult))
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult), value.GetType());
 
-        int writeVal1 = value.resultCode;
+        int resultCode = value.resultCode;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.SignedVariant, writer);
-        global::ProtoBuf.ProtoWriter.WriteInt32(writeVal1, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(resultCode, writer);
         // Null or empty lists emit no field 2. Each item is written as its own length-prefixed
         // entry.
         if (value.notifyList != null) for (int i = 0; i < value.notifyList.Count; i++)
             {
-                global::net.fenreto.dreamc.proto.NotifyInfo writeVal2 = value.notifyList[i];
+                global::net.fenreto.dreamc.proto.NotifyInfo notifyInfo = value.notifyList[i];
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value3 = global::ProtoBuf.ProtoWriter.StartSubItem(writeVal2, writer);
-                GameProtocolSerializer.Write(writeVal2, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value3, writer);
+                global::ProtoBuf.SubItemToken notifyInfoToken = global::ProtoBuf.ProtoWriter.StartSubItem(notifyInfo, writer);
+                GameProtocolSerializer.Write(notifyInfo, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(notifyInfoToken, writer);
             }
-        long writeVal4 = value.token;
+        long token = value.token;
         // A zero token is omitted. The reader keeps the instance's current token in that case.
-        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(writeVal4, default(long)) == false)
+        if (global::System.Collections.Generic.EqualityComparer<long>.Default.Equals(token, default(long)) == false)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.SignedVariant, writer);
-            global::ProtoBuf.ProtoWriter.WriteInt64(writeVal4, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt64(token, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(value, writer);
     }
@@ -429,16 +429,16 @@ public sealed partial class GameProtocolSerializer : ProtoBuf.Meta.TypeModel
                 case 2:
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
                     // Each contiguous run of field 2 produces a new list that replaces notifyList.
-                    var __vector5 = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
-                    var __key6 = reader.FieldNumber;
+                    var notifyList = new global::System.Collections.Generic.List<global::net.fenreto.dreamc.proto.NotifyInfo>();
+                    var notifyListField = reader.FieldNumber;
                     do
                     {
-                        global::ProtoBuf.SubItemToken __token8 = ProtoReader.StartSubItem(reader), __token = __token8;
+                        global::ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(reader), __token = token;
                         var item = GameProtocolSerializer.Read((global::net.fenreto.dreamc.proto.NotifyInfo)null, reader);
                         ProtoReader.EndSubItem(__token, reader);
-                        __vector5.Add(item);
-                    } while (reader.TryReadFieldHeader(__key6));
-                    instance.notifyList = __vector5;
+                        notifyList.Add(item);
+                    } while (reader.TryReadFieldHeader(notifyListField));
+                    instance.notifyList = notifyList;
                     continue;
                 case 3:
                     if (instance == null) { object __newObj = instance = new global::net.fenreto.dreamc.proto.Proto_StartRankBattleSeizerResult(); global::ProtoBuf.ProtoReader.NoteObject(__newObj, reader); }
