@@ -69,8 +69,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode obj, global::ProtoBuf.ProtoReader source) {
         net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode result = default;
-        int token = source.ReadInt32();
-        switch (token) {
+        int wireValue = source.ReadInt32();
+        switch (wireValue) {
             case (int)net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode.SUCCESS:
                 result = net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode.SUCCESS;
                 break;
@@ -114,7 +114,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                 result = net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode.FAIL_WAITING_SEIZER_TOWER;
                 break;
             default:
-                source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode), token);
+                source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetSeizerPetResult.ResultCode), wireValue);
                 break;
         }
         return result;
@@ -373,8 +373,8 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
     /// </summary>
     private static net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode Read(net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode obj, global::ProtoBuf.ProtoReader source) {
         net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode result = default;
-        int token = source.ReadInt32();
-        switch (token) {
+        int wireValue = source.ReadInt32();
+        switch (wireValue) {
             case (int)net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS:
                 result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.SUCCESS;
                 break;
@@ -388,7 +388,7 @@ public sealed partial class GameProtocolSerializer : global::ProtoBuf.Meta.TypeM
                 result = net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode.FAILURE_UNKNOWN;
                 break;
             default:
-                source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode), token);
+                source.ThrowEnumException(typeof(net.fenreto.dreamc.proto.Proto_SetTutorialResult.ResultCode), wireValue);
                 break;
         }
         return result;
