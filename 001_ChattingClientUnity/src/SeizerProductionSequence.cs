@@ -38,9 +38,9 @@ public class SeizerProductionSequence : GameSeqence
         m_orderList.Add(SEIZER_RESOURCE_TYPE.WATER_BREATH);
         m_orderList.Add(SEIZER_RESOURCE_TYPE.MOON_BREATH);
         m_orderList.Add(SEIZER_RESOURCE_TYPE.WEAPON_SKILLBOOK);
-        m_orderList.Add(SEIZER_RESOURCE_TYPE.Rune);
-        m_orderList.Add(SEIZER_RESOURCE_TYPE.WING_SKILLBOOK);
         m_orderList.Add(SEIZER_RESOURCE_TYPE.GUARD_SKILLBOOK);
+        m_orderList.Add(SEIZER_RESOURCE_TYPE.WING_SKILLBOOK);
+        m_orderList.Add(SEIZER_RESOURCE_TYPE.Rune);
 
         // The popup starts closed whenever the window opens.
         m_DescObj.SetActive(false);

@@ -305,4 +305,47 @@ public class SeizerMissionTests : IDisposable
 		Assert.Equal(new[] { rows[1].Description, null, null }, Shown(dialog.m_PageObject[1]));
 		Assert.True(Tab(dialog, 1).m_tabonObject.activeSelf);
 	}
+
+	[Fact]
+	public void TheProductionScreensSixthAndEighthButtonsDescribeTheResourcesTheirSlotsCount()
+	{
+		// The player holds three runes and no guard books; the production window as its prefab
+		// holds it: eight name, count and gauge slots and the description popup.
+		MaterialItemInfo runes = new MaterialItemInfo();
+		runes.Index = 1311;
+		runes.Count = 3;
+		User.MaterialItemInven.Add(runes);
+		try
+		{
+			GameObject go = Make("SEIGER_Production");
+			go.SetActive(false);
+			SeizerProductionSequence screen = go.AddComponent<SeizerProductionSequence>();
+			screen.MyGameState = Make("SeizerProductionState").AddComponent<SeizerProductionState>();
+			screen.m_resourceName = new UILabel[8];
+			screen.m_resourceLabel = new UILabel[8];
+			screen.m_Gauge = new UISlider[8];
+			for (int i = 0; i < 8; i++)
+			{
+				screen.m_resourceName[i] = NGUITools.AddChild(go).AddComponent<UILabel>();
+				screen.m_resourceLabel[i] = NGUITools.AddChild(go).AddComponent<UILabel>();
+				screen.m_Gauge[i] = NGUITools.AddChild(go).AddComponent<UISlider>();
+			}
+			screen.m_DescObj = NGUITools.AddChild(go);
+			screen.m_DescBG = screen.m_DescObj.AddComponent<UISprite>();
+			screen.m_DescLabel = NGUITools.AddChild(screen.m_DescObj).AddComponent<UILabel>();
+			go.SetActive(true);
+			go.SendMessage("OnActivateWindow");
+
+			// The sixth button describes the guard books its slot counts, the eighth the runes.
+			go.SendMessage("OnBtnClick6", go);
+			Assert.Equal(new[] { "0 / 100", Table<InGameMessageTable, GameMessage>.GetProperty("SEIZER_PRODUCTION_DEFENCE").text }, new[] { screen.m_resourceLabel[5].text, screen.m_DescLabel.text });
+			go.SendMessage("OnBtnClick6", go);
+			go.SendMessage("OnBtnClick8", go);
+			Assert.Equal(new[] { "3 / 100", Table<InGameMessageTable, GameMessage>.GetProperty("SEIZER_PRODUCTION_RUNE").text }, new[] { screen.m_resourceLabel[7].text, screen.m_DescLabel.text });
+		}
+		finally
+		{
+			User.MaterialItemInven.Remove(runes);
+		}
+	}
 }
