@@ -11,13 +11,13 @@ public class PKT_CancelInviteGuild : cPacket
     Int64 m_UserUid;
 
     /// <summary>
-    /// The URL is the same one the invite-accept request uses.
+    /// Posts to the guild's cancel-invite URL.
     /// </summary>
     public PKT_CancelInviteGuild()
     {
         PacketID = (uint)ePacketID.PKT_CancelInviteGuild;
         ResultPacketID = (uint)ePacketID.PKT_CancelInviteGuildResult;
-        PacketUrl = "guild/acceptinviteguild";
+        PacketUrl = "guild/cancelinviteguild";
     }
 
 
