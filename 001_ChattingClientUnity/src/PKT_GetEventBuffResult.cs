@@ -45,16 +45,14 @@ public class PKT_GetEventBuffResult : cPacket
 
     public override void PROTOUnmarshall()
     {
-        // Reset first so a failed response leaves ResultCode and BuffIndex at zero rather than
-        // stale values.
+        // Reset first so a failed response leaves BuffIndex at zero rather than a stale value.
         Clear();
 
-        // Because of this early return, the stored ResultCode stays zero even on failure; check
-        // getResultCode() for the real code.
+        // The result code is kept on failure too, so ResultCode tells callers the request failed.
+        m_ResultCode = (byte)m_PayLoad.resultCode;
         if (getResultCode() != (int)e_ResultCode.SUCCESS)
             return;
         
-        m_ResultCode = (byte)m_PayLoad.resultCode;
         m_BuffIndex = m_PayLoad.buffIndex;
     }
 

@@ -68,6 +68,25 @@ public class PacketTests
 	}
 
 	[Fact]
+	public void AFailedEventBuffAnswerKeepsItsCodeSoTheLobbyShowsTheFailureMessage()
+	{
+		// The lobby's handler shows PacketResultMessageTable.Msg of the answer when its ResultCode is not 0.
+		PKT_GetEventBuffResult answer = cPacketManager.Instance.Allocate<PKT_GetEventBuffResult>((uint)ePacketID.PKT_GetEventBuffResult);
+		try
+		{
+			cPacketManager.Instance.Receive((uint)ePacketID.PKT_GetEventBuffResult, Encode(new Proto_GetEventBuffResult { resultCode = (int)PKT_GetEventBuffResult.e_ResultCode.FAILURE_COOLTIME }));
+
+			Assert.Equal((byte)PKT_GetEventBuffResult.e_ResultCode.FAILURE_COOLTIME, answer.ResultCode);
+			Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("GetEventBuff.FAILURE_COOLTIME").text, PacketResultMessageTable.Msg(answer));
+		}
+		finally
+		{
+			((Proto_GetEventBuffResult)answer.getPayload()).resultCode = 0;
+			answer.ResultCode = 0;
+		}
+	}
+
+	[Fact]
 	public void TheOptionsScreenChangesTheNicknameAndAsksTwiceBeforeAWithdrawal()
 	{
 		// After the login: the options screen on its social tab, the top bar and the nickname dialogs.
