@@ -20,14 +20,9 @@ public class PKT_InviteKao : cPacket
 	
 	public override void HTTPMarshall(ref JSONObject jObject)
 	{
-		// HTTPMarshall always resets InviteCount to 0 before writing, so a value set by the caller
-		// never reaches the JSON body.
-		m_InviteCount = 0;
-		
 		jObject.JsonWriteStart();
 		
-		// The key includes a trailing semicolon: "InviteCount;".
-		jObject.Write(m_InviteCount, "InviteCount;");
+		jObject.Write(m_InviteCount, "InviteCount");
 		
 		jObject.JsonWriteEnd();
 	}
