@@ -325,7 +325,7 @@ public class EnergyMailInfo {
 	}
 }
 /// <summary>
-/// The constructor is private, so instances cannot be built with new from outside this class.
+/// A friend's home data: the main character and the three quest pets.
 /// </summary>
 public class FriendHomeInfo
 {
@@ -337,7 +337,7 @@ public class FriendHomeInfo
 	private int[] m_QuestPetIndex							= new int[3];
 	private int[] m_QuestPetLevel							= new int[3];
 	
-	private FriendHomeInfo() { }
+	public FriendHomeInfo() { }
 	
 	/// <summary>
 	/// A null reply clears the object. Otherwise a fresh CharacterDataInfo replaces the main
