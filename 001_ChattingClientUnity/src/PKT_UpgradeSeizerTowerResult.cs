@@ -65,12 +65,13 @@ public class PKT_UpgradeSeizerTowerResult : cPacket
 	
 		PKT_UpgradeSeizerTower upgrdaeSeizerTower = cPacketManager.Instance.Allocate<PKT_UpgradeSeizerTower>((ushort)ePacketID.PKT_UpgradeSeizerTower);
 		PKT_GetSeizerInfoResult getSeizerTower = cPacketManager.Instance.GetSeizerInfoResult();
-		// The indexer throws if the requested tower is not in TowerInfoList. This runs for failure
-		// codes too, since it is not behind a success check.
-		SeizerTower seizerTower = getSeizerTower.TowerInfoList[upgrdaeSeizerTower.TowerId];
+		// A tower missing from TowerInfoList (e.g. a failure for a tower not held) leaves the level
+		// unread, so the result code still reaches the handlers.
+		SeizerTower seizerTower;
 		// This must run before the cached tower list is refreshed, or BeforeLevel would equal
 		// AfterLevel in the log.
-		OldSeizerTowerLevel = seizerTower.Level;
+		if (getSeizerTower.TowerInfoList.TryGetValue(upgrdaeSeizerTower.TowerId, out seizerTower))
+			OldSeizerTowerLevel = seizerTower.Level;
 	}
 	public int OldSeizerTowerLevel;
 	public override object getPayload()

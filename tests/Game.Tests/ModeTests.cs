@@ -967,4 +967,19 @@ public class ModeTests : IDisposable
 		StartedProgram.RunUntil(() => false, 5);
 		Assert.Equal(0, starts);
 	}
+
+	[Fact]
+	public void AnUpgradeFailureForATowerNotHeldShowsItsMessage()
+	{
+		UIModal modal = Modals();
+		SeizerInfo(new net.fenreto.dreamc.proto.SeizerTower { towerId = 1, level = 1, state = 100 });
+		SeizerMap();
+		// An upgrade is sent for the gold mine, which the cached list does not hold (the stand-in's
+		// empty answer is taken in first); the server answers that it cannot be upgraded.
+		Seizer.SelectTowerID = 3;
+		StartedProgram.Answered(ePacketID.PKT_UpgradeSeizerTowerResult, () => cLinkManager.Instance.StartUpgradeSeizer(false));
+		cPacketManager.Instance.Receive((uint)ePacketID.PKT_UpgradeSeizerTowerResult, PacketTests.Encode(new Proto_UpgradeSeizerTowerResult { resultCode = (int)PKT_UpgradeSeizerTowerResult.e_ResultCode.FAILURE_NOT_UPGRADE_TOWER }));
+		Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("UpgradeSeizerTower.FAILURE_NOT_UPGRADE_TOWER").text, Shown(modal, ModalType.ModalType_NewOK));
+	}
+
 }
