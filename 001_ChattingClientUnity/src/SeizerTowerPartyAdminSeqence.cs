@@ -664,10 +664,11 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void SwapPetSlotEnd()
 	{
-		// When either index is -1, m_IsMoving stays true and pet-slot input stays blocked.
+		// m_IsMoving is cleared even when Clear (a formation toggle) reset the indices to -1
+		// during the animation, so pet-slot input is not left blocked.
+		m_IsMoving = false;
 		if (m_SelectPetSlotIndex != -1 && m_SelectPetSlotIndexEnd != -1)
 		{
-			m_IsMoving = false;
 			m_PartyAdminFormation[m_SelectFormation].MoveSlotPosition(m_SelectPetSlotIndex, m_SelectPetSlotIndexEnd);
 			m_SelectPetSlotIndex = -1;
 			m_SelectPetSlotIndexEnd = -1;
@@ -676,9 +677,9 @@ public class SeizerTowerPartyAdminSeqence : GameSeqence
 
 	private void InvokeSwapPetSlotEnd()
 	{
+		m_IsMoving = false;
 		if (m_SelectPetSlotIndex != -1 && m_SelectPetSlotIndexEnd != -1)
 		{
-			m_IsMoving = false;
 			m_SelectPetSlotIndex = -1;
 			m_SelectPetSlotIndexEnd = -1;
 		}

@@ -982,4 +982,87 @@ public class ModeTests : IDisposable
 		Assert.Equal(Table<PacketResultMessageTable, PacketResultMessage>.GetProperty("UpgradeSeizerTower.FAILURE_NOT_UPGRADE_TOWER").text, Shown(modal, ModalType.ModalType_NewOK));
 	}
 
+	// A slot of a party formation: its pet card, character icon and selection mark.
+	static PartyAdminPetItem PartySlot(GameObject parent)
+	{
+		PartyAdminPetItem slot = NGUITools.AddChild(parent).AddComponent<PartyAdminPetItem>();
+		slot.m_PetIcon = NGUITools.AddChild(slot.gameObject).AddComponent<PetIconItemInParty>();
+		slot.m_PetIcon.m_InfoObject = NGUITools.AddChild(slot.m_PetIcon.gameObject);
+		slot.m_PetIcon.m_IconBack = Sprite(slot.m_PetIcon.gameObject);
+		slot.m_CharacterIcon = Sprite(slot.gameObject);
+		slot.m_SelectObject = NGUITools.AddChild(slot.gameObject);
+		return slot;
+	}
+
+	// The tower battle party editor as its prefab holds it: the pet list, three character items,
+	// four formations of five slots with their toggles, the helper pet and the lead pet effect.
+	SeizerTowerPartyAdminSeqence PartyAdmin()
+	{
+		GameObject go = Make("SeizerTowerPartyAdmin");
+		go.SetActive(false);
+		SeizerTowerPartyAdminSeqence screen = go.AddComponent<SeizerTowerPartyAdminSeqence>();
+		GameObject list = NGUITools.AddChild(go);
+		GameObject scroll = NGUITools.AddChild(list);
+		scroll.AddComponent<UIPanel>();
+		scroll.AddComponent<UIScrollView>();
+		CustomInfiniteScrollView rows = scroll.AddComponent<CustomInfiniteScrollView>();
+		rows.m_UIReposition = NGUITools.AddChild(scroll).AddComponent<UIRepositionScript>();
+		rows.m_ChildPrefab = NGUITools.AddChild(list);
+		screen.m_PetIconScrollView = list.AddComponent<PetIconScrollView>();
+		screen.m_PetIconScrollView.m_ScrollViewObject = scroll;
+		screen.m_PetIconScrollView.m_LabelInvenCount = Label(list);
+		screen.m_LabelInvenNopet = Label(go);
+		screen.m_PartyAdminCharItem = new PartyAdminCharItem[3];
+		for (int i = 0; i < 3; i++)
+		{
+			PartyAdminCharItem item = screen.m_PartyAdminCharItem[i] = NGUITools.AddChild(go).AddComponent<PartyAdminCharItem>();
+			item.m_CharacterIcon = Sprite(item.gameObject);
+			item.m_ActiveGauge = NGUITools.AddChild(item.gameObject).AddComponent<Gauge>();
+			item.m_ActiveGauge.barTex = item.m_ActiveGauge.gameObject.AddComponent<UISlider>();
+		}
+		screen.m_PartyAdminFormation = new PartyAdminFormation[4];
+		screen.m_FormationToggle = new UIToggle[4];
+		for (int i = 0; i < 4; i++)
+		{
+			screen.m_PartyAdminFormation[i] = NGUITools.AddChild(go).AddComponent<PartyAdminFormation>();
+			for (int k = 0; k < 5; k++)
+				screen.m_PartyAdminFormation[i].m_Slots[k] = PartySlot(screen.m_PartyAdminFormation[i].gameObject);
+			screen.m_FormationToggle[i] = NGUITools.AddChild(go).AddComponent<UIToggle>();
+		}
+		screen.m_DownArrow = Sprite(go);
+		screen.m_PetSlotSprite = Sprite(go);
+		screen.m_GuildPet = PartySlot(go);
+		screen.m_HeaderPetEffectUI = new HeaderPetEffectUI { m_DCSprite = Sprite(go), m_DCLabel = Label(go), m_OnObj = NGUITools.AddChild(go), m_OffObj = NGUITools.AddChild(go), m_OffLabel = Label(go) };
+		go.SetActive(true);
+		return screen;
+	}
+
+	[Fact]
+	public void APetSlotTapWorksAfterAFormationToggleDuringASwap()
+	{
+		// The first formation of the first character, in its default order (the character at slot 4).
+		PlayerPrefs.SetInt("Seizer_Select_Formation", 0);
+		for (int i = 0; i < 4; i++)
+			PlayerPrefs.DeleteKey("Seizer_Formation_0_" + i);
+		Scene();
+		SelectCharacter(71L, 101);
+		SeizerTowerPartyAdminSeqence screen = PartyAdmin();
+		screen.SendMessage("OnActivateWindow");
+
+		// The character is swapped to slot 1, and the second formation's toggle and then the
+		// first's are tapped before the slots have glided; the glide then ends.
+		screen.OnBtnClickPetItem(4);
+		screen.OnBtnClickPetItem(1);
+		foreach (int formation in new[] { 1, 0 })
+		{
+			for (int i = 0; i < 4; i++)
+				screen.m_FormationToggle[i].value = i == formation;
+			screen.SendMessage("OnBtnClickFormation");
+		}
+		StartedProgram.RunUntil(() => false, 15);
+
+		// A tap on the character's slot picks it for a swap.
+		screen.OnBtnClickPetItem(1);
+		Assert.True(screen.m_PartyAdminFormation[0].m_Slots[1].m_SelectObject.activeSelf);
+	}
 }
