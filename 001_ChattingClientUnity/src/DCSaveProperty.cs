@@ -31,14 +31,14 @@ public class DCSaveProperty
 
             foreach (EquipItem item in m_ownedEquipList)
             {
-                // For each owned item, the first public field whose name contains "equip" is set,
-                // so every item overwrites that same field and the last item wins.
+                // Each owned item fills the first public field whose name contains "equip" and is
+                // still 0, so equip1 to equip3 take the items in order.
                 System.Type cla = equips.GetType();
                 FieldInfo[] infoArray = cla.GetFields();
 
                 foreach (FieldInfo info in infoArray)
                 {
-                    if (info.Name.Contains("equip"))
+                    if (info.Name.Contains("equip") && (uint)info.GetValue(equips) == 0)
                     {
                         ItemProperty itemInfo = ItemTable.GetProperty(item.ID);
                         info.SetValue(equips, (uint)itemInfo.ID);
