@@ -26,18 +26,17 @@ public class DashAttackState : CharacterState {
 	
 	public override void Enter()
 	{
-		// Turns to face the target first; the target is cleared afterwards, so the order of these
-		// calls matters.
+		// Turns to face the target and keeps it as the victim first; the target is cleared
+		// afterwards, so the order of these calls matters.
 		RotationState state = Machine.GetState(StateGroupType.Character, StateType.rotatestate) as RotationState;
 		state.OnRotate(Owner.Target);
 		state.enabled = true;
 		Owner.MoveMachine.enabled = false;
 		Owner.Machine.RemoveReserve();
+		Owner.Victim = Owner.Target;
 		Owner.Target = null;
 		
 		Owner.AICombat.collider.enabled = false;
-		// Runs after Target was set to null, so Victim is always null here.
-		Owner.Victim = Owner.Target;
 
 		AnimationPlay(Owner.Property.AnimName, CharacterState.AnimStateName.dash);
 	}

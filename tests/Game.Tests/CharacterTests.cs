@@ -281,4 +281,51 @@ public class CharacterTests
 			LeaveSelection(below);
 		}
 	}
+
+	[Fact]
+	public void ADashKeepsItsTargetAsTheVictim()
+	{
+		// A character as its prefab holds it: the script, its state machine with the idle,
+		// rotation and dash states, the model with its animation and the AI range.
+		GameObject go = new GameObject("Dasher");
+		go.AddComponent<NavMeshAgent>();
+		go.AddComponent<Rigidbody>();
+		StateMachine machine = go.AddComponent<StateMachine>();
+		Character chr = go.AddComponent<Character>();
+		chr.Machine = machine;
+		chr.m_characterproperty = Table<CharacterTable, CharacterProperty>.GetProperty(151);
+		go.AddComponent<MoveMachine>();
+		AnimationController anim = NGUITools.AddChild(go).AddComponent<AnimationController>();
+		foreach (System.Type t in new[] { typeof(IdleState), typeof(RotationState), typeof(DashAttackState) })
+		{
+			CharacterState s = (CharacterState)go.AddComponent(t);
+			s.StateGroupType = StateGroupType.Character;
+			s.IsDefault = t == typeof(IdleState);
+			s.Owner = chr;
+			s.AnimController = anim;
+		}
+		GameObject range = NGUITools.AddChild(go);
+		range.AddComponent<SphereCollider>();
+		AIInCombat ai = range.AddComponent<AIInCombat>();
+		ai.m_owner = chr;
+		chr.AICombat = ai;
+		GameObject foe = new GameObject("Foe");
+		try
+		{
+			chr.Initilize();
+			chr.Target = foe.AddComponent<Character>();
+
+			DCEvent.CreateEvent(DCEventType.dash).DoEvent(chr, 0);
+
+			Assert.True(machine.IsEnable(StateGroupType.Character, StateType.dashattack));
+			Assert.Null(chr.Target);
+			Assert.Same(foe.GetComponent<Character>(), chr.Victim);
+		}
+		finally
+		{
+			Object.Destroy(foe);
+			Object.Destroy(go);
+			EngineLoop.RunFrame();
+		}
+	}
 }
