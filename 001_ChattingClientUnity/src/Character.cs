@@ -3073,11 +3073,11 @@ public class Character : MonoBehaviour
 		if (m_adjustsecureList.ContainsKey(secure) == false)
 			return 0.0f;
 		
-		// Only HP_RECOVER and AGILITY are divided back by 1000. Every other key, CRITICAL
-		// included, comes back as the stored integer.
+		// Decimal keys (HP_RECOVER, CRITICAL, AGILITY) are divided back by 1000; the others come
+		// back as the stored integer.
 		float retval = (int)m_adjustsecureList[secure];
 		
-		if (secure == AdjustSecure.HP_RECOVER || secure == AdjustSecure.AGILITY)
+		if (isdecimal)
 			return (retval / 1000.0f);
 		
 		return retval;
