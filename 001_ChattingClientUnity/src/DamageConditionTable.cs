@@ -236,11 +236,10 @@ public class DamageActionInfo
     /// </summary>
     public bool IsActionPossible() { return GameUtil.GetRamdom(ActionRate * 100); }
     /// <summary>
-    /// Packs the passive type into the high 16 bits and the action into the low bits; with passive
-    /// type 1 and action 3 the key is 65539. Action values must stay below 65536 for keys to stay
-    /// distinct.
+    /// Packs the passive type into the high 32 bits and the action into the low 32; with passive
+    /// type 1 and action 3 the key is 4294967299.
     /// </summary>
-    public int KEY { get { return (int)m_passiveType << 16 | (int)m_Action; } }
+    public long KEY { get { return (long)m_passiveType << 32 | (long)m_Action; } }
     public int DestValue { get; set; }
 };
 

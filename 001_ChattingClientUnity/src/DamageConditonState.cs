@@ -13,7 +13,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	private class ActionListInfo
 	{
-		public Dictionary<int, InfluenceInfo> m_actionList = new Dictionary<int, InfluenceInfo> ();
+		public Dictionary<long, InfluenceInfo> m_actionList = new Dictionary<long, InfluenceInfo> ();
 		public Dictionary<int, InfluenceInfo_Reflection> m_reflectionList = new Dictionary<int, InfluenceInfo_Reflection> ();
 		public Dictionary<int, InfluenceInfo_BRINGSKILL> m_bringskillList = new Dictionary<int, InfluenceInfo_BRINGSKILL> ();
 
@@ -140,7 +140,7 @@ public class DamageConditonState : MonoBehaviour {
 	/// clamped to ValueMin..ValueMax. For example, existing 10, new 20 at 50% gives 20, capped by
 	/// ValueMax.
 	/// </summary>
-	void AddConditionActionNormal(ref Dictionary<int, InfluenceInfo> list, DamageActionInfo info, bool isdefault)
+	void AddConditionActionNormal(ref Dictionary<long, InfluenceInfo> list, DamageActionInfo info, bool isdefault)
 	{
 		float adjustvalue = info.m_Value;
 		PassivePercentageProperty ppProperty = PassivePercentageTable.GetPassiveList (info);
@@ -181,7 +181,7 @@ public class DamageConditonState : MonoBehaviour {
 		if (!isdefault)
 			DamageSpriteObject = buff.SetUseText (info.m_TotalTime);
 
-		int key = info.KEY;
+		long key = info.KEY;
 
 		//间相同智能buff 共用 OTHER KEY
 		if (info.m_passiveType == PassvieType.BUFF_CC ||
@@ -317,7 +317,7 @@ public class DamageConditonState : MonoBehaviour {
 	void AddConditionEffect(DamageConditionProperty property)
 	{
 		m_findeffectList.Clear();
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			if(m_findeffectList.Exists(x=>x==MyActionList.m_actionList[key].PropertyID))
 				continue;
@@ -385,7 +385,7 @@ public class DamageConditonState : MonoBehaviour {
 	public bool CheckUnbeatable()
 	{
 		// Fixed key that the unbeatable influence is stored under. It is checked in both sets.
-		int key = 65536 | 16;
+		long key = 1L << 32 | 16;
 		if (MyActionList.m_actionList.ContainsKey (key) ||
 			MyDefaultAcitonList.m_actionList.ContainsKey(key))
 			return true;
@@ -760,7 +760,7 @@ public class DamageConditonState : MonoBehaviour {
 			m_owner.RemoveDamageAction(removeaction);
 		}
 	}
-	List<int> deleteConditionList = new List<int>();
+	List<long> deleteConditionList = new List<long>();
 	/// <summary>
 	/// TimeCycle entries wait between ticks. TotalTime entries are reset and removed. Other results
 	/// call Action, and OneTime entries are reset and then removed after the loop.
@@ -768,7 +768,7 @@ public class DamageConditonState : MonoBehaviour {
 	void UpdateAction(ref ActionListInfo list)
 	{
 		deleteConditionList.Clear();
-		foreach(int key in list.m_actionList.Keys)
+		foreach(long key in list.m_actionList.Keys)
 		{
 			InfluenceInfo info = list.m_actionList[key];
 			CheckTIME t = info.CheckTime(Time.deltaTime);
@@ -846,7 +846,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	void QuickTime()
 	{		
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			MyActionList.m_actionList[key].TotalTime--;
 		}
@@ -875,7 +875,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	public void DebuffClear()
 	{
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			var a = MyActionList.m_actionList[key];
 			if(a.myPassive != PassvieType.DEBUFF)
@@ -886,7 +886,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	public void BuffClear()
 	{
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			var a = MyActionList.m_actionList[key];
 			if(a.myPassive != PassvieType.BUFF)
@@ -901,7 +901,7 @@ public class DamageConditonState : MonoBehaviour {
 	/// </summary>
 	public void BuffAction()
 	{
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			InfluenceInfo info = MyActionList.m_actionList[key];
 			CheckTIME t = info.CheckTime(Time.deltaTime);
@@ -919,7 +919,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	public bool IsHaveBuff()
 	{
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			var a = MyActionList.m_actionList[key];
 			if(a.myPassive == PassvieType.BUFF || a.myPassive == PassvieType.BUFF_CC)
@@ -930,7 +930,7 @@ public class DamageConditonState : MonoBehaviour {
 
 	public bool IsHaveDeBuff()
 	{
-		foreach(int key in MyActionList.m_actionList.Keys)
+		foreach(long key in MyActionList.m_actionList.Keys)
 		{
 			var a = MyActionList.m_actionList[key];
 			if(a.myPassive == PassvieType.DEBUFF || a.myPassive == PassvieType.DEBUFF_CC)

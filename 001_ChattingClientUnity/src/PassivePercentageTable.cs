@@ -30,11 +30,11 @@ public class PassivePercentageTable : Table<PassivePercentageTable, PassivePerce
     }
 
     /// <summary>
-    /// Keyed by TYPE in the high 16 bits and Action in the low 16, e.g. TYPE 2, Action 5 gives
-    /// 0x20005.
+    /// Keyed by TYPE in the high 32 bits and Action in the low 32, e.g. TYPE 2, Action 5 gives
+    /// 0x200000005.
     /// </summary>
-    static Dictionary<int, PassivePercentageProperty> m_passiveList = null;
-    private static Dictionary<int, PassivePercentageProperty> passiveList
+    static Dictionary<long, PassivePercentageProperty> m_passiveList = null;
+    private static Dictionary<long, PassivePercentageProperty> passiveList
     {
         get
         {
@@ -65,13 +65,13 @@ public class PassivePercentageTable : Table<PassivePercentageTable, PassivePerce
             DataList = value;
 
             if (m_passiveList == null)
-                m_passiveList = new Dictionary<int, PassivePercentageProperty>();
+                m_passiveList = new Dictionary<long, PassivePercentageProperty>();
             else
                 m_passiveList.Clear();
             
             foreach (PassivePercentageProperty tp in value)
             {
-                int key = ((int)tp.TYPE << 16) | ((int)tp.Action);
+                long key = ((long)tp.TYPE << 32) | ((long)tp.Action);
                 // If two rows share TYPE and Action, the first one wins.
                 if (passiveList.ContainsKey(key) == true)
                     continue;
