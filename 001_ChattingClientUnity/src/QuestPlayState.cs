@@ -82,7 +82,8 @@ public class QuestPlayState : GameState
     protected virtual void LoadQuestMap(string mapname)
     {
         // A map that is already loaded, shown by an existing SpawnPlayer object, skips the scene
-        // load and goes straight to LoadDone.
+        // load; LoadDone still waits a frame, as after a scene load, so that it runs once the
+        // caller has set the mode, the quest and the party.
         if (GameObject.Find("SpawnPlayer") == null)
         {
             string strid = QuestManager.Instance.selectedquest.ID.ToString();
@@ -92,7 +93,13 @@ public class QuestPlayState : GameState
             string folder = string.Format("Ch{0:D02}/", int.Parse(subid));
             DCSceneLoader.Instance.LoadCharacterPosition(folder + mapname, LoadDone);
         }
-        else LoadDone(null);
+        else StartCoroutine("WaitLoadDone");
+    }
+
+    IEnumerator WaitLoadDone()
+    {
+        yield return null;
+        LoadDone(null);
     }
 
     protected virtual void InitMod()
@@ -106,8 +113,8 @@ public class QuestPlayState : GameState
 		SoundManager.Instance.StopMusic();
 		UICamera.InitMouse();
         
-        // The map is requested before the mode and quest are set, so LoadDone may run
-        // synchronously before InitMod when the map is already present.
+        // The map is requested first, as the quest's conditions read its monster positions;
+        // LoadDone runs in a later frame, once the mode, the quest and the party are set.
         LoadQuestMap(GetLoadMapName(true));
         
 		InitMod();

@@ -453,6 +453,23 @@ public class QuestTests : IDisposable
 		return WorldManager.Instance.MainCharacter;
 	}
 
+	[Fact]
+	public void AQuestEnteredOnItsMapAlreadyLoadedHidesThePartyForTheSpawnEffectBeforeTheFight()
+	{
+		// The map's scene is already there when the answer comes: its SpawnPlayer marker and its
+		// monster positions.
+		ClickStart(10);
+		m_emptyPet.gameObject.SendMessage("OnClickOK");
+		Make("SpawnPlayer");
+		WorldManager.Instance.Mobpos = MonsterPosition.Load("Ch00/QuestField01");
+		Assert.True(StartedProgram.RunUntil(() => Current is QuestPlayState, 100));
+
+		// The party comes in through the spawn effect, and only then does the fight start.
+		Character hero = WorldManager.Instance.MainCharacter;
+		bool hidden = false;
+		Assert.True(StartedProgram.RunUntil(() => (hidden |= !hero.gameObject.activeSelf) && !WorldManager.Instance.StopFight, 300));
+	}
+
 	// As the engine's physics would: a body enters a trigger sphere.
 	static void Enter(Component trigger, Component body)
 	{
