@@ -37,8 +37,8 @@ public class QuestResultAnimation : MonoBehaviour
         float m_scaleOffSet = 0.7f;
 
         /// <summary>
-        /// An index missing from the item master hides the slot. SetStar later does nothing for
-        /// that slot, but CreateStarAni does not check for a missing property.
+        /// An index missing from the item master hides the slot. SetStar and CreateStarAni later
+        /// do nothing for that slot.
         /// </summary>
         public void SetResultItem(int RewardItemIdx, int RewardItemCount, AnimationType type)
         {
@@ -279,13 +279,13 @@ public class QuestResultAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Only pet and equipment rewards get the star drop. Other types return without running the
-    /// callback.
+    /// Only pet and equipment rewards get the star drop. Other types and a missing item return
+    /// without running the callback.
     /// </summary>
     void CreateStarAni(MasterItemsProperty property, ResultItem resultitem, Callback call)
     {
         //펫,장비만 별나옴
-        if (property.ItemType != (int)e_ItemType.ITEMTYPE_PET &&
+        if (property == null || property.ItemType != (int)e_ItemType.ITEMTYPE_PET &&
 			property.ItemType != (int)e_ItemType.ITEMTYPE_ARMOR &&
 			property.ItemType != (int)e_ItemType.ITEMTYPE_WEAPON &&
 			property.ItemType != (int)e_ItemType.ITEMTYPE_HELMET &&

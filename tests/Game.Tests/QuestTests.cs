@@ -164,7 +164,7 @@ public class QuestTests : IDisposable
 		gauge.AddComponent<statMiniBoard>().barTex = gauge.AddComponent<UISlider>();
 		asset("UI/LoadingTimerPanel");
 		asset("UI/TransparentBack").AddComponent<UISprite>();
-		foreach (string effect in new[] { "FX_Cha_Mark_01", "FX_Cha_Mark_02", "FX_Enemy_Mark_01", "FX_Regen_01" })
+		foreach (string effect in new[] { "FX_Cha_Mark_01", "FX_Cha_Mark_02", "FX_Enemy_Mark_01", "FX_Regen_01", "FX_Star_Drop" })
 			asset("Effects/" + effect);
 		GameObject outer = asset("Effects/AIOutCombat");
 		outer.AddComponent<SphereCollider>().isTrigger = true;
@@ -574,6 +574,29 @@ public class QuestTests : IDisposable
 		Assert.Equal(HERO_UID, finish.payload.characterUID);
 		// The answer opens the result screen, whose window prefab is an engine asset.
 		Assert.True(StartedProgram.RunUntil(() => Main.Instance.Machine.m_gameSequenceList.Last.Value is QuestResultUIState, 50));
+	}
+
+	[Fact]
+	public void AResultRewardMissingFromTheItemTableIsHiddenAndItsStarEventPassesOver()
+	{
+		// The reward reveal as its effect prefab holds it: the labels, two reward slots and its clips.
+		GameObject effect = Make("FX_QuestResult_01");
+		effect.SetActive(false);
+		QuestResultAnimation reveal = effect.AddComponent<QuestResultAnimation>();
+		reveal.m_Title = NGUITools.AddChild(effect).AddComponent<UILabel>();
+		reveal.m_TouchLabel = NGUITools.AddChild(effect).AddComponent<UILabel>();
+		reveal.m_RewardItem_1 = new QuestResultAnimation.ResultItem { m_ResultItem = NGUITools.AddChild(effect) };
+		reveal.m_RewardItem_2 = new QuestResultAnimation.ResultItem { m_ResultItem = NGUITools.AddChild(effect) };
+		reveal.m_Animation = effect.AddComponent<Animation>();
+		foreach (string clip in new[] { "One", "Two", "Star" })
+			reveal.m_Animation.AddClip(new AnimationClip { name = clip }, clip, 0, 10);
+		effect.SetActive(true);
+
+		// The result names an item the item table lacks, as the unlimited mode's result hands it on.
+		reveal.InitSetUI(QuestResultAnimation.AnimationType.Type1, "Reward", 999999, 1);
+		Assert.False(reveal.m_RewardItem_1.m_ResultItem.activeSelf);
+		// The clip's star event passes the hidden slot.
+		typeof(QuestResultAnimation).GetMethod("SetStarAnimation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reveal, null);
 	}
 
 	[Fact]
