@@ -32,8 +32,9 @@ public class EventPopupUIState : GameState
         {
             return;
         }
-        // Only the property is passed on; the sequence's popup type stays at its default value.
+        // The property and the popup type are passed on to the sequence.
         Sequence.Property = m_property;
+        Sequence.EventPopupType = m_EventPopupType;
         ChangeWindowFocus();
     }
 

@@ -583,6 +583,37 @@ public class ProgressTests : IDisposable
 		user.m_UserInfo2Event.m_EventBit = bits;
 	}
 
+	[Fact]
+	public void AnImageEventsPopupAsksForTheEventsImage()
+	{
+		IngamePlay play = GameScene();
+		typeof(IngamePlay).GetField("m_stmachine", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(play, Main.Instance.Machine);
+		play.gameObject.AddComponent<PartyManager>();
+		// The popup's screen prefab: camera / panel with its script, the back and the image view.
+		GameObject holder = Make("EventPopupAssets");
+		holder.SetActive(false);
+		GameObject screen = Make("Event_Popup", holder);
+		GameObject cam = Make("Camera", screen);
+		cam.AddComponent<Camera>();
+		cam.AddComponent<UICamera>();
+		GameObject panel = Make("Panel", cam);
+		panel.AddComponent<UIPanel>();
+		EventPopupUISequence popup = panel.AddComponent<EventPopupUISequence>();
+		popup.m_Back = Make("Back", panel);
+		popup.m_WebView = Make("WebView", panel);
+		Prefab("Resources/UI/GameSquence/Event_Popup", screen);
+
+		// The event's state is given its image popup type and its row, then opened.
+		string url = Cdn(new Dictionary<string, byte[]>()) + "event.png";
+		EventPopupUIState state = Main.Instance.Machine.GetState2<EventPopupUIState>(StateGroupType.Game, StateType.Game_EventPopupUIState);
+		state.EventPopup = EventPOPUPTYPE.EXPOPUP;
+		state.Property = new LimiteEventProperty { ImageUrl = url };
+		play.GotoEventPopupUI();
+
+		Assert.Equal(url, play.m_MainUI.GetComponentInChildren<EventPopupUISequence>().m_WebView.GetComponent<DownloadTexture>().url);
+		Main.Instance.Machine.PopState();
+	}
+
 	// The quest screen's buff row as its prefab holds it: a table of two buff slots.
 	QuestWindowAction BuffRow()
 	{
