@@ -44,6 +44,19 @@ public class ProgressTests : IDisposable
 		return prefab;
 	}
 
+	// A screen's prefab under the holder, as the engine loads it from UI/GameSquence: camera / panel
+	// with the screen's script, which is returned.
+	T ScreenPrefab<T>(GameObject holder, string name) where T : GameSeqence
+	{
+		GameObject screen = Prefab("Resources/UI/GameSquence/" + name, Make(name, holder));
+		GameObject cam = Make("Camera", screen);
+		cam.AddComponent<Camera>();
+		cam.AddComponent<UICamera>();
+		GameObject panel = Make("Panel", cam);
+		panel.AddComponent<UIPanel>();
+		return panel.AddComponent<T>();
+	}
+
 	// The game scene's window manager with one window (its UI camera) for a screen, and the loading panel prefab.
 	WindowManager Windows()
 	{
@@ -451,18 +464,12 @@ public class ProgressTests : IDisposable
 		TopinfoPanel.Instance.m_CharacterInfo = Make("CharacterInfo");
 		GameObject holder = Make("CalendarAssets");
 		holder.SetActive(false);
-		GameObject screen = Make("DayRewardUI", holder);
-		GameObject cam = Make("Camera", screen);
-		cam.AddComponent<Camera>();
-		cam.AddComponent<UICamera>();
-		GameObject panel = Make("Panel", cam);
-		panel.AddComponent<UIPanel>();
-		DayRewardUISequence calendar = panel.AddComponent<DayRewardUISequence>();
+		DayRewardUISequence calendar = ScreenPrefab<DayRewardUISequence>(holder, "DayRewardUI");
+		GameObject panel = calendar.gameObject;
 		calendar.m_ItemParent = Make("Items", panel);
 		calendar.m_LabelTitle = Child<UILabel>(panel, "Title");
 		calendar.m_RemainLabel = Child<UILabel>(panel, "Remain");
 		calendar.m_RewardObject = Make("RemainBox", panel);
-		Prefab("Resources/UI/GameSquence/DayRewardUI", screen);
 
 		GameObject cell = Make("DayRewardItem", holder);
 		DayRewardItem item = cell.AddComponent<DayRewardItem>();
@@ -592,16 +599,9 @@ public class ProgressTests : IDisposable
 		// The popup's screen prefab: camera / panel with its script, the back and the image view.
 		GameObject holder = Make("EventPopupAssets");
 		holder.SetActive(false);
-		GameObject screen = Make("Event_Popup", holder);
-		GameObject cam = Make("Camera", screen);
-		cam.AddComponent<Camera>();
-		cam.AddComponent<UICamera>();
-		GameObject panel = Make("Panel", cam);
-		panel.AddComponent<UIPanel>();
-		EventPopupUISequence popup = panel.AddComponent<EventPopupUISequence>();
-		popup.m_Back = Make("Back", panel);
-		popup.m_WebView = Make("WebView", panel);
-		Prefab("Resources/UI/GameSquence/Event_Popup", screen);
+		EventPopupUISequence popup = ScreenPrefab<EventPopupUISequence>(holder, "Event_Popup");
+		popup.m_Back = Make("Back", popup.gameObject);
+		popup.m_WebView = Make("WebView", popup.gameObject);
 
 		// The event's state is given its image popup type and its row, then opened.
 		string url = Cdn(new Dictionary<string, byte[]>()) + "event.png";
@@ -732,17 +732,10 @@ public class ProgressTests : IDisposable
 		// The reward popup's prefab: camera / panel with its script, no reward icons.
 		GameObject holder = Make("MissionRewardAssets");
 		holder.SetActive(false);
-		GameObject screen = Make("MissionRewardInfo", holder);
-		GameObject cam = Make("Camera", screen);
-		cam.AddComponent<Camera>();
-		cam.AddComponent<UICamera>();
-		GameObject panel = Make("Panel", cam);
-		panel.AddComponent<UIPanel>();
-		MissionRewardInfoSequence popup = panel.AddComponent<MissionRewardInfoSequence>();
+		MissionRewardInfoSequence popup = ScreenPrefab<MissionRewardInfoSequence>(holder, "MissionRewardInfo");
 		popup.arryObjIcon = new UISprite[0];
-		popup.m_RewardDec = Child<UILabel>(panel, "Reward");
-		popup.parentObj = Make("Icons", panel);
-		Prefab("Resources/UI/GameSquence/MissionRewardInfo", screen);
+		popup.m_RewardDec = Child<UILabel>(popup.gameObject, "Reward");
+		popup.parentObj = Make("Icons", popup.gameObject);
 		bool stopFight = WorldManager.Instance.StopFight;
 		try
 		{
