@@ -9,12 +9,13 @@ public class SocialFriendInviteItem : InfiniteObjectInfo
     public UITexture m_SocialPicture;
 
     /// <summary>
-    /// Only the picture is set here, at a 75 by 75 size. The name label, toggle and finished label
-    /// keep whatever they showed before.
+    /// Sets the name and the picture, at a 75 by 75 size. The toggle and finished label keep
+    /// whatever they showed before.
     /// </summary>
     public void SetUI(SocialUserInfo userinfo)
     {
         m_SocialUserInfo = userinfo;
+        m_LabelName.text = m_SocialUserInfo.NickName;
 
         SingletonMonoBehaviour<FriendManager>.Instance.SetKaoPicture(m_SocialPicture, m_SocialEmpty, m_SocialUserInfo.PhotoURL, new Vector2(75, 75));
     }
