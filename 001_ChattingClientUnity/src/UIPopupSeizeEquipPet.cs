@@ -45,8 +45,8 @@ public class UIPopupSeizeEquipPet : UIPOPUP_SEIZER_DEFAULT
     public EQUIP_VIEW_PARTY m_EquipViewPartyObject;
 
     /// <summary>
-    /// The gold cost comes from the selected seizer pet's level, not from petgrade; GetColorLabel
-    /// is given both the cost and the user's gold.
+    /// The gold cost comes from petgrade, as on the notice popup's button; GetColorLabel is given
+    /// both the cost and the user's gold.
     /// </summary>
     public void Init(int petgrade, string petname, int towergrade, string towername, PetManager.ISEquipState isequip)
     {
@@ -67,7 +67,7 @@ public class UIPopupSeizeEquipPet : UIPOPUP_SEIZER_DEFAULT
             msg = "SEIZER_UNEQUIP_TOWER_PARTY_GOLD";
 
         PKT_GetUserInfoResult userinfo = cPacketManager.Instance.GetUserInfoResult();
-        int equipgold = SingletonMonoBehaviour<SeizerManager>.Instance.GetTowerEquipGold(PetManager.Instance.SeizerPetInfo.LEVEL);
+        int equipgold = SingletonMonoBehaviour<SeizerManager>.Instance.GetTowerEquipGold(petgrade);
         m_EquipTowerObject.m_Label.text = string.Format(Table<InGameMessageTable, GameMessage>.GetProperty(msg).text, GameUtil.GetColorLabel<int>(equipgold, (int)userinfo.Gold));
 	}
 
