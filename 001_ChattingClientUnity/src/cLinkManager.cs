@@ -460,6 +460,9 @@ public class cLinkManager : MonoBehaviour {
 	public void _MercenaryInfoReq(params object[] list)
 	{
         PKT_GetMercenaryInfo pkt = GetComponent<PKT_GetMercenaryInfo>();
+		pkt.UserUID = (UInt64)(long)list[0];
+		pkt.KaoUserID = (string)list[1];
+		pkt.UserNickName = (string)list[2];
 
 		cPacketManager.Instance.SendProto(pkt);
 	}
