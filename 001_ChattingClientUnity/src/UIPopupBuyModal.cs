@@ -326,14 +326,14 @@ public class UIPopupBuyModal : MonoBehaviour
                     float equipvalue = 0;
                     if (enchantproperty != null)
                     {
-                        // The change uses level Enchant-1, and level 0 when Enchant is 0, so
-                        // Enchant 3 reads table level 2.
+                        // The change uses the item's own level Enchant, as the current value
+                        // above does, and level 0 when the item is not owned.
                         if (info == null || (info != null && info.Enchant == 0))
                         {
                             tempEquipValui = enchantproperty.EnchantValue(i, 0);
                         }
                         else
-                            tempEquipValui = enchantproperty.EnchantValue(i, info.Enchant - 1);
+                            tempEquipValui = enchantproperty.EnchantValue(i, info.Enchant);
                     }
                     else
                         tempEquipValui = property.AttNum1;
