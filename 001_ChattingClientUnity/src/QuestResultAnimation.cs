@@ -279,8 +279,8 @@ public class QuestResultAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Only pet and equipment rewards get the star drop. Other types and a missing item return
-    /// without running the callback.
+    /// Only pet and equipment rewards get the star drop. Other types and a missing item run the
+    /// callback at once and return.
     /// </summary>
     void CreateStarAni(MasterItemsProperty property, ResultItem resultitem, Callback call)
     {
@@ -291,6 +291,7 @@ public class QuestResultAnimation : MonoBehaviour
 			property.ItemType != (int)e_ItemType.ITEMTYPE_HELMET &&
 			property.ItemType != (int)e_ItemType.ITEMTYPE_ACCESSORY)
         {
+            if (call != null) call();
             return;
         }
 

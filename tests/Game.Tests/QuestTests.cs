@@ -579,24 +579,56 @@ public class QuestTests : IDisposable
 	[Fact]
 	public void AResultRewardMissingFromTheItemTableIsHiddenAndItsStarEventPassesOver()
 	{
-		// The reward reveal as its effect prefab holds it: the labels, two reward slots and its clips.
-		GameObject effect = Make("FX_QuestResult_01");
-		effect.SetActive(false);
-		QuestResultAnimation reveal = effect.AddComponent<QuestResultAnimation>();
-		reveal.m_Title = NGUITools.AddChild(effect).AddComponent<UILabel>();
-		reveal.m_TouchLabel = NGUITools.AddChild(effect).AddComponent<UILabel>();
-		reveal.m_RewardItem_1 = new QuestResultAnimation.ResultItem { m_ResultItem = NGUITools.AddChild(effect) };
-		reveal.m_RewardItem_2 = new QuestResultAnimation.ResultItem { m_ResultItem = NGUITools.AddChild(effect) };
-		reveal.m_Animation = effect.AddComponent<Animation>();
-		foreach (string clip in new[] { "One", "Two", "Star" })
-			reveal.m_Animation.AddClip(new AnimationClip { name = clip }, clip, 0, 10);
-		effect.SetActive(true);
+		QuestResultAnimation reveal = RewardReveal();
 
 		// The result names an item the item table lacks, as the unlimited mode's result hands it on.
 		reveal.InitSetUI(QuestResultAnimation.AnimationType.Type1, "Reward", 999999, 1);
 		Assert.False(reveal.m_RewardItem_1.m_ResultItem.activeSelf);
 		// The clip's star event passes the hidden slot.
 		typeof(QuestResultAnimation).GetMethod("SetStarAnimation", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reveal, null);
+	}
+
+	[Fact]
+	public void ATwoRewardResultWhoseFirstRewardIsAConsumablePlaysTheFollowUpClipAtItsStarEvent()
+	{
+		QuestResultAnimation reveal = RewardReveal();
+
+		// A two-reward result whose first reward is a consumable, a gem pack.
+		reveal.InitSetUI(QuestResultAnimation.AnimationType.Type2, "Reward", 1003, 5, 1201, 2);
+		Assert.Equal("Gem pack 5", reveal.m_RewardItem_1.m_Name.text);
+		// The gem pack gets no star drop, so its star event goes straight on to the follow-up clip.
+		reveal.SendMessage("SetStarAnimation");
+		Assert.True(reveal.m_Animation.IsPlaying("Star"));
+	}
+
+	// The reward reveal as its effect prefab holds it: the labels, two reward slots and its clips.
+	QuestResultAnimation RewardReveal()
+	{
+		GameObject effect = Make("FX_QuestResult_01");
+		effect.SetActive(false);
+		QuestResultAnimation reveal = effect.AddComponent<QuestResultAnimation>();
+		reveal.m_Title = NGUITools.AddChild(effect).AddComponent<UILabel>();
+		reveal.m_TouchLabel = NGUITools.AddChild(effect).AddComponent<UILabel>();
+		// A slot: its item icon (pet, equipment and plain item faces), name, star, area and type marks.
+		Func<QuestResultAnimation.ResultItem> slot = () =>
+		{
+			GameObject go = NGUITools.AddChild(effect);
+			Func<GameObject> part = () => NGUITools.AddChild(go);
+			UIItemIcon icon = part().AddComponent<UIItemIcon>();
+			icon.m_PetUI = new UIItemIcon.PetUI { m_Obj = part() };
+			icon.m_ItemUI = new UIItemIcon.ItemUI { m_Obj = part(), m_ItemIcon = part().AddComponent<UISprite>() };
+			icon.m_EquipItemUI = new UIItemIcon.EquipItemUI { m_Obj = part() };
+			return new QuestResultAnimation.ResultItem { m_ResultItem = go, m_ItemIcon = icon, m_Name = part().AddComponent<UILabel>(),
+				m_Star = part().AddComponent<UISprite>(), m_AreaSprite = part().AddComponent<UISprite>(),
+				m_TypeSprite = part().AddComponent<UISprite>(), m_Reposition = go.AddComponent<UIRepositionScript>() };
+		};
+		reveal.m_RewardItem_1 = slot();
+		reveal.m_RewardItem_2 = slot();
+		reveal.m_Animation = effect.AddComponent<Animation>();
+		foreach (string clip in new[] { "One", "Two", "Star" })
+			reveal.m_Animation.AddClip(new AnimationClip { name = clip }, clip, 0, 10);
+		effect.SetActive(true);
+		return reveal;
 	}
 
 	[Fact]
