@@ -37,8 +37,8 @@ public class QuestResultAnimation : MonoBehaviour
         float m_scaleOffSet = 0.7f;
 
         /// <summary>
-        /// An index missing from the item master hides the slot. SetStar and CreateStarAni later
-        /// do nothing for that slot.
+        /// An index missing from the item master hides the slot. SetStar later does nothing for
+        /// that slot, and CreateStarAni gives it no star drop.
         /// </summary>
         public void SetResultItem(int RewardItemIdx, int RewardItemCount, AnimationType type)
         {
